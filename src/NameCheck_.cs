@@ -1,0 +1,40 @@
+[System.Serializable]
+public partial class NameCheck : UnityEngine.MonoBehaviour
+{
+    // Methods
+    public virtual int CheckString(string str)
+    {
+        // Returns -1 for an empty name, 0 when any banned word appears inside it, and 1 otherwise.
+        int result = 0;
+        if (str.Length < 1)
+        {
+            result = -1;
+        }
+        else
+        {
+            int num = 0;
+            for (num = 0; num < this.MaxStringNum; ++num)
+            {
+                // Empty entries are skipped because IndexOf with an empty string returns 0, which
+                // would reject every name.
+                if (this.BadString[num] == string.Empty) continue;
+                if (str.IndexOf(this.BadString[num]) >= 0)
+                {
+                    result = 0;
+                    return result;
+                }
+            }
+            result = 1;
+        }
+        return result;
+    }
+
+    public virtual void Start()
+    {
+        this.InitBadString();
+    }
+
+    // Fields
+    public int MaxStringNum = 10000;
+    public string[] BadString;
+}

@@ -1,0 +1,2390 @@
+using Boo.Lang.Runtime;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class PackNet : MonoBehaviour
+{
+    public @base BaseClass;
+    public PackData PlayerPack;
+    public bool OnRequest;
+    private bool OnWaitLogon;
+    public PackStatEnum PackStat = PackStatEnum.PACK_STAT_NONE;
+    public UnityScript.Lang.Array PostData;
+    public UnityScript.Lang.Array LastDataArr;
+    public UnityScript.Lang.Array PersonDataArr;
+    public UnityScript.Lang.Array CardArr;
+    public UnityScript.Lang.Array SaveArr;
+    public UnityScript.Lang.Array SkillArr;
+    public UnityScript.Lang.Array ItemArr;
+    public UnityScript.Lang.Array GambleArr;
+    public UnityScript.Lang.Array RecordArr;
+    public UnityScript.Lang.Array StorySetArr;
+    public UnityScript.Lang.Array InfoGetRdArr;
+    public UnityScript.Lang.Array SpecialArr;
+    public UnityScript.Lang.Array SpecialRecordArr;
+    public UnityScript.Lang.Array SaveCmdStat;
+    public UnityScript.Lang.Array BuffArr;
+    public UnityScript.Lang.Array FriendArr;
+    public UnityScript.Lang.Array PersonArr;
+    public UnityScript.Lang.Array TDSaveArr;
+    public int TDNum;
+    public UnityScript.Lang.Array MessageArr;
+    public UnityScript.Lang.Array BattleArr;
+    public UnityScript.Lang.Array EnemyArr;
+    public UnityScript.Lang.Array BattleResultArr;
+    public UnityScript.Lang.Array BattleRecord;
+    public UnityScript.Lang.Array FeeOrderDataArr;
+    public UnityScript.Lang.Array InfoArr;
+    public UnityScript.Lang.Array CounterArr;
+    public UnityScript.Lang.Array CommonCounterArr;
+    public ZALLARELBaseUIManager UI2DManager;
+
+    public virtual void Start()
+    {
+        this.InitManager();
+    }
+
+    public virtual void InitManager()
+    {
+        // References found by object name are kept once set. Objects called "base" and "data" must
+        // exist, because no null check follows Find.
+        bool flag = this.BaseClass == null;
+        if (flag)
+        {
+            this.BaseClass = ((UnityEngine.GameObject.Find("base") as GameObject).GetComponent(typeof(@base)) as @base);
+        }
+        bool flag2 = this.PlayerPack == null;
+        if (flag2)
+        {
+            GameObject dataObj = UnityEngine.GameObject.Find("data");
+            this.PlayerPack = dataObj.GetComponent<PackData>();
+        }
+    }
+
+    public virtual void CallBack(string method)
+    {
+        // CallBack is the only place that sets PACK_STAT_SUCCESS. A request whose reply fails
+        // stays at PACK_STAT_REQUEST.
+        this.PackStat = PackStatEnum.PACK_STAT_SUCCESS;
+        // The interface is told only in PLAYER2DALL mode. The UI manager is looked up on first use
+        // and then cached.
+        bool flag = this.BaseClass.BaseMode == GameMode.PLAYER2DALL;
+        if (flag)
+        {
+            bool flag2 = this.UI2DManager == null;
+            if (flag2)
+            {
+                this.UI2DManager = (UnityEngine.GameObject.Find("Data Logic Root").GetComponent<ZALLARELBaseUIManager>());
+            }
+            this.UI2DManager.ProcNet(method);
+        }
+    }
+
+    public virtual bool ProcNetInfoData(UnityScript.Lang.Array baseDataArr)
+    {
+        // The argument is only checked for null. The data itself is read from
+        // BaseClass.GetInfoData.
+        bool flag = RuntimeServices.EqualityOperator(baseDataArr, null);
+        bool result;
+        if (flag)
+        {
+            result = false;
+        }
+        else
+        {
+            UnityScript.Lang.Array retArr = this.BaseClass.GetInfoData();
+            bool retb = false;
+            // InfoArr is rebuilt on every call, so Gift entries from an earlier reply do not carry
+            // over.
+            this.InfoArr = new UnityScript.Lang.Array();
+            bool flag2 = RuntimeServices.EqualityOperator(retArr, null);
+            if (flag2)
+            {
+                result = false;
+            }
+            else
+            {
+                int i = 0;
+                int n = retArr.length;
+                for (i = 0; i < n; i++)
+                {
+                    object obj = retArr[i];
+                    bool flag3 = !(obj is UnityScript.Lang.Array);
+                    if (flag3)
+                    {
+                        // Each element is coerced to the expected type when it is not already that
+                        // type. The following cast fails if the coercion cannot produce it.
+                        obj = RuntimeServices.Coerce(obj, typeof(UnityScript.Lang.Array));
+                    }
+                    UnityScript.Lang.Array retDataArr = (UnityScript.Lang.Array)obj;
+                    object obj2 = retDataArr[0];
+                    bool flag4 = !(obj2 is string);
+                    if (flag4)
+                    {
+                        obj2 = RuntimeServices.Coerce(obj2, typeof(string));
+                    }
+                    string type = (string)obj2;
+                    // Counter entries keep a pair at index 4: element 0 is the player counters,
+                    // which are also pushed to PlayerPack, and element 1 is the common counters,
+                    // which are only stored here.
+                    bool flag5 = type == "Counter";
+                    if (flag5)
+                    {
+                        object obj3 = retDataArr[4];
+                        bool flag6 = !(obj3 is UnityScript.Lang.Array);
+                        if (flag6)
+                        {
+                            obj3 = RuntimeServices.Coerce(obj3, typeof(UnityScript.Lang.Array));
+                        }
+                        UnityScript.Lang.Array retSecArr = (UnityScript.Lang.Array)obj3;
+                        PackNet packNet = this;
+                        object obj4 = retSecArr[0];
+                        bool flag7 = !(obj4 is UnityScript.Lang.Array);
+                        if (flag7)
+                        {
+                            obj4 = RuntimeServices.Coerce(obj4, typeof(UnityScript.Lang.Array));
+                        }
+                        packNet.CounterArr = (UnityScript.Lang.Array)obj4;
+                        PackNet packNet2 = this;
+                        object obj5 = retSecArr[1];
+                        bool flag8 = !(obj5 is UnityScript.Lang.Array);
+                        if (flag8)
+                        {
+                            obj5 = RuntimeServices.Coerce(obj5, typeof(UnityScript.Lang.Array));
+                        }
+                        packNet2.CommonCounterArr = (UnityScript.Lang.Array)obj5;
+                        this.PlayerPack.SetCounterDataArr(this.CounterArr);
+                        retb = true;
+                    }
+                    else
+                    {
+                        // Gift entries are kept whole. Entries of any other type are ignored.
+                        bool flag9 = type == "Gift";
+                        if (flag9)
+                        {
+                            this.InfoArr.push(retDataArr);
+                            retb = true;
+                        }
+                    }
+                }
+                // True when at least one Counter or Gift entry was found. An empty info list gives
+                // false.
+                result = retb;
+            }
+        }
+        return result;
+    }
+
+    public virtual bool UpdateNetData(string method, UnityScript.Lang.Array baseDataArr)
+    {
+        // OnRequest is cleared before any checks, even for a null reply. Every Do* coroutine can
+        // therefore send again after this call, whether or not the reply was usable.
+        this.OnRequest = false;
+        this.LastDataArr = baseDataArr;
+        bool flag = RuntimeServices.EqualityOperator(baseDataArr, null);
+        bool result;
+        if (flag)
+        {
+            // With no reply data, the last raw server data is checked instead. Element 0 of it is
+            // expected to be an array whose index 1 is an integer.
+            UnityScript.Lang.Array netArr = core.ServerNetData;
+            bool flag2 = !RuntimeServices.EqualityOperator(netArr, null);
+            if (flag2)
+            {
+                object obj = netArr[0];
+                bool flag3 = !(obj is UnityScript.Lang.Array);
+                if (flag3)
+                {
+                    obj = RuntimeServices.Coerce(obj, typeof(UnityScript.Lang.Array));
+                }
+                UnityScript.Lang.Array temArr = (UnityScript.Lang.Array)obj;
+                int carryNum = RuntimeServices.UnboxInt32(temArr[1]);
+                // A value of -10000 or lower opens the kick interface. This path still returns
+                // false, so CallBack is not run.
+                bool flag4 = carryNum <= -10000;
+                if (flag4)
+                {
+                    this.UI2DManager.KickUI.ShowUI(true);
+                }
+            }
+            // A null reply always returns false. The Do* callers then skip CallBack, and PackStat
+            // stays at PACK_STAT_REQUEST.
+            result = false;
+        }
+        else
+        {
+            // PlayerPack may still be unset if this runs before InitManager, so it is looked up
+            // again here.
+            bool flag5 = this.PlayerPack == null;
+            if (flag5)
+            {
+                GameObject dataObj = UnityEngine.GameObject.Find("data");
+                this.PlayerPack = dataObj.GetComponent<PackData>();
+            }
+            UnityScript.Lang.Array newDataArr = null;
+            bool flag6 = method == @base.SERVER_METHOD_LOGON;
+            if (flag6)
+            {
+                // Logon layout: 0 player data, 1 cards, 2 save, 3 skills, 4 special, 5 buff, 6
+                // friends, 7 record, 8 special record, 9 items. Every index must be present,
+                // because none is null-checked.
+                object obj2 = baseDataArr[0];
+                bool flag7 = !(obj2 is UnityScript.Lang.Array);
+                if (flag7)
+                {
+                    obj2 = RuntimeServices.Coerce(obj2, typeof(UnityScript.Lang.Array));
+                }
+                newDataArr = (UnityScript.Lang.Array)obj2;
+                PackNet packNet = this;
+                object obj3 = baseDataArr[1];
+                bool flag8 = !(obj3 is UnityScript.Lang.Array);
+                if (flag8)
+                {
+                    obj3 = RuntimeServices.Coerce(obj3, typeof(UnityScript.Lang.Array));
+                }
+                packNet.CardArr = (UnityScript.Lang.Array)obj3;
+                PackNet packNet2 = this;
+                object obj4 = baseDataArr[2];
+                bool flag9 = !(obj4 is UnityScript.Lang.Array);
+                if (flag9)
+                {
+                    obj4 = RuntimeServices.Coerce(obj4, typeof(UnityScript.Lang.Array));
+                }
+                packNet2.SaveArr = (UnityScript.Lang.Array)obj4;
+                PackNet packNet3 = this;
+                object obj5 = baseDataArr[3];
+                bool flag10 = !(obj5 is UnityScript.Lang.Array);
+                if (flag10)
+                {
+                    obj5 = RuntimeServices.Coerce(obj5, typeof(UnityScript.Lang.Array));
+                }
+                packNet3.SkillArr = (UnityScript.Lang.Array)obj5;
+                PackNet packNet4 = this;
+                object obj6 = baseDataArr[4];
+                bool flag11 = !(obj6 is UnityScript.Lang.Array);
+                if (flag11)
+                {
+                    obj6 = RuntimeServices.Coerce(obj6, typeof(UnityScript.Lang.Array));
+                }
+                packNet4.SpecialArr = (UnityScript.Lang.Array)obj6;
+                PackNet packNet5 = this;
+                object obj7 = baseDataArr[5];
+                bool flag12 = !(obj7 is UnityScript.Lang.Array);
+                if (flag12)
+                {
+                    obj7 = RuntimeServices.Coerce(obj7, typeof(UnityScript.Lang.Array));
+                }
+                packNet5.BuffArr = (UnityScript.Lang.Array)obj7;
+                PackNet packNet6 = this;
+                object obj8 = baseDataArr[6];
+                bool flag13 = !(obj8 is UnityScript.Lang.Array);
+                if (flag13)
+                {
+                    obj8 = RuntimeServices.Coerce(obj8, typeof(UnityScript.Lang.Array));
+                }
+                packNet6.FriendArr = (UnityScript.Lang.Array)obj8;
+                PackNet packNet7 = this;
+                object obj9 = baseDataArr[7];
+                bool flag14 = !(obj9 is UnityScript.Lang.Array);
+                if (flag14)
+                {
+                    obj9 = RuntimeServices.Coerce(obj9, typeof(UnityScript.Lang.Array));
+                }
+                packNet7.RecordArr = (UnityScript.Lang.Array)obj9;
+                PackNet packNet8 = this;
+                object obj10 = baseDataArr[8];
+                bool flag15 = !(obj10 is UnityScript.Lang.Array);
+                if (flag15)
+                {
+                    obj10 = RuntimeServices.Coerce(obj10, typeof(UnityScript.Lang.Array));
+                }
+                packNet8.SpecialRecordArr = (UnityScript.Lang.Array)obj10;
+                PackNet packNet9 = this;
+                object obj11 = baseDataArr[9];
+                bool flag16 = !(obj11 is UnityScript.Lang.Array);
+                if (flag16)
+                {
+                    obj11 = RuntimeServices.Coerce(obj11, typeof(UnityScript.Lang.Array));
+                }
+                packNet9.ItemArr = (UnityScript.Lang.Array)obj11;
+                // Only cards, skills, items and both records go to PlayerPack. Save, special, buff
+                // and friend data stay on this component.
+                this.PlayerPack.SetCardDataArr(this.CardArr);
+                this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                this.PlayerPack.SetItemDataArr(this.ItemArr);
+                this.PlayerPack.SetRecordDataArr(this.RecordArr);
+                this.PlayerPack.SetSpecialRecordDataArr(this.SpecialRecordArr);
+            }
+            else
+            {
+                bool flag17 = method == @base.SERVER_METHOD_GETCARD;
+                if (flag17)
+                {
+                    // Get-card and get-skill replies are the bare array itself, not wrapped in a
+                    // layout.
+                    this.CardArr = baseDataArr;
+                    this.PlayerPack.SetCardDataArr(this.CardArr);
+                }
+                else
+                {
+                    bool flag18 = method == @base.SERVER_METHOD_CHANGEPOSCARD;
+                    if (flag18)
+                    {
+                        // Card position reply: 0 cards, 1 player data.
+                        PackNet packNet10 = this;
+                        object obj12 = baseDataArr[0];
+                        bool flag19 = !(obj12 is UnityScript.Lang.Array);
+                        if (flag19)
+                        {
+                            obj12 = RuntimeServices.Coerce(obj12, typeof(UnityScript.Lang.Array));
+                        }
+                        packNet10.CardArr = (UnityScript.Lang.Array)obj12;
+                        object obj13 = baseDataArr[1];
+                        bool flag20 = !(obj13 is UnityScript.Lang.Array);
+                        if (flag20)
+                        {
+                            obj13 = RuntimeServices.Coerce(obj13, typeof(UnityScript.Lang.Array));
+                        }
+                        newDataArr = (UnityScript.Lang.Array)obj13;
+                        this.PlayerPack.SetCardDataArr(this.CardArr);
+                    }
+                    else
+                    {
+                        // These three methods share one layout: 0 cards, 1 skills, 2 player data.
+                        bool flag21 = method == @base.SERVER_METHOD_LEVELUPCARD || method == @base.SERVER_METHOD_LEVELUPSKILL || method == @base.SERVER_METHOD_CHANGEPOSSKILL;
+                        if (flag21)
+                        {
+                            PackNet packNet11 = this;
+                            object obj14 = baseDataArr[0];
+                            bool flag22 = !(obj14 is UnityScript.Lang.Array);
+                            if (flag22)
+                            {
+                                obj14 = RuntimeServices.Coerce(obj14, typeof(UnityScript.Lang.Array));
+                            }
+                            packNet11.CardArr = (UnityScript.Lang.Array)obj14;
+                            PackNet packNet12 = this;
+                            object obj15 = baseDataArr[1];
+                            bool flag23 = !(obj15 is UnityScript.Lang.Array);
+                            if (flag23)
+                            {
+                                obj15 = RuntimeServices.Coerce(obj15, typeof(UnityScript.Lang.Array));
+                            }
+                            packNet12.SkillArr = (UnityScript.Lang.Array)obj15;
+                            object obj16 = baseDataArr[2];
+                            bool flag24 = !(obj16 is UnityScript.Lang.Array);
+                            if (flag24)
+                            {
+                                obj16 = RuntimeServices.Coerce(obj16, typeof(UnityScript.Lang.Array));
+                            }
+                            newDataArr = (UnityScript.Lang.Array)obj16;
+                            this.PlayerPack.SetCardDataArr(this.CardArr);
+                            this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                        }
+                        else
+                        {
+                            bool flag25 = method == @base.SERVER_METHOD_GETSKILL;
+                            if (flag25)
+                            {
+                                this.SkillArr = baseDataArr;
+                                this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                            }
+                            else
+                            {
+                                bool flag26 = method == @base.SERVER_METHOD_STORY;
+                                if (flag26)
+                                {
+                                    // PostData[0] holds the command built by DoStoryFight, and the
+                                    // reply branch depends on it. For a story reply, PostData must
+                                    // still be the array sent for this request.
+                                    int inputtype = RuntimeServices.UnboxInt32(this.PostData[0]);
+                                    PackNet packNet13 = this;
+                                    object obj17 = baseDataArr[0];
+                                    bool flag27 = !(obj17 is UnityScript.Lang.Array);
+                                    if (flag27)
+                                    {
+                                        obj17 = RuntimeServices.Coerce(obj17, typeof(UnityScript.Lang.Array));
+                                    }
+                                    packNet13.SaveCmdStat = (UnityScript.Lang.Array)obj17;
+                                    // A negative SaveCmdStat[0] skips every update below,
+                                    // including SaveArr and the card, skill and item arrays.
+                                    int type2 = RuntimeServices.UnboxInt32(this.SaveCmdStat[0]);
+                                    bool flag28 = type2 >= 0;
+                                    if (flag28)
+                                    {
+                                        // PrepareSetStory runs only for non-negative commands. A
+                                        // -1 command updates the stored data without it.
+                                        bool flag29 = inputtype > -1;
+                                        if (flag29)
+                                        {
+                                            this.BaseClass.PrepareSetStory();
+                                        }
+                                        // A negative SaveCmdStat[5] means index 3 replaces SaveArr
+                                        // as a whole. Zero or above selects one SpecialArr entry,
+                                        // which is updated in place from index 3 and
+                                        // SaveCmdStat[6] and [7].
+                                        int num = RuntimeServices.UnboxInt32(this.SaveCmdStat[5]);
+                                        bool flag30 = num < 0;
+                                        if (flag30)
+                                        {
+                                            PackNet packNet14 = this;
+                                            object obj18 = baseDataArr[3];
+                                            bool flag31 = !(obj18 is UnityScript.Lang.Array);
+                                            if (flag31)
+                                            {
+                                                obj18 = RuntimeServices.Coerce(obj18, typeof(UnityScript.Lang.Array));
+                                            }
+                                            packNet14.SaveArr = (UnityScript.Lang.Array)obj18;
+                                        }
+                                        else
+                                        {
+                                            (this.SpecialArr[num] as UnityScript.Lang.Array)[1] = baseDataArr[3];
+                                            (((this.SpecialArr[num] as UnityScript.Lang.Array)[3]) as UnityScript.Lang.Array)[0] = false;
+                                            (((this.SpecialArr[num] as UnityScript.Lang.Array)[3]) as UnityScript.Lang.Array)[1] = this.SaveCmdStat[6];
+                                            (((this.SpecialArr[num] as UnityScript.Lang.Array)[3]) as UnityScript.Lang.Array)[3] = this.SaveCmdStat[7];
+                                        }
+                                        // Indexes 4 to 9 of the story reply are optional. Each
+                                        // non-null one replaces its array and is pushed to
+                                        // PlayerPack. A null one keeps the previous data.
+                                        bool flag32 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
+                                        if (flag32)
+                                        {
+                                            object obj19 = baseDataArr[4];
+                                            bool flag33 = !(obj19 is UnityScript.Lang.Array);
+                                            if (flag33)
+                                            {
+                                                obj19 = RuntimeServices.Coerce(obj19, typeof(UnityScript.Lang.Array));
+                                            }
+                                            newDataArr = (UnityScript.Lang.Array)obj19;
+                                        }
+                                        bool flag34 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
+                                        if (flag34)
+                                        {
+                                            PackNet packNet15 = this;
+                                            object obj20 = baseDataArr[5];
+                                            bool flag35 = !(obj20 is UnityScript.Lang.Array);
+                                            if (flag35)
+                                            {
+                                                obj20 = RuntimeServices.Coerce(obj20, typeof(UnityScript.Lang.Array));
+                                            }
+                                            packNet15.CardArr = (UnityScript.Lang.Array)obj20;
+                                            this.PlayerPack.SetCardDataArr(this.CardArr);
+                                        }
+                                        bool flag36 = !RuntimeServices.EqualityOperator(baseDataArr[6], null);
+                                        if (flag36)
+                                        {
+                                            PackNet packNet16 = this;
+                                            object obj21 = baseDataArr[6];
+                                            bool flag37 = !(obj21 is UnityScript.Lang.Array);
+                                            if (flag37)
+                                            {
+                                                obj21 = RuntimeServices.Coerce(obj21, typeof(UnityScript.Lang.Array));
+                                            }
+                                            packNet16.SkillArr = (UnityScript.Lang.Array)obj21;
+                                            this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                                        }
+                                        bool flag38 = !RuntimeServices.EqualityOperator(baseDataArr[7], null);
+                                        if (flag38)
+                                        {
+                                            PackNet packNet17 = this;
+                                            object obj22 = baseDataArr[7];
+                                            bool flag39 = !(obj22 is UnityScript.Lang.Array);
+                                            if (flag39)
+                                            {
+                                                obj22 = RuntimeServices.Coerce(obj22, typeof(UnityScript.Lang.Array));
+                                            }
+                                            packNet17.RecordArr = (UnityScript.Lang.Array)obj22;
+                                            this.PlayerPack.SetRecordDataArr(this.RecordArr);
+                                        }
+                                        bool flag40 = !RuntimeServices.EqualityOperator(baseDataArr[8], null);
+                                        if (flag40)
+                                        {
+                                            PackNet packNet18 = this;
+                                            object obj23 = baseDataArr[8];
+                                            bool flag41 = !(obj23 is UnityScript.Lang.Array);
+                                            if (flag41)
+                                            {
+                                                obj23 = RuntimeServices.Coerce(obj23, typeof(UnityScript.Lang.Array));
+                                            }
+                                            packNet18.SpecialRecordArr = (UnityScript.Lang.Array)obj23;
+                                            this.PlayerPack.SetSpecialRecordDataArr(this.SpecialRecordArr);
+                                        }
+                                        bool flag42 = !RuntimeServices.EqualityOperator(baseDataArr[9], null);
+                                        if (flag42)
+                                        {
+                                            PackNet packNet19 = this;
+                                            object obj24 = baseDataArr[9];
+                                            bool flag43 = !(obj24 is UnityScript.Lang.Array);
+                                            if (flag43)
+                                            {
+                                                obj24 = RuntimeServices.Coerce(obj24, typeof(UnityScript.Lang.Array));
+                                            }
+                                            packNet19.ItemArr = (UnityScript.Lang.Array)obj24;
+                                            this.PlayerPack.SetItemDataArr(this.ItemArr);
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    bool flag44 = method == @base.SERVER_METHOD_USEITEM;
+                                    if (flag44)
+                                    {
+                                        // baseDataArr is always non-null on this path, so this
+                                        // check always passes.
+                                        bool flag45 = !RuntimeServices.EqualityOperator(baseDataArr, null);
+                                        if (flag45)
+                                        {
+                                            PackNet packNet20 = this;
+                                            // Use-item reply: index 2 is stored as InfoGetRdArr.
+                                            // Indexes 3 to 6, which are player data, cards, skills
+                                            // and items, are each optional.
+                                            object obj25 = baseDataArr[2];
+                                            bool flag46 = !(obj25 is UnityScript.Lang.Array);
+                                            if (flag46)
+                                            {
+                                                obj25 = RuntimeServices.Coerce(obj25, typeof(UnityScript.Lang.Array));
+                                            }
+                                            packNet20.InfoGetRdArr = (UnityScript.Lang.Array)obj25;
+                                            bool flag47 = !RuntimeServices.EqualityOperator(baseDataArr[3], null);
+                                            if (flag47)
+                                            {
+                                                object obj26 = baseDataArr[3];
+                                                bool flag48 = !(obj26 is UnityScript.Lang.Array);
+                                                if (flag48)
+                                                {
+                                                    obj26 = RuntimeServices.Coerce(obj26, typeof(UnityScript.Lang.Array));
+                                                }
+                                                newDataArr = (UnityScript.Lang.Array)obj26;
+                                            }
+                                            bool flag49 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
+                                            if (flag49)
+                                            {
+                                                PackNet packNet21 = this;
+                                                object obj27 = baseDataArr[4];
+                                                bool flag50 = !(obj27 is UnityScript.Lang.Array);
+                                                if (flag50)
+                                                {
+                                                    obj27 = RuntimeServices.Coerce(obj27, typeof(UnityScript.Lang.Array));
+                                                }
+                                                packNet21.CardArr = (UnityScript.Lang.Array)obj27;
+                                                this.PlayerPack.SetCardDataArr(this.CardArr);
+                                            }
+                                            bool flag51 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
+                                            if (flag51)
+                                            {
+                                                PackNet packNet22 = this;
+                                                object obj28 = baseDataArr[5];
+                                                bool flag52 = !(obj28 is UnityScript.Lang.Array);
+                                                if (flag52)
+                                                {
+                                                    obj28 = RuntimeServices.Coerce(obj28, typeof(UnityScript.Lang.Array));
+                                                }
+                                                packNet22.SkillArr = (UnityScript.Lang.Array)obj28;
+                                                this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                                            }
+                                            bool flag53 = !RuntimeServices.EqualityOperator(baseDataArr[6], null);
+                                            if (flag53)
+                                            {
+                                                PackNet packNet23 = this;
+                                                object obj29 = baseDataArr[6];
+                                                bool flag54 = !(obj29 is UnityScript.Lang.Array);
+                                                if (flag54)
+                                                {
+                                                    obj29 = RuntimeServices.Coerce(obj29, typeof(UnityScript.Lang.Array));
+                                                }
+                                                packNet23.ItemArr = (UnityScript.Lang.Array)obj29;
+                                                this.PlayerPack.SetItemDataArr(this.ItemArr);
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        bool flag55 = method == @base.SERVER_METHOD_GETMESSAGE;
+                                        if (flag55)
+                                        {
+                                            this.MessageArr = baseDataArr;
+                                        }
+                                        else
+                                        {
+                                            bool flag56 = method == @base.SERVER_METHOD_MESSAGE;
+                                            if (flag56)
+                                            {
+                                                // Message replies carry updates only when index 2
+                                                // exists and holds at least 8 entries. Within it, 4
+                                                // is player data and 5 to 7 are cards, skills and
+                                                // items.
+                                                bool flag57 = baseDataArr.length >= 3;
+                                                if (flag57)
+                                                {
+                                                    object obj30 = baseDataArr[2];
+                                                    bool flag58 = !(obj30 is UnityScript.Lang.Array);
+                                                    if (flag58)
+                                                    {
+                                                        obj30 = RuntimeServices.Coerce(obj30, typeof(UnityScript.Lang.Array));
+                                                    }
+                                                    UnityScript.Lang.Array secArr = (UnityScript.Lang.Array)obj30;
+                                                    bool flag59 = !RuntimeServices.EqualityOperator(secArr, null) && secArr.length >= 8;
+                                                    if (flag59)
+                                                    {
+                                                        bool flag60 = !RuntimeServices.EqualityOperator(secArr[4], null);
+                                                        if (flag60)
+                                                        {
+                                                            object obj31 = secArr[4];
+                                                            bool flag61 = !(obj31 is UnityScript.Lang.Array);
+                                                            if (flag61)
+                                                            {
+                                                                obj31 = RuntimeServices.Coerce(obj31, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            newDataArr = (UnityScript.Lang.Array)obj31;
+                                                        }
+                                                        bool flag62 = !RuntimeServices.EqualityOperator(secArr[5], null);
+                                                        if (flag62)
+                                                        {
+                                                            PackNet packNet24 = this;
+                                                            object obj32 = secArr[5];
+                                                            bool flag63 = !(obj32 is UnityScript.Lang.Array);
+                                                            if (flag63)
+                                                            {
+                                                                obj32 = RuntimeServices.Coerce(obj32, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            packNet24.CardArr = (UnityScript.Lang.Array)obj32;
+                                                            this.PlayerPack.SetCardDataArr(this.CardArr);
+                                                        }
+                                                        bool flag64 = !RuntimeServices.EqualityOperator(secArr[6], null);
+                                                        if (flag64)
+                                                        {
+                                                            PackNet packNet25 = this;
+                                                            object obj33 = secArr[6];
+                                                            bool flag65 = !(obj33 is UnityScript.Lang.Array);
+                                                            if (flag65)
+                                                            {
+                                                                obj33 = RuntimeServices.Coerce(obj33, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            packNet25.SkillArr = (UnityScript.Lang.Array)obj33;
+                                                            this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                                                        }
+                                                        bool flag66 = !RuntimeServices.EqualityOperator(secArr[7], null);
+                                                        if (flag66)
+                                                        {
+                                                            PackNet packNet26 = this;
+                                                            object obj34 = secArr[7];
+                                                            bool flag67 = !(obj34 is UnityScript.Lang.Array);
+                                                            if (flag67)
+                                                            {
+                                                                obj34 = RuntimeServices.Coerce(obj34, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            packNet26.ItemArr = (UnityScript.Lang.Array)obj34;
+                                                            this.PlayerPack.SetItemDataArr(this.ItemArr);
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                            else
+                                            {
+                                                bool flag68 = method == @base.SERVER_METHOD_SHOP;
+                                                if (flag68)
+                                                {
+                                                    // Shop reply: index 2 is player data. Cards, skills
+                                                    // and items at 3 to 5 are read only when the reply
+                                                    // has at least 6 entries.
+                                                    object obj35 = baseDataArr[2];
+                                                    bool flag69 = !(obj35 is UnityScript.Lang.Array);
+                                                    if (flag69)
+                                                    {
+                                                        obj35 = RuntimeServices.Coerce(obj35, typeof(UnityScript.Lang.Array));
+                                                    }
+                                                    UnityScript.Lang.Array goodsArr = (UnityScript.Lang.Array)obj35;
+                                                    bool flag70 = !RuntimeServices.EqualityOperator(goodsArr, null);
+                                                    if (flag70)
+                                                    {
+                                                        object obj36 = baseDataArr[2];
+                                                        bool flag71 = !(obj36 is UnityScript.Lang.Array);
+                                                        if (flag71)
+                                                        {
+                                                            obj36 = RuntimeServices.Coerce(obj36, typeof(UnityScript.Lang.Array));
+                                                        }
+                                                        newDataArr = (UnityScript.Lang.Array)obj36;
+                                                    }
+                                                    bool flag72 = baseDataArr.length >= 6;
+                                                    if (flag72)
+                                                    {
+                                                        bool flag73 = !RuntimeServices.EqualityOperator(baseDataArr[3], null);
+                                                        if (flag73)
+                                                        {
+                                                            PackNet packNet27 = this;
+                                                            object obj37 = baseDataArr[3];
+                                                            bool flag74 = !(obj37 is UnityScript.Lang.Array);
+                                                            if (flag74)
+                                                            {
+                                                                obj37 = RuntimeServices.Coerce(obj37, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            packNet27.CardArr = (UnityScript.Lang.Array)obj37;
+                                                            this.PlayerPack.SetCardDataArr(this.CardArr);
+                                                        }
+                                                        bool flag75 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
+                                                        if (flag75)
+                                                        {
+                                                            PackNet packNet28 = this;
+                                                            object obj38 = baseDataArr[4];
+                                                            bool flag76 = !(obj38 is UnityScript.Lang.Array);
+                                                            if (flag76)
+                                                            {
+                                                                obj38 = RuntimeServices.Coerce(obj38, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            packNet28.SkillArr = (UnityScript.Lang.Array)obj38;
+                                                            this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                                                        }
+                                                        bool flag77 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
+                                                        if (flag77)
+                                                        {
+                                                            PackNet packNet29 = this;
+                                                            object obj39 = baseDataArr[5];
+                                                            bool flag78 = !(obj39 is UnityScript.Lang.Array);
+                                                            if (flag78)
+                                                            {
+                                                                obj39 = RuntimeServices.Coerce(obj39, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            packNet29.ItemArr = (UnityScript.Lang.Array)obj39;
+                                                            this.PlayerPack.SetItemDataArr(this.ItemArr);
+                                                        }
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    bool flag79 = method == @base.SERVER_METHOD_GAMBLE;
+                                                    if (flag79)
+                                                    {
+                                                        // Gamble reply: 3 player data, 4 to 6 cards, skills
+                                                        // and items, 2 gamble result. Index 2 is read
+                                                        // without a null check.
+                                                        object obj40 = baseDataArr[3];
+                                                        bool flag80 = !(obj40 is UnityScript.Lang.Array);
+                                                        if (flag80)
+                                                        {
+                                                            obj40 = RuntimeServices.Coerce(obj40, typeof(UnityScript.Lang.Array));
+                                                        }
+                                                        UnityScript.Lang.Array eGoodsArr = (UnityScript.Lang.Array)obj40;
+                                                        bool flag81 = !RuntimeServices.EqualityOperator(eGoodsArr, null);
+                                                        if (flag81)
+                                                        {
+                                                            object obj41 = baseDataArr[3];
+                                                            bool flag82 = !(obj41 is UnityScript.Lang.Array);
+                                                            if (flag82)
+                                                            {
+                                                                obj41 = RuntimeServices.Coerce(obj41, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            newDataArr = (UnityScript.Lang.Array)obj41;
+                                                        }
+                                                        bool flag83 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
+                                                        if (flag83)
+                                                        {
+                                                            PackNet packNet30 = this;
+                                                            object obj42 = baseDataArr[4];
+                                                            bool flag84 = !(obj42 is UnityScript.Lang.Array);
+                                                            if (flag84)
+                                                            {
+                                                                obj42 = RuntimeServices.Coerce(obj42, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            packNet30.CardArr = (UnityScript.Lang.Array)obj42;
+                                                            this.PlayerPack.SetCardDataArr(this.CardArr);
+                                                        }
+                                                        bool flag85 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
+                                                        if (flag85)
+                                                        {
+                                                            PackNet packNet31 = this;
+                                                            object obj43 = baseDataArr[5];
+                                                            bool flag86 = !(obj43 is UnityScript.Lang.Array);
+                                                            if (flag86)
+                                                            {
+                                                                obj43 = RuntimeServices.Coerce(obj43, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            packNet31.SkillArr = (UnityScript.Lang.Array)obj43;
+                                                            this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                                                        }
+                                                        bool flag87 = !RuntimeServices.EqualityOperator(baseDataArr[6], null);
+                                                        if (flag87)
+                                                        {
+                                                            PackNet packNet32 = this;
+                                                            object obj44 = baseDataArr[6];
+                                                            bool flag88 = !(obj44 is UnityScript.Lang.Array);
+                                                            if (flag88)
+                                                            {
+                                                                obj44 = RuntimeServices.Coerce(obj44, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            packNet32.ItemArr = (UnityScript.Lang.Array)obj44;
+                                                            this.PlayerPack.SetItemDataArr(this.ItemArr);
+                                                        }
+                                                        PackNet packNet33 = this;
+                                                        object obj45 = baseDataArr[2];
+                                                        bool flag89 = !(obj45 is UnityScript.Lang.Array);
+                                                        if (flag89)
+                                                        {
+                                                            obj45 = RuntimeServices.Coerce(obj45, typeof(UnityScript.Lang.Array));
+                                                        }
+                                                        packNet33.GambleArr = (UnityScript.Lang.Array)obj45;
+                                                    }
+                                                    else
+                                                    {
+                                                        bool flag90 = method == @base.SERVER_METHOD_FRIEND;
+                                                        if (flag90)
+                                                        {
+                                                            // The type and name are read but not stored. Only
+                                                            // the friend list at index 2 is kept.
+                                                            int type2 = RuntimeServices.UnboxInt32(baseDataArr[0]);
+                                                            object obj46 = baseDataArr[1];
+                                                            bool flag91 = !(obj46 is string);
+                                                            if (flag91)
+                                                            {
+                                                                obj46 = RuntimeServices.Coerce(obj46, typeof(string));
+                                                            }
+                                                            string name = (string)obj46;
+                                                            PackNet packNet34 = this;
+                                                            object obj47 = baseDataArr[2];
+                                                            bool flag92 = !(obj47 is UnityScript.Lang.Array);
+                                                            if (flag92)
+                                                            {
+                                                                obj47 = RuntimeServices.Coerce(obj47, typeof(UnityScript.Lang.Array));
+                                                            }
+                                                            packNet34.FriendArr = (UnityScript.Lang.Array)obj47;
+                                                        }
+                                                        else
+                                                        {
+                                                            bool flag93 = method == @base.SERVER_METHOD_GETFRIENDLIST;
+                                                            if (flag93)
+                                                            {
+                                                                this.FriendArr = baseDataArr;
+                                                            }
+                                                            else
+                                                            {
+                                                                bool flag94 = method == @base.SERVER_METHOD_GETBATTLEDATA;
+                                                                if (flag94)
+                                                                {
+                                                                    this.BattleArr = baseDataArr;
+                                                                }
+                                                                else
+                                                                {
+                                                                    bool flag95 = method == @base.SERVER_METHOD_GETENEMYLIST;
+                                                                    if (flag95)
+                                                                    {
+                                                                        this.EnemyArr = baseDataArr;
+                                                                    }
+                                                                    else
+                                                                    {
+                                                                        bool flag96 = method == @base.SERVER_METHOD_SKILLUPCARD;
+                                                                        if (flag96)
+                                                                        {
+                                                                            // Skill-up reply: 2 player data and 3 cards, which
+                                                                            // are required; 4 skills and 5 items, which are
+                                                                            // optional.
+                                                                            object obj48 = baseDataArr[2];
+                                                                            bool flag97 = !(obj48 is UnityScript.Lang.Array);
+                                                                            if (flag97)
+                                                                            {
+                                                                                obj48 = RuntimeServices.Coerce(obj48, typeof(UnityScript.Lang.Array));
+                                                                            }
+                                                                            newDataArr = (UnityScript.Lang.Array)obj48;
+                                                                            PackNet packNet35 = this;
+                                                                            object obj49 = baseDataArr[3];
+                                                                            bool flag98 = !(obj49 is UnityScript.Lang.Array);
+                                                                            if (flag98)
+                                                                            {
+                                                                                obj49 = RuntimeServices.Coerce(obj49, typeof(UnityScript.Lang.Array));
+                                                                            }
+                                                                            packNet35.CardArr = (UnityScript.Lang.Array)obj49;
+                                                                            this.PlayerPack.SetCardDataArr(this.CardArr);
+                                                                            bool flag99 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
+                                                                            if (flag99)
+                                                                            {
+                                                                                PackNet packNet36 = this;
+                                                                                object obj50 = baseDataArr[4];
+                                                                                bool flag100 = !(obj50 is UnityScript.Lang.Array);
+                                                                                if (flag100)
+                                                                                {
+                                                                                    obj50 = RuntimeServices.Coerce(obj50, typeof(UnityScript.Lang.Array));
+                                                                                }
+                                                                                packNet36.SkillArr = (UnityScript.Lang.Array)obj50;
+                                                                                this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                                                                            }
+                                                                            bool flag101 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
+                                                                            if (flag101)
+                                                                            {
+                                                                                PackNet packNet37 = this;
+                                                                                object obj51 = baseDataArr[5];
+                                                                                bool flag102 = !(obj51 is UnityScript.Lang.Array);
+                                                                                if (flag102)
+                                                                                {
+                                                                                    obj51 = RuntimeServices.Coerce(obj51, typeof(UnityScript.Lang.Array));
+                                                                                }
+                                                                                packNet37.ItemArr = (UnityScript.Lang.Array)obj51;
+                                                                                this.PlayerPack.SetItemDataArr(this.ItemArr);
+                                                                            }
+                                                                        }
+                                                                        else
+                                                                        {
+                                                                            bool flag103 = method == @base.SERVER_METHOD_QUALITYUPCARD;
+                                                                            if (flag103)
+                                                                            {
+                                                                                // Quality-up reply: 3 player data and 4 cards, which
+                                                                                // are required; 5 skills and 6 items, which are
+                                                                                // optional.
+                                                                                object obj52 = baseDataArr[3];
+                                                                                bool flag104 = !(obj52 is UnityScript.Lang.Array);
+                                                                                if (flag104)
+                                                                                {
+                                                                                    obj52 = RuntimeServices.Coerce(obj52, typeof(UnityScript.Lang.Array));
+                                                                                }
+                                                                                newDataArr = (UnityScript.Lang.Array)obj52;
+                                                                                PackNet packNet38 = this;
+                                                                                object obj53 = baseDataArr[4];
+                                                                                bool flag105 = !(obj53 is UnityScript.Lang.Array);
+                                                                                if (flag105)
+                                                                                {
+                                                                                    obj53 = RuntimeServices.Coerce(obj53, typeof(UnityScript.Lang.Array));
+                                                                                }
+                                                                                packNet38.CardArr = (UnityScript.Lang.Array)obj53;
+                                                                                this.PlayerPack.SetCardDataArr(this.CardArr);
+                                                                                bool flag106 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
+                                                                                if (flag106)
+                                                                                {
+                                                                                    PackNet packNet39 = this;
+                                                                                    object obj54 = baseDataArr[5];
+                                                                                    bool flag107 = !(obj54 is UnityScript.Lang.Array);
+                                                                                    if (flag107)
+                                                                                    {
+                                                                                        obj54 = RuntimeServices.Coerce(obj54, typeof(UnityScript.Lang.Array));
+                                                                                    }
+                                                                                    packNet39.SkillArr = (UnityScript.Lang.Array)obj54;
+                                                                                    this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                                                                                }
+                                                                                bool flag108 = !RuntimeServices.EqualityOperator(baseDataArr[6], null);
+                                                                                if (flag108)
+                                                                                {
+                                                                                    PackNet packNet40 = this;
+                                                                                    object obj55 = baseDataArr[6];
+                                                                                    bool flag109 = !(obj55 is UnityScript.Lang.Array);
+                                                                                    if (flag109)
+                                                                                    {
+                                                                                        obj55 = RuntimeServices.Coerce(obj55, typeof(UnityScript.Lang.Array));
+                                                                                    }
+                                                                                    packNet40.ItemArr = (UnityScript.Lang.Array)obj55;
+                                                                                    this.PlayerPack.SetItemDataArr(this.ItemArr);
+                                                                                }
+                                                                            }
+                                                                            else
+                                                                            {
+                                                                                bool flag110 = method == @base.SERVER_METHOD_REBORNCARD;
+                                                                                if (flag110)
+                                                                                {
+                                                                                    // Reborn reply: 1 player data, 2 cards and 3 skills,
+                                                                                    // which are required; 4 items, which are optional.
+                                                                                    object obj56 = baseDataArr[1];
+                                                                                    bool flag111 = !(obj56 is UnityScript.Lang.Array);
+                                                                                    if (flag111)
+                                                                                    {
+                                                                                        obj56 = RuntimeServices.Coerce(obj56, typeof(UnityScript.Lang.Array));
+                                                                                    }
+                                                                                    newDataArr = (UnityScript.Lang.Array)obj56;
+                                                                                    PackNet packNet41 = this;
+                                                                                    object obj57 = baseDataArr[2];
+                                                                                    bool flag112 = !(obj57 is UnityScript.Lang.Array);
+                                                                                    if (flag112)
+                                                                                    {
+                                                                                        obj57 = RuntimeServices.Coerce(obj57, typeof(UnityScript.Lang.Array));
+                                                                                    }
+                                                                                    packNet41.CardArr = (UnityScript.Lang.Array)obj57;
+                                                                                    PackNet packNet42 = this;
+                                                                                    object obj58 = baseDataArr[3];
+                                                                                    bool flag113 = !(obj58 is UnityScript.Lang.Array);
+                                                                                    if (flag113)
+                                                                                    {
+                                                                                        obj58 = RuntimeServices.Coerce(obj58, typeof(UnityScript.Lang.Array));
+                                                                                    }
+                                                                                    packNet42.SkillArr = (UnityScript.Lang.Array)obj58;
+                                                                                    this.PlayerPack.SetCardDataArr(this.CardArr);
+                                                                                    this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                                                                                    bool flag114 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
+                                                                                    if (flag114)
+                                                                                    {
+                                                                                        PackNet packNet43 = this;
+                                                                                        object obj59 = baseDataArr[4];
+                                                                                        bool flag115 = !(obj59 is UnityScript.Lang.Array);
+                                                                                        if (flag115)
+                                                                                        {
+                                                                                            obj59 = RuntimeServices.Coerce(obj59, typeof(UnityScript.Lang.Array));
+                                                                                        }
+                                                                                        packNet43.ItemArr = (UnityScript.Lang.Array)obj59;
+                                                                                        this.PlayerPack.SetItemDataArr(this.ItemArr);
+                                                                                    }
+                                                                                }
+                                                                                else
+                                                                                {
+                                                                                    bool flag116 = method == @base.SERVER_METHOD_BATTLE;
+                                                                                    if (flag116)
+                                                                                    {
+                                                                                        // The whole battle reply is kept. Player data is
+                                                                                        // nested at element 0, index 6.
+                                                                                        this.BattleResultArr = baseDataArr;
+                                                                                        object obj60 = baseDataArr[0];
+                                                                                        bool flag117 = !(obj60 is UnityScript.Lang.Array);
+                                                                                        if (flag117)
+                                                                                        {
+                                                                                            obj60 = RuntimeServices.Coerce(obj60, typeof(UnityScript.Lang.Array));
+                                                                                        }
+                                                                                        UnityScript.Lang.Array tempArr = (UnityScript.Lang.Array)obj60;
+                                                                                        object obj61 = tempArr[6];
+                                                                                        bool flag118 = !(obj61 is UnityScript.Lang.Array);
+                                                                                        if (flag118)
+                                                                                        {
+                                                                                            obj61 = RuntimeServices.Coerce(obj61, typeof(UnityScript.Lang.Array));
+                                                                                        }
+                                                                                        newDataArr = (UnityScript.Lang.Array)obj61;
+                                                                                    }
+                                                                                    else
+                                                                                    {
+                                                                                        bool flag119 = method == @base.SERVER_METHOD_GETNEWFRIENDLIST;
+                                                                                        if (flag119)
+                                                                                        {
+                                                                                            this.PersonArr = baseDataArr;
+                                                                                        }
+                                                                                        else
+                                                                                        {
+                                                                                            bool flag120 = method == @base.SERVER_METHOD_COMBINECARD;
+                                                                                            if (flag120)
+                                                                                            {
+                                                                                                // Combine reply: 3 player data, then cards, skills
+                                                                                                // and items at 4 to 6, all required.
+                                                                                                object obj62 = baseDataArr[3];
+                                                                                                bool flag121 = !(obj62 is UnityScript.Lang.Array);
+                                                                                                if (flag121)
+                                                                                                {
+                                                                                                    obj62 = RuntimeServices.Coerce(obj62, typeof(UnityScript.Lang.Array));
+                                                                                                }
+                                                                                                newDataArr = (UnityScript.Lang.Array)obj62;
+                                                                                                PackNet packNet44 = this;
+                                                                                                object obj63 = baseDataArr[4];
+                                                                                                bool flag122 = !(obj63 is UnityScript.Lang.Array);
+                                                                                                if (flag122)
+                                                                                                {
+                                                                                                    obj63 = RuntimeServices.Coerce(obj63, typeof(UnityScript.Lang.Array));
+                                                                                                }
+                                                                                                packNet44.CardArr = (UnityScript.Lang.Array)obj63;
+                                                                                                PackNet packNet45 = this;
+                                                                                                object obj64 = baseDataArr[5];
+                                                                                                bool flag123 = !(obj64 is UnityScript.Lang.Array);
+                                                                                                if (flag123)
+                                                                                                {
+                                                                                                    obj64 = RuntimeServices.Coerce(obj64, typeof(UnityScript.Lang.Array));
+                                                                                                }
+                                                                                                packNet45.SkillArr = (UnityScript.Lang.Array)obj64;
+                                                                                                PackNet packNet46 = this;
+                                                                                                object obj65 = baseDataArr[6];
+                                                                                                bool flag124 = !(obj65 is UnityScript.Lang.Array);
+                                                                                                if (flag124)
+                                                                                                {
+                                                                                                    obj65 = RuntimeServices.Coerce(obj65, typeof(UnityScript.Lang.Array));
+                                                                                                }
+                                                                                                packNet46.ItemArr = (UnityScript.Lang.Array)obj65;
+                                                                                                this.PlayerPack.SetCardDataArr(this.CardArr);
+                                                                                                this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                                                                                                this.PlayerPack.SetItemDataArr(this.ItemArr);
+                                                                                            }
+                                                                                            else
+                                                                                            {
+                                                                                                bool flag125 = method == @base.SERVER_METHOD_GETBATTLEGIFT;
+                                                                                                if (flag125)
+                                                                                                {
+                                                                                                    object obj66 = baseDataArr[3];
+                                                                                                    bool flag126 = !(obj66 is UnityScript.Lang.Array);
+                                                                                                    if (flag126)
+                                                                                                    {
+                                                                                                        obj66 = RuntimeServices.Coerce(obj66, typeof(UnityScript.Lang.Array));
+                                                                                                    }
+                                                                                                    newDataArr = (UnityScript.Lang.Array)obj66;
+                                                                                                    // The battle list is replaced only when the reply
+                                                                                                    // has a fifth entry.
+                                                                                                    bool flag127 = baseDataArr.length >= 5;
+                                                                                                    if (flag127)
+                                                                                                    {
+                                                                                                        PackNet packNet47 = this;
+                                                                                                        object obj67 = baseDataArr[4];
+                                                                                                        bool flag128 = !(obj67 is UnityScript.Lang.Array);
+                                                                                                        if (flag128)
+                                                                                                        {
+                                                                                                            obj67 = RuntimeServices.Coerce(obj67, typeof(UnityScript.Lang.Array));
+                                                                                                        }
+                                                                                                        packNet47.BattleArr = (UnityScript.Lang.Array)obj67;
+                                                                                                    }
+                                                                                                }
+                                                                                                else
+                                                                                                {
+                                                                                                    bool flag129 = method == @base.SERVER_METHOD_BUYUSENUM;
+                                                                                                    if (flag129)
+                                                                                                    {
+                                                                                                        // Buy-use-num reply: 0 player data, 1 special data.
+                                                                                                        // A null special array keeps the old SpecialArr.
+                                                                                                        object obj68 = baseDataArr[0];
+                                                                                                        bool flag130 = !(obj68 is UnityScript.Lang.Array);
+                                                                                                        if (flag130)
+                                                                                                        {
+                                                                                                            obj68 = RuntimeServices.Coerce(obj68, typeof(UnityScript.Lang.Array));
+                                                                                                        }
+                                                                                                        newDataArr = (UnityScript.Lang.Array)obj68;
+                                                                                                        object obj69 = baseDataArr[1];
+                                                                                                        bool flag131 = !(obj69 is UnityScript.Lang.Array);
+                                                                                                        if (flag131)
+                                                                                                        {
+                                                                                                            obj69 = RuntimeServices.Coerce(obj69, typeof(UnityScript.Lang.Array));
+                                                                                                        }
+                                                                                                        UnityScript.Lang.Array specialDataArr = (UnityScript.Lang.Array)obj69;
+                                                                                                        bool flag132 = !RuntimeServices.EqualityOperator(specialDataArr, null);
+                                                                                                        if (flag132)
+                                                                                                        {
+                                                                                                            this.SpecialArr = specialDataArr;
+                                                                                                        }
+                                                                                                    }
+                                                                                                    else
+                                                                                                    {
+                                                                                                        bool flag133 = method == @base.SERVER_METHOD_CARDPROTECT;
+                                                                                                        if (flag133)
+                                                                                                        {
+                                                                                                            // Card protect reply: 0 cards and 1 skills, each
+                                                                                                            // optional.
+                                                                                                            bool flag134 = !RuntimeServices.EqualityOperator(baseDataArr[0], null);
+                                                                                                            if (flag134)
+                                                                                                            {
+                                                                                                                PackNet packNet48 = this;
+                                                                                                                object obj70 = baseDataArr[0];
+                                                                                                                bool flag135 = !(obj70 is UnityScript.Lang.Array);
+                                                                                                                if (flag135)
+                                                                                                                {
+                                                                                                                    obj70 = RuntimeServices.Coerce(obj70, typeof(UnityScript.Lang.Array));
+                                                                                                                }
+                                                                                                                packNet48.CardArr = (UnityScript.Lang.Array)obj70;
+                                                                                                                this.PlayerPack.SetCardDataArr(this.CardArr);
+                                                                                                            }
+                                                                                                            bool flag136 = !RuntimeServices.EqualityOperator(baseDataArr[1], null);
+                                                                                                            if (flag136)
+                                                                                                            {
+                                                                                                                PackNet packNet49 = this;
+                                                                                                                object obj71 = baseDataArr[1];
+                                                                                                                bool flag137 = !(obj71 is UnityScript.Lang.Array);
+                                                                                                                if (flag137)
+                                                                                                                {
+                                                                                                                    obj71 = RuntimeServices.Coerce(obj71, typeof(UnityScript.Lang.Array));
+                                                                                                                }
+                                                                                                                packNet49.SkillArr = (UnityScript.Lang.Array)obj71;
+                                                                                                                this.PlayerPack.SetSkillDataArr(this.SkillArr);
+                                                                                                            }
+                                                                                                        }
+                                                                                                        else
+                                                                                                        {
+                                                                                                            bool flag138 = method == @base.SERVER_METHOD_CHANGENICK;
+                                                                                                            if (flag138)
+                                                                                                            {
+                                                                                                                bool flag139 = !RuntimeServices.EqualityOperator(baseDataArr[2], null);
+                                                                                                                if (flag139)
+                                                                                                                {
+                                                                                                                    object obj72 = baseDataArr[2];
+                                                                                                                    bool flag140 = !(obj72 is UnityScript.Lang.Array);
+                                                                                                                    if (flag140)
+                                                                                                                    {
+                                                                                                                        obj72 = RuntimeServices.Coerce(obj72, typeof(UnityScript.Lang.Array));
+                                                                                                                    }
+                                                                                                                    newDataArr = (UnityScript.Lang.Array)obj72;
+                                                                                                                }
+                                                                                                            }
+                                                                                                            else
+                                                                                                            {
+                                                                                                                bool flag141 = method == @base.SERVER_METHOD_GETFIGHTRECORD;
+                                                                                                                if (flag141)
+                                                                                                                {
+                                                                                                                    bool flag142 = !RuntimeServices.EqualityOperator(baseDataArr[2], null);
+                                                                                                                    if (flag142)
+                                                                                                                    {
+                                                                                                                        object obj73 = baseDataArr[2];
+                                                                                                                        bool flag143 = !(obj73 is UnityScript.Lang.Array);
+                                                                                                                        if (flag143)
+                                                                                                                        {
+                                                                                                                            obj73 = RuntimeServices.Coerce(obj73, typeof(UnityScript.Lang.Array));
+                                                                                                                        }
+                                                                                                                        UnityScript.Lang.Array matchArr = (UnityScript.Lang.Array)obj73;
+                                                                                                                        // Only element 1 of the nested match array is kept,
+                                                                                                                        // as BattleRecord.
+                                                                                                                        bool flag144 = !RuntimeServices.EqualityOperator(matchArr[1], null);
+                                                                                                                        if (flag144)
+                                                                                                                        {
+                                                                                                                            PackNet packNet50 = this;
+                                                                                                                            object obj74 = matchArr[1];
+                                                                                                                            bool flag145 = !(obj74 is UnityScript.Lang.Array);
+                                                                                                                            if (flag145)
+                                                                                                                            {
+                                                                                                                                obj74 = RuntimeServices.Coerce(obj74, typeof(UnityScript.Lang.Array));
+                                                                                                                            }
+                                                                                                                            packNet50.BattleRecord = (UnityScript.Lang.Array)obj74;
+                                                                                                                        }
+                                                                                                                    }
+                                                                                                                }
+                                                                                                                else
+                                                                                                                {
+                                                                                                                    bool flag146 = method == @base.SERVER_METHOD_GETTYPEDATA;
+                                                                                                                    if (flag146)
+                                                                                                                    {
+                                                                                                                        bool flag147 = !RuntimeServices.EqualityOperator(baseDataArr, null) && !RuntimeServices.EqualityOperator(baseDataArr[3], null);
+                                                                                                                        if (flag147)
+                                                                                                                        {
+                                                                                                                            int typeid = RuntimeServices.UnboxInt32(baseDataArr[0]);
+                                                                                                                            int subid = RuntimeServices.UnboxInt32(baseDataArr[1]);
+                                                                                                                            // Player data is taken only for type 0 and sub 0.
+                                                                                                                            // Other type requests change no stored data here.
+                                                                                                                            bool flag148 = typeid == 0 && subid == 0;
+                                                                                                                            if (flag148)
+                                                                                                                            {
+                                                                                                                                object obj75 = baseDataArr[3];
+                                                                                                                                bool flag149 = !(obj75 is UnityScript.Lang.Array);
+                                                                                                                                if (flag149)
+                                                                                                                                {
+                                                                                                                                    obj75 = RuntimeServices.Coerce(obj75, typeof(UnityScript.Lang.Array));
+                                                                                                                                }
+                                                                                                                                newDataArr = (UnityScript.Lang.Array)obj75;
+                                                                                                                            }
+                                                                                                                        }
+                                                                                                                    }
+                                                                                                                    else
+                                                                                                                    {
+                                                                                                                        bool flag150 = method == @base.SERVER_METHOD_STORYSET;
+                                                                                                                        if (flag150)
+                                                                                                                        {
+                                                                                                                            // Story-set reply: 4 player data, and 3 a set array
+                                                                                                                            // whose element 1 replaces SaveArr when that element
+                                                                                                                            // is non-null.
+                                                                                                                            bool flag151 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
+                                                                                                                            if (flag151)
+                                                                                                                            {
+                                                                                                                                object obj76 = baseDataArr[4];
+                                                                                                                                bool flag152 = !(obj76 is UnityScript.Lang.Array);
+                                                                                                                                if (flag152)
+                                                                                                                                {
+                                                                                                                                    obj76 = RuntimeServices.Coerce(obj76, typeof(UnityScript.Lang.Array));
+                                                                                                                                }
+                                                                                                                                newDataArr = (UnityScript.Lang.Array)obj76;
+                                                                                                                            }
+                                                                                                                            bool flag153 = !RuntimeServices.EqualityOperator(baseDataArr[3], null);
+                                                                                                                            if (flag153)
+                                                                                                                            {
+                                                                                                                                object obj77 = baseDataArr[3];
+                                                                                                                                bool flag154 = !(obj77 is UnityScript.Lang.Array);
+                                                                                                                                if (flag154)
+                                                                                                                                {
+                                                                                                                                    obj77 = RuntimeServices.Coerce(obj77, typeof(UnityScript.Lang.Array));
+                                                                                                                                }
+                                                                                                                                UnityScript.Lang.Array setArr = (UnityScript.Lang.Array)obj77;
+                                                                                                                                this.StorySetArr = setArr;
+                                                                                                                                object obj78 = setArr[1];
+                                                                                                                                bool flag155 = !(obj78 is UnityScript.Lang.Array);
+                                                                                                                                if (flag155)
+                                                                                                                                {
+                                                                                                                                    obj78 = RuntimeServices.Coerce(obj78, typeof(UnityScript.Lang.Array));
+                                                                                                                                }
+                                                                                                                                UnityScript.Lang.Array saveDataArr = (UnityScript.Lang.Array)obj78;
+                                                                                                                                bool flag156 = !RuntimeServices.EqualityOperator(saveDataArr, null);
+                                                                                                                                if (flag156)
+                                                                                                                                {
+                                                                                                                                    this.SaveArr = saveDataArr;
+                                                                                                                                }
+                                                                                                                            }
+                                                                                                                        }
+                                                                                                                        else
+                                                                                                                        {
+                                                                                                                            bool flag157 = method == @base.SERVER_METHOD_ADDFEEORDER;
+                                                                                                                            if (flag157)
+                                                                                                                            {
+                                                                                                                                // The order reply is stored as received, for the
+                                                                                                                                // interface to read after CallBack.
+                                                                                                                                this.FeeOrderDataArr = baseDataArr;
+                                                                                                                            }
+                                                                                                                        }
+                                                                                                                    }
+                                                                                                                }
+                                                                                                            }
+                                                                                                        }
+                                                                                                    }
+                                                                                                }
+                                                                                            }
+                                                                                        }
+                                                                                    }
+                                                                                }
+                                                                            }
+                                                                        }
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            // Player data is only accepted when the array has at least 20 entries. Shorter or null
+            // arrays leave PersonDataArr and the leadership values as they were.
+            bool flag159 = !RuntimeServices.EqualityOperator(newDataArr, null) && newDataArr.length >= 20;
+            if (flag159)
+            {
+                // The value -1 stands for "no earlier player data". The first player data to
+                // arrive therefore counts as a change unless its index 4 also holds -1.
+                int oldCarryNum = -1;
+                bool flag160 = !RuntimeServices.EqualityOperator(this.PersonDataArr, null);
+                if (flag160)
+                {
+                    oldCarryNum = RuntimeServices.UnboxInt32(this.PersonDataArr[4]);
+                }
+                int newCarryNum = RuntimeServices.UnboxInt32(newDataArr[4]);
+                // PersonDataArr is replaced after the old index 4 is read. Reversing these two
+                // steps would make the old and new values always equal.
+                this.PersonDataArr = newDataArr;
+                this.PlayerPack.SetLeadership(this.PersonDataArr);
+                // The area map is rebuilt only when index 4 changed and a UI manager exists that
+                // is not in stage-map mode. Example: 3 before and 4 now, with UseStageMap false,
+                // calls FreshAreaMapArr; 4 and 4 does not.
+                bool flag161 = oldCarryNum != newCarryNum && this.UI2DManager != null && !this.UI2DManager.UseStageMap;
+                if (flag161)
+                {
+                    this.PlayerPack.FreshAreaMapArr();
+                }
+            }
+            // The info result is not used. Success here depends only on baseDataArr being
+            // non-null, so the caller calls CallBack even when no Counter or Gift entries exist.
+            bool infoOk = this.ProcNetInfoData(baseDataArr);
+            result = true;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Reading with reset true returns the status once and puts it back to PACK_STAT_NONE, so the
+    /// next poll does not see it again.
+    /// </summary>
+    public virtual PackStatEnum GetPackStat(bool reset)
+    {
+        PackStatEnum retenum = this.PackStat;
+        if (reset)
+        {
+            this.PackStat = PackStatEnum.PACK_STAT_NONE;
+        }
+        return retenum;
+    }
+
+    public virtual void PrepareParam()
+    {
+        this.InitManager();
+        // PACK_STAT_ERROR marks a call that was rejected before sending. PrepareRequest replaces
+        // it once a request actually goes out.
+        this.PackStat = PackStatEnum.PACK_STAT_ERROR;
+    }
+
+    public virtual void PrepareRequest()
+    {
+        this.PackStat = PackStatEnum.PACK_STAT_REQUEST;
+        // OnRequest blocks every Do* coroutine until UpdateNetData clears it.
+        this.OnRequest = true;
+    }
+
+    public virtual UnityScript.Lang.Array GetInfoTime()
+    {
+        // Without a UI manager, requests carry no info time.
+        return (!(this.UI2DManager == null)) ? this.UI2DManager.GetInfoTime() : null;
+    }
+
+    public virtual IEnumerator DoRequestLogon(string inputName, string password)
+    {
+        bool flag = this.OnRequest;
+        if (!flag)
+        {
+            this.PrepareParam();
+            // OnWaitLogon stops a second logon while one is pending, and it is cleared only after
+            // the reply has been handled. A logon that never returns leaves it set.
+            bool flag2 = !this.OnWaitLogon;
+            if (flag2)
+            {
+                this.OnWaitLogon = true;
+                this.BaseClass.AllServerMode = true;
+                this.BaseClass.playName = inputName;
+                this.BaseClass.password = password;
+                string method = @base.SERVER_METHOD_LOGON;
+                // PostData is cleared so that no stale story command remains from an earlier
+                // request.
+                this.PostData = null;
+                this.PrepareRequest();
+                yield return this.StartCoroutine(this.BaseClass.RequestNet(method, null, null, null, this.GetInfoTime()));
+                UnityScript.Lang.Array retDataArr = this.BaseClass.PrepareData();
+                bool flag3 = this.UpdateNetData(method, retDataArr);
+                if (flag3)
+                {
+                    this.CallBack(method);
+                }
+                this.OnWaitLogon = false;
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoStoryFight(int cmdType, int mapID, bool wipe, bool film, bool auto, bool bonus, UnityScript.Lang.Array posArr)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            // A negative mapID sends nothing. PrepareParam has still set PackStat to
+            // PACK_STAT_ERROR.
+            bool flag = mapID >= 0;
+            if (flag)
+            {
+                int ctype = 0;
+                // Building the story command: a negative cmdType becomes command -1 at node 1.
+                // Otherwise command 0 is sent, with cmdType used as the node.
+                int node = cmdType;
+                bool flag2 = cmdType < 0;
+                if (flag2)
+                {
+                    ctype = -1;
+                    node = 1;
+                }
+                // Wipe forces command 2 and turns the battle film off, whatever the caller passed.
+                bool flag3 = wipe;
+                if (flag3)
+                {
+                    ctype = 2;
+                    film = false;
+                }
+                // The auto and bonus flags are added as 1000 and 10000, and only when the command
+                // is not negative. Example: wipe with auto and bonus sends 11002. A negative
+                // cmdType with auto still sends -1.
+                bool flag4 = auto && ctype >= 0;
+                if (flag4)
+                {
+                    ctype += 1000;
+                }
+                bool flag5 = bonus && ctype >= 0;
+                if (flag5)
+                {
+                    ctype += 10000;
+                }
+                yield return this.StartCoroutine(this.DoStoryAction(ctype, mapID, node, film, posArr));
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoStoryAction(int cmdType, int mapID, int targetID, bool film, UnityScript.Lang.Array posArr)
+    {
+        // When CheckMaxNum fails, nothing is sent and PackStat is not changed.
+        bool flag = !this.UI2DManager.CheckMaxNum();
+        if (!flag)
+        {
+            bool onRequest = this.OnRequest;
+            if (!onRequest)
+            {
+                this.PrepareParam();
+                UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+                postArr.push(cmdType);
+                postArr.push(mapID);
+                postArr.push(targetID);
+                postArr.push(posArr);
+                this.PostData = postArr;
+                string method = @base.SERVER_METHOD_STORY;
+                // The film flag is set before sending so that the interface sees it when the
+                // reply's CallBack runs.
+                this.UI2DManager.OnBattleFilm = film;
+                this.PrepareRequest();
+                yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+                UnityScript.Lang.Array retDataArr = this.BaseClass.PrepareData();
+                bool flag2 = this.UpdateNetData(method, retDataArr);
+                if (flag2)
+                {
+                    this.CallBack(method);
+                }
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoSkillUpdate(int selectedSkillNum, UnityScript.Lang.Array selectSkillArr, int selectedSkillID, UnityScript.Lang.Array selectSkillIDArr)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            // Requires a non-empty selection and a non-negative skill number. Otherwise nothing is
+            // sent after PackStat becomes PACK_STAT_ERROR.
+            bool flag = !RuntimeServices.EqualityOperator(selectSkillArr, null) && selectSkillArr.length > 0 && selectedSkillNum > -1;
+            if (flag)
+            {
+                UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+                postArr.push(selectedSkillNum);
+                postArr.push(selectSkillArr);
+                // The third slot is sent as -1 in this request.
+                postArr.push(-1);
+                postArr.push(selectedSkillID);
+                postArr.push(selectSkillIDArr);
+                this.PostData = postArr;
+                string method = @base.SERVER_METHOD_LEVELUPSKILL;
+                this.PrepareRequest();
+                yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+                UnityScript.Lang.Array retDataArr = this.BaseClass.PrepareData();
+                bool flag2 = this.UpdateNetData(method, retDataArr);
+                if (flag2)
+                {
+                    this.CallBack(method);
+                }
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoChangeSkillEquip(int selectedSkillNum, int targetSkillNum, int selectedCardNum, int selectedPosNum, int targetPosNum, int selectedSkillID, int targetSkillID, int selectedCardID)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            UnityScript.Lang.Array postArr = null;
+            string method = @base.SERVER_METHOD_CHANGEPOSSKILL;
+            UnityScript.Lang.Array retDataArr = null;
+            bool flag = selectedCardNum > -1;
+            if (flag)
+            {
+                // A negative target skill sends the unequip form: the selected skill with -1, 0
+                // and -1 in the card slots.
+                bool flag2 = targetSkillNum < 0;
+                if (flag2)
+                {
+                    bool flag3 = selectedSkillNum > -1;
+                    if (flag3)
+                    {
+                        postArr = new UnityScript.Lang.Array();
+                        postArr.push(selectedSkillNum);
+                        postArr.push(-1);
+                        postArr.push(0);
+                        postArr.push(selectedSkillID);
+                        postArr.push(-1);
+                        this.PostData = postArr;
+                        this.PrepareRequest();
+                        yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+                        retDataArr = this.BaseClass.PrepareData();
+                        bool flag4 = this.UpdateNetData(method, retDataArr);
+                        if (flag4)
+                        {
+                            this.CallBack(method);
+                        }
+                        yield break;
+                    }
+                }
+                else
+                {
+                    // Equipping is sent only when targetPosNum is below 1. Any other position, or
+                    // a negative card number, sends nothing.
+                    bool flag5 = targetPosNum < 1;
+                    if (flag5)
+                    {
+                        postArr = new UnityScript.Lang.Array();
+                        postArr.push(targetSkillNum);
+                        postArr.push(selectedCardNum);
+                        postArr.push(selectedPosNum);
+                        postArr.push(targetSkillID);
+                        postArr.push(selectedCardID);
+                        this.PostData = postArr;
+                        this.PrepareRequest();
+                        yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+                        retDataArr = this.BaseClass.PrepareData();
+                        bool flag6 = this.UpdateNetData(method, retDataArr);
+                        if (flag6)
+                        {
+                            this.CallBack(method);
+                        }
+                        yield break;
+                    }
+                }
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoUseItem(int itemNum, int itemType)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            // An item is sent only when its number is non-negative and its type is 1000 or more.
+            bool flag = itemNum >= 0 && itemType >= 1000;
+            if (flag)
+            {
+                string method = @base.SERVER_METHOD_USEITEM;
+                UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+                postArr.push(itemNum);
+                postArr.push(itemType);
+                postArr.push(0);
+                postArr.push(-1);
+                postArr.push(-1);
+                postArr.push(-1);
+                this.PostData = postArr;
+                this.PrepareRequest();
+                yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+                UnityScript.Lang.Array retDataArr = this.BaseClass.PrepareData();
+                bool flag2 = this.UpdateNetData(method, retDataArr);
+                if (flag2)
+                {
+                    this.CallBack(method);
+                }
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoCardUpdate(int cardSelectNum, UnityScript.Lang.Array selectCardArr, int cardSelectID, UnityScript.Lang.Array selectCardIDArr)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            bool flag = !RuntimeServices.EqualityOperator(selectCardArr, null) && selectCardArr.length > 0 && cardSelectNum > -1;
+            if (flag)
+            {
+                string method = @base.SERVER_METHOD_LEVELUPCARD;
+                UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+                postArr.push(cardSelectNum);
+                postArr.push(selectCardArr);
+                postArr.push(cardSelectID);
+                postArr.push(selectCardIDArr);
+                this.PostData = postArr;
+                this.PrepareRequest();
+                yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+                UnityScript.Lang.Array retDataArr = this.BaseClass.PrepareData();
+                bool flag2 = this.UpdateNetData(method, retDataArr);
+                if (flag2)
+                {
+                    this.CallBack(method);
+                }
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoCardChangePos(int cardSelectedNum, int targetCardNum, int selectPosNum, int cardSelectedID, int targetCardID)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            UnityScript.Lang.Array postArr = null;
+            string method = @base.SERVER_METHOD_CHANGEPOSCARD;
+            UnityScript.Lang.Array retDataArr = null;
+            // A negative target sends the selected card with position -1. Otherwise the target
+            // card is sent, and only if it differs from the selected one.
+            bool flag = targetCardNum < 0;
+            if (flag)
+            {
+                bool flag2 = cardSelectedNum > -1;
+                if (flag2)
+                {
+                    postArr = new UnityScript.Lang.Array();
+                    postArr.push(cardSelectedNum);
+                    postArr.push(-1);
+                    postArr.push(cardSelectedID);
+                    this.PostData = postArr;
+                    this.PrepareRequest();
+                    yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+                    retDataArr = this.BaseClass.PrepareData();
+                    bool flag3 = this.UpdateNetData(method, retDataArr);
+                    if (flag3)
+                    {
+                        this.CallBack(method);
+                    }
+                    yield break;
+                }
+            }
+            else
+            {
+                bool flag4 = cardSelectedNum != targetCardNum;
+                if (flag4)
+                {
+                    postArr = new UnityScript.Lang.Array();
+                    postArr.push(targetCardNum);
+                    postArr.push(selectPosNum);
+                    postArr.push(targetCardID);
+                    this.PostData = postArr;
+                    this.PrepareRequest();
+                    yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+                    retDataArr = this.BaseClass.PrepareData();
+                    bool flag5 = this.UpdateNetData(method, retDataArr);
+                    if (flag5)
+                    {
+                        this.CallBack(method);
+                    }
+                    yield break;
+                }
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoShopBuy(int buyid)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_SHOP;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(buyid);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoGambleBuy(int buyid)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_GAMBLE;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(buyid);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoRequestFriend(string friendName)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_FRIEND;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            // Friend sub-commands on this method: 0 here, 1 in DoDelFriend, 2 in
+            // DoSendMsgToFriend. For 0 and 1 the name fills both the second and third slots.
+            postArr.push(0);
+            postArr.push(friendName);
+            postArr.push(friendName);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoDelFriend(string friendName)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_FRIEND;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(1);
+            postArr.push(friendName);
+            postArr.push(friendName);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoSendMsgToFriend(string friendName, string msg)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_FRIEND;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(2);
+            postArr.push(friendName);
+            postArr.push(msg);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoGetMessage()
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_GETMESSAGE;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(1);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoDelMessage(int mid)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_MESSAGE;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(mid);
+            // The second slot selects the action on the message: 1 here, 0 in DoAcceptMessage.
+            postArr.push(1);
+            postArr.push(0);
+            postArr.push(0);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoAcceptMessage(int mid)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_MESSAGE;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(mid);
+            postArr.push(0);
+            postArr.push(0);
+            postArr.push(0);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoGetFriendList()
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_GETFRIENDLIST;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(1);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoGetPersonList()
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_GETNEWFRIENDLIST;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(0);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoGetBattleData()
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_GETBATTLEDATA;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(1);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoGetArenaEnemyList(bool top)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_GETENEMYLIST;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            // The top flag is sent as 1 or 0 in the fourth slot.
+            int topnum = (!top) ? 0 : 1;
+            postArr.push(0);
+            postArr.push(3);
+            postArr.push(-1);
+            postArr.push(topnum);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoArenaBattle(int rank)
+    {
+        // A negative rank returns before PrepareParam, so the current status is kept.
+        bool flag = rank < 0;
+        if (!flag)
+        {
+            bool onRequest = this.OnRequest;
+            if (!onRequest)
+            {
+                this.PrepareParam();
+                string method = @base.SERVER_METHOD_BATTLE;
+                UnityScript.Lang.Array retDataArr = null;
+                UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+                postArr.push(1);
+                postArr.push(3);
+                postArr.push(string.Empty);
+                postArr.push(rank);
+                // Arena battles always play without the film.
+                this.UI2DManager.OnBattleFilm = false;
+                this.PostData = postArr;
+                this.PrepareRequest();
+                yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+                retDataArr = this.BaseClass.PrepareData();
+                bool flag2 = this.UpdateNetData(method, retDataArr);
+                if (flag2)
+                {
+                    this.CallBack(method);
+                }
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoCardSkillUp(int cardnum, int cardid, int costnum, int costid)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_SKILLUPCARD;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(cardnum);
+            postArr.push(costnum);
+            postArr.push(cardid);
+            postArr.push(costid);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoCardQualityUp(int type, int cardnum, int cardid, int subid)
+    {
+        // Only types 0, 1, 10 and 11 are sent. Any other type returns before PrepareParam, so
+        // PackStat and OnRequest are left untouched.
+        bool flag = type != 0 && type != 1 && type != 10 && type != 11;
+        if (!flag)
+        {
+            bool onRequest = this.OnRequest;
+            if (!onRequest)
+            {
+                this.PrepareParam();
+                string method = @base.SERVER_METHOD_QUALITYUPCARD;
+                UnityScript.Lang.Array retDataArr = null;
+                UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+                postArr.push(type);
+                postArr.push(cardnum);
+                postArr.push(cardid);
+                postArr.push(subid);
+                this.PostData = postArr;
+                this.PrepareRequest();
+                yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+                retDataArr = this.BaseClass.PrepareData();
+                bool flag2 = this.UpdateNetData(method, retDataArr);
+                if (flag2)
+                {
+                    this.CallBack(method);
+                }
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoCardReborn(bool reborn, int useGold, int targetNum, UnityScript.Lang.Array costNumArr, int targetID, UnityScript.Lang.Array costIDArr, int subid)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_REBORNCARD;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            // Reborn command: 0 to reborn, 1 otherwise, plus 10 for each gold step. Example:
+            // reborn false with useGold 2 sends 21. A useGold of 0 or less adds nothing.
+            int type = 0;
+            bool flag = !reborn;
+            if (flag)
+            {
+                type = 1;
+            }
+            bool flag2 = useGold > 0;
+            if (flag2)
+            {
+                type += 10 * useGold;
+            }
+            postArr.push(type);
+            postArr.push(targetNum);
+            postArr.push(costNumArr);
+            postArr.push(targetID);
+            postArr.push(costIDArr);
+            postArr.push(subid);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag3 = this.UpdateNetData(method, retDataArr);
+            if (flag3)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoCardCombine(int combineID, int useGoldType, UnityScript.Lang.Array costNumArr, UnityScript.Lang.Array costIDArr)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_COMBINECARD;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            // The gold type is sent as given, with no check.
+            int type = useGoldType;
+            postArr.push(combineID);
+            postArr.push(type);
+            postArr.push(costNumArr);
+            postArr.push(costIDArr);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoGetArenaGift(int type, int subtype)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_GETBATTLEGIFT;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(type);
+            postArr.push(subtype);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoBuyUseNum(int type, int subtype)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_BUYUSENUM;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(type);
+            postArr.push(subtype);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoCardProtect(int cnum, int type, int cid)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_CARDPROTECT;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(cnum);
+            postArr.push(type);
+            postArr.push(cid);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoGetFightRecord(int fid)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_GETFIGHTRECORD;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(fid);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoGetTypeData(int typeid, int subid)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_GETTYPEDATA;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(typeid);
+            postArr.push(subid);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoStorySet(int mainid, int subid, int param)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_STORYSET;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(mainid);
+            postArr.push(subid);
+            postArr.push(param);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoAddFeeOrder(int orderid, int money)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_ADDFEEORDER;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(orderid);
+            postArr.push(money);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual IEnumerator DoCheckCDKey(string cdkey)
+    {
+        bool onRequest = this.OnRequest;
+        if (!onRequest)
+        {
+            this.PrepareParam();
+            string method = @base.SERVER_METHOD_CHECKCDKEY;
+            UnityScript.Lang.Array retDataArr = null;
+            UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
+            postArr.push(cdkey);
+            this.PostData = postArr;
+            this.PrepareRequest();
+            yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
+            retDataArr = this.BaseClass.PrepareData();
+            bool flag = this.UpdateNetData(method, retDataArr);
+            if (flag)
+            {
+                this.CallBack(method);
+            }
+        }
+        yield break;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
