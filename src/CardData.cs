@@ -404,6 +404,47 @@ public class CardData : MonoBehaviour
     }
 
     /// <summary>
+    /// Names the card's pictures after its resource name, BaseData.Name (the name of its object
+    /// under "Cards"). The four card pictures share that name, as GetCardPicArr looks each up in
+    /// its own folder (full body, half body, head, dungeon head); the effect and front layers of the
+    /// full and half body are the files "name_effect" and "name_front". With onlyUseResName the
+    /// card keeps to its own pictures and has no effect or front layer. Names already set are kept
+    /// unless refresh is on; naming anew drops the pictures loaded so far and the sizes and zero
+    /// points, which fall back to the defaults (zero).
+    /// </summary>
+    public void InitCardName(bool refresh, bool onlyUseResName)
+    {
+        if (!refresh && CardPicNameArr != null && CardPicNameArr.Length > 0)
+        {
+            return;
+        }
+
+        string resName = BaseData.Name;
+        CardPicNameArr = new string[] { resName, resName, resName, resName };
+        CardPicArr = new Texture2D[CardPicNameArr.Length];
+        CardZeroPosArr = new Vector2[CardPicNameArr.Length];
+        CardSizeArr = new Vector2[CardPicNameArr.Length];
+
+        if (onlyUseResName)
+        {
+            CardEffectPicNameArr = new string[0];
+            CardFrontPicNameArr = new string[0];
+        }
+        else
+        {
+            CardEffectPicNameArr = new string[] { resName + "_effect", resName + "_effect" };
+            CardFrontPicNameArr = new string[] { resName + "_front", resName + "_front" };
+        }
+
+        CardEffectPicArr = new Texture2D[CardEffectPicNameArr.Length];
+        CardEffectZeroPosArr = new Vector2[CardEffectPicNameArr.Length];
+        CardEffectSizeArr = new Vector2[CardEffectPicNameArr.Length];
+        CardFrontPicArr = new Texture2D[CardFrontPicNameArr.Length];
+        CardFrontZeroPosArr = new Vector2[CardFrontPicNameArr.Length];
+        CardFrontSizeArr = new Vector2[CardFrontPicNameArr.Length];
+    }
+
+    /// <summary>
     /// Inspector action: for each slot an assigned skill wins and stores its ID; an empty slot is
     /// filled from its ID.
     /// </summary>

@@ -107,7 +107,7 @@ public enum GameAssetType
 public enum GameLoginMode
 {
     LOGIN_INNER, //内部逻辑登录
-    LOGIN_9WEE,  //91
+    LOGIN_GALROLIX,  //91
     LOGIN_AYX,   //爱游戏
     LOGIN_DOWNJOY,//游戏玩
     LOGIN_TX,    //腾讯

@@ -34,6 +34,32 @@ public partial class NameCheck : UnityEngine.MonoBehaviour
         this.InitBadString();
     }
 
+    /// <summary>
+    /// Fills BadString with MaxStringNum entries: the words of NameCheckWords.txt (embedded in this
+    /// assembly, one word a line, blank lines skipped) in order, then empty strings.
+    /// </summary>
+    public virtual void InitBadString()
+    {
+        this.BadString = new string[this.MaxStringNum];
+        int num = 0;
+        System.IO.Stream stream = typeof(NameCheck).Assembly.GetManifestResourceStream("NameCheckWords.txt");
+        using (System.IO.StreamReader reader = new System.IO.StreamReader(stream, System.Text.Encoding.UTF8))
+        {
+            string line;
+            while (num < this.MaxStringNum && (line = reader.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length < 1) continue;
+                this.BadString[num] = line;
+                ++num;
+            }
+        }
+        for (; num < this.MaxStringNum; ++num)
+        {
+            this.BadString[num] = string.Empty;
+        }
+    }
+
     // Fields
     public int MaxStringNum = 10000;
     public string[] BadString;

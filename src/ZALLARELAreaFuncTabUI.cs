@@ -90,7 +90,7 @@ public class ZALLARELAreaFuncTabUI : ZALLARELBaseUI
 	private void SetObject(bool force)
 	{
 		if (UIManager == null)
-			UIManager = RuntimeServices.Coerce<ZALLARELBaseUIManager>(GameObject.Find("Data Logic Root").GetComponent(typeof(ZALLARELBaseUIManager)));
+			UIManager = (ZALLARELBaseUIManager)RuntimeServices.Coerce(GameObject.Find("Data Logic Root").GetComponent(typeof(ZALLARELBaseUIManager)), typeof(ZALLARELBaseUIManager));
 		if (UIObject == null)
 			UIObject = UIManager.FindTopObject(UIObjectName);
 		// The panel is shown while its children are looked up and hidden again at the end of this
@@ -100,12 +100,12 @@ public class ZALLARELAreaFuncTabUI : ZALLARELBaseUI
 		// With force false, references found earlier are kept and only missing ones are looked up.
 		if (force || PanelObject == null)
 			PanelObject = UIManager.FindUIObject(UIObject, text);
-		BackButton = ZALLARELButtonUI.New(BackButton, UIManager, UIObject, RuntimeServices.Coerce<string>(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Back Btn")), force);
-		Tab01Button = ZALLARELButtonUI.New(Tab01Button, UIManager, UIObject, RuntimeServices.Coerce<string>(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Tab Btn 01")), force);
-		Tab02Button = ZALLARELButtonUI.New(Tab02Button, UIManager, UIObject, RuntimeServices.Coerce<string>(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Tab Btn 02")), force);
-		Tab03Button = ZALLARELButtonUI.New(Tab03Button, UIManager, UIObject, RuntimeServices.Coerce<string>(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Tab Btn 03")), force);
+		BackButton = ZALLARELButtonUI.New(BackButton, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Back Btn"), typeof(string)), force);
+		Tab01Button = ZALLARELButtonUI.New(Tab01Button, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Tab Btn 01"), typeof(string)), force);
+		Tab02Button = ZALLARELButtonUI.New(Tab02Button, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Tab Btn 02"), typeof(string)), force);
+		Tab03Button = ZALLARELButtonUI.New(Tab03Button, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Tab Btn 03"), typeof(string)), force);
 		if (force || TabMainLabel == null)
-			TabMainLabel = (RuntimeServices.Coerce<UILabel>(UIManager.FindUIComponent(UIObject, RuntimeServices.Coerce<string>(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Content/Tab Main Label")), "UILabel")));
+			TabMainLabel = ((UILabel)RuntimeServices.Coerce(UIManager.FindUIComponent(UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Content/Tab Main Label"), typeof(string)), "UILabel"), typeof(UILabel)));
 		ShowUI(false);
 	}
 

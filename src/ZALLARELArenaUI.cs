@@ -247,7 +247,7 @@ public class ZALLARELArenaUI : ZALLARELBaseUI
     /// the top ranking. Each list step stops the coroutine if its request fails, so the screen is
     /// only shown once both lists have loaded.
     /// </summary>
-    public override IEnumerator SetData()
+    public new virtual IEnumerator SetData()
     {
         InitUI();
         this.CloseGambleResult(null);

@@ -255,7 +255,7 @@ public class ZALLARELDownUI : ZALLARELBaseUI
 		bool tIsActive = false;
 		if (UIObject)
 			tIsActive = UIObject.activeInHierarchy;
-		StartCoroutine(CheckUI(active));
+		StartCoroutine(CheckUI(active, false));
 		if (UIObject) {
 			// When the bar was hidden, or both pages share the same state, showing it resets to
 			// page 1 only.

@@ -190,7 +190,7 @@ public class ZALLARELFightMapUI : ZALLARELBaseUI
         return FreshData();
     }
 
-    public override bool FreshData()
+    public new virtual bool FreshData()
     {
         var saveArr = UIManager.PlayerNet.SaveArr;
         UnityScript.Lang.Array stateArr = AsArray(saveArr[0]);

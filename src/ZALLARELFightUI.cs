@@ -350,7 +350,7 @@ public class ZALLARELFightUI : ZALLARELBaseUI
 			ShowFilm = false;
 			Battle.SetPause(true);
 			// The battle stays paused until the film calls ContinueBattle.
-			UIManager.FilmUI.ShowFilm(UIManager.OnBattleMapID, UIManager.OnBattleNodeID, false, new Process(ContinueBattle));
+			UIManager.FilmUI.ShowFilm(UIManager.OnBattleMapID, UIManager.OnBattleNodeID, false, new Action(ContinueBattle));
 		}
 		else if (UIManager.FilmUI.NowFilmData == null && AfterBonus)
 		{
@@ -370,7 +370,7 @@ public class ZALLARELFightUI : ZALLARELBaseUI
 			if (AfterBonus && ShowHideFilm)
 			{
 				ShowHideFilm = false;
-				UIManager.FilmUI.ShowFilm(UIManager.OnBattleMapID, UIManager.OnBattleNodeID, true, new Process(ContinueBattle));
+				UIManager.FilmUI.ShowFilm(UIManager.OnBattleMapID, UIManager.OnBattleNodeID, true, new Action(ContinueBattle));
 				Battle.SetPause(true);
 			}
 		}

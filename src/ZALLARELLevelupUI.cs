@@ -153,7 +153,7 @@ public class ZALLARELLevelupUI : ZALLARELBaseUI
 	
 	public override void ShowUI(bool active) {
 		InitUI();
-		StartCoroutine(CheckUI(active));
+		StartCoroutine(CheckUI(active, false));
 	}
 	
 	#endregion

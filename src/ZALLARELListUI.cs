@@ -810,7 +810,7 @@ public class ZALLARELListUI : ZALLARELBaseUI
 		}
 		Page = ZALLARELPageController.AddPageController(this);
 		Page.InitObject(UIManager, Path2, oname1, force);
-		Page.InitData(new CompilerGenerated.mr(FreshData), PageSet, new CompilerGenerated.mr(FreshOldData), OldEleObject);
+		Page.InitData(new Action(FreshData), PageSet, new Action(FreshOldData), OldEleObject);
 		i = 1;
 		for (i = 1; i <= InitElementNumMax; i++)
 		{

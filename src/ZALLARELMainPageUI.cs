@@ -135,7 +135,7 @@ public class ZALLARELMainPageUI : ZALLARELBaseUI
 		ShowUI(false);
 	}
 	
-	public override IEnumerator SetData()
+	public new virtual IEnumerator SetData()
 	{
 		InitUI();
 		

@@ -297,7 +297,7 @@ public class ZALLARELMaterialUI : ZALLARELBaseUI
             return;
         UIManager.CloseAllCardUI();
         UIManager.InvokeUI("CardHighQualityUI");
-        UIManager.CardHighQualityUI.SetData(null);
+        UIManager.CardHighQualityUI.SetData((Array)null);
         UIManager.ShowUI("CardHighQualityUI", true);
         return;
     }

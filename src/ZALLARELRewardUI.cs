@@ -436,7 +436,7 @@ public class ZALLARELRewardUI : ZALLARELBaseUI {
 	   // before the target screen opens. Buttons 2 to 4 do nothing at all when CheckAction refuses
 	   // them.
 	   GoBack(null);
-	   UIManager.CardUpdateUI.SetData(null);
+	   UIManager.CardUpdateUI.SetData((Array)null);
 	   UIManager.ShowUI("CardUpdateUI",true);
 	   return;
 	  }
@@ -444,7 +444,7 @@ public class ZALLARELRewardUI : ZALLARELBaseUI {
 	  {
 	   if(UIManager.CheckAction("QualityUpCard",0)==false)return;
 	   GoBack(null);
-	   UIManager.CardQualityUI.SetData(null);
+	   UIManager.CardQualityUI.SetData((Array)null);
 	   UIManager.ShowUI("CardQualityUI",true);
 	   return;
 	  }
@@ -452,7 +452,7 @@ public class ZALLARELRewardUI : ZALLARELBaseUI {
 	  {
 	   if(UIManager.CheckAction("RebornCard",0)==false)return;
 	   GoBack(null);
-	   UIManager.CardRebornUI.SetData(null);
+	   UIManager.CardRebornUI.SetData((Array)null);
 	   UIManager.ShowUI("CardRebornUI",true);
 	   return;
 	  }
@@ -461,7 +461,7 @@ public class ZALLARELRewardUI : ZALLARELBaseUI {
 	   if(UIManager.CheckAction("LevelUpSkill",0)==false)return;
 
 	   GoBack(null);
-	   UIManager.SkillUpdateUI.SetData(null);
+	   UIManager.SkillUpdateUI.SetData((Array)null);
 	   UIManager.ShowUI("SkillUpdateUI",true);
 	   return;
 	  }

@@ -390,7 +390,7 @@ public override void OnSelectStage(GameObject button){
 	SetStage(mapNum);
 }
 
-public override void SetData(int stageID,int type,int mapNum){
+public new virtual void SetData(int stageID,int type,int mapNum){
 	InitUI();
 
 	UIManager.BindBackBtn(this,obj=>GoGlobal());

@@ -148,7 +148,7 @@ public class ZALLARELTaskUI : ZALLARELBaseUI {
 		}
 	}
 
-	public override bool FreshData() {
+	public new virtual bool FreshData() {
 		InitUI();
 		if (this.TaskInfo == null || PlayerTaskDataArr == null)
 			InitPlayerData(null);
@@ -407,7 +407,7 @@ public class ZALLARELTaskUI : ZALLARELBaseUI {
 		 */
 		public virtual bool InitButton(ZALLARELBaseUI.funcOnClick onClickFunc) {
 			if (BuyBtn != null)
-				BuyBtn.InitButton(onClickFunc);
+				BuyBtn.InitButton(new CompilerGenerated.mv(onClickFunc));
             return false;
 		}
 		

@@ -11,7 +11,7 @@ public partial class ZALLARELWorldMapUI : ZALLARELBaseUI
 	/// touching no widget, when CheckAction rejects the map type; otherwise returns true after
 	/// every label, node and icon is set.
 	/// </summary>
-	public override bool FreshData()
+	public new virtual bool FreshData()
 	{
 		int isOpen;
 		int tMapCount;

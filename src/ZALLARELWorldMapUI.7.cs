@@ -7,15 +7,8 @@ public partial class ZALLARELWorldMapUI : ZALLARELBaseUI
 {
 	public delegate void StoryClickFunc(int mode, int id, int param);
 
-	[Serializable]
-	public class MapNodeInfoUI
+	public partial class MapNodeInfoUI
 	{
-		public GameObject[] NodeTypeObject;
-
-		public GameObject[] NodeTypeActiveObject;
-
-		public GameObject[] NodeTypeFadeObject;
-
 		/// <summary>
 		/// Only the marker whose index equals id is shown; the active and fade variants of every
 		/// marker are switched by active, and the fade variant always takes the opposite state.

@@ -116,6 +116,8 @@ public partial class ZALLARELWorldMapUI : ZALLARELBaseUI
 		UIManager.PlayerNet.OnRequest = false;
 	}
 
+	// A second copy of ShowSigilEffect; the one built is the fuller override in ZALLARELWorldMapUI.6.cs.
+#if false
 	private IEnumerator ShowSigilEffect()
 	{
 		Array saveArr = UIManager.PlayerNet.SaveArr;
@@ -294,4 +296,5 @@ public partial class ZALLARELWorldMapUI : ZALLARELBaseUI
 		// replay.
 		OnShowSigilEffect = false;
 	}
+#endif
 }

@@ -322,7 +322,7 @@ public class @base : MonoBehaviour
 		StartCoroutine(StartBattle(null));
 	}
 
-	public virtual IEnumerator StartBattle (Action func)
+	public virtual IEnumerator StartBattle (BattleCore.BaseComplexFunctionV3 func)
 	{
 		if (_NetDataBattleArr == null)
 		{

@@ -1,0 +1,711 @@
+// Stand-in for the game's server, written for this project (the real server is not rebuilt).
+// The game methods (ids of base.cs NetStrToNetID): each changes the player's state as its
+// parameters say and answers gameData in the shape PackNet.UpdateNetData reads for it. The
+// server's own tables (prices, what a shop or draw slot gives) are small and written here from
+// the client's display tables (ShopDataInfoInner.2.cs, GambleDataInfoInner.cs,
+// CombineDataInfoInner.cs); what those tables do not name is marked "stand-in" below.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+    public struct Reply
+    {
+        public int Code;
+        public JsonArray Data;
+
+        public Reply(int code, JsonArray data)
+        {
+            Code = code;
+            Data = data;
+        }
+    }
+
+    public static class Handlers
+    {
+        public const int Kicked = -10000;   // PackNet opens the kick window for a result <= -10000
+        public const int Refused = -1;      // unknown method, bad parameters, refused CD key
+        public const int BadLogon = -2;     // no such player, or another password
+        public const int NotAllowed = -3;   // not enough money/gold/items, no such card, skill or target
+
+        // Stand-in: the client's tables do not name the exp cards' type ids, so a card of type 1
+        // (the start card) is handed in their place.
+        private const int ExpCardStandIn = 1;
+        // Card types named by the client's per-card fragment items (item id - 10000); draws cycle through them.
+        private static readonly int[] CardPool = { 3, 5, 9, 12, 15, 18, 103, 106, 109, 111, 115, 118, 203, 206, 208, 212, 215, 218,
+            303, 306, 308, 312, 315, 318, 402, 406, 409, 412, 415, 418 };
+        private static readonly int[] SixStarFragments = { 10006, 10112, 10209, 10309, 10403 };
+
+        private static Reply Ok(JsonArray data) { return new Reply(0, data); }
+        private static Reply Fail(int code) { return new Reply(code, new JsonArray()); }
+
+        public static Reply Handle(GameState st, string name, string pass, int id, JsonArray prm)
+        {
+            if (name.Length == 0) return Fail(BadLogon);
+            st.Players.TryGetValue(name, out Player p);
+            if (id == 1) return Logon(st, p, name, pass, prm);
+            if (p == null || p.Pass != pass) return Fail(BadLogon);
+            if (id != 32 && p.KickPending)
+            {
+                p.KickPending = false;
+                p.JustKicked = true;
+                return Fail(Kicked);
+            }
+            switch (id)
+            {
+                case 2: return Ok(p.CardList());
+                case 3: return LevelUpCard(p, prm);
+                case 4: return ChangePosCard(p, prm);
+                case 6: return Story(st, p, prm);
+                case 7: return Ok(p.SkillList());
+                case 8: return LevelUpSkill(p, prm);
+                case 9: return ChangePosSkill(p, prm);
+                case 12: return UseItem(st, p, prm);
+                case 13: return Ok(p.BattleData());
+                case 14: return Ok(EnemyList(st, p, J.Int(prm, 3, 0)));
+                case 15: return Battle(st, p, prm);
+                case 16: return Ok(p.MessageList());
+                case 17: return MessageAction(p, prm);
+                case 18: return Shop(st, p, prm);
+                case 19: return Gamble(st, p, prm);
+                case 20: return SkillUpCard(p, prm);
+                case 21: return QualityUpCard(p, prm);
+                case 22: return RebornCard(p, prm);
+                case 23: return Friend(st, p, prm);
+                case 24: return Ok(FriendList(st, p));
+                case 27: return Ok(J.List(st.Players.Values.Where(x => x != p && !p.Friends.Contains(x.Pid)).Take(20), x => x.FriendRow()));
+                case 28: return CombineCard(st, p, prm);
+                case 29: return BattleGift(p, prm);
+                case 30: return BuyUseNum(p, prm);
+                case 31: return CardProtect(p, prm);
+                case 32: return ChangeNick(st, p, prm);
+                case 33: return FightRecord(st, prm);
+                case 34: return Ok(J.A(J.Int(prm, 0, 0), J.Int(prm, 1, 0), 0, p.Row()));
+                case 35: return StorySet(p, prm);
+                case 991: return FeeOrder(st, p, prm);
+                case 992: return Fail(Refused);     // no CD key is valid here
+            }
+            return Fail(Refused);                   // 5 (TD) is the old no-database mode; unknown ids
+        }
+
+        /// <summary>
+        /// Logon: the first logon of a name creates the player with that password (hash); another
+        /// password later gets BadLogon. Answers the ten sections PackNet and load.cs read.
+        /// Kick: the requests carry no session token (protocol.md 1.2), so sessions are told apart
+        /// by logon order. A new logon (any but the follow-up [1] that load.cs sends right after
+        /// changenick) while the player is already logged on leaves a kick pending, and the next
+        /// request of that player (not logon or changenick) answers -10000: it is taken to come
+        /// from the client that logged on first. A logon that follows a delivered kick is taken as
+        /// the kicked client coming back and leaves no kick, so two clients never kick each other
+        /// in a loop.
+        /// </summary>
+        private static Reply Logon(GameState st, Player p, string name, string pass, JsonArray prm)
+        {
+            if (p == null) p = st.Create(name, pass);
+            else if (p.Pass != pass) return Fail(BadLogon);
+            else if ((prm == null || prm.Count == 0) && p.LoggedOn && !p.JustKicked) p.KickPending = true;
+            p.LoggedOn = true;
+            p.JustKicked = false;
+            return Ok(J.A(p.Row(), p.CardList(), p.Save.DeepClone(), p.SkillList(), p.SpecialList(), J.A(),
+                FriendList(st, p), p.RecordList(), J.A(), p.ItemList()));
+        }
+
+        private static Reply ChangeNick(GameState st, Player p, JsonArray prm)
+        {
+            string nick = J.Str(prm, 0);
+            if (string.IsNullOrEmpty(nick)) return Fail(Refused);
+            // [1] != 0 tells load.cs the nick is taken.
+            if (st.Players.Values.Any(x => x != p && x.Nick == nick)) return Ok(J.A(nick, 1, p.Row()));
+            bool first = p.Nick.Length == 0;
+            p.Nick = nick;
+            if (first)
+            {
+                // The chosen start card (1 boy, 11 girl) takes formation slot 1.
+                int init = J.Int(prm, 1, 1) == 11 ? 11 : 1;
+                p.Sex = init == 11 ? 1 : 0;
+                foreach (Card c in p.Cards.Where(c => c.Pos == 1)) c.Pos = 0;
+                st.AddCard(p, init, 1);
+            }
+            return Ok(J.A(nick, 0, p.Row()));
+        }
+
+        // ---- cards and skills ------------------------------------------------------------------
+
+        /// <summary>A card named by its unique id, or by its index in the list when the id is negative.</summary>
+        private static Card CardAt(Player p, int num, int uid)
+        {
+            if (uid >= 0) return p.Cards.Find(c => c.Uid == uid);
+            return num >= 0 && num < p.Cards.Count ? p.Cards[num] : null;
+        }
+
+        private static Skill SkillAt(Player p, int num, int uid)
+        {
+            if (uid >= 0) return p.Skills.Find(s => s.Uid == uid);
+            return num >= 0 && num < p.Skills.Count ? p.Skills[num] : null;
+        }
+
+        /// <summary>The cost cards named by index and id lists (slots with both negative are empty); null when one is missing, repeated or locked.</summary>
+        private static List<Card> CostCards(Player p, List<int> nums, List<int> uids)
+        {
+            List<Card> r = new List<Card>();
+            for (int i = 0; i < Math.Max(nums.Count, uids.Count); i++)
+            {
+                int num = i < nums.Count ? nums[i] : -1, uid = i < uids.Count ? uids[i] : -1;
+                if (num < 0 && uid < 0) continue;
+                Card c = CardAt(p, num, uid);
+                if (c == null || c.Protect != 0 || r.Contains(c)) return null;
+                r.Add(c);
+            }
+            return r;
+        }
+
+        private static List<Skill> CostSkills(Player p, List<int> nums, List<int> uids)
+        {
+            List<Skill> r = new List<Skill>();
+            for (int i = 0; i < Math.Max(nums.Count, uids.Count); i++)
+            {
+                int num = i < nums.Count ? nums[i] : -1, uid = i < uids.Count ? uids[i] : -1;
+                if (num < 0 && uid < 0) continue;
+                Skill s = SkillAt(p, num, uid);
+                if (s == null || s.Protect != 0 || r.Contains(s)) return null;
+                r.Add(s);
+            }
+            return r;
+        }
+
+        private static void Unequip(Player p, Skill s)
+        {
+            Card c = p.Cards.Find(x => x.Uid == s.CardUid);
+            if (c != null && s.Pos >= 1 && s.Pos <= 4 && c.SkillSlots[s.Pos - 1] == s.Uid) c.SkillSlots[s.Pos - 1] = -1;
+            s.CardUid = -1;
+            s.Pos = -1;
+        }
+
+        private static void RemoveCard(Player p, Card c)
+        {
+            foreach (Skill s in p.Skills.Where(s => s.CardUid == c.Uid)) Unequip(p, s);
+            p.Cards.Remove(c);
+        }
+
+        private static void RemoveSkill(Player p, Skill s)
+        {
+            Unequip(p, s);
+            p.Skills.Remove(s);
+        }
+
+        private static void AddCardExp(Card c, int exp)
+        {
+            c.Exp += exp;
+            while (c.Level < 100 && c.Exp >= 100 * c.Level)
+            {
+                c.Exp -= 100 * c.Level;
+                c.Level++;
+            }
+        }
+
+        private static void AddPlayerExp(Player p, int exp)
+        {
+            p.Exp += exp;
+            while (p.Level < 100 && p.Exp >= 80 * p.Level)
+            {
+                p.Exp -= 80 * p.Level;
+                p.Level++;
+            }
+        }
+
+        private static JsonArray CardsSkillsPlayer(Player p) { return J.A(p.CardList(), p.SkillList(), p.Row()); }
+
+        /// <summary>levelupcard [num, [costNums], id, [costIds]]: the cost cards go, the target gains 100 exp per cost card level.</summary>
+        private static Reply LevelUpCard(Player p, JsonArray prm)
+        {
+            Card t = CardAt(p, J.Int(prm, 0, -1), J.Int(prm, 2, -1));
+            List<Card> costs = CostCards(p, J.Ints(prm, 1), J.Ints(prm, 3));
+            if (t == null || costs == null || costs.Count == 0 || costs.Contains(t)) return Fail(NotAllowed);
+            int exp = costs.Sum(c => 100 * c.Level);
+            foreach (Card c in costs) RemoveCard(p, c);
+            AddCardExp(t, exp);
+            return Ok(CardsSkillsPlayer(p));
+        }
+
+        /// <summary>changeposcard [num, pos, id]: pos 1..6 places the card (a card already there takes its old slot); -1 takes it out.</summary>
+        private static Reply ChangePosCard(Player p, JsonArray prm)
+        {
+            Card c = CardAt(p, J.Int(prm, 0, -1), J.Int(prm, 2, -1));
+            int pos = J.Int(prm, 1, -1);
+            if (c == null || pos > 6) return Fail(NotAllowed);
+            if (pos < 1) c.Pos = 0;
+            else
+            {
+                Card other = p.Cards.Find(x => x != c && x.Pos == pos);
+                if (other != null) other.Pos = c.Pos;
+                c.Pos = pos;
+            }
+            return Ok(J.A(p.CardList(), p.Row()));
+        }
+
+        /// <summary>levelupskill [num, [costNums], -1, id, [costIds]]: the cost skills go, the target gains a level each (up to 10).</summary>
+        private static Reply LevelUpSkill(Player p, JsonArray prm)
+        {
+            Skill t = SkillAt(p, J.Int(prm, 0, -1), J.Int(prm, 3, -1));
+            List<Skill> costs = CostSkills(p, J.Ints(prm, 1), J.Ints(prm, 4));
+            if (t == null || costs == null || costs.Count == 0 || costs.Contains(t)) return Fail(NotAllowed);
+            foreach (Skill s in costs) RemoveSkill(p, s);
+            t.Level = Math.Min(10, t.Level + costs.Count);
+            return Ok(CardsSkillsPlayer(p));
+        }
+
+        /// <summary>changeposskill: unequip [num, -1, 0, id, -1]; equip [num, cardNum, slot 1..4, id, cardId].</summary>
+        private static Reply ChangePosSkill(Player p, JsonArray prm)
+        {
+            Skill s = SkillAt(p, J.Int(prm, 0, -1), J.Int(prm, 3, -1));
+            if (s == null) return Fail(NotAllowed);
+            int cardNum = J.Int(prm, 1, -1), cardUid = J.Int(prm, 4, -1), pos = J.Int(prm, 2, 0);
+            if (cardNum < 0 && cardUid < 0) Unequip(p, s);
+            else
+            {
+                Card c = CardAt(p, cardNum, cardUid);
+                if (c == null || pos < 1 || pos > 4) return Fail(NotAllowed);
+                Unequip(p, s);
+                Skill old = p.Skills.Find(x => x.Uid == c.SkillSlots[pos - 1]);
+                if (old != null) Unequip(p, old);
+                c.SkillSlots[pos - 1] = s.Uid;
+                s.CardUid = c.Uid;
+                s.Pos = pos;
+            }
+            return Ok(CardsSkillsPlayer(p));
+        }
+
+        /// <summary>skillupcard [card, cost, cardId, costId]: the cost card goes, the target's skill level rises by one (up to 10).</summary>
+        private static Reply SkillUpCard(Player p, JsonArray prm)
+        {
+            Card t = CardAt(p, J.Int(prm, 0, -1), J.Int(prm, 2, -1));
+            Card c = CardAt(p, J.Int(prm, 1, -1), J.Int(prm, 3, -1));
+            if (t == null || c == null || t == c || c.Protect != 0) return Fail(NotAllowed);
+            RemoveCard(p, c);
+            t.SkillLv = Math.Min(10, t.SkillLv + 1);
+            return Ok(J.A(J.Int(prm, 0, -1), J.Int(prm, 1, -1), p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
+        }
+
+        /// <summary>
+        /// qualityupcard [type, num, id, sub]: type 0/1 one step, 10/11 ten steps; sub -1 the main
+        /// quality, 0..5 an extra track. Stand-in price: 1000 silver a step (10 gold for types 1/11).
+        /// Only the affordable steps are done.
+        /// </summary>
+        private static Reply QualityUpCard(Player p, JsonArray prm)
+        {
+            int type = J.Int(prm, 0, 0), sub = J.Int(prm, 3, -1);
+            Card c = CardAt(p, J.Int(prm, 1, -1), J.Int(prm, 2, -1));
+            if (c == null || sub < -1 || sub > 5) return Fail(NotAllowed);
+            bool gold = type % 10 == 1;
+            int steps = Math.Min(type >= 10 ? 10 : 1, gold ? p.Gold / 10 : p.Money / 1000);
+            if (steps < 1) return Fail(NotAllowed);
+            if (gold) p.Gold -= 10 * steps; else p.Money -= 1000 * steps;
+            if (sub < 0) c.Quality += steps; else c.Extra[sub] += steps;
+            return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
+        }
+
+        /// <summary>
+        /// reborncard [kind + 10*goldSteps, num, [costNums], id, [costIds], sub]: the cost cards go
+        /// (10 gold a gold step); kind 0 is a rebirth (+1), kind 1 sets equip slot sub (0..5).
+        /// </summary>
+        private static Reply RebornCard(Player p, JsonArray prm)
+        {
+            int type = J.Int(prm, 0, 0), kind = type % 10, goldCost = 10 * (type / 10), sub = J.Int(prm, 5, -1);
+            Card t = CardAt(p, J.Int(prm, 1, -1), J.Int(prm, 3, -1));
+            List<Card> costs = CostCards(p, J.Ints(prm, 2), J.Ints(prm, 4));
+            if (t == null || costs == null || costs.Contains(t) || (costs.Count == 0 && goldCost == 0) || p.Gold < goldCost) return Fail(NotAllowed);
+            if (kind == 1 && (sub < 0 || sub > 5) || kind > 1) return Fail(NotAllowed);
+            p.Gold -= goldCost;
+            foreach (Card c in costs) RemoveCard(p, c);
+            if (kind == 0) t.Reborn++;
+            else t.EquipBits |= 1 << (2 * sub);
+            return Ok(J.A(type, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
+        }
+
+        /// <summary>
+        /// combinecard [recipe, goldType, [costNums], [costIds]]: the cost cards go, the recipe's
+        /// silver is paid and its card is added. Recipes 2..6 give the 6-star cards the client's
+        /// recipe names (card types from the matching 6-star fragments); 0 and 1 (exp cards) the stand-in card.
+        /// </summary>
+        private static Reply CombineCard(GameState st, Player p, JsonArray prm)
+        {
+            int recipe = J.Int(prm, 0, -1);
+            int[] prices = { 100, 500, 100000, 100000, 100000, 100000, 100000 };
+            int[] results = { ExpCardStandIn, ExpCardStandIn, 112, 6, 209, 309, 403 };
+            List<Card> costs = CostCards(p, J.Ints(prm, 2), J.Ints(prm, 3));
+            if (recipe < 0 || recipe >= prices.Length || costs == null || costs.Count == 0 || p.Money < prices[recipe]) return Fail(NotAllowed);
+            p.Money -= prices[recipe];
+            foreach (Card c in costs) RemoveCard(p, c);
+            st.AddCard(p, results[recipe], 0);
+            return Ok(J.A(recipe, J.Int(prm, 1, 0), J.A(J.A("CARD", results[recipe], 1)), p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
+        }
+
+        /// <summary>cardprotect [num, lock 0/1, id].</summary>
+        private static Reply CardProtect(Player p, JsonArray prm)
+        {
+            Card c = CardAt(p, J.Int(prm, 0, -1), J.Int(prm, 2, -1));
+            if (c == null) return Fail(NotAllowed);
+            c.Protect = J.Int(prm, 1, 0) != 0 ? 1 : 0;
+            return Ok(J.A(p.CardList(), p.SkillList()));
+        }
+
+        // ---- items, shop, draws ----------------------------------------------------------------
+
+        private static bool Pay(Player p, int costType, int cost)
+        {
+            if (costType == 0 && p.Gold >= cost) p.Gold -= cost;
+            else if (costType == 1 && p.Money >= cost) p.Money -= cost;
+            else if (costType == 2 && p.Honour >= cost) p.Honour -= cost;
+            else return false;
+            return true;
+        }
+
+        /// <summary>
+        /// useitem [num, type, 0, -1, -1, -1]: a card fragment (10000..99999, not the 131xx star
+        /// materials) spends 50 (80 for the 6-star ones) and gives the card (type = id - 10000); a
+        /// skill fragment (100000..199999) spends 20 and gives a skill (stand-in type = id - 100000);
+        /// any other item spends one.
+        /// </summary>
+        private static Reply UseItem(GameState st, Player p, JsonArray prm)
+        {
+            int type = J.Int(prm, 1, -1);
+            Item it = p.Items.Find(i => i.Type == type);
+            if (it == null || it.Num < 1) return Fail(NotAllowed);
+            JsonArray got = new JsonArray();
+            if (type >= 10000 && type < 100000 && type / 100 != 131)
+            {
+                int need = SixStarFragments.Contains(type) ? 80 : 50;
+                if (it.Num < need) return Fail(NotAllowed);
+                it.Num -= need;
+                st.AddCard(p, type - 10000, 0);
+                got.Add(J.A("CARD", type - 10000, 1));
+            }
+            else if (type >= 100000 && type < 200000)
+            {
+                if (it.Num < 20) return Fail(NotAllowed);
+                it.Num -= 20;
+                st.AddSkill(p, type - 100000);
+                got.Add(J.A("SKILL", type - 100000, 1));
+            }
+            else it.Num -= 1;
+            if (it.Num <= 0) p.Items.Remove(it);
+            return Ok(J.A(J.Int(prm, 0, -1), type, got, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
+        }
+
+        /// <summary>shop [buyid]: the ten goods of the client's shop table, at its prices (cost type 0 gold, 1 silver).</summary>
+        private static Reply Shop(GameState st, Player p, JsonArray prm)
+        {
+            int id = J.Int(prm, 0, -1);
+            int[][] table = { new[] { 0, 50 }, new[] { 0, 10 }, new[] { 1, 20000 }, new[] { 0, 30 }, new[] { 0, 50 },
+                new[] { 0, 60 }, new[] { 0, 100 }, new[] { 0, 150 }, new[] { 0, 100 }, new[] { 0, 200 } };
+            if (id < 0 || id >= table.Length) return Fail(NotAllowed);
+            if (!Pay(p, table[id][0], table[id][1])) return Fail(NotAllowed);
+            switch (id)
+            {
+                case 0: p.Action += 100; break;
+                case 1: p.Money += 25000; break;
+                case 2: case 3: case 4: st.AddCard(p, ExpCardStandIn, 0); break;
+                case 5: st.AddItem(p, 1, 15); break;
+                case 6: st.AddItem(p, 2, 20); break;
+                case 7: st.AddItem(p, 3, 25); break;
+                case 8: st.AddItem(p, 13104, 10); break;
+                case 9: st.AddItem(p, 13105, 10); break;
+            }
+            return Ok(J.A(id, 0, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
+        }
+
+        /// <summary>
+        /// gamble [buyid]: the twenty draws of the client's table at its prices (cost type 0 gold,
+        /// 1 silver, 2 honour). Card draws take the next card of CardPool (deterministic); the
+        /// material draws give the items the table names.
+        /// </summary>
+        private static Reply Gamble(GameState st, Player p, JsonArray prm)
+        {
+            int id = J.Int(prm, 0, -1);
+            int[][] table = { new[] { 1, 10000 }, new[] { 0, 98 }, new[] { 0, 298 }, new[] { 1, 90000 }, new[] { 0, 882 },
+                new[] { 0, 2682 }, new[] { 2, 100 }, new[] { 2, 900 }, new[] { 2, 10 }, new[] { 2, 50 }, new[] { 2, 70 },
+                new[] { 2, 150 }, new[] { 2, 50 }, new[] { 2, 50 }, new[] { 2, 50 }, new[] { 2, 50 }, new[] { 2, 50 },
+                new[] { 2, 50 }, new[] { 2, 90 }, new[] { 2, 90 } };
+            if (id < 0 || id >= table.Length) return Fail(NotAllowed);
+            if (!Pay(p, table[id][0], table[id][1])) return Fail(NotAllowed);
+            JsonArray got = new JsonArray();
+            if (id <= 7)
+            {
+                int n = id == 3 || id == 4 || id == 5 || id == 7 ? 10 : 1;
+                for (int i = 0; i < n; i++)
+                {
+                    int type = CardPool[p.Draws++ % CardPool.Length];
+                    st.AddCard(p, type, 0);
+                    got.Add(J.A("CARD", type, 1));
+                }
+            }
+            else
+            {
+                int item, num;
+                if (id <= 11) { item = 13103 + (id - 8); num = new[] { 4, 2, 1, 1 }[id - 8]; }
+                else if (id == 12) { item = p.Draws++ % 4; num = 1; }
+                else if (id <= 17) { item = (id - 12) * 100 + 1 + p.Draws++ % 4; num = 1; }
+                else { item = (id == 18 ? 105001 : 115001) + p.Draws++ % 6; num = 10; }
+                st.AddItem(p, item, num);
+                got.Add(J.A("ITEM", item, num));
+            }
+            return Ok(J.A(id, 0, got, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
+        }
+
+        // ---- story -----------------------------------------------------------------------------
+
+        /// <summary>
+        /// story [ctype, mapID, node, posArr]: ctype -1 resets the map run; ctype%1000 == 0 fights
+        /// the node with the placed cards against their mirror images (strength 0.6 + 0.1 * (mapID % 10));
+        /// ctype%1000 == 2 sweeps a map that has a record. Reply: [result [outcome 3 win / 1 loss /
+        /// 0 reset, star, _, map, node, -1 (no TD row), 0, 0], action queue (one battle, type 3),
+        /// rewards, save, player, cards, skills, records, special records, items].
+        /// </summary>
+        private static Reply Story(GameState st, Player p, JsonArray prm)
+        {
+            int ctype = J.Int(prm, 0, 0), map = J.Int(prm, 1, -1), node = J.Int(prm, 2, 0);
+            if (map < 0) return Fail(Refused);
+            JsonArray queue = new JsonArray(), change = new JsonArray();
+            int outcome = 0, star = 0;
+            if (ctype < 0)
+            {
+                p.Save[0] = J.A(0, -1, -1, -1, -1);
+            }
+            else if (ctype % 1000 == 2)
+            {
+                if (!p.Records.TryGetValue(map, out int[] rec)) return Fail(NotAllowed);
+                star = rec[0];
+                outcome = 3;
+                change.Add(Win(p, map, node, star));
+            }
+            else if (ctype % 1000 == 0)
+            {
+                List<Card> placed = p.Placed().ToList();
+                if (placed.Count == 0) return Fail(NotAllowed);
+                JsonArray script = Fight.Run(placed, placed, 0.6 + 0.1 * (map % 10), out bool win, out int alive);
+                queue.Add(J.A(0, 3, 0, script));
+                outcome = win ? 3 : 1;
+                if (win)
+                {
+                    star = alive == placed.Count ? 3 : 2 * alive >= placed.Count ? 2 : 1;
+                    change.Add(Win(p, map, node, star));
+                }
+            }
+            else return Fail(Refused);
+            return Ok(J.A(J.A(outcome, star, 0, map, node, -1, 0, 0), queue, change, p.Save.DeepClone(), p.Row(),
+                p.CardList(), p.SkillList(), p.RecordList(), J.A(), p.ItemList()));
+        }
+
+        /// <summary>A won (or swept) node: silver, exp for the player and the placed cards, and the map record.</summary>
+        private static JsonArray Win(Player p, int map, int node, int star)
+        {
+            int money = 100 + 20 * (map % 10), exp = 10 + Math.Max(0, node);
+            p.Money += money;
+            AddPlayerExp(p, exp);
+            foreach (Card c in p.Placed()) AddCardExp(c, 20);
+            if (p.Records.TryGetValue(map, out int[] rec))
+            {
+                rec[0] = Math.Max(rec[0], star);
+                rec[1]++;
+            }
+            else p.Records[map] = new[] { star, 1 };
+            // A reward entry the reward window reads: [[kind, sub, amount], ...].
+            return J.A(J.A(J.A("MONEY", 0, money), J.A("DATA", 0, exp)));
+        }
+
+        /// <summary>storyset [main, sub, param]: keeps param under (main, sub) in the save's [6]; reply [.., .., .., [0, save], player].</summary>
+        private static Reply StorySet(Player p, JsonArray prm)
+        {
+            int main = J.Int(prm, 0, 0), sub = J.Int(prm, 1, 0), param = J.Int(prm, 2, 0);
+            JsonArray sets = (JsonArray)p.Save[6];
+            JsonArray entry = sets.OfType<JsonArray>().FirstOrDefault(e => J.Int(e, 0, -1) == main && J.Int(e, 1, -1) == sub);
+            if (entry != null) entry[2] = param;
+            else sets.Add(J.A(main, sub, param));
+            return Ok(J.A(main, sub, param, J.A(0, p.Save.DeepClone()), p.Row()));
+        }
+
+        /// <summary>buyusenum: [0, TD map 0..10] or [1, 3] (arena) buys one more use for 20 gold (stand-in price); reply [player, special].</summary>
+        private static Reply BuyUseNum(Player p, JsonArray prm)
+        {
+            int type = J.Int(prm, 0, -1), sub = J.Int(prm, 1, -1);
+            if (!(type == 0 && sub >= 0 && sub < Player.TDMapNum) && type != 1) return Fail(Refused);
+            if (!Pay(p, 0, 20)) return Fail(NotAllowed);
+            if (type == 0) p.TDBuys[sub]++;
+            else p.ArenaBuys++;
+            return Ok(J.A(p.Row(), p.SpecialList()));
+        }
+
+        // ---- arena -----------------------------------------------------------------------------
+
+        /// <summary>getenemylist [0, 3, -1, top]: top 1 the ten best ranks; top 0 the five others nearest in rank.</summary>
+        private static JsonArray EnemyList(GameState st, Player p, int top)
+        {
+            IEnumerable<Player> list = top == 1
+                ? st.Players.Values.OrderBy(x => x.ArenaRank).Take(10)
+                : st.Players.Values.Where(x => x != p).OrderBy(x => Math.Abs(x.ArenaRank - p.ArenaRank)).Take(5).OrderBy(x => x.ArenaRank);
+            return J.List(list, x => x.EnemyRow());
+        }
+
+        /// <summary>
+        /// battle [1, 3, "", rank]: fights the player at that rank (5 action); a win over a better
+        /// rank swaps the ranks. Both get a battle mail whose com2 is the fight id (getfightrecord).
+        /// Reply [[win, _, [action, silver, gold, honour, friend, exp], _, _, _, player], script].
+        /// </summary>
+        private static Reply Battle(GameState st, Player p, JsonArray prm)
+        {
+            int rank = J.Int(prm, 3, -1);
+            Player e = st.Players.Values.FirstOrDefault(x => x.ArenaRank == rank);
+            List<Card> mine = p.Placed().ToList(), theirs = e != null ? e.Placed().ToList() : null;
+            if (e == null || e == p || p.Action < 5 || mine.Count == 0 || theirs.Count == 0) return Fail(NotAllowed);
+            JsonArray script = Fight.Run(mine, theirs, 1.0, out bool win, out int alive);
+            int money = win ? 500 : 100, honour = win ? 20 : 5, exp = win ? 10 : 5;
+            p.Action -= 5;
+            p.ArenaUses++;
+            p.Money += money;
+            p.Honour += honour;
+            AddPlayerExp(p, exp);
+            if (win)
+            {
+                p.ArenaWins++;
+                e.ArenaLosses++;
+                if (e.ArenaRank < p.ArenaRank)
+                {
+                    e.ArenaRank = p.ArenaRank;
+                    p.ArenaRank = rank;
+                }
+            }
+            else
+            {
+                p.ArenaLosses++;
+                e.ArenaWins++;
+            }
+            int fid = st.NewFightId();
+            st.Fights[fid] = Server.Json(script);
+            st.Mail(p, 1, 0, 0, win ? 1 : 0, fid, "You challenged " + e.ShownName, 0, 0);
+            st.Mail(e, 1, 0, 0, win ? 0 : 1, fid, p.ShownName + " challenged you", 0, 0);
+            return Ok(J.A(J.A(win ? 1 : 0, 0, J.A(-5, money, 0, honour, 0, exp), 0, 0, 0, p.Row()), script));
+        }
+
+        /// <summary>getbattlegift [0, 0]: the arena reward (1000 silver, 50 honour), once per 22:00-to-22:00 day.</summary>
+        private static Reply BattleGift(Player p, JsonArray prm)
+        {
+            DateTime now = DateTime.Now;
+            DateTime day = now.Date.AddHours(22);
+            if (now < day) day = day.AddDays(-1);
+            DateTime last;
+            bool open = p.ArenaGiftTime == Player.NoTime
+                || !DateTime.TryParseExact(p.ArenaGiftTime, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out last)
+                || last < day;
+            if (!open) return Fail(NotAllowed);
+            p.Money += 1000;
+            p.Honour += 50;
+            p.ArenaGiftTime = GameState.Now();
+            return Ok(J.A(J.Int(prm, 0, 0), J.Int(prm, 1, 0), J.A(J.A("MONEY", 0, 1000)), p.Row(), p.BattleData()));
+        }
+
+        /// <summary>getfightrecord [fid]: [fid, _, [fid, battle script]].</summary>
+        private static Reply FightRecord(GameState st, JsonArray prm)
+        {
+            int fid = J.Int(prm, 0, -1);
+            if (!st.Fights.TryGetValue(fid, out string script)) return Fail(NotAllowed);
+            return Ok(J.A(fid, 0, J.A(fid, JsonNode.Parse(script))));
+        }
+
+        // ---- mail and friends ------------------------------------------------------------------
+
+        /// <summary>
+        /// message [mid, action, 0, 0]: 1 deletes, 0 accepts; either way the message goes and a
+        /// gift it carries is given (the client's gift button sends the delete form).
+        /// </summary>
+        private static Reply MessageAction(Player p, JsonArray prm)
+        {
+            int mid = J.Int(prm, 0, -1), action = J.Int(prm, 1, 1);
+            Message m = p.Messages.Find(x => x.Id == mid);
+            if (m == null) return Fail(NotAllowed);
+            p.Messages.Remove(m);
+            p.Money += m.GiftMoney;
+            p.Gold += m.GiftGold;
+            return Ok(J.A(mid, action, J.A(mid, action, 0, 0, p.Row(), p.CardList(), p.SkillList(), p.ItemList())));
+        }
+
+        private static JsonArray FriendList(GameState st, Player p)
+        {
+            return J.List(p.Friends.Select(st.Find).Where(x => x != null), x => x.FriendRow());
+        }
+
+        /// <summary>friend [0, name, name] adds, [1, name, name] deletes, [2, name, text] mails the player (type 23); reply [kind, name, friends].</summary>
+        private static Reply Friend(GameState st, Player p, JsonArray prm)
+        {
+            int kind = J.Int(prm, 0, -1);
+            string name = J.Str(prm, 1);
+            Player o = st.FindByName(name);
+            if (o == null || o == p) return Fail(NotAllowed);
+            if (kind == 0) { if (!p.Friends.Contains(o.Pid)) p.Friends.Add(o.Pid); }
+            else if (kind == 1) { if (!p.Friends.Remove(o.Pid)) return Fail(NotAllowed); }
+            else if (kind == 2) st.Mail(o, 23, p.Pid, 0, 0, 0, p.ShownName + ":" + (J.Str(prm, 2) ?? ""), 0, 0);
+            else return Fail(Refused);
+            return Ok(J.A(kind, name, FriendList(st, p)));
+        }
+
+        // ---- payment ---------------------------------------------------------------------------
+
+        /// <summary>addfeeorder [package, rmb]: [0, order key]. The order is kept and never paid.</summary>
+        private static Reply FeeOrder(GameState st, Player p, JsonArray prm)
+        {
+            string key = "L" + p.Pid + "-" + (st.Orders.Count + 1);
+            st.Orders.Add(new[] { key, p.Name, J.Int(prm, 0, -1).ToString(), J.Int(prm, 1, 0).ToString(), "unpaid" });
+            return Ok(J.A(0, key));
+        }
+    }
+
+    /// <summary>
+    /// A plain deterministic fight in the battle-script shape BattleCore.PrepareBattleObject
+    /// reads: [cards [[pos, cardType, hp, 1]], turns [[action]], result [win, first turn 1,
+    /// max turns, 1, 1, score]]. Side A stands at 1..6, side B at 7..12. Each turn every living
+    /// card of A, then of B, slot by slot, hits the first living card of the other side; an action
+    /// is [null, src, -1 (no skill), [[dest, 1 if it kills, -damage, 0]], 0]. It ends when a side
+    /// is gone or after MaxTurns; A wins only if B is gone.
+    /// </summary>
+    public static class Fight
+    {
+        public const int MaxTurns = 30;
+
+        private sealed class F
+        {
+            public int Pos, Type, MaxHp, Hp, Atk;
+        }
+
+        public static JsonArray Run(List<Card> a, List<Card> b, double bFactor, out bool win, out int aliveA)
+        {
+            List<F> sa = a.Select(c => new F { Pos = c.Pos, Type = c.Type, MaxHp = c.Hp, Hp = c.Hp, Atk = c.Attack }).ToList();
+            List<F> sb = b.Select(c => new F { Pos = c.Pos + 6, Type = c.Type, MaxHp = (int)(c.Hp * bFactor), Atk = (int)(c.Attack * bFactor) }).ToList();
+            foreach (F f in sb) f.Hp = f.MaxHp;
+            JsonArray cards = J.List(sa.Concat(sb), f => J.A(f.Pos, f.Type, f.MaxHp, 1));
+            JsonArray turns = new JsonArray();
+            int score = 0;
+            for (int t = 0; t < MaxTurns && sa.Any(f => f.Hp > 0) && sb.Any(f => f.Hp > 0); t++)
+            {
+                JsonArray turn = new JsonArray();
+                foreach (List<F>[] sides in new[] { new[] { sa, sb }, new[] { sb, sa } })
+                {
+                    foreach (F src in sides[0].OrderBy(f => f.Pos))
+                    {
+                        F dest = sides[1].Where(f => f.Hp > 0).OrderBy(f => f.Pos).FirstOrDefault();
+                        if (src.Hp <= 0 || dest == null) continue;
+                        int dmg = Math.Min(src.Atk, dest.Hp);
+                        dest.Hp -= dmg;
+                        if (sides[0] == sa) score += dmg;
+                        turn.Add(J.A(null, src.Pos, -1, J.A(J.A(dest.Pos, dest.Hp <= 0 ? 1 : 0, -dmg, 0)), 0));
+                    }
+                }
+                turns.Add(turn);
+            }
+            win = sb.All(f => f.Hp <= 0);
+            aliveA = sa.Count(f => f.Hp > 0);
+            return J.A(cards, turns, J.A(win ? 1 : 0, 1, MaxTurns, 1, 1, score / 10));
+        }
+    }
+}
