@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using Start;
+using UnityEngine;
+using Xunit;
+
+// The engine is one process-wide world: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// The server stand-in on a free port and a fresh start of the game against it, as the README's commands run them.
+public sealed class Session : IDisposable
+{
+    public const string Enter = "Load UI Root/Login/Enter Button";
+    public const string NameInput = "Load UI Root/Login/Input/Name Label";
+    public const string PassInput = "Load UI Root/Login/Input/Password Input";
+
+    public readonly GameServer.Server Server;
+    public readonly StringWriter ServerLog = new StringWriter();
+    public readonly string Prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
+    public Game Game;
+
+    public Session()
+    {
+        Server = GameServer.Server.Start(0);
+        Server.Log = TextWriter.Synchronized(ServerLog);
+        Game = Game.Boot(Server.BaseUrl, Prefs);
+        Engine.Exceptions.Clear();
+    }
+
+    // Types a name and password into the loader and clicks Enter, then runs frames until the game scene is up.
+    public void LogOn(string name, string password = "secret")
+    {
+        Game.Type(NameInput, name);
+        Game.Type(PassInput, password);
+        Game.Click(Enter);
+        Game.RunUntil(() => Game.Find("Load UI Root") == null && Game.Find("Data Logic Root") != null, 600);
+        Game.Settle();
+    }
+
+    public ZALLARELBaseUIManager Manager => GameObject.Find("Data Logic Root").GetComponent<ZALLARELBaseUIManager>();
+
+    public void Dispose()
+    {
+        Server.Stop();
+        File.Delete(Prefs);
+    }
+}
