@@ -2,12 +2,14 @@ using UnityEngine;
 
 public partial class CardDataInfoInner {
     /// <summary>
-    /// Fills the card table in place: cards 1 to 20, each in the slot of its own CardID, with
-    /// ShowID and DataID equal to it too. 1 and 11 are the start cards (boy, girl); 2 to 10 are
-    /// heroes and 12 to 17 the story bosses (UsefulID 0 and 1, two skills each out of 1 to 10,
-    /// classes 0 to 4 = 武者 仙术士 刺客 药师 祭祀); 18 to 20 are the 1 to 3 star experience cards
-    /// (UsefulID 2, no skill). CardData holds the base values a card uses until CardManager
-    /// supplies its own. Every other slot keeps CardID -1 and is dropped.
+    /// Fills the card table in place, each card in the slot of its own CardID, with ShowID and
+    /// DataID equal to it too. 1 and 11 are the start cards (boy, girl); 2, 4, 7, 8 and 10 are
+    /// heroes and 13, 14, 16 and 17 the story bosses (UsefulID 0 and 1, two skills each out of 1
+    /// to 10, classes 0 to 4 = 武者 仙术士 刺客 药师 祭祀); then the 5- and 6-star heroes (and the
+    /// 4-star forms of the 6-star ones) that the first commit's own tables name, and the 1 to 4
+    /// star experience cards 3001 to 3004 (UsefulID 2, no skill). CardData holds the base values a
+    /// card uses until CardManager supplies its own. Every other slot keeps CardID -1 and is
+    /// dropped.
     /// </summary>
     public virtual void SetCard() {
         //男主角
@@ -101,53 +103,6 @@ public partial class CardDataInfoInner {
         this.CardInfoArr[2].CardData.SpellSkillID = 2;
         this.CardInfoArr[2].CardData.TeamSkillID = -1;
         this.CardInfoArr[2].CardData.SpecialSkillID = -1;
-        //上海术士
-        this.CardInfoArr[3].CardID = 3;
-        this.CardInfoArr[3].Name = "上海术士";
-        this.CardInfoArr[3].Describe = "上海弄堂里的术士";
-        this.CardInfoArr[3].ShowID = 3;
-        this.CardInfoArr[3].ToShow = true;
-        this.CardInfoArr[3].Star = 1;
-        this.CardInfoArr[3].MaxLevel = 30;
-        this.CardInfoArr[3].DataID = 3;
-        this.CardInfoArr[3].DataRate = "普通";
-        this.CardInfoArr[3].AreaID = 1;
-        this.CardInfoArr[3].ClassID = 1;
-        this.CardInfoArr[3].ClassName = "仙术士";
-        this.CardInfoArr[3].UsefulID = 0;
-        this.CardInfoArr[3].SkillIDList[0] = 3;
-        this.CardInfoArr[3].SkillIDList[1] = 4;
-        this.CardInfoArr[3].SkillIDList[2] = -1;
-        this.CardInfoArr[3].SkillIDList[3] = -1;
-        this.CardInfoArr[3].CostExpType = 0;
-        this.CardInfoArr[3].EXDescribe = string.Empty;
-        this.CardInfoArr[3].ATDescribe = string.Empty;
-        this.CardInfoArr[3].ScoreBuy = 100;
-        this.CardInfoArr[3].DropCheckList[0].AreaID = 1;
-        this.CardInfoArr[3].DropCheckList[0].MapID = 1002;
-        this.CardInfoArr[3].DropCheckList[0].NodeID = 0;
-        this.CardInfoArr[3].CardData.Name = "上海术士";
-        this.CardInfoArr[3].CardData.ID = 3;
-        this.CardInfoArr[3].CardData.ShowName = "上海术士";
-        this.CardInfoArr[3].CardData.Star = 1;
-        this.CardInfoArr[3].CardData.StartLevel = 1;
-        this.CardInfoArr[3].CardData.MaxLevel = 30;
-        this.CardInfoArr[3].CardData.BaseHP = 400;
-        this.CardInfoArr[3].CardData.BaseAttack = 25;
-        this.CardInfoArr[3].CardData.BaseMagic = 25;
-        this.CardInfoArr[3].CardData.BaseDefense = 13;
-        this.CardInfoArr[3].CardData.BaseResist = 13;
-        this.CardInfoArr[3].CardData.BaseHeal = 12;
-        this.CardInfoArr[3].CardData.HpFactor = 12f;
-        this.CardInfoArr[3].CardData.AttackFactor = 2f;
-        this.CardInfoArr[3].CardData.MagicFactor = 2f;
-        this.CardInfoArr[3].CardData.DefenseFactor = 2f;
-        this.CardInfoArr[3].CardData.ResistFactor = 2f;
-        this.CardInfoArr[3].CardData.HealFactor = 2f;
-        this.CardInfoArr[3].CardData.AttackSkillID = 3;
-        this.CardInfoArr[3].CardData.SpellSkillID = 4;
-        this.CardInfoArr[3].CardData.TeamSkillID = -1;
-        this.CardInfoArr[3].CardData.SpecialSkillID = -1;
         //广州刺客
         this.CardInfoArr[4].CardID = 4;
         this.CardInfoArr[4].Name = "广州刺客";
@@ -195,100 +150,6 @@ public partial class CardDataInfoInner {
         this.CardInfoArr[4].CardData.SpellSkillID = 6;
         this.CardInfoArr[4].CardData.TeamSkillID = -1;
         this.CardInfoArr[4].CardData.SpecialSkillID = -1;
-        //重庆药师
-        this.CardInfoArr[5].CardID = 5;
-        this.CardInfoArr[5].Name = "重庆药师";
-        this.CardInfoArr[5].Describe = "重庆山城的药师";
-        this.CardInfoArr[5].ShowID = 5;
-        this.CardInfoArr[5].ToShow = true;
-        this.CardInfoArr[5].Star = 1;
-        this.CardInfoArr[5].MaxLevel = 30;
-        this.CardInfoArr[5].DataID = 5;
-        this.CardInfoArr[5].DataRate = "普通";
-        this.CardInfoArr[5].AreaID = 3;
-        this.CardInfoArr[5].ClassID = 3;
-        this.CardInfoArr[5].ClassName = "药师";
-        this.CardInfoArr[5].UsefulID = 0;
-        this.CardInfoArr[5].SkillIDList[0] = 7;
-        this.CardInfoArr[5].SkillIDList[1] = 8;
-        this.CardInfoArr[5].SkillIDList[2] = -1;
-        this.CardInfoArr[5].SkillIDList[3] = -1;
-        this.CardInfoArr[5].CostExpType = 0;
-        this.CardInfoArr[5].EXDescribe = string.Empty;
-        this.CardInfoArr[5].ATDescribe = string.Empty;
-        this.CardInfoArr[5].ScoreBuy = 100;
-        this.CardInfoArr[5].DropCheckList[0].AreaID = 3;
-        this.CardInfoArr[5].DropCheckList[0].MapID = 3006;
-        this.CardInfoArr[5].DropCheckList[0].NodeID = 0;
-        this.CardInfoArr[5].CardData.Name = "重庆药师";
-        this.CardInfoArr[5].CardData.ID = 5;
-        this.CardInfoArr[5].CardData.ShowName = "重庆药师";
-        this.CardInfoArr[5].CardData.Star = 1;
-        this.CardInfoArr[5].CardData.StartLevel = 1;
-        this.CardInfoArr[5].CardData.MaxLevel = 30;
-        this.CardInfoArr[5].CardData.BaseHP = 400;
-        this.CardInfoArr[5].CardData.BaseAttack = 25;
-        this.CardInfoArr[5].CardData.BaseMagic = 25;
-        this.CardInfoArr[5].CardData.BaseDefense = 13;
-        this.CardInfoArr[5].CardData.BaseResist = 13;
-        this.CardInfoArr[5].CardData.BaseHeal = 12;
-        this.CardInfoArr[5].CardData.HpFactor = 12f;
-        this.CardInfoArr[5].CardData.AttackFactor = 2f;
-        this.CardInfoArr[5].CardData.MagicFactor = 2f;
-        this.CardInfoArr[5].CardData.DefenseFactor = 2f;
-        this.CardInfoArr[5].CardData.ResistFactor = 2f;
-        this.CardInfoArr[5].CardData.HealFactor = 2f;
-        this.CardInfoArr[5].CardData.AttackSkillID = 7;
-        this.CardInfoArr[5].CardData.SpellSkillID = 8;
-        this.CardInfoArr[5].CardData.TeamSkillID = -1;
-        this.CardInfoArr[5].CardData.SpecialSkillID = -1;
-        //沈阳祭司
-        this.CardInfoArr[6].CardID = 6;
-        this.CardInfoArr[6].Name = "沈阳祭司";
-        this.CardInfoArr[6].Describe = "沈阳雪地的祭司";
-        this.CardInfoArr[6].ShowID = 6;
-        this.CardInfoArr[6].ToShow = true;
-        this.CardInfoArr[6].Star = 1;
-        this.CardInfoArr[6].MaxLevel = 30;
-        this.CardInfoArr[6].DataID = 6;
-        this.CardInfoArr[6].DataRate = "普通";
-        this.CardInfoArr[6].AreaID = 4;
-        this.CardInfoArr[6].ClassID = 4;
-        this.CardInfoArr[6].ClassName = "祭祀";
-        this.CardInfoArr[6].UsefulID = 0;
-        this.CardInfoArr[6].SkillIDList[0] = 9;
-        this.CardInfoArr[6].SkillIDList[1] = 10;
-        this.CardInfoArr[6].SkillIDList[2] = -1;
-        this.CardInfoArr[6].SkillIDList[3] = -1;
-        this.CardInfoArr[6].CostExpType = 0;
-        this.CardInfoArr[6].EXDescribe = string.Empty;
-        this.CardInfoArr[6].ATDescribe = string.Empty;
-        this.CardInfoArr[6].ScoreBuy = 100;
-        this.CardInfoArr[6].DropCheckList[0].AreaID = 4;
-        this.CardInfoArr[6].DropCheckList[0].MapID = 4002;
-        this.CardInfoArr[6].DropCheckList[0].NodeID = 0;
-        this.CardInfoArr[6].CardData.Name = "沈阳祭司";
-        this.CardInfoArr[6].CardData.ID = 6;
-        this.CardInfoArr[6].CardData.ShowName = "沈阳祭司";
-        this.CardInfoArr[6].CardData.Star = 1;
-        this.CardInfoArr[6].CardData.StartLevel = 1;
-        this.CardInfoArr[6].CardData.MaxLevel = 30;
-        this.CardInfoArr[6].CardData.BaseHP = 400;
-        this.CardInfoArr[6].CardData.BaseAttack = 25;
-        this.CardInfoArr[6].CardData.BaseMagic = 25;
-        this.CardInfoArr[6].CardData.BaseDefense = 13;
-        this.CardInfoArr[6].CardData.BaseResist = 13;
-        this.CardInfoArr[6].CardData.BaseHeal = 12;
-        this.CardInfoArr[6].CardData.HpFactor = 12f;
-        this.CardInfoArr[6].CardData.AttackFactor = 2f;
-        this.CardInfoArr[6].CardData.MagicFactor = 2f;
-        this.CardInfoArr[6].CardData.DefenseFactor = 2f;
-        this.CardInfoArr[6].CardData.ResistFactor = 2f;
-        this.CardInfoArr[6].CardData.HealFactor = 2f;
-        this.CardInfoArr[6].CardData.AttackSkillID = 9;
-        this.CardInfoArr[6].CardData.SpellSkillID = 10;
-        this.CardInfoArr[6].CardData.TeamSkillID = -1;
-        this.CardInfoArr[6].CardData.SpecialSkillID = -1;
         //北京游侠
         this.CardInfoArr[7].CardID = 7;
         this.CardInfoArr[7].Name = "北京游侠";
@@ -377,50 +238,6 @@ public partial class CardDataInfoInner {
         this.CardInfoArr[8].CardData.SpellSkillID = 4;
         this.CardInfoArr[8].CardData.TeamSkillID = -1;
         this.CardInfoArr[8].CardData.SpecialSkillID = -1;
-        //广州郎中
-        this.CardInfoArr[9].CardID = 9;
-        this.CardInfoArr[9].Name = "广州郎中";
-        this.CardInfoArr[9].Describe = "广州老街的郎中";
-        this.CardInfoArr[9].ShowID = 9;
-        this.CardInfoArr[9].ToShow = true;
-        this.CardInfoArr[9].Star = 2;
-        this.CardInfoArr[9].MaxLevel = 40;
-        this.CardInfoArr[9].DataID = 9;
-        this.CardInfoArr[9].DataRate = "普通";
-        this.CardInfoArr[9].AreaID = 2;
-        this.CardInfoArr[9].ClassID = 3;
-        this.CardInfoArr[9].ClassName = "药师";
-        this.CardInfoArr[9].UsefulID = 0;
-        this.CardInfoArr[9].SkillIDList[0] = 7;
-        this.CardInfoArr[9].SkillIDList[1] = 8;
-        this.CardInfoArr[9].SkillIDList[2] = -1;
-        this.CardInfoArr[9].SkillIDList[3] = -1;
-        this.CardInfoArr[9].CostExpType = 1;
-        this.CardInfoArr[9].EXDescribe = string.Empty;
-        this.CardInfoArr[9].ATDescribe = string.Empty;
-        this.CardInfoArr[9].ScoreBuy = 200;
-        this.CardInfoArr[9].CardData.Name = "广州郎中";
-        this.CardInfoArr[9].CardData.ID = 9;
-        this.CardInfoArr[9].CardData.ShowName = "广州郎中";
-        this.CardInfoArr[9].CardData.Star = 2;
-        this.CardInfoArr[9].CardData.StartLevel = 1;
-        this.CardInfoArr[9].CardData.MaxLevel = 40;
-        this.CardInfoArr[9].CardData.BaseHP = 500;
-        this.CardInfoArr[9].CardData.BaseAttack = 30;
-        this.CardInfoArr[9].CardData.BaseMagic = 30;
-        this.CardInfoArr[9].CardData.BaseDefense = 16;
-        this.CardInfoArr[9].CardData.BaseResist = 16;
-        this.CardInfoArr[9].CardData.BaseHeal = 14;
-        this.CardInfoArr[9].CardData.HpFactor = 14f;
-        this.CardInfoArr[9].CardData.AttackFactor = 3f;
-        this.CardInfoArr[9].CardData.MagicFactor = 3f;
-        this.CardInfoArr[9].CardData.DefenseFactor = 3f;
-        this.CardInfoArr[9].CardData.ResistFactor = 3f;
-        this.CardInfoArr[9].CardData.HealFactor = 3f;
-        this.CardInfoArr[9].CardData.AttackSkillID = 7;
-        this.CardInfoArr[9].CardData.SpellSkillID = 8;
-        this.CardInfoArr[9].CardData.TeamSkillID = -1;
-        this.CardInfoArr[9].CardData.SpecialSkillID = -1;
         //重庆巫祝
         this.CardInfoArr[10].CardID = 10;
         this.CardInfoArr[10].Name = "重庆巫祝";
@@ -509,53 +326,6 @@ public partial class CardDataInfoInner {
         this.CardInfoArr[11].CardData.SpellSkillID = 4;
         this.CardInfoArr[11].CardData.TeamSkillID = -1;
         this.CardInfoArr[11].CardData.SpecialSkillID = -1;
-        //北京混混头
-        this.CardInfoArr[12].CardID = 12;
-        this.CardInfoArr[12].Name = "北京混混头";
-        this.CardInfoArr[12].Describe = "北京深情的头目";
-        this.CardInfoArr[12].ShowID = 12;
-        this.CardInfoArr[12].ToShow = true;
-        this.CardInfoArr[12].Star = 2;
-        this.CardInfoArr[12].MaxLevel = 40;
-        this.CardInfoArr[12].DataID = 12;
-        this.CardInfoArr[12].DataRate = "普通";
-        this.CardInfoArr[12].AreaID = 0;
-        this.CardInfoArr[12].ClassID = 0;
-        this.CardInfoArr[12].ClassName = "武者";
-        this.CardInfoArr[12].UsefulID = 1;
-        this.CardInfoArr[12].SkillIDList[0] = 1;
-        this.CardInfoArr[12].SkillIDList[1] = 2;
-        this.CardInfoArr[12].SkillIDList[2] = -1;
-        this.CardInfoArr[12].SkillIDList[3] = -1;
-        this.CardInfoArr[12].CostExpType = 1;
-        this.CardInfoArr[12].EXDescribe = string.Empty;
-        this.CardInfoArr[12].ATDescribe = string.Empty;
-        this.CardInfoArr[12].ScoreBuy = 200;
-        this.CardInfoArr[12].DropCheckList[0].AreaID = 0;
-        this.CardInfoArr[12].DropCheckList[0].MapID = 1;
-        this.CardInfoArr[12].DropCheckList[0].NodeID = 2;
-        this.CardInfoArr[12].CardData.Name = "北京混混头";
-        this.CardInfoArr[12].CardData.ID = 12;
-        this.CardInfoArr[12].CardData.ShowName = "北京混混头";
-        this.CardInfoArr[12].CardData.Star = 2;
-        this.CardInfoArr[12].CardData.StartLevel = 1;
-        this.CardInfoArr[12].CardData.MaxLevel = 40;
-        this.CardInfoArr[12].CardData.BaseHP = 500;
-        this.CardInfoArr[12].CardData.BaseAttack = 30;
-        this.CardInfoArr[12].CardData.BaseMagic = 30;
-        this.CardInfoArr[12].CardData.BaseDefense = 16;
-        this.CardInfoArr[12].CardData.BaseResist = 16;
-        this.CardInfoArr[12].CardData.BaseHeal = 14;
-        this.CardInfoArr[12].CardData.HpFactor = 14f;
-        this.CardInfoArr[12].CardData.AttackFactor = 3f;
-        this.CardInfoArr[12].CardData.MagicFactor = 3f;
-        this.CardInfoArr[12].CardData.DefenseFactor = 3f;
-        this.CardInfoArr[12].CardData.ResistFactor = 3f;
-        this.CardInfoArr[12].CardData.HealFactor = 3f;
-        this.CardInfoArr[12].CardData.AttackSkillID = 1;
-        this.CardInfoArr[12].CardData.SpellSkillID = 2;
-        this.CardInfoArr[12].CardData.TeamSkillID = -1;
-        this.CardInfoArr[12].CardData.SpecialSkillID = -1;
         //上海骗子王
         this.CardInfoArr[13].CardID = 13;
         this.CardInfoArr[13].Name = "上海骗子王";
@@ -650,53 +420,6 @@ public partial class CardDataInfoInner {
         this.CardInfoArr[14].CardData.SpellSkillID = 2;
         this.CardInfoArr[14].CardData.TeamSkillID = -1;
         this.CardInfoArr[14].CardData.SpecialSkillID = -1;
-        //重庆火女
-        this.CardInfoArr[15].CardID = 15;
-        this.CardInfoArr[15].Name = "重庆火女";
-        this.CardInfoArr[15].Describe = "重庆山城的头目";
-        this.CardInfoArr[15].ShowID = 15;
-        this.CardInfoArr[15].ToShow = true;
-        this.CardInfoArr[15].Star = 3;
-        this.CardInfoArr[15].MaxLevel = 50;
-        this.CardInfoArr[15].DataID = 15;
-        this.CardInfoArr[15].DataRate = "稀有";
-        this.CardInfoArr[15].AreaID = 3;
-        this.CardInfoArr[15].ClassID = 1;
-        this.CardInfoArr[15].ClassName = "仙术士";
-        this.CardInfoArr[15].UsefulID = 1;
-        this.CardInfoArr[15].SkillIDList[0] = 3;
-        this.CardInfoArr[15].SkillIDList[1] = 4;
-        this.CardInfoArr[15].SkillIDList[2] = -1;
-        this.CardInfoArr[15].SkillIDList[3] = -1;
-        this.CardInfoArr[15].CostExpType = 2;
-        this.CardInfoArr[15].EXDescribe = string.Empty;
-        this.CardInfoArr[15].ATDescribe = string.Empty;
-        this.CardInfoArr[15].ScoreBuy = 300;
-        this.CardInfoArr[15].DropCheckList[0].AreaID = 3;
-        this.CardInfoArr[15].DropCheckList[0].MapID = 3006;
-        this.CardInfoArr[15].DropCheckList[0].NodeID = 2;
-        this.CardInfoArr[15].CardData.Name = "重庆火女";
-        this.CardInfoArr[15].CardData.ID = 15;
-        this.CardInfoArr[15].CardData.ShowName = "重庆火女";
-        this.CardInfoArr[15].CardData.Star = 3;
-        this.CardInfoArr[15].CardData.StartLevel = 1;
-        this.CardInfoArr[15].CardData.MaxLevel = 50;
-        this.CardInfoArr[15].CardData.BaseHP = 600;
-        this.CardInfoArr[15].CardData.BaseAttack = 35;
-        this.CardInfoArr[15].CardData.BaseMagic = 35;
-        this.CardInfoArr[15].CardData.BaseDefense = 19;
-        this.CardInfoArr[15].CardData.BaseResist = 19;
-        this.CardInfoArr[15].CardData.BaseHeal = 16;
-        this.CardInfoArr[15].CardData.HpFactor = 16f;
-        this.CardInfoArr[15].CardData.AttackFactor = 4f;
-        this.CardInfoArr[15].CardData.MagicFactor = 4f;
-        this.CardInfoArr[15].CardData.DefenseFactor = 4f;
-        this.CardInfoArr[15].CardData.ResistFactor = 4f;
-        this.CardInfoArr[15].CardData.HealFactor = 4f;
-        this.CardInfoArr[15].CardData.AttackSkillID = 3;
-        this.CardInfoArr[15].CardData.SpellSkillID = 4;
-        this.CardInfoArr[15].CardData.TeamSkillID = -1;
-        this.CardInfoArr[15].CardData.SpecialSkillID = -1;
         //沈阳大老板
         this.CardInfoArr[16].CardID = 16;
         this.CardInfoArr[16].Name = "沈阳大老板";
@@ -791,137 +514,126 @@ public partial class CardDataInfoInner {
         this.CardInfoArr[17].CardData.SpellSkillID = 10;
         this.CardInfoArr[17].CardData.TeamSkillID = -1;
         this.CardInfoArr[17].CardData.SpecialSkillID = -1;
-        //1星经验卡
-        this.CardInfoArr[18].CardID = 18;
-        this.CardInfoArr[18].Name = "1星经验卡";
-        this.CardInfoArr[18].Describe = "用于强化的1星经验卡";
-        this.CardInfoArr[18].ShowID = 18;
-        this.CardInfoArr[18].ToShow = true;
-        this.CardInfoArr[18].Star = 1;
-        this.CardInfoArr[18].MaxLevel = 30;
-        this.CardInfoArr[18].DataID = 18;
-        this.CardInfoArr[18].DataRate = "普通";
-        this.CardInfoArr[18].AreaID = 0;
-        this.CardInfoArr[18].ClassID = 0;
-        this.CardInfoArr[18].ClassName = "武者";
-        this.CardInfoArr[18].UsefulID = 2;
-        this.CardInfoArr[18].SkillIDList[0] = -1;
-        this.CardInfoArr[18].SkillIDList[1] = -1;
-        this.CardInfoArr[18].SkillIDList[2] = -1;
-        this.CardInfoArr[18].SkillIDList[3] = -1;
-        this.CardInfoArr[18].CostExpType = 0;
-        this.CardInfoArr[18].EXDescribe = string.Empty;
-        this.CardInfoArr[18].ATDescribe = string.Empty;
-        this.CardInfoArr[18].ScoreBuy = 100;
-        this.CardInfoArr[18].CardData.Name = "1星经验卡";
-        this.CardInfoArr[18].CardData.ID = 18;
-        this.CardInfoArr[18].CardData.ShowName = "1星经验卡";
-        this.CardInfoArr[18].CardData.Star = 1;
-        this.CardInfoArr[18].CardData.StartLevel = 1;
-        this.CardInfoArr[18].CardData.MaxLevel = 30;
-        this.CardInfoArr[18].CardData.BaseHP = 400;
-        this.CardInfoArr[18].CardData.BaseAttack = 25;
-        this.CardInfoArr[18].CardData.BaseMagic = 25;
-        this.CardInfoArr[18].CardData.BaseDefense = 13;
-        this.CardInfoArr[18].CardData.BaseResist = 13;
-        this.CardInfoArr[18].CardData.BaseHeal = 12;
-        this.CardInfoArr[18].CardData.HpFactor = 12f;
-        this.CardInfoArr[18].CardData.AttackFactor = 2f;
-        this.CardInfoArr[18].CardData.MagicFactor = 2f;
-        this.CardInfoArr[18].CardData.DefenseFactor = 2f;
-        this.CardInfoArr[18].CardData.ResistFactor = 2f;
-        this.CardInfoArr[18].CardData.HealFactor = 2f;
-        this.CardInfoArr[18].CardData.AttackSkillID = -1;
-        this.CardInfoArr[18].CardData.SpellSkillID = -1;
-        this.CardInfoArr[18].CardData.TeamSkillID = -1;
-        this.CardInfoArr[18].CardData.SpecialSkillID = -1;
-        //2星经验卡
-        this.CardInfoArr[19].CardID = 19;
-        this.CardInfoArr[19].Name = "2星经验卡";
-        this.CardInfoArr[19].Describe = "用于强化的2星经验卡";
-        this.CardInfoArr[19].ShowID = 19;
-        this.CardInfoArr[19].ToShow = true;
-        this.CardInfoArr[19].Star = 2;
-        this.CardInfoArr[19].MaxLevel = 40;
-        this.CardInfoArr[19].DataID = 19;
-        this.CardInfoArr[19].DataRate = "普通";
-        this.CardInfoArr[19].AreaID = 0;
-        this.CardInfoArr[19].ClassID = 0;
-        this.CardInfoArr[19].ClassName = "武者";
-        this.CardInfoArr[19].UsefulID = 2;
-        this.CardInfoArr[19].SkillIDList[0] = -1;
-        this.CardInfoArr[19].SkillIDList[1] = -1;
-        this.CardInfoArr[19].SkillIDList[2] = -1;
-        this.CardInfoArr[19].SkillIDList[3] = -1;
-        this.CardInfoArr[19].CostExpType = 1;
-        this.CardInfoArr[19].EXDescribe = string.Empty;
-        this.CardInfoArr[19].ATDescribe = string.Empty;
-        this.CardInfoArr[19].ScoreBuy = 200;
-        this.CardInfoArr[19].CardData.Name = "2星经验卡";
-        this.CardInfoArr[19].CardData.ID = 19;
-        this.CardInfoArr[19].CardData.ShowName = "2星经验卡";
-        this.CardInfoArr[19].CardData.Star = 2;
-        this.CardInfoArr[19].CardData.StartLevel = 1;
-        this.CardInfoArr[19].CardData.MaxLevel = 40;
-        this.CardInfoArr[19].CardData.BaseHP = 500;
-        this.CardInfoArr[19].CardData.BaseAttack = 30;
-        this.CardInfoArr[19].CardData.BaseMagic = 30;
-        this.CardInfoArr[19].CardData.BaseDefense = 16;
-        this.CardInfoArr[19].CardData.BaseResist = 16;
-        this.CardInfoArr[19].CardData.BaseHeal = 14;
-        this.CardInfoArr[19].CardData.HpFactor = 14f;
-        this.CardInfoArr[19].CardData.AttackFactor = 3f;
-        this.CardInfoArr[19].CardData.MagicFactor = 3f;
-        this.CardInfoArr[19].CardData.DefenseFactor = 3f;
-        this.CardInfoArr[19].CardData.ResistFactor = 3f;
-        this.CardInfoArr[19].CardData.HealFactor = 3f;
-        this.CardInfoArr[19].CardData.AttackSkillID = -1;
-        this.CardInfoArr[19].CardData.SpellSkillID = -1;
-        this.CardInfoArr[19].CardData.TeamSkillID = -1;
-        this.CardInfoArr[19].CardData.SpecialSkillID = -1;
-        //3星经验卡
-        this.CardInfoArr[20].CardID = 20;
-        this.CardInfoArr[20].Name = "3星经验卡";
-        this.CardInfoArr[20].Describe = "用于强化的3星经验卡";
-        this.CardInfoArr[20].ShowID = 20;
-        this.CardInfoArr[20].ToShow = true;
-        this.CardInfoArr[20].Star = 3;
-        this.CardInfoArr[20].MaxLevel = 50;
-        this.CardInfoArr[20].DataID = 20;
-        this.CardInfoArr[20].DataRate = "稀有";
-        this.CardInfoArr[20].AreaID = 0;
-        this.CardInfoArr[20].ClassID = 0;
-        this.CardInfoArr[20].ClassName = "武者";
-        this.CardInfoArr[20].UsefulID = 2;
-        this.CardInfoArr[20].SkillIDList[0] = -1;
-        this.CardInfoArr[20].SkillIDList[1] = -1;
-        this.CardInfoArr[20].SkillIDList[2] = -1;
-        this.CardInfoArr[20].SkillIDList[3] = -1;
-        this.CardInfoArr[20].CostExpType = 2;
-        this.CardInfoArr[20].EXDescribe = string.Empty;
-        this.CardInfoArr[20].ATDescribe = string.Empty;
-        this.CardInfoArr[20].ScoreBuy = 300;
-        this.CardInfoArr[20].CardData.Name = "3星经验卡";
-        this.CardInfoArr[20].CardData.ID = 20;
-        this.CardInfoArr[20].CardData.ShowName = "3星经验卡";
-        this.CardInfoArr[20].CardData.Star = 3;
-        this.CardInfoArr[20].CardData.StartLevel = 1;
-        this.CardInfoArr[20].CardData.MaxLevel = 50;
-        this.CardInfoArr[20].CardData.BaseHP = 600;
-        this.CardInfoArr[20].CardData.BaseAttack = 35;
-        this.CardInfoArr[20].CardData.BaseMagic = 35;
-        this.CardInfoArr[20].CardData.BaseDefense = 19;
-        this.CardInfoArr[20].CardData.BaseResist = 19;
-        this.CardInfoArr[20].CardData.BaseHeal = 16;
-        this.CardInfoArr[20].CardData.HpFactor = 16f;
-        this.CardInfoArr[20].CardData.AttackFactor = 4f;
-        this.CardInfoArr[20].CardData.MagicFactor = 4f;
-        this.CardInfoArr[20].CardData.DefenseFactor = 4f;
-        this.CardInfoArr[20].CardData.ResistFactor = 4f;
-        this.CardInfoArr[20].CardData.HealFactor = 4f;
-        this.CardInfoArr[20].CardData.AttackSkillID = -1;
-        this.CardInfoArr[20].CardData.SpellSkillID = -1;
-        this.CardInfoArr[20].CardData.TeamSkillID = -1;
-        this.CardInfoArr[20].CardData.SpecialSkillID = -1;
+        // The cards the first commit's own tables name, in plain form. The 5-star heroes are the
+        // cards of the per-card fragments (ShopDataInfoInner.2.cs slots 1101-1130: item 10000 + card
+        // id, named "5星X碎片"), the same ids the 6-star recipes consume (CombineDataInfoInner.cs
+        // recipes 2-6); the 6-star heroes are what those recipes make and the 6-star fragments
+        // give (slots 1131-1135). Ids below 100 are 上海 (area 1), 1xx 北京 (area 0), 2xx 广州, 3xx
+        // 重庆, 4xx 沈阳, as the recipes' names and InitCardInfo's default AreaID have them. A page
+        // of the card book (BookDataInfoInner.cs) holds one hero's forms, e.g. 110, 111, 112 with
+        // 111 "5星豆汁" and 112 "6星豆汁": so 110, 207, 307 and 401 are the 4-star forms of the
+        // 6-star heroes, the 4-star hero cards the draws of GambleDataInfoInner.cs name (4, the first
+        // form of 白骨精, keeps its row above). No table names a class: each book page takes one of
+        // the five in turn.
+        SetPlainCard(3, "五好女婿", 5, 1, 0, 0);
+        SetPlainCard(5, "白骨精", 5, 1, 1, 0);
+        SetPlainCard(6, "白骨精", 6, 1, 1, 0);
+        SetPlainCard(9, "白富美", 5, 1, 2, 0);
+        SetPlainCard(12, "地铁勇士", 5, 1, 3, 0);
+        SetPlainCard(15, "南翔小笼", 5, 1, 4, 0);
+        SetPlainCard(18, "清口艺术家", 5, 1, 0, 0);
+        SetPlainCard(103, "摇滚青年", 5, 0, 0, 0);
+        SetPlainCard(106, "侃爷", 5, 0, 1, 0);
+        SetPlainCard(109, "豌豆黄", 5, 0, 2, 0);
+        SetPlainCard(110, "豆汁", 4, 0, 3, 0);
+        SetPlainCard(111, "豆汁", 5, 0, 3, 0);
+        SetPlainCard(112, "豆汁", 6, 0, 3, 0);
+        SetPlainCard(115, "相声演员", 5, 0, 4, 0);
+        SetPlainCard(118, "北京烤鸭", 5, 0, 0, 0);
+        SetPlainCard(203, "食神", 5, 2, 0, 0);
+        SetPlainCard(206, "东山少爷", 5, 2, 1, 0);
+        SetPlainCard(207, "西关小姐", 4, 2, 2, 0);
+        SetPlainCard(208, "西关小姐", 5, 2, 2, 0);
+        SetPlainCard(209, "西关小姐", 6, 2, 2, 0);
+        SetPlainCard(212, "二十四味凉茶", 5, 2, 3, 0);
+        SetPlainCard(215, "明炉烤乳猪", 5, 2, 4, 0);
+        SetPlainCard(218, "蟠龙鳝", 5, 2, 0, 0);
+        SetPlainCard(303, "火女", 5, 3, 0, 0);
+        SetPlainCard(306, "棒棒", 5, 3, 1, 0);
+        SetPlainCard(307, "毛肚火锅", 4, 3, 2, 0);
+        SetPlainCard(308, "毛肚火锅", 5, 3, 2, 0);
+        SetPlainCard(309, "毛肚火锅", 6, 3, 2, 0);
+        SetPlainCard(312, "唐门", 5, 3, 3, 0);
+        SetPlainCard(315, "小面", 5, 3, 4, 0);
+        SetPlainCard(318, "巫峡神女", 5, 3, 0, 0);
+        SetPlainCard(401, "真汉子", 4, 4, 0, 0);
+        SetPlainCard(402, "真汉子", 5, 4, 0, 0);
+        SetPlainCard(403, "真汉子", 6, 4, 0, 0);
+        SetPlainCard(406, "铁骑", 5, 4, 1, 0);
+        SetPlainCard(409, "人参娃娃", 5, 4, 2, 0);
+        SetPlainCard(412, "冻梨", 5, 4, 3, 0);
+        SetPlainCard(415, "酸菜", 5, 4, 4, 0);
+        SetPlainCard(418, "冰雕", 5, 4, 0, 0);
+        // A hero's next form on its book page is what it advances to (ZALLARELCardRebornUI): the
+        // 4-star forms to the 5-star ones; the 6-star ones come from the combine recipes.
+        this.CardInfoArr[110].RebornID = 111;
+        this.CardInfoArr[207].RebornID = 208;
+        this.CardInfoArr[307].RebornID = 308;
+        this.CardInfoArr[401].RebornID = 402;
+        // The experience cards: 3001 and 3002 are the "经验卡" the daily tasks give
+        // (EditorValueInfo.cs TaskInfoArr[].CardIDArr), the 1- and 2-star ones the combine recipes
+        // 0 and 1 make; 3003 and 3004 follow them for the 3- and 4-star ones the shop sells
+        // (ShopDataInfoInner.2.cs BuyID 2-4).
+        SetPlainCard(3001, "1星经验卡", 1, 0, 0, 2);
+        SetPlainCard(3002, "2星经验卡", 2, 0, 0, 2);
+        SetPlainCard(3003, "3星经验卡", 3, 0, 0, 2);
+        SetPlainCard(3004, "4星经验卡", 4, 0, 0, 2);
+    }
+
+    /// <summary>
+    /// One card row in plain form. What grows with the star follows the rows above: each star adds
+    /// 100 HP, 5 attack and magic, 3 defense and resist, 2 heal, 2 to the HP factor, 1 to the other
+    /// factors and 10 levels. A hero or monster (usefulID 0 or 1) has its class's two skills of
+    /// SkillDataInfoInner.3.cs; an experience card (usefulID 2) has none.
+    /// </summary>
+    private void SetPlainCard(int id, string name, int star, int areaID, int classID, int usefulID) {
+        string[] classNames = { "武者", "仙术士", "刺客", "药师", "祭祀" };
+        string[] dataRates = { "普通", "普通", "普通", "稀有", "史诗", "传说", "传说" };
+        int attackSkill = usefulID < 2 ? 2 * classID + 1 : -1;
+        int spellSkill = usefulID < 2 ? 2 * classID + 2 : -1;
+        CardInfoContent card = this.CardInfoArr[id];
+        card.CardID = id;
+        card.Name = name;
+        card.Describe = string.Empty;
+        card.ShowID = id;
+        card.ToShow = true;
+        card.Star = star;
+        card.MaxLevel = 20 + 10 * star;
+        card.DataID = id;
+        card.DataRate = dataRates[star];
+        card.AreaID = areaID;
+        card.ClassID = classID;
+        card.ClassName = classNames[classID];
+        card.UsefulID = usefulID;
+        card.SkillIDList[0] = attackSkill;
+        card.SkillIDList[1] = spellSkill;
+        card.SkillIDList[2] = -1;
+        card.SkillIDList[3] = -1;
+        card.CostExpType = star - 1;
+        card.EXDescribe = string.Empty;
+        card.ATDescribe = string.Empty;
+        card.ScoreBuy = 100 * star;
+        card.CardData.Name = name;
+        card.CardData.ID = id;
+        card.CardData.ShowName = name;
+        card.CardData.Star = star;
+        card.CardData.StartLevel = 1;
+        card.CardData.MaxLevel = 20 + 10 * star;
+        card.CardData.BaseHP = 300 + 100 * star;
+        card.CardData.BaseAttack = 20 + 5 * star;
+        card.CardData.BaseMagic = 20 + 5 * star;
+        card.CardData.BaseDefense = 10 + 3 * star;
+        card.CardData.BaseResist = 10 + 3 * star;
+        card.CardData.BaseHeal = 10 + 2 * star;
+        card.CardData.HpFactor = 10 + 2 * star;
+        card.CardData.AttackFactor = star + 1;
+        card.CardData.MagicFactor = star + 1;
+        card.CardData.DefenseFactor = star + 1;
+        card.CardData.ResistFactor = star + 1;
+        card.CardData.HealFactor = star + 1;
+        card.CardData.AttackSkillID = attackSkill;
+        card.CardData.SpellSkillID = spellSkill;
+        card.CardData.TeamSkillID = -1;
+        card.CardData.SpecialSkillID = -1;
     }
 }

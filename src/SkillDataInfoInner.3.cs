@@ -5,8 +5,8 @@ public partial class SkillDataInfoInner
     /// <summary>
     /// Fills the skill table in place: skills 1 to 10, two per class (1-2 武者, 3-4 仙术士, 5-6 刺客,
     /// 7-8 药师, 9-10 祭祀; AreaID holds the class), stars 1 to 3, with one effect line per level 0
-    /// to 10 in LVDescribe. A slot is kept only when its Star is set to 0 or more, so every other
-    /// slot is dropped.
+    /// to 10 in LVDescribe; then the skills of the skill fragments, 5001-5406 and 15001-15025. A
+    /// slot is kept only when its Star is set to 0 or more, so every other slot is dropped.
     /// </summary>
     public virtual void SetSkill()
     {
@@ -200,5 +200,78 @@ public partial class SkillDataInfoInner
         SkillInfoArr[10].LVDescribe[8] = "效果180%";
         SkillInfoArr[10].LVDescribe[9] = "效果190%";
         SkillInfoArr[10].LVDescribe[10] = "效果200%";
+        // The skills the first commit's skill fragments give (ShopDataInfoInner.2.cs slots
+        // 1500-1554, named "X(主动)" or "X(被动)"): fragment item 100000 + skill id, as a card
+        // fragment is item 10000 + card id (PackData.GetItemType: 10000-99999 card fragments,
+        // 100000-199999 skill fragments), which MaxSkillNum 20000 holds. The active ones come in
+        // five groups of six by the hundreds, taken as the five classes; no table names the
+        // passive ones' class, so each five take one in turn.
+        SetPlainSkill(5001, "星爆", true, 0);
+        SetPlainSkill(5002, "鹰爪功", true, 0);
+        SetPlainSkill(5003, "炉火", true, 0);
+        SetPlainSkill(5004, "侃大山", true, 0);
+        SetPlainSkill(5005, "寿桃", true, 0);
+        SetPlainSkill(5006, "治愈术", true, 0);
+        SetPlainSkill(5101, "闷棍", true, 1);
+        SetPlainSkill(5102, "鞭挞", true, 1);
+        SetPlainSkill(5103, "金钱镖", true, 1);
+        SetPlainSkill(5104, "穿刺攻击", true, 1);
+        SetPlainSkill(5105, "高节奏", true, 1);
+        SetPlainSkill(5106, "汤汁", true, 1);
+        SetPlainSkill(5201, "菜刀流", true, 2);
+        SetPlainSkill(5202, "雷光斩", true, 2);
+        SetPlainSkill(5203, "烈焰突击", true, 2);
+        SetPlainSkill(5204, "粉色风暴", true, 2);
+        SetPlainSkill(5205, "算命", true, 2);
+        SetPlainSkill(5206, "风水", true, 2);
+        SetPlainSkill(5301, "伏魔棍法", true, 3);
+        SetPlainSkill(5302, "暗杀术", true, 3);
+        SetPlainSkill(5303, "炎爆术", true, 3);
+        SetPlainSkill(5304, "霞光剑法", true, 3);
+        SetPlainSkill(5305, "麻辣川菜", true, 3);
+        SetPlainSkill(5306, "熔岩爆", true, 3);
+        SetPlainSkill(5401, "讲道理", true, 4);
+        SetPlainSkill(5402, "斩杀", true, 4);
+        SetPlainSkill(5403, "冰冻术", true, 4);
+        SetPlainSkill(5404, "五气朝元", true, 4);
+        SetPlainSkill(5405, "水疗术", true, 4);
+        SetPlainSkill(5406, "损人利友", true, 4);
+        SetPlainSkill(15001, "固体", false, 0);
+        SetPlainSkill(15002, "铁骨", false, 0);
+        SetPlainSkill(15003, "破防", false, 0);
+        SetPlainSkill(15004, "鼓舞", false, 0);
+        SetPlainSkill(15005, "勇气光环", false, 0);
+        SetPlainSkill(15006, "治愈", false, 1);
+        SetPlainSkill(15007, "必闪", false, 1);
+        SetPlainSkill(15008, "强击", false, 1);
+        SetPlainSkill(15009, "进击", false, 1);
+        SetPlainSkill(15010, "寓守于攻", false, 1);
+        SetPlainSkill(15011, "强健", false, 2);
+        SetPlainSkill(15012, "冲击", false, 2);
+        SetPlainSkill(15013, "幸运", false, 2);
+        SetPlainSkill(15014, "强健", false, 2);
+        SetPlainSkill(15015, "重甲", false, 2);
+        SetPlainSkill(15016, "强壮", false, 3);
+        SetPlainSkill(15017, "龟息", false, 3);
+        SetPlainSkill(15018, "嗜血", false, 3);
+        SetPlainSkill(15019, "孤注一掷", false, 3);
+        SetPlainSkill(15020, "狂暴", false, 3);
+        SetPlainSkill(15021, "巨大", false, 4);
+        SetPlainSkill(15022, "结实", false, 4);
+        SetPlainSkill(15023, "强大", false, 4);
+        SetPlainSkill(15024, "矫健", false, 4);
+        SetPlainSkill(15025, "魁梧", false, 4);
+    }
+
+    /// <summary>
+    /// One skill row in plain form: star 3, the highest DefaultMaxSkillStar allows, as the fragments
+    /// carry the colour of the highest cards' fragments; picture and level texts stay the defaults.
+    /// </summary>
+    private void SetPlainSkill(int id, string name, bool active, int areaID)
+    {
+        SkillInfoArr[id].Name = name;
+        SkillInfoArr[id].Star = 3;
+        SkillInfoArr[id].AreaID = areaID;
+        SkillInfoArr[id].ActiveType = active;
     }
 }

@@ -71,6 +71,11 @@ public class StoryDataInfoInner
 		{
 			cinfo.MapDataDict = InitMap(cinfo.MapDataDict, cinfo);
 			Inited = true;
+			// InitMap builds no stage lists (StageArr01-03, StageMapNumArr01-03): they come from
+			// the saved maps, as on the xml path; the area lists stay InitMap's, sorted by level.
+			global::UnityScript.Lang.Array areaMapNumArr = cinfo.AreaMapNumArr;
+			cinfo.MapDataDict = CreateDataDict(cinfo, cinfo.MapDataDict);
+			cinfo.AreaMapNumArr = areaMapNumArr;
 		}
 		// The arrays are handed over by reference, so edits through cinfo change this object's
 		// arrays too.

@@ -726,7 +726,7 @@ public class ZALLARELArenaUI : ZALLARELBaseUI
         UnityScript.Lang.Array btArr = this.UIManager.PlayerNet.BattleResultArr;
         UnityScript.Lang.Array fightArr = (UnityScript.Lang.Array)btArr[1];
         UnityScript.Lang.Array rdArr = (UnityScript.Lang.Array)btArr[0];
-        bool win = (bool)rdArr[0];
+        bool win = Boo.Lang.Runtime.RuntimeServices.UnboxBoolean(rdArr[0]);
         UnityScript.Lang.Array costArr = (UnityScript.Lang.Array)rdArr[2];
         int action = (int)costArr[0];
         int money = (int)costArr[1];

@@ -69,6 +69,8 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 	public ZALLARELWorldGlobalUI WorldGlobalUI;
 	public ZALLARELWorldAreaUI WorldAreaUI;
 	public ZALLARELWorldMapUI WorldMapUI;
+	//The map screen in UseFightMap mode: the map's nodes fought one after the other.
+	public ZALLARELFightMapUI FightMapUI;
 	public ZALLARELStageGlobalUI StageGlobalUI;
 	public ZALLARELStageMapUI StageMapUI;
 	public ZALLARELFriendListUI FriendListUI;
@@ -82,6 +84,10 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 	public NL2DTDListUI TDMoneyListUI;
 	public NL2DTDListUI TDExpListUI;
 	public NL2DVIPUI VIPUI;
+	//The notices: level up, gift notes, online time.
+	public ZALLARELLevelupUI LevelupUI;
+	public ZALLARELNoteUI NoteUI;
+	public ZALLARELOnlineUI OnlineUI;
 	
 	//-----------------------------------------------------
 	//State
@@ -123,6 +129,9 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 	private List<ZALLARELBaseUI> ShowUIList;
 	//Screens hidden when the battle scene opened, shown again when it closes.
 	private List<ZALLARELBaseUI> SceneHideUIList;
+	//The player's level at the last reply (-1 before the logon), and when the first reply came (-1 before it).
+	private int ShownLevel = -1;
+	private float OnlineStartTime = -1f;
 	
 	public ZALLARELBaseUIManager()
 	{
@@ -181,7 +190,7 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 		for (int i = 0; i < fields.Length; i++)
 		{
 			FieldInfo field = fields[i];
-			if (!typeof(ZALLARELBaseUI).IsAssignableFrom(field.FieldType) && field.FieldType != typeof(NL2DVIPUI))
+			if (!typeof(ZALLARELBaseUI).IsAssignableFrom(field.FieldType) && field.FieldType != typeof(NL2DVIPUI) && field.FieldType != typeof(ZALLARELOnlineUI))
 				continue;
 			if ((field.GetValue(this) as UnityEngine.Object) != null)
 				continue;
@@ -302,18 +311,54 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 	
 	/// <summary>
 	/// The object at path below root ("MainPage Panel/Content/"); with no root, the path is looked
-	/// up from the scene.
+	/// up from the scene. Callers name objects by their path from the screen's top object, also
+	/// from a deeper root: a list row's "Element List/Element 002/Buy Btn" lies below "Prop UI
+	/// Panel/", and a card view looks up "List Panel/.../List Element 1/Head Btn" from the row
+	/// "List Element 1" itself. So the object is the one at or below root whose path ends with
+	/// path; the part of path that root (and its parents) already is, is skipped.
 	/// </summary>
 	public virtual GameObject FindUIObject(GameObject root, string path)
 	{
 		if (root == null)
 			return GameObject.Find(path);
-		if (path == null || path == string.Empty)
+		if (path == null || path.Trim('/') == string.Empty)
 			return root;
-		Transform target = root.transform.Find(path);
-		if (target == null)
-			return null;
+		string[] parts = path.Trim('/').Split('/');
+		int skip = 0;
+		for (int k = parts.Length - 1; k >= 2 && skip == 0; k--)
+		{
+			Transform up = root.transform;
+			int i = k - 1;
+			while (i >= 0 && up != null && up.name == parts[i]) { up = up.parent; i--; }
+			if (i < 0) skip = k;
+		}
+		Transform target = WalkUIPath(root.transform, parts, 0);
+		if (target == null && skip > 0) target = WalkUIPath(root.transform, parts, skip);
+		if (target == null && parts.Length >= 2) target = FindUIPathEnd(root.transform, parts);
+		if (target == null) target = root.transform.Find(string.Join("/", parts, skip, parts.Length - skip));
 		return target.gameObject;
+	}
+	
+	private static Transform WalkUIPath(Transform t, string[] parts, int from)
+	{
+		if (from >= parts.Length)
+			return t;
+		foreach (Transform c in t)
+		{
+			Transform hit = (c && c.name == parts[from]) ? WalkUIPath(c, parts, from + 1) : null;
+			if (hit != null) return hit;
+		}
+		return null;
+	}
+	
+	private static Transform FindUIPathEnd(Transform t, string[] parts)
+	{
+		foreach (Transform c in t)
+		{
+			Transform hit = WalkUIPath(c, parts, 0) ?? FindUIPathEnd(c, parts);
+			if (hit != null) return hit;
+		}
+		return null;
 	}
 	
 	/// <summary>
@@ -608,13 +653,17 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Makes a screen ready before its field is used: found, and InitUI run.
+	/// Makes a screen ready before its field is used: found, and InitUI run (the VIP screen, which
+	/// has no InitUI, is filled from the player's data: Fresh).
 	/// </summary>
 	public virtual void InvokeUI(string uiName)
 	{
-		ZALLARELBaseUI ui = GetUI(uiName) as ZALLARELBaseUI;
+		MonoBehaviour found = GetUI(uiName);
+		ZALLARELBaseUI ui = found as ZALLARELBaseUI;
 		if (ui != null)
 			ui.InitUI();
+		else if (found is NL2DVIPUI)
+			((NL2DVIPUI)found).Fresh();
 	}
 	
 	/// <summary>
@@ -700,12 +749,13 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 	
 	/// <summary>
 	/// The main screens: one at a time under the top and bottom bars, closed together by
-	/// CloseAllMainUI.
+	/// CloseAllMainUI. The map screen is not one: the card book's GoMap opens it, then closes
+	/// the main screens.
 	/// </summary>
 	private ZALLARELBaseUI[] GetMainUIList()
 	{
 		return new ZALLARELBaseUI[] {
-			MainPageUI, WorldGlobalUI, WorldAreaUI, WorldMapUI, StageGlobalUI, StageMapUI, FriendListUI,
+			MainPageUI, WorldGlobalUI, WorldAreaUI, StageGlobalUI, StageMapUI, FriendListUI,
 			GambleUI, TaskUI, MailUI, ShopUI, ArenaUI, TDMainUI, TDUI, TDMoneyListUI, TDExpListUI };
 	}
 	
@@ -859,8 +909,9 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 	#region Goto
 	
 	/// <summary>
-	/// Opens the map screen on a map. With check, the map's level gate is tested first and a
-	/// refused map opens nothing. Returns whether the map screen opened.
+	/// Opens the map screen on a map (in UseFightMap mode the fight map, whose fights run one after
+	/// the other). With check, the map's level gate is tested first and a refused map opens
+	/// nothing. Returns whether the map screen opened.
 	/// </summary>
 	public virtual bool OpenMapUI(int areaID, int stageID, int mapID, bool check)
 	{
@@ -869,6 +920,14 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 			return false;
 		if (check && !CheckAction("Story", mapData.TypeID))
 			return false;
+		if (UseFightMap)
+		{
+			InvokeUI("FightMapUI");
+			if (!FightMapUI.SetData(areaID, stageID, mapID))
+				return false;
+			ShowUI("FightMapUI", true);
+			return true;
+		}
 		InvokeUI("WorldMapUI");
 		if (!WorldMapUI.SetData(areaID, stageID, mapID))
 			return false;
@@ -954,6 +1013,7 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
+		CheckOnline();
 		if (BaseClass == null)
 			return;
 		if (!BaseClass.GUIActive)
@@ -1023,9 +1083,30 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 	/// <summary>
 	/// Called after each accepted server reply (PackNet.CallBack). After "logon" the logon screen
 	/// gives way to the main page under the top bar, and the base finishes its UI start (guide).
+	/// After any reply: a rise of the player's level opens the level-up screen (old and new level),
+	/// and the reply's gift notes (PackNet.InfoArr, "Gift") open the note screen.
 	/// </summary>
 	public virtual void ProcNet(string method)
 	{
+		int level = (PlayerNet.PersonDataArr != null) ? RuntimeServices.UnboxInt32(PlayerNet.PersonDataArr[(int)PlayerDataEnum.PLAYER_DATA_LV]) : -1;
+		if (method != @base.SERVER_METHOD_LOGON && ShownLevel > 0 && level > ShownLevel && LevelupUI)
+		{
+			LevelupUI.SetData(ShownLevel, level);
+			LevelupUI.ShowUI(true);
+		}
+		ShownLevel = level;
+		if (PlayerNet.InfoArr != null && PlayerNet.InfoArr.length > 0 && NoteUI)
+		{
+			NoteUI.SetData(PlayerNet.InfoArr);
+			NoteUI.ShowUI(true);
+		}
+		if (OnlineStartTime < 0f)
+			OnlineStartTime = Time.time;
+		// The skill level-up screen sends its request and leaves the reply to this: it is rebuilt
+		// from the new pack (ZALLARELSkillUpdateUI.DoUpdate, Refresh).
+		if (method == @base.SERVER_METHOD_LEVELUPSKILL && SkillUpdateUI && SkillUpdateUI.CheckShow())
+			SkillUpdateUI.Refresh();
+
 		if (method == @base.SERVER_METHOD_LOGON)
 		{
 			ZALLARELLogonUI logonUI = GetLogonUI();
@@ -1053,6 +1134,25 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 	public virtual Array GetInfoTime()
 	{
 		return OnlineHour;
+	}
+	
+	/// <summary>
+	/// The time online (ZALLARELOnlineUI's anti-addiction notice): from the first reply on,
+	/// OnlineHour is [time online, time offline] in hundredths of an hour, as core keeps them, and
+	/// each full hour online opens the online notice. Off while core.UseAllPass (core then sends
+	/// [-1, -1]).
+	/// </summary>
+	private void CheckOnline()
+	{
+		if (OnlineStartTime < 0f || core.UseAllPass || OnlineUI == null)
+			return;
+		int online = (int)((Time.time - OnlineStartTime) * 100f / 3600f);
+		int shownHour = (OnlineHour == null) ? 0 : RuntimeServices.UnboxInt32(OnlineHour[0]) / 100;
+		if (OnlineHour == null)
+			OnlineHour = new Array(new object[] { online, 0 });
+		OnlineHour[0] = online;
+		if (online / 100 > shownHour)
+			StartCoroutine(OnlineUI.ShowStat());
 	}
 	
 	private ZALLARELLogonUI GetLogonUI()

@@ -376,9 +376,8 @@ public class load : MonoBehaviour
 		
 		ForeShowID = UnityEngine.Random.Range(0,MaxForeShowIDNum);
 		
-		// Random.Range with ints excludes the upper bound, so with MaxForeShowTipNum 5 this picks
-		// 0..3 and the last tip index, 4, is never chosen.
-		int ftip = UnityEngine.Random.Range(0,MaxForeShowTipNum - 1);
+		// Random.Range with ints excludes the upper bound: with MaxForeShowTipNum 5 this picks 0..4.
+		int ftip = UnityEngine.Random.Range(0,MaxForeShowTipNum);
 		
 		StartCoroutine(SetForeInfo(ftip));
 	
@@ -1196,7 +1195,7 @@ public class load : MonoBehaviour
 			yield break;
 		}
 		ResLoaded = true;
-		int ftip = UnityEngine.Random.Range(0,MaxForeShowTipNum - 1);
+		int ftip = UnityEngine.Random.Range(0,MaxForeShowTipNum);
 		
 		StartCoroutine(SetForeInfo(ftip));
 		
@@ -1243,7 +1242,7 @@ public class load : MonoBehaviour
 	public virtual void GoTest(GameObject button)
 	{
 
-		TestID = UnityEngine.Random.Range(0,MaxForeShowTipNum - 1);
+		TestID = UnityEngine.Random.Range(0,MaxForeShowTipNum);
 		if(TestID >= 0)
 		{
 			ForeShow.SetActive(true);
@@ -1404,7 +1403,7 @@ public class load : MonoBehaviour
 		HeadInfoLabel.gameObject.SetActive(false);
 		HeadLabel.gameObject.SetActive(false);
 		
-		int rid = UnityEngine.Random.Range(0,MaxForeShowTipNum - 1);
+		int rid = UnityEngine.Random.Range(0,MaxForeShowTipNum);
 		StartCoroutine(SetForeInfo(rid));
 		
 	}
@@ -1443,7 +1442,7 @@ public class load : MonoBehaviour
 		HeadInfoLabel.gameObject.SetActive(false);
 		HeadLabel.gameObject.SetActive(false);
 		
-		int rid = UnityEngine.Random.Range(0,MaxForeShowTipNum - 1);
+		int rid = UnityEngine.Random.Range(0,MaxForeShowTipNum);
 		
 		StartCoroutine(SetForeInfo(rid));
 	}
@@ -1463,7 +1462,7 @@ public class load : MonoBehaviour
 		
 		// ForeShowID must stay in 0..MaxForeShowIDNum-1 and id must index cont.Content; the
 		// left/right handlers wrap ForeShowID, and callers pass a tip index below
-		// MaxForeShowTipNum - 1.
+		// MaxForeShowTipNum.
 		LoadShowContent cont = ShowInfo.LoadShowContentArr[ForeShowID];
 		
 		int infonum = cont.ID + 1;

@@ -118,6 +118,13 @@ namespace Start
             Settle();
         }
 
+        // A key pressed for one frame ("Escape": Android's back key), then frames until it settles.
+        public void Key(string name)
+        {
+            Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), name, true));
+            Settle();
+        }
+
         // Each shown label: its path and text (labels with no text only when all is true).
         public List<KeyValuePair<string, string>> Show(bool all)
         {

@@ -81,7 +81,9 @@ namespace Start
             ld.AssetDownButtonObject = s.Button(ui + "/Asset Download/Down Button");
             ld.AssetCancelButtonObject = s.Button(ui + "/Asset Download/Cancel Button");
 
-            // The new account window: nickname, random name, boy or girl.
+            // The new account window: nickname, random name, boy or girl. Only ForceNickSet opens it (CheckCreate), and
+            // it is the only sender of changenick and of the start card's choice: the scene sets it.
+            ld.ForceNickSet = true;
             ld.NameWindowObject = s.Obj(ui + "/Name Window");
             ld.NameSetLabel = s.Add<UILabel>(ui + "/Name Window/Name Set Label");
             s.Add<UIInput>(ui + "/Name Window/Name Set Label");
@@ -158,6 +160,13 @@ namespace Start
             b.BaseMode = GameMode.PLAYER2DALL; // the 2D screens with the UI manager: PackNet tells it each reply (PackNet.CallBack)
             s.Script<AudioManager>("base");
 
+            // The scene's own "ResMgr" (load keeps the loader's only when it uses asset bundles): ResManager.GetRes()
+            // finds it; its Start reads the version and the news again (the main page shows NewsStr).
+            ResManager res = s.Script<ResManager>("ResMgr");
+            res.WWWURL = server + "update/";
+            res.NewsURL = server + "list/news.php";
+            res.NoticeWebURL = server + "list/notice.php";
+
             s.Script<PackNet>("data");
             s.Script<PackData>("data");
 
@@ -168,15 +177,18 @@ namespace Start
                 s.Script(t, "Info");
 
             s.Script<DataSerializer>("Tools");
-            s.Script<CardManager>("Cards");
-            s.Script<SkillManager>("Skills");
+            CardManager cards = s.Script<CardManager>("Cards");
+            SkillManager skills = s.Script<SkillManager>("Skills");
+            ObjectSets(s, cards, skills, s.Obj("Info").GetComponent<StoryMapSet>().MaxAreaNum);
             s.Script<EffectManager>("Effects");
-            s.Script<BattleCore>("battle");
-            s.Script<StoryCore>("story");
+            BuildBattle(s);
+            // The story's inspector link: the base it hands its battles and its result to (only StartStory, which nothing
+            // calls, would find it).
+            s.Script<StoryCore>("story").GameBaseClass = b;
             s.Script<StoryMapSet>("StoryInfo");
             s.Script<StoryTalkSet>("StoryInfo");
             s.Script<AudioDataInfo>("Audio");
-            s.Script<ZALLARELGuideUI>("Guide UI Logic");
+            ZALLARELGuideUI guide = s.Script<ZALLARELGuideUI>("Guide UI Logic");
 
             s.Script<ZALLARELBaseUIManager>("Data Logic Root");
             foreach (KeyValuePair<Type, string[]> ui in UIScripts())
@@ -187,10 +199,166 @@ namespace Start
                     if (name != null && uiName != null) uiName.SetValue(c, name);
                 }
 
-            // The bottom bar's two pages: its SetObject shows the bar (ShowUI reads both) before it looks them up.
+            // The bottom bar: its panel (CheckShow reads it) and its two pages (its SetObject shows the bar, and ShowUI
+            // reads both, before it looks them up).
             ZALLARELDownUI down = s.Obj("Data Logic Root").GetComponent<ZALLARELDownUI>();
+            s.Add<UIPanel>("Down UI/Down Panel");
             down.Page1Object = s.Obj("Down UI/Down Panel/Page 1 Content");
             down.Page2Object = s.Obj("Down UI/Down Panel/Page 2 Content");
+
+            // The combine recipes' pictures (CombineDataInfo.ItemPicArr, the inspector's array: a recipe is shown, and can be
+            // chosen, only with the picture its ItemBackPicID names; CombineDataInfoInner's recipes name 0 to 9).
+            s.Obj("Info").GetComponent<CombineDataInfo>().ItemPicArr = Enumerable.Range(0, 10).Select(i => new Texture2D(1, 1)).ToArray();
+
+            // The bag screens' row template "Element": InitData copies it for each item and binds the copy's use and obtain
+            // buttons ("Buy Btn", "Go Btn"); SetObject looks up only the first on the template. The panel is built with
+            // it, so it carries its UIPanel (CheckShow reads it).
+            foreach (string bag in new[] { "Prop UI", "Material UI", "Fragment UI", "Skill Fragment UI" })
+            {
+                s.Add<UIPanel>(bag + "/" + bag + " Panel");
+                s.Button(bag + "/" + bag + " Panel/Element/Go Btn");
+            }
+
+            // The guide's screens (ZALLARELGuideUI.UseUIArr: a guide step's UIBindID and a screen's help page are its index
+            // there, to 20): the first guide's (GuideDataInfoInner flag 1: the main page's "副本", the stage list's first
+            // stage, the map screen's node and fight); no step names the others plainly, and they stay empty.
+            guide.UseUIArr = new ZALLARELBaseUI[21];
+            guide.UseUIArr[0] = s.Obj("Data Logic Root").GetComponent<ZALLARELMainPageUI>();
+            guide.UseUIArr[1] = s.Obj("Data Logic Root").GetComponent<ZALLARELStageGlobalUI>();
+            guide.UseUIArr[2] = s.Obj("Data Logic Root").GetComponent<ZALLARELWorldMapUI>();
+            // The top and bottom bars are no screens of their own (CommonUI: the guide checks a common screen's focus when
+            // it shows, and a bar shown over a screen would take the focus off it).
+            s.Obj("Data Logic Root").GetComponent<ZALLARELTopUI>().CommonUI = false;
+            s.Obj("Data Logic Root").GetComponent<ZALLARELDownUI>().CommonUI = false;
+
+            // The tower hub's entries (NL2DTDMainUI: the inspector's count and its three arrays): the five towers of the
+            // TD table (TDDataInfoInner.2.cs: 0, 1, 2, 9, 10), then the money and the exp list; each entry's level gate is
+            // CheckAction("Story", n) with the table index its RightDataInfoInner rule names (3 and 6 for the lists).
+            NL2DTDMainUI hub = s.Obj("Data Logic Root").GetComponent<NL2DTDMainUI>();
+            hub.TDNumMax = 7;
+            hub.InfoNumArr = new[] { 0, 1, 2, 9, 10, 3, 6 };
+            hub.ActNumArr = new[] { 0, 1, 2, 9, 10, 3, 6 };
+            hub.ModeArr = new[] { NL2DTDMainUI.TDMode.TOWER, NL2DTDMainUI.TDMode.TOWER, NL2DTDMainUI.TDMode.TOWER,
+                NL2DTDMainUI.TDMode.TOWER, NL2DTDMainUI.TDMode.TOWER, NL2DTDMainUI.TDMode.MONEY, NL2DTDMainUI.TDMode.EXP };
+
+            // The VIP screen's content (NL2DVIPUI): the charge packages (price in RMB, gold, first-purchase gold, picture,
+            // hot mark), a page per VIP level (gift pictures and texts, info lines) and the level number pictures. The
+            // code holds none of it: slot 0 is the 30-RMB month card its order text names (OnCharge), the other prices are
+            // plain ones at 10 gold a yuan (the VIP table counts charged gold: VIPDataInfo, VIP 1 at 10); pictures are
+            // blank, texts empty.
+            NL2DVIPUI vip = s.Obj("Data Logic Root").GetComponent<NL2DVIPUI>();
+            vip.ChargeInfo = new[] { 30, 10, 30, 50, 100, 200, 500, 1000 }
+                .Select(rmb => new ChargeShowInfo { RMB = rmb, Gold = 10 * rmb, Pic = new Texture2D(1, 1) }).ToArray();
+            for (int i = 0; i < vip.VInfo.Length; i++)
+                vip.VInfo[i] = new VIPShowInfo { GiftPic = Enumerable.Range(0, vip.GiftObjNum).Select(k => new Texture2D(1, 1)).ToArray(),
+                    GiftInfo = Enumerable.Repeat(string.Empty, vip.GiftObjNum).ToArray(), Info = Enumerable.Repeat(string.Empty, vip.InfoObjNum).ToArray() };
+            vip.ShowNumPic = Enumerable.Range(0, vip.VInfo.Length + 1).Select(k => new Texture2D(1, 1)).ToArray();
+
+            // The map screen's area pictures (the inspector's array, one per area: SetEffectButton takes the map's area's).
+            s.Obj("Data Logic Root").GetComponent<ZALLARELWorldMapUI>().MapAreaPicArr =
+                Enumerable.Range(0, s.Obj("Info").GetComponent<StoryMapSet>().MaxAreaNum).Select(i => new Texture2D(1, 1)).ToArray();
+        }
+
+        // The card and skill objects the editor saved in the scene (made from the data by CardManager.RefreshCardObjectSet
+        // and SkillManager.RefreshSkillObjectSet, then saved as SaveCardObjectSetFromTag / SaveSkillObjectSetFromTag do):
+        // one object a record under "Cards" / "Skills", named after it, with its CardData / SkillData, at its id in
+        // CardObjectSet / SkillObjectSet. The records are the built-in tables' (SkillDataInfoInner, CardDataInfoInner):
+        // a skill's name, star and text; a card's base data (CardInfoContent.CardData) at its DataID, its skills linked.
+        static void ObjectSets(SceneBuilder s, CardManager cards, SkillManager skills, int maxAreaNum)
+        {
+            var skillInner = new SkillDataInfoInner();
+            skillInner.InitSkillInfo();
+            SkillInfoContent[] skillRows = skillInner.SaveSkillInfoArr;
+            skills.SkillObjectSet = new GameObject[skillRows.Length == 0 ? 0 : skillRows.Max(r => r.ID) + 1];
+            skills.SkillBaseDataSet = new BaseSkillDataClass[skills.SkillObjectSet.Length];
+            var names = new HashSet<string>();
+            foreach (SkillInfoContent row in skillRows)
+            {
+                SkillData skill = (SkillData)s.Script(typeof(SkillData), "Skills/" + (names.Add(row.Name) ? row.Name : row.Name + " " + row.ID));
+                skill.gameObject.tag = skills.TagName;
+                skill.BaseData.ID = row.ID;
+                skill.BaseData.Name = row.Name;
+                skill.BaseData.ShowName = row.Name;
+                skill.BaseData.Star = row.Star;
+                skill.BaseData.Info = row.Describe;
+                skill.InitSkillRes(skills.ResRefresh, skills.OnlyUseResName);
+                skills.SkillObjectSet[row.ID] = skill.gameObject;
+                skills.SkillBaseDataSet[row.ID] = skill.BaseData;
+            }
+
+            var cardInner = new CardDataInfoInner();
+            cardInner.InitCardInfo(new Dictionary<int, CardInfoContent>(), maxAreaNum, cards);
+            CardInfoContent[] cardRows = cardInner.SaveCardInfoArr.Where(r => r.DataID >= 0).ToArray();
+            cards.CardObjectSet = new GameObject[cardRows.Length == 0 ? 0 : cardRows.Max(r => r.DataID) + 1];
+            cards.CardBaseDataSet = new BaseCardDataClass[cards.CardObjectSet.Length];
+            names.Clear();
+            foreach (CardInfoContent row in cardRows)
+            {
+                if (cards.CardObjectSet[row.DataID] != null) continue;
+                string name = row.CardData.Name;
+                CardData card = (CardData)s.Script(typeof(CardData), "Cards/" + (names.Add(name) ? name : name + " " + row.DataID));
+                card.gameObject.tag = cards.TagName;
+                card.BaseData.SetData(row.CardData);
+                card.BaseData.ID = row.DataID;
+                card.InitCardName(cards.ResRefresh, cards.OnlyUseResName);
+                card.AttackSkill = SkillOf(skills, card.BaseData.AttackSkillID);
+                card.SpellSkill = SkillOf(skills, card.BaseData.SpellSkillID);
+                card.TeamSkill = SkillOf(skills, card.BaseData.TeamSkillID);
+                card.SpecialSkill = SkillOf(skills, card.BaseData.SpecialSkillID);
+                cards.CardObjectSet[row.DataID] = card.gameObject;
+                cards.CardBaseDataSet[row.DataID] = card.BaseData;
+            }
+        }
+
+        static SkillData SkillOf(SkillManager skills, int id)
+        {
+            GameObject go = id >= 0 && id < skills.SkillObjectSet.Length ? skills.SkillObjectSet[id] : null;
+            return go == null ? null : go.GetComponent<SkillData>();
+        }
+
+        // The battle stage under "battle" (BattleCore.BattleDataInit, CreateBattleCard, BattleCardControl.PrepareData,
+        // EffectManager.CreateNumberEffect): the map with its picture, the card showcase, the twelve places (the code's
+        // default layout), the battle card template with its HP and SP bars and its animation part (six action slots: the
+        // code reads the first), and the number popup with its digits. The base is "base" (the inspector's name for it).
+        static void BuildBattle(SceneBuilder s)
+        {
+            BattleCore battle = s.Script<BattleCore>("battle");
+            battle.GameBaseObjectName = "base";
+            battle.MapPicArr = new Texture2D[] { new Texture2D(1, 1) };
+            s.Add<Renderer>("battle/Map");
+            s.Add<Renderer>("battle/FrontShow");
+            s.Add<Animator>("battle/FrontShow");
+            float[,] places = { { 450, -480 }, { 0, -480 }, { -450, -480 }, { 480, -990 }, { 0, -990 }, { -480, -990 },
+                { 400, 610 }, { 0, 610 }, { -400, 610 }, { 400, 1060 }, { 0, 1060 }, { -400, 1060 } };
+            for (int i = 1; i <= 12; i++)
+                s.Obj("battle/Positions/Position" + i).transform.localPosition = new Vector3(places[i - 1, 0], places[i - 1, 1], 1);
+
+            const string card = "battle/BattleCard";
+            s.Script<BattleCardControl>(card);
+            foreach (string bar in new[] { "BattleHpBase", "BattleSpBase" })
+            {
+                s.Script<BattleHpControl>(card + "/BattleHpRoot/" + bar);
+                s.Add<Renderer>(card + "/BattleHpRoot/" + bar).sharedMaterials = new[] { new Material(), new Material() };
+            }
+            const string anim = card + "/BattleCardAnimationBase";
+            BattleCardAnimationControl a = s.Script<BattleCardAnimationControl>(anim);
+            s.Add<Renderer>(anim);
+            a.ShowObject = s.Add<Renderer>(anim + "/Show").gameObject;
+            a.FullShowObject = s.Add<Renderer>(anim + "/Full Show").gameObject;
+            a.ActObject = new GameObject[6];
+            for (int i = 0; i < 6; i++) a.ActObject[i] = s.Add<Renderer>(anim + "/Act " + i).gameObject;
+
+            const string num = "battle/NumberEffectBase";
+            EffectNumber n = s.Script<EffectNumber>(num);
+            foreach (string kind in new[] { "Heal", "Damage" })
+            {
+                s.Script<NumberElement>(num + "/" + kind).TypeName = kind;
+                s.Add<Renderer>(num + "/" + kind);
+            }
+            n.HealNumElement = s.Obj(num + "/Heal");
+            n.DamageNumElement = s.Obj(num + "/Damage");
+            n.MissElement = s.Add<Renderer>(num + "/Miss").gameObject;
+            n.CritElement = s.Add<Renderer>(num + "/Crit").gameObject;
         }
 
         // The screen scripts on "Data Logic Root": every ZALLAREL*UI / NL2D*UI screen of the build (the guide screen has

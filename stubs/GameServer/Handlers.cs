@@ -3,7 +3,9 @@
 // parameters say and answers gameData in the shape PackNet.UpdateNetData reads for it. The
 // server's own tables (prices, what a shop or draw slot gives) are small and written here from
 // the client's display tables (ShopDataInfoInner.2.cs, GambleDataInfoInner.cs,
-// CombineDataInfoInner.cs); what those tables do not name is marked "stand-in" below.
+// CombineDataInfoInner.cs), and the card ids they give are the client's own (CardDataInfoInner.2.cs):
+// the server is a program of its own and does not reference the game, so the few numbers it needs
+// are copied below with the table they come from. What no table names is marked "stand-in".
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -31,12 +33,20 @@ namespace GameServer
         public const int BadLogon = -2;     // no such player, or another password
         public const int NotAllowed = -3;   // not enough money/gold/items, no such card, skill or target
 
-        // Stand-in: the client's tables do not name the exp cards' type ids, so a card of type 1
-        // (the start card) is handed in their place.
-        private const int ExpCardStandIn = 1;
-        // Card types named by the client's per-card fragment items (item id - 10000); draws cycle through them.
-        private static readonly int[] CardPool = { 3, 5, 9, 12, 15, 18, 103, 106, 109, 111, 115, 118, 203, 206, 208, 212, 215, 218,
+        // The experience cards of 1 to 4 stars: 3001 and 3002 are the "经验卡" of the client's task
+        // table (EditorValueInfo.cs TaskInfoArr[].CardIDArr), 3003 and 3004 follow them
+        // (CardDataInfoInner.2.cs SetPlainCard 3001-3004).
+        private static int ExpCard(int star) { return 3000 + star; }
+        // The draws' cards by the stars GambleDataInfoInner.cs names, from the client's card table
+        // (CardDataInfoInner.2.cs): its 3-star monster (UsefulID 1), 3-star heroes (the start
+        // cards), the 4-star heroes, and the 5-star heroes (the cards of the per-card fragments,
+        // ShopDataInfoInner.2.cs slots 1101-1130, item id - 10000).
+        private static readonly int[] ThreeStarMonsters = { 14 };
+        private static readonly int[] ThreeStarHeroes = { 1, 11 };
+        private static readonly int[] FourStarHeroes = { 110, 207, 307, 401 };
+        private static readonly int[] FiveStarHeroes = { 3, 5, 9, 12, 15, 18, 103, 106, 109, 111, 115, 118, 203, 206, 208, 212, 215, 218,
             303, 306, 308, 312, 315, 318, 402, 406, 409, 412, 415, 418 };
+        // The 6-star fragments (ShopDataInfoInner.2.cs slots 1131-1135, Num 80).
         private static readonly int[] SixStarFragments = { 10006, 10112, 10209, 10309, 10403 };
 
         private static Reply Ok(JsonArray data) { return new Reply(0, data); }
@@ -68,7 +78,7 @@ namespace GameServer
                 case 14: return Ok(EnemyList(st, p, J.Int(prm, 3, 0)));
                 case 15: return Battle(st, p, prm);
                 case 16: return Ok(p.MessageList());
-                case 17: return MessageAction(p, prm);
+                case 17: return MessageAction(st, p, prm);
                 case 18: return Shop(st, p, prm);
                 case 19: return Gamble(st, p, prm);
                 case 20: return SkillUpCard(p, prm);
@@ -110,7 +120,7 @@ namespace GameServer
             p.LoggedOn = true;
             p.JustKicked = false;
             return Ok(J.A(p.Row(), p.CardList(), p.Save.DeepClone(), p.SkillList(), p.SpecialList(), J.A(),
-                FriendList(st, p), p.RecordList(), J.A(), p.ItemList()));
+                FriendList(st, p), p.RecordList(), p.SpecialRecordList(), p.ItemList()));
         }
 
         private static Reply ChangeNick(GameState st, Player p, JsonArray prm)
@@ -196,14 +206,29 @@ namespace GameServer
             p.Skills.Remove(s);
         }
 
-        private static void AddCardExp(Card c, int exp)
+        // The cards' stars, from the client's card table (CardDataInfoInner.2.cs): its own rows, the
+        // exp cards, the 4- and 6-star forms of the heroes; its other heroes are 5-star.
+        private static readonly Dictionary<int, int> Stars = new Dictionary<int, int> { { 1, 3 }, { 2, 1 }, { 4, 1 }, { 7, 2 }, { 8, 2 },
+            { 10, 2 }, { 11, 3 }, { 13, 2 }, { 14, 3 }, { 16, 4 }, { 17, 5 }, { 3001, 1 }, { 3002, 2 }, { 3003, 3 }, { 3004, 4 },
+            { 110, 4 }, { 207, 4 }, { 307, 4 }, { 401, 4 }, { 6, 6 }, { 112, 6 }, { 209, 6 }, { 309, 6 }, { 403, 6 } };
+        private static int Star(int type) { return Stars.TryGetValue(type, out int star) ? star : 5; }
+
+        /// <summary>The exp a card of that star has at level lv: the client's curve (PlayerDataInfoInner.SetData, stars 1 to 6).</summary>
+        private static int LevelExp(int star, int lv)
+        {
+            double[] k = { 75, 112.5, 150, 180, 210, 240 };
+            return lv <= 1 ? 0 : (int)(k[Math.Max(1, Math.Min(6, star)) - 1] * (lv - 1) * (lv + 2) / 4);
+        }
+
+        /// <summary>
+        /// Card exp counts from level 1 (the client reads it so: PackData.CountCardLv); the level follows
+        /// the curve up to the card's top level (CardDataInfoInner.2.cs: 20 + 10 a star) and maxLv.
+        /// </summary>
+        private static void AddCardExp(Card c, int exp, int maxLv = 100)
         {
             c.Exp += exp;
-            while (c.Level < 100 && c.Exp >= 100 * c.Level)
-            {
-                c.Exp -= 100 * c.Level;
-                c.Level++;
-            }
+            int star = Star(c.Type), top = Math.Min(maxLv, 20 + 10 * star);
+            while (c.Level < top && c.Exp >= LevelExp(star, c.Level + 1)) c.Level++;
         }
 
         private static void AddPlayerExp(Player p, int exp)
@@ -218,15 +243,19 @@ namespace GameServer
 
         private static JsonArray CardsSkillsPlayer(Player p) { return J.A(p.CardList(), p.SkillList(), p.Row()); }
 
-        /// <summary>levelupcard [num, [costNums], id, [costIds]]: the cost cards go, the target gains 100 exp per cost card level.</summary>
+        /// <summary>
+        /// levelupcard [num, [costNums], id, [costIds]]: the cost cards go, the target gains their exp
+        /// (the client's PackData.CountPackCardSumExp: 10 a star, +5% a level above 1) and levels up to
+        /// the player's level.
+        /// </summary>
         private static Reply LevelUpCard(Player p, JsonArray prm)
         {
             Card t = CardAt(p, J.Int(prm, 0, -1), J.Int(prm, 2, -1));
             List<Card> costs = CostCards(p, J.Ints(prm, 1), J.Ints(prm, 3));
             if (t == null || costs == null || costs.Count == 0 || costs.Contains(t)) return Fail(NotAllowed);
-            int exp = costs.Sum(c => 100 * c.Level);
+            int exp = costs.Sum(c => (int)Math.Floor((1 + 0.05f * (c.Level - 1)) * (10 * Star(c.Type))));
             foreach (Card c in costs) RemoveCard(p, c);
-            AddCardExp(t, exp);
+            AddCardExp(t, exp, p.Level);
             return Ok(CardsSkillsPlayer(p));
         }
 
@@ -278,21 +307,28 @@ namespace GameServer
             return Ok(CardsSkillsPlayer(p));
         }
 
-        /// <summary>skillupcard [card, cost, cardId, costId]: the cost card goes, the target's skill level rises by one (up to 10).</summary>
+        /// <summary>
+        /// skillupcard [card, cost, cardId, costId]: the cost card goes, the target's own skill rises a
+        /// level (SkillLv is the level + 1; up to level 10) for the client's price (CardDataInfo.GetSkillCost:
+        /// 10 + 10 a level, silver).
+        /// </summary>
         private static Reply SkillUpCard(Player p, JsonArray prm)
         {
             Card t = CardAt(p, J.Int(prm, 0, -1), J.Int(prm, 2, -1));
             Card c = CardAt(p, J.Int(prm, 1, -1), J.Int(prm, 3, -1));
-            if (t == null || c == null || t == c || c.Protect != 0) return Fail(NotAllowed);
+            if (t == null || c == null || t == c || c.Protect != 0 || t.SkillLv > 10 || !Pay(p, 1, 10 * t.SkillLv)) return Fail(NotAllowed);
             RemoveCard(p, c);
-            t.SkillLv = Math.Min(10, t.SkillLv + 1);
+            t.SkillLv++;
             return Ok(J.A(J.Int(prm, 0, -1), J.Int(prm, 1, -1), p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
         }
 
         /// <summary>
         /// qualityupcard [type, num, id, sub]: type 0/1 one step, 10/11 ten steps; sub -1 the main
-        /// quality, 0..5 an extra track. Stand-in price: 1000 silver a step (10 gold for types 1/11).
-        /// Only the affordable steps are done.
+        /// quality, 0..5 an extra track. The main quality goes up to twice the card's level
+        /// (PackData.GetCardMaxQuality), at the client's price (CardDataInfo.GetQualityCost: 10 + 10
+        /// a quality level each step, silver for types 0/10, gold for 1/11), all the steps or none.
+        /// Stand-in price of an extra track: 1000 silver a step (10 gold for types 1/11); only the
+        /// affordable steps are done.
         /// </summary>
         private static Reply QualityUpCard(Player p, JsonArray prm)
         {
@@ -300,43 +336,72 @@ namespace GameServer
             Card c = CardAt(p, J.Int(prm, 1, -1), J.Int(prm, 2, -1));
             if (c == null || sub < -1 || sub > 5) return Fail(NotAllowed);
             bool gold = type % 10 == 1;
+            if (sub < 0)
+            {
+                int up = Math.Min(type >= 10 ? 10 : 1, 2 * c.Level - c.Quality);
+                if (up < 1 || !Pay(p, gold ? 0 : 1, up * (20 + 10 * (2 * c.Quality + up - 1)) / 2)) return Fail(NotAllowed);
+                c.Quality += up;
+                return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
+            }
             int steps = Math.Min(type >= 10 ? 10 : 1, gold ? p.Gold / 10 : p.Money / 1000);
             if (steps < 1) return Fail(NotAllowed);
             if (gold) p.Gold -= 10 * steps; else p.Money -= 1000 * steps;
-            if (sub < 0) c.Quality += steps; else c.Extra[sub] += steps;
+            c.Extra[sub] += steps;
             return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
         }
 
+        // The heroes' next forms (the client's CardDataInfoInner.2.cs RebornID).
+        private static readonly Dictionary<int, int> Forms = new Dictionary<int, int> { { 110, 111 }, { 207, 208 }, { 307, 308 }, { 401, 402 } };
+
         /// <summary>
         /// reborncard [kind + 10*goldSteps, num, [costNums], id, [costIds], sub]: the cost cards go
-        /// (10 gold a gold step); kind 0 is a rebirth (+1), kind 1 sets equip slot sub (0..5).
+        /// (10 gold a gold step). Kind 0 is the advance: a card with a next form, at its top level,
+        /// becomes that form for the client's reborn price (RebornCost.Cost, 10 silver; its table asks
+        /// for no cost cards). Kind 1 sets equip slot sub (0..5) for cost cards or gold.
         /// </summary>
         private static Reply RebornCard(Player p, JsonArray prm)
         {
             int type = J.Int(prm, 0, 0), kind = type % 10, goldCost = 10 * (type / 10), sub = J.Int(prm, 5, -1);
             Card t = CardAt(p, J.Int(prm, 1, -1), J.Int(prm, 3, -1));
             List<Card> costs = CostCards(p, J.Ints(prm, 2), J.Ints(prm, 4));
-            if (t == null || costs == null || costs.Contains(t) || (costs.Count == 0 && goldCost == 0) || p.Gold < goldCost) return Fail(NotAllowed);
-            if (kind == 1 && (sub < 0 || sub > 5) || kind > 1) return Fail(NotAllowed);
+            if (t == null || costs == null || costs.Contains(t) || p.Gold < goldCost || kind > 1) return Fail(NotAllowed);
+            if (kind == 0)
+            {
+                if (!Forms.TryGetValue(t.Type, out int form) || t.Level < 20 + 10 * Star(t.Type) || !Pay(p, 1, 10)) return Fail(NotAllowed);
+                t.Type = form;
+                t.Exp = LevelExp(Star(form), t.Level);
+                t.Reborn++;
+            }
+            else
+            {
+                if (sub < 0 || sub > 5 || (costs.Count == 0 && goldCost == 0)) return Fail(NotAllowed);
+                t.EquipBits |= 1 << (2 * sub);
+            }
             p.Gold -= goldCost;
             foreach (Card c in costs) RemoveCard(p, c);
-            if (kind == 0) t.Reborn++;
-            else t.EquipBits |= 1 << (2 * sub);
             return Ok(J.A(type, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
         }
 
+        // The recipes' six cost cards (the client's CombineDataInfoInner.cs): recipes 0 and 1 any six
+        // cards of 1 and 2 stars, 2..6 these six cards.
+        private static readonly int[][] RecipeCards = { null, null, new[] { 103, 106, 109, 115, 118, 111 }, new[] { 3, 9, 12, 15, 18, 5 },
+            new[] { 203, 206, 212, 215, 218, 208 }, new[] { 303, 306, 312, 315, 318, 308 }, new[] { 406, 409, 412, 415, 418, 402 } };
+
         /// <summary>
         /// combinecard [recipe, goldType, [costNums], [costIds]]: the cost cards go, the recipe's
-        /// silver is paid and its card is added. Recipes 2..6 give the 6-star cards the client's
-        /// recipe names (card types from the matching 6-star fragments); 0 and 1 (exp cards) the stand-in card.
+        /// silver is paid and its card is added. Recipes 0 and 1 give the 1- and 2-star exp cards,
+        /// 2..6 the 6-star cards the client's recipes name (card ids from the matching 6-star fragments).
+        /// The cost cards must be the six the recipe asks for.
         /// </summary>
         private static Reply CombineCard(GameState st, Player p, JsonArray prm)
         {
             int recipe = J.Int(prm, 0, -1);
             int[] prices = { 100, 500, 100000, 100000, 100000, 100000, 100000 };
-            int[] results = { ExpCardStandIn, ExpCardStandIn, 112, 6, 209, 309, 403 };
+            int[] results = { ExpCard(1), ExpCard(2), 112, 6, 209, 309, 403 };
             List<Card> costs = CostCards(p, J.Ints(prm, 2), J.Ints(prm, 3));
-            if (recipe < 0 || recipe >= prices.Length || costs == null || costs.Count == 0 || p.Money < prices[recipe]) return Fail(NotAllowed);
+            if (recipe < 0 || recipe >= prices.Length || costs == null || costs.Count != 6 || p.Money < prices[recipe]) return Fail(NotAllowed);
+            if (recipe < 2 ? costs.Any(c => Star(c.Type) != recipe + 1) : !costs.Select(c => c.Type).OrderBy(x => x).SequenceEqual(RecipeCards[recipe].OrderBy(x => x)))
+                return Fail(NotAllowed);
             p.Money -= prices[recipe];
             foreach (Card c in costs) RemoveCard(p, c);
             st.AddCard(p, results[recipe], 0);
@@ -366,8 +431,11 @@ namespace GameServer
         /// <summary>
         /// useitem [num, type, 0, -1, -1, -1]: a card fragment (10000..99999, not the 131xx star
         /// materials) spends 50 (80 for the 6-star ones) and gives the card (type = id - 10000); a
-        /// skill fragment (100000..199999) spends 20 and gives a skill (stand-in type = id - 100000);
-        /// any other item spends one.
+        /// skill fragment (100000..199999) spends 20 and gives the skill (type = id - 100000: the
+        /// client's skill table, SkillDataInfoInner.3.cs, holds 5001-5406 and 15001-15025 for
+        /// ShopDataInfoInner.2.cs's fragments 105001-105406 and 115001-115025); any other item spends one,
+        /// and the props give what their text in the client's item table says (ShopDataInfoInner.2.cs:
+        /// 1001 "使用后获得50点行动力", 1002 "使用后获得100元宝").
         /// </summary>
         private static Reply UseItem(GameState st, Player p, JsonArray prm)
         {
@@ -390,7 +458,12 @@ namespace GameServer
                 st.AddSkill(p, type - 100000);
                 got.Add(J.A("SKILL", type - 100000, 1));
             }
-            else it.Num -= 1;
+            else
+            {
+                it.Num -= 1;
+                if (type == 1001) p.Action += 50;
+                else if (type == 1002) p.Gold += 100;
+            }
             if (it.Num <= 0) p.Items.Remove(it);
             return Ok(J.A(J.Int(prm, 0, -1), type, got, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
         }
@@ -402,12 +475,13 @@ namespace GameServer
             int[][] table = { new[] { 0, 50 }, new[] { 0, 10 }, new[] { 1, 20000 }, new[] { 0, 30 }, new[] { 0, 50 },
                 new[] { 0, 60 }, new[] { 0, 100 }, new[] { 0, 150 }, new[] { 0, 100 }, new[] { 0, 200 } };
             if (id < 0 || id >= table.Length) return Fail(NotAllowed);
+            if (p.Used(ShopCounter(id)) >= CounterLimit(ShopCounter(id))) return Fail(NotAllowed);
             if (!Pay(p, table[id][0], table[id][1])) return Fail(NotAllowed);
             switch (id)
             {
                 case 0: p.Action += 100; break;
                 case 1: p.Money += 25000; break;
-                case 2: case 3: case 4: st.AddCard(p, ExpCardStandIn, 0); break;
+                case 2: case 3: case 4: st.AddCard(p, ExpCard(id), 0); break;   // "获得1张N星经验卡", N = 2, 3, 4
                 case 5: st.AddItem(p, 1, 15); break;
                 case 6: st.AddItem(p, 2, 20); break;
                 case 7: st.AddItem(p, 3, 25); break;
@@ -419,7 +493,9 @@ namespace GameServer
 
         /// <summary>
         /// gamble [buyid]: the twenty draws of the client's table at its prices (cost type 0 gold,
-        /// 1 silver, 2 honour). Card draws take the next card of CardPool (deterministic); the
+        /// 1 silver, 2 honour). Card draws go in turn through the cards of the star the table names
+        /// (0 and 3: 3-star monsters; 1, 4, 6, 7: 3-star heroes; 2, 5: 4-star heroes), and each
+        /// tenth draw of a player ("小概率") gives one a star higher from the hero draws; the
         /// material draws give the items the table names.
         /// </summary>
         private static Reply Gamble(GameState st, Player p, JsonArray prm)
@@ -430,14 +506,18 @@ namespace GameServer
                 new[] { 2, 150 }, new[] { 2, 50 }, new[] { 2, 50 }, new[] { 2, 50 }, new[] { 2, 50 }, new[] { 2, 50 },
                 new[] { 2, 50 }, new[] { 2, 90 }, new[] { 2, 90 } };
             if (id < 0 || id >= table.Length) return Fail(NotAllowed);
+            if (GambleCounter(id) > 0 && p.Used(GambleCounter(id)) >= CounterLimit(GambleCounter(id))) return Fail(NotAllowed);
             if (!Pay(p, table[id][0], table[id][1])) return Fail(NotAllowed);
             JsonArray got = new JsonArray();
             if (id <= 7)
             {
                 int n = id == 3 || id == 4 || id == 5 || id == 7 ? 10 : 1;
+                int[] pool = id == 0 || id == 3 ? ThreeStarMonsters : id == 2 || id == 5 ? FourStarHeroes : ThreeStarHeroes;
+                int[] rare = id == 0 || id == 3 ? ThreeStarMonsters : id == 2 || id == 5 ? FiveStarHeroes : FourStarHeroes;
                 for (int i = 0; i < n; i++)
                 {
-                    int type = CardPool[p.Draws++ % CardPool.Length];
+                    int draw = p.Draws++;
+                    int type = draw % 10 == 9 ? rare[draw / 10 % rare.Length] : pool[draw % pool.Length];
                     st.AddCard(p, type, 0);
                     got.Add(J.A("CARD", type, 1));
                 }
@@ -468,6 +548,7 @@ namespace GameServer
         {
             int ctype = J.Int(prm, 0, 0), map = J.Int(prm, 1, -1), node = J.Int(prm, 2, 0);
             if (map < 0) return Fail(Refused);
+            if (map >= Player.TDMapBase && map < Player.TDMapBase + Player.TDMapNum) return TDStory(p, ctype, map, node);
             JsonArray queue = new JsonArray(), change = new JsonArray();
             int outcome = 0, star = 0;
             if (ctype < 0)
@@ -516,6 +597,69 @@ namespace GameServer
             return J.A(J.A(J.A("MONEY", 0, money), J.A("DATA", 0, exp)));
         }
 
+        // The TD stages' rewards, [index][stage] (TDDataInfoInner.2.cs TDNodeContentArr[].Money and .Exp).
+        private static readonly int[][] TDMoney = { new[] { 1500, 1700, 1900 }, new[] { 2500, 2700, 2900 }, new[] { 2800, 3000, 3200 },
+            new[] { 5000, 6000, 7000 }, new[] { 10000, 11000, 12000 }, new[] { 15000, 16000, 17000 }, new[] { 500, 600, 700 },
+            new[] { 1000, 1100, 1200 }, new[] { 1500, 1600, 1700 }, new[] { 3200, 3400, 3600 }, new[] { 3500, 3700, 3900 } };
+        private static readonly int[][] TDExp = { new[] { 150, 170, 190 }, new[] { 250, 270, 290 }, new[] { 280, 300, 320 },
+            new[] { 50, 60, 70 }, new[] { 100, 110, 120 }, new[] { 150, 160, 170 }, new[] { 500, 600, 700 },
+            new[] { 1000, 1100, 1200 }, new[] { 1500, 1600, 1700 }, new[] { 320, 340, 360 }, new[] { 350, 370, 390 } };
+        // Attempts a day: TDDataInfoInner.2.cs TDDoneMaxNum (2 for every stage; VIPDataInfo's TDNumArr adds 0 at every
+        // VIP level) plus those bought. Price of one more (TDBuyCostArr, gold; -1: none to buy) and how many a VIP
+        // level may buy (EditorValueInfo.cs BuyTDNumArr: 0,0,0,1,1,1,...,5, i.e. vip / 3, for the towers only).
+        private const int TDDoneMax = 2;
+        private static readonly int[] TDBuyCost = { 50, 50, 50, -1, -1, -1, -1, -1, -1, 50, 50 };
+        private static int TDBuyMax(Player p, int idx) { return TDBuyCost[idx] < 0 ? 0 : p.Vip / 3; }
+
+        /// <summary>
+        /// story on a TD map (5900 + index; NL2DTDUI.DoFight and NL2DTDListUI.DoBattle send [ctype, map, target
+        /// stage, null]): each fight or wipe uses one of the day's attempts, and none is left refuses. A fight
+        /// (ctype%1000 == 0) fights the next stage of the run (up to the target), against the placed cards'
+        /// mirror images (strength 0.6 + 0.1 * stage); a win clears it. A wipe (2) takes the last stage cleared
+        /// again without a fight, and is refused while none is. Reply as Story's, with the special index in
+        /// [0][5] and the attempts used and bought in [0][6] and [0][7], and [3] the TD row's new progress
+        /// (PackNet writes it into SpecialArr[index][1]).
+        /// </summary>
+        private static Reply TDStory(Player p, int ctype, int map, int target)
+        {
+            int idx = map - Player.TDMapBase;
+            if (ctype < 0 || p.TDUsed[idx] >= TDDoneMax + p.TDBuys[idx]) return Fail(NotAllowed);
+            JsonArray queue = new JsonArray(), change = new JsonArray();
+            int outcome = 3, star, stage;
+            if (ctype % 1000 == 2)
+            {
+                stage = p.TDPos[idx];
+                if (stage < 0) return Fail(NotAllowed);
+                star = p.TDStar[idx];
+            }
+            else if (ctype % 1000 == 0)
+            {
+                stage = p.TDPos[idx] + 1;
+                List<Card> placed = p.Placed().ToList();
+                if (stage > target || placed.Count == 0) return Fail(NotAllowed);
+                JsonArray script = Fight.Run(placed, placed, 0.6 + 0.1 * stage, out bool win, out int alive);
+                queue.Add(J.A(0, 3, 0, script));
+                outcome = win ? 3 : 1;
+                star = win ? (alive == placed.Count ? 3 : 2 * alive >= placed.Count ? 2 : 1) : 0;
+                p.TDNode[idx] = stage;
+            }
+            else return Fail(Refused);
+            p.TDUsed[idx]++;
+            if (outcome == 3)
+            {
+                p.TDPos[idx] = stage;
+                p.TDStar[idx] = star;
+                p.TDBest[idx] = Math.Max(p.TDBest[idx], stage);
+                int money = TDMoney[idx][stage], exp = TDExp[idx][stage];
+                p.Money += money;
+                AddPlayerExp(p, exp);
+                foreach (Card c in p.Placed()) AddCardExp(c, 20);
+                change.Add(J.A(J.A(J.A("MONEY", 0, money), J.A("DATA", 0, exp))));
+            }
+            return Ok(J.A(J.A(outcome, star, 0, map, stage, idx, p.TDUsed[idx], p.TDBuys[idx]), queue, change, p.TDProgress(idx), p.Row(),
+                p.CardList(), p.SkillList(), p.RecordList(), p.SpecialRecordList(), p.ItemList()));
+        }
+
         /// <summary>storyset [main, sub, param]: keeps param under (main, sub) in the save's [6]; reply [.., .., .., [0, save], player].</summary>
         private static Reply StorySet(Player p, JsonArray prm)
         {
@@ -527,14 +671,22 @@ namespace GameServer
             return Ok(J.A(main, sub, param, J.A(0, p.Save.DeepClone()), p.Row()));
         }
 
-        /// <summary>buyusenum: [0, TD map 0..10] or [1, 3] (arena) buys one more use for 20 gold (stand-in price); reply [player, special].</summary>
+        /// <summary>
+        /// buyusenum: [0, TD index 0..10] buys one more attempt of a tower at its price (TDBuyCost), as many as the
+        /// VIP level allows (TDBuyMax); [1, 3] (arena) one more use for 20 gold (stand-in price). Reply [player, special].
+        /// </summary>
         private static Reply BuyUseNum(Player p, JsonArray prm)
         {
             int type = J.Int(prm, 0, -1), sub = J.Int(prm, 1, -1);
             if (!(type == 0 && sub >= 0 && sub < Player.TDMapNum) && type != 1) return Fail(Refused);
-            if (!Pay(p, 0, 20)) return Fail(NotAllowed);
+            if (type == 0 && p.TDBuys[sub] >= TDBuyMax(p, sub)) return Fail(NotAllowed);
+            if (!Pay(p, 0, type == 0 ? TDBuyCost[sub] : 20)) return Fail(NotAllowed);
             if (type == 0) p.TDBuys[sub]++;
-            else p.ArenaBuys++;
+            else
+            {
+                p.ArenaBuys++;
+                p.Counters[51] = p.Used(51);    // the arena's counter row, which carries the buys, is listed from now on
+            }
             return Ok(J.A(p.Row(), p.SpecialList()));
         }
 
@@ -618,9 +770,9 @@ namespace GameServer
 
         /// <summary>
         /// message [mid, action, 0, 0]: 1 deletes, 0 accepts; either way the message goes and a
-        /// gift it carries is given (the client's gift button sends the delete form).
+        /// gift it carries (silver, gold, exp, a card) is given (the client's gift button sends the delete form).
         /// </summary>
-        private static Reply MessageAction(Player p, JsonArray prm)
+        private static Reply MessageAction(GameState st, Player p, JsonArray prm)
         {
             int mid = J.Int(prm, 0, -1), action = J.Int(prm, 1, 1);
             Message m = p.Messages.Find(x => x.Id == mid);
@@ -628,6 +780,8 @@ namespace GameServer
             p.Messages.Remove(m);
             p.Money += m.GiftMoney;
             p.Gold += m.GiftGold;
+            AddPlayerExp(p, m.GiftExp);
+            if (m.GiftCard > 0) st.AddCard(p, m.GiftCard, 0);
             return Ok(J.A(mid, action, J.A(mid, action, 0, 0, p.Row(), p.CardList(), p.SkillList(), p.ItemList())));
         }
 
@@ -650,6 +804,69 @@ namespace GameServer
             return Ok(J.A(kind, name, FriendList(st, p)));
         }
 
+        // ---- counters, daily tasks and gift notes ------------------------------------------------
+
+        // The daily limits (CheckNum) of the client's counter table (CounterDataInfoInner.cs): shop goods 0-9 are
+        // counters 1-10, the arena's draws 6-19 counters 60-73 (the others have none).
+        private static int ShopCounter(int buyId) { return buyId + 1; }
+        private static int GambleCounter(int gambleId) { return gambleId >= 6 && gambleId <= 19 ? 60 + gambleId - 6 : 0; }
+        private static int CounterLimit(int counter)
+        {
+            int[] shop = { 3, 3, 2, 2, 2, 5, 5, 5, 10, 10 };
+            int[] gamble = { 10, 1, 10, 10, 10, 10, 5, 5, 5, 5, 5, 5, 10, 10 };
+            if (counter >= 1 && counter <= 10) return shop[counter - 1];
+            if (counter >= 60 && counter <= 73) return gamble[counter - 60];
+            return int.MaxValue;
+        }
+
+        // The daily tasks of the client's task table (EditorValueInfo.cs TaskDataInfoInner.SetData): type (a counter
+        // id), count to reach, and the reward: silver, exp and the first reward card.
+        private static readonly int[][] Tasks = {
+            new[] { 21, 5, 200, 100, 3001 }, new[] { 22, 5, 200, 100, 3001 }, new[] { 23, 5, 200, 100, 3001 },
+            new[] { 31, 5, 200, 100, 3001 }, new[] { 32, 5, 430, 145, 3002 }, new[] { 34, 5, 430, 145, 3002 },
+            new[] { 51, 5, 430, 145, 3002 }, new[] { 35, 5, 430, 145, 3002 }, new[] { 36, 5, 430, 145, 3002 } };
+
+        /// <summary>
+        /// After an accepted request of the player: the counters it counts go up (shop and draw goods, card level
+        /// up 21, quality up 22, skill level up 23, story fights 31, the towers 34-36, arena fights 51); a task
+        /// counter that reaches its count mails the task's gift (type 101, mid 12000 + type: what ZALLARELTaskUI
+        /// claims) and leaves a "Gift" note (gift note 0, the daily task, GiftData.cs). Answers the info section
+        /// of the reply: ["Counter", _, _, _, [player counters, common counters]] and the notes ["Gift", mid, note, level]
+        /// (PackNet.ProcNetInfoData).
+        /// </summary>
+        public static JsonArray Info(GameState st, string name, int id, JsonArray prm)
+        {
+            if (!st.Players.TryGetValue(name ?? "", out Player p)) return null;
+            int counter = 0, map = J.Int(prm, 1, -1);
+            switch (id)
+            {
+                case 3: counter = 21; break;
+                case 21: counter = 22; break;
+                case 8: counter = 23; break;
+                case 6: if (J.Int(prm, 0, 0) >= 0) counter = map == Player.TDMapBase ? 34 : map == Player.TDMapBase + 1 ? 35 : map == Player.TDMapBase + 2 ? 36 : map < Player.TDMapBase ? 31 : 0; break;
+                case 15: counter = 51; break;
+                case 18: counter = ShopCounter(J.Int(prm, 0, -1)); break;
+                case 19: counter = GambleCounter(J.Int(prm, 0, -1)); break;
+            }
+            if (counter > 0)
+            {
+                int used = p.Used(counter) + 1;
+                p.Counters[counter] = used;
+                foreach (int[] t in Tasks)
+                    if (t[0] == counter && used == t[1])
+                    {
+                        st.Mail(p, 101, 12000 + t[0], 0, 0, 0, "", t[2], 0);
+                        p.Messages[p.Messages.Count - 1].GiftExp = t[3];
+                        p.Messages[p.Messages.Count - 1].GiftCard = t[4];
+                        p.Notes.Add(12000 + t[0]);
+                    }
+            }
+            JsonArray info = J.A(J.A("Counter", 0, 0, 0, J.A(p.CounterList(), J.A())));
+            foreach (int mid in p.Notes) info.Add(J.A("Gift", mid, 0, 0));
+            p.Notes.Clear();
+            return info;
+        }
+
         // ---- payment ---------------------------------------------------------------------------
 
         /// <summary>addfeeorder [package, rmb]: [0, order key]. The order is kept and never paid.</summary>
@@ -666,12 +883,14 @@ namespace GameServer
     /// reads: [cards [[pos, cardType, hp, 1]], turns [[action]], result [win, first turn 1,
     /// max turns, 1, 1, score]]. Side A stands at 1..6, side B at 7..12. Each turn every living
     /// card of A, then of B, slot by slot, hits the first living card of the other side; an action
-    /// is [null, src, -1 (no skill), [[dest, 1 if it kills, -damage, 0]], 0]. It ends when a side
-    /// is gone or after MaxTurns; A wins only if B is gone.
+    /// is [null, src, AttackSkill, [[dest, 1 if it kills, -damage, 0]], 0], AttackSkill a skill of the client's
+    /// skill table (BattleCore looks every action's skill up in SkillManager.SkillObjectSet; -1 plays as a stun).
+    /// It ends when a side is gone or after MaxTurns; A wins only if B is gone.
     /// </summary>
     public static class Fight
     {
         public const int MaxTurns = 30;
+        public const int AttackSkill = 1;                // SkillDataInfoInner.3.cs: the start card 1's first skill
 
         private sealed class F
         {
@@ -698,7 +917,7 @@ namespace GameServer
                         int dmg = Math.Min(src.Atk, dest.Hp);
                         dest.Hp -= dmg;
                         if (sides[0] == sa) score += dmg;
-                        turn.Add(J.A(null, src.Pos, -1, J.A(J.A(dest.Pos, dest.Hp <= 0 ? 1 : 0, -dmg, 0)), 0));
+                        turn.Add(J.A(null, src.Pos, AttackSkill, J.A(J.A(dest.Pos, dest.Hp <= 0 ? 1 : 0, -dmg, 0)), 0));
                     }
                 }
                 turns.Add(turn);

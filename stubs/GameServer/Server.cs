@@ -26,6 +26,7 @@ namespace GameServer
 
         private readonly HttpListener listener;
         private readonly Task loop;
+        private readonly object logGate = new object();
 
         public int Port { get; private set; }
         public string BaseUrl { get { return "http://127.0.0.1:" + Port + "/"; } }
@@ -110,13 +111,13 @@ namespace GameServer
                     using (StreamReader r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) form = r.ReadToEnd();
                     NameValueCollection f = HttpUtility.ParseQueryString(form);
                     body = Request(f["player"], f["password"], f["command"], f["info"]);
-                    if (Log != null) Log.WriteLine("POST " + f["player"] + " " + f["command"] + " -> " + Clip(body));
+                    WriteLog("POST " + f["player"] + " " + f["command"] + " -> " + Clip(body));
                 }
                 else if (ctx.Request.HttpMethod == "GET")
                 {
                     body = Get(path);
                     if (body == null) status = 404;
-                    if (Log != null) Log.WriteLine("GET " + path + " -> " + status);
+                    WriteLog("GET " + path + " -> " + status);
                 }
                 else
                 {
@@ -128,7 +129,7 @@ namespace GameServer
             {
                 status = 500;
                 body = e.GetType().Name + ": " + e.Message;
-                if (Log != null) Log.WriteLine("error " + path + ": " + e);
+                WriteLog("error " + path + ": " + e);
             }
             try
             {
@@ -140,6 +141,15 @@ namespace GameServer
                 ctx.Response.OutputStream.Close();
             }
             catch (Exception) { }
+        }
+
+        /// <summary>One line to Log; requests are served on several threads, so the writes take turns.</summary>
+        private void WriteLog(string line)
+        {
+            lock (logGate)
+            {
+                if (Log != null) Log.WriteLine(line);
+            }
         }
 
         private static string Clip(string s)
@@ -171,7 +181,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// One game request: [[methodId, resultCode], gameData]. The info field (the client's
+        /// One game request: [[methodId, resultCode], gameData], and after an accepted one the info
+        /// section (the player's counters and gift notes, Handlers.Info). The info field (the client's
         /// online-time counters) is not used.
         /// </summary>
         public string Request(string player, string password, string command, string info)
@@ -189,11 +200,15 @@ namespace GameServer
             }
             catch (JsonException) { }
             Reply reply;
+            JsonArray infoData = null;
             lock (State.Gate)
             {
                 reply = Handlers.Handle(State, player ?? "", password ?? "", id, prm as JsonArray);
+                if (reply.Code == 0) infoData = Handlers.Info(State, player ?? "", id, prm as JsonArray);
             }
-            return Json(J.A(J.A(id, reply.Code), reply.Data ?? new JsonArray()));
+            JsonArray body = J.A(J.A(id, reply.Code), reply.Data ?? new JsonArray());
+            if (infoData != null) body.Add(infoData);
+            return Json(body);
         }
 
         public static string Json(JsonNode node)

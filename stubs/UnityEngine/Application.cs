@@ -86,14 +86,16 @@ namespace UnityEngine
         }
     }
 
-    // No keyboard: nothing is ever pressed.
+    // No keyboard: a key is down only for the one frame the host presses it in (Engine.PressKey).
     public static class Input
     {
-        public static bool anyKeyDown { get { return false; } }
+        internal static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
+
+        public static bool anyKeyDown { get { return s_Down.Count > 0; } }
 
         public static bool GetKey(KeyCode key)
         {
-            return false;
+            return s_Down.Contains(key);
         }
     }
 

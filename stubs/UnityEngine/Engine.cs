@@ -62,6 +62,14 @@ namespace UnityEngine
             for (int i = 0; i < frames; i++) Frame();
         }
 
+        // One frame with the key held down (the player presses it, e.g. Escape: Android's back key).
+        public static void PressKey(KeyCode key)
+        {
+            Input.s_Down.Add(key);
+            try { Frame(); }
+            finally { Input.s_Down.Remove(key); }
+        }
+
         // Runs frames until done() is true (checked before each frame); false if maxFrames passed first.
         public static bool RunUntil(Func<bool> done, int maxFrames)
         {
@@ -85,7 +93,10 @@ namespace UnityEngine
                 Time.s_DeltaTime = FrameStep * Time.timeScale;
                 Time.s_Time += Time.s_DeltaTime;
 
-                MonoBehaviour[] snap = s_Behaviours.ToArray();
+                // Only the scripts that have a Start, Update or LateUpdate take part (most widgets have none).
+                List<MonoBehaviour> snap = new List<MonoBehaviour>();
+                foreach (MonoBehaviour b in s_Behaviours)
+                    if (HasFrameMethods(b.GetType())) snap.Add(b);
                 foreach (MonoBehaviour b in snap)
                 {
                     if (b.m_Destroyed || b.m_Started || !b.m_Awoken || !b.isActiveAndEnabled) continue;
@@ -468,6 +479,17 @@ namespace UnityEngine
 
         static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_Methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
         const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+        static readonly Dictionary<Type, bool> s_FrameTypes = new Dictionary<Type, bool>();
+
+        static bool HasFrameMethods(Type type)
+        {
+            bool has;
+            if (!s_FrameTypes.TryGetValue(type, out has))
+                s_FrameTypes[type] = has = FindMethod(type, "Start") != null || FindMethod(type, "Update") != null
+                    || FindMethod(type, "LateUpdate") != null;
+            return has;
+        }
 
         // The parameterless method of that name (any access level, declared on the type or a base).
         static MethodInfo FindMethod(Type type, string name)

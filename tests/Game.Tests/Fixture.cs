@@ -27,12 +27,21 @@ public sealed class Session : IDisposable
         Engine.Exceptions.Clear();
     }
 
-    // Types a name and password into the loader and clicks Enter, then runs frames until the game scene is up.
+    public const string NameWindow = "Load UI Root/Name Window";
+
+    // Types a name and password into the loader and clicks Enter (a new player then takes his name as nick in the
+    // new account window), then runs frames until the game scene is up.
     public void LogOn(string name, string password = "secret")
     {
         Game.Type(NameInput, name);
         Game.Type(PassInput, password);
         Game.Click(Enter);
+        GameObject window = Game.Find(NameWindow);
+        if (window != null && window.activeInHierarchy)
+        {
+            Game.Type(NameWindow + "/Name Set Label", name);
+            Game.Click(NameWindow + "/Name Button");
+        }
         Game.RunUntil(() => Game.Find("Load UI Root") == null && Game.Find("Data Logic Root") != null, 600);
         Game.Settle();
     }

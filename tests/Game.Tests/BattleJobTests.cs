@@ -1,0 +1,404 @@
+using System;
+using System.Linq;
+using GameServer;
+using Start;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+// The battle jobs from the start: the arena (fight and its replay, gift, bought fights, its level gate), the BattleCore
+// replay, the stage map's story fight and sweep, and the rules they rest on.
+public class BattleJobTests
+{
+    const string Main = "MainPage UI/MainPage Panel/Control/";
+    const string Arena = "Arena List UI/Arena List UI Panel/";
+    const string ArenaTop = Arena + "Add Content/";
+    const string Row1 = Arena + "Content 01/Element 01/";
+    const string Result = Arena + "Arena Result Content/Arena Result UI Panel";
+    const string Money = "Top UI/Top Panel/Content/Money Label";
+    const string Stage = "Stage Map UI/Stage Map Panel/";
+    const string Reward = "Reward UI/Reward UI Panel/";
+
+    // A player the server stand-in already holds, with his nick set (no new account window) at that level.
+    static Player Holds(Session s, string name, int level)
+    {
+        Player p = s.Server.State.Create(name, GameTool.Md5Sum("secret"));
+        p.Nick = name;
+        p.Level = level;
+        return p;
+    }
+
+    // Plays the battle on screen at the fight screen's x2 speed (its Speed button) until done, the frames 0.1 s long.
+    static void Replay(Session s, Func<bool> done)
+    {
+        s.Game.Click("Fight UI/Fight UI Panel/Control/Speed Btn");
+        float step = Engine.FrameStep;
+        Engine.FrameStep = 0.1f;
+        try
+        {
+            Assert.True(s.Game.RunUntil(done, 1500), "the battle did not end");
+        }
+        finally
+        {
+            Engine.FrameStep = step;
+        }
+        s.Game.Settle();
+    }
+
+    static bool Shown(string path)
+    {
+        GameObject go = Game.Find(path);
+        return go != null && go.activeInHierarchy;
+    }
+
+    // Logs alice (level 17, the arena's level) on with bob in the arena list, and opens the arena from the main page.
+    static Player OpenArena(Session s, out Player bob)
+    {
+        bob = Holds(s, "bob", 1);
+        Player alice = Holds(s, "alice", 17);
+        s.LogOn("alice");
+        s.Game.Click(Main + "Arena Btn");
+        return alice;
+    }
+
+    [Fact]
+    public void ArenaFightIsReplayedAndItsResultShown()
+    {
+        using var s = new Session();
+        Player alice = OpenArena(s, out Player bob);
+        Assert.Equal("bob", s.Game.Text(Row1 + "Name Label"));
+        Assert.Equal("2", s.Game.Text(ArenaTop + "Rank Label"));
+
+        s.Game.Click(Row1 + "Fight Btn");
+        Assert.True(s.Manager.FightUI.CheckShow());
+        Replay(s, () => Shown(Result));
+
+        Assert.True(Shown(Result + "/Win"));
+        Assert.Equal("500", s.Game.Text(Result + "/Content/Money Get Info/Money Content Label"));
+        Assert.Equal("1", s.Game.Text(ArenaTop + "Rank Label"));
+        Assert.Equal("1 / 10", s.Game.Text(ArenaTop + "Info Label"));
+        Assert.Equal(1, alice.ArenaRank);
+        Assert.Equal(95, alice.Action);
+        s.Game.Click(Result + "/Control/Back Btn");
+        Assert.False(Shown(Result));
+        Assert.True(s.Manager.ArenaUI.CheckShow());
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ALostArenaFightShowsTheLossAndKeepsTheRank()
+    {
+        using var s = new Session();
+        Player alice = OpenArena(s, out Player bob);
+        foreach (Card c in bob.Cards) c.Level = 60;
+
+        s.Game.Click(Row1 + "Fight Btn");
+        Replay(s, () => Shown(Result));
+
+        Assert.True(Shown(Result + "/Lose"));
+        Assert.False(Shown(Result + "/Win"));
+        Assert.Equal("100", s.Game.Text(Result + "/Content/Money Get Info/Money Content Label"));
+        Assert.Equal(2, alice.ArenaRank);
+        Assert.Equal("2", s.Game.Text(ArenaTop + "Rank Label"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ArenaGiftIsClaimedOnceADay()
+    {
+        using var s = new Session();
+        Player alice = OpenArena(s, out _);
+        Assert.True(Game.Find(ArenaTop + "Time Btn").GetComponent<UIButton>().isEnabled);
+
+        s.Game.Click(ArenaTop + "Time Btn");
+        Assert.Equal("101000", s.Game.Text(Money));
+        Assert.NotEqual(Player.NoTime, alice.ArenaGiftTime);
+        Assert.False(Game.Find(ArenaTop + "Time Btn").GetComponent<UIButton>().isEnabled);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ArenaBuysOneMoreFightForGold()
+    {
+        using var s = new Session();
+        Player alice = OpenArena(s, out _);
+        Assert.Equal("0 / 1", s.Game.Text(ArenaTop + "Buy Label"));
+
+        s.Game.Click(ArenaTop + "Buy Btn");
+        Assert.Equal("1 / 1", s.Game.Text(ArenaTop + "Buy Label"));
+        Assert.Equal(1, alice.ArenaBuys);
+        Assert.Equal(980, alice.Gold);
+        Assert.False(Game.Find(ArenaTop + "Buy Btn").GetComponent<UIButton>().isEnabled);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ArenaIsClosedBelowLevel17()
+    {
+        using var s = new Session();
+        Holds(s, "bob", 1);
+        Holds(s, "alice", 16);
+        s.LogOn("alice");
+        s.Game.Click(Main + "Arena Btn");
+
+        Assert.Equal("等级17开放竞技场", s.Game.Text("Info UI/Info UI Panel/Stat Label"));
+        Assert.False(s.Manager.ArenaUI.CheckShow());
+        Assert.DoesNotContain("[13,", s.ServerLog.ToString());
+    }
+
+    // Issue 6: the battle script of an arena reply (protocol.md 1.5), with cards of the built-in table, replayed by
+    // BattleCore to its end: each hit lands, the card killed goes, the result is the script's and the callback runs.
+    [Fact]
+    public void BattleCoreReplaysAnArenaBattleScriptToItsEnd()
+    {
+        using var s = new Session();
+        s.LogOn("alice");
+        @base b = s.Manager.PlayerNet.BaseClass;
+        var script = (UnityScript.Lang.Array)core.ProcessJsonToArray(LitJson.JsonMapper.ToObject(
+            "[[[1,1,500,1],[7,11,300,1]],[[[null,7,1,[[1,0,-50,0]],0],[null,1,1,[[7,1,-300,0]],0]]],[1,1,30,1,1,25]]"));
+        UnityScript.Lang.Array reported = null;
+        b.SetBattleData(script);
+        b.StartCoroutine(b.StartBattle(r => reported = r));
+        s.Game.Frames(2);
+        BattleCardControl first = b.battle.GetBattleCardObject(1).GetComponent<BattleCardControl>();
+        Assert.Equal(500, first.HpControl.HP);
+
+        Assert.True(s.Game.RunUntil(() => !b.battle.GetBattleCardObject(7), 600));
+        Assert.Equal(450, first.HpControl.HP);
+        Assert.True(s.Game.RunUntil(() => reported != null, 600));
+        Assert.Equal(4, b.battle.GetStat());
+        Assert.True(b.battle.ResultWin);
+        Assert.Equal(25, b.battle.ResultScore);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    // The stage list's first stage, its first map's title panel.
+    static void OpenStageTitle(Session s)
+    {
+        s.Game.Click(Main + "Enter World Btn");
+        s.Game.Click("Stage Global UI/Stage Global Panel/Control/Stage List 01/Stage Btn 00");
+        s.Game.Click(Stage + "Stage List/Stage Element 01/Content/Select Btn");
+    }
+
+    [Fact]
+    public void StoryFightOfTheStageMapIsReplayedAndItsRewardShown()
+    {
+        using var s = new Session();
+        Player alice = Holds(s, "alice", 1);
+        s.LogOn("alice");
+        OpenStageTitle(s);
+        s.Game.Click(Stage + "Title/Do Btn");
+        Assert.True(s.Manager.WorldMapUI.CheckShow());
+
+        s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
+        Assert.True(s.Manager.FightUI.CheckShow());
+        Replay(s, () => s.Manager.RewardUI.CheckShow());
+        Assert.Equal("12", s.Game.Text(Reward + "Content/Exp Get Info/Exp Content Label"));
+        Assert.Equal("120", s.Game.Text(Reward + "Content/Money Get Info/Money Content Label"));
+        Assert.True(alice.Records.ContainsKey(1));
+
+        s.Game.Click(Reward + "Control/Back Btn");
+        Assert.True(s.Manager.WorldMapUI.CheckShow());
+        Assert.False(s.Manager.FightUI.CheckShow());
+        Assert.Equal("100120", s.Game.Text(Money));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void SweepOfAWonMapShowsItsReward()
+    {
+        using var s = new Session();
+        Player alice = Holds(s, "alice", 1);
+        alice.Records[1] = new[] { 3, 1 };
+        s.LogOn("alice");
+        OpenStageTitle(s);
+
+        s.Game.Click(Stage + "Title/Sweep Btn");
+        Assert.True(s.Manager.RewardUI.CheckShow());
+        Assert.Equal("120", s.Game.Text(Reward + "Content/Money Get Info/Money Content Label"));
+        Assert.Equal(100120, alice.Money);
+        Assert.Equal(2, alice.Records[1][1]);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    // The title's sweep: open with three stars (or from VIP 3), shown but closed with fewer.
+    [Fact]
+    public void SweepNeedsThreeStarsBelowVip3()
+    {
+        using var s = new Session();
+        Player alice = Holds(s, "alice", 1);
+        alice.Records[1] = new[] { 2, 1 };
+        s.LogOn("alice");
+        OpenStageTitle(s);
+
+        Assert.False(Game.Find(Stage + "Title/Sweep Btn").GetComponent<UIButton>().isEnabled);
+        s.Game.Click(Stage + "Title/Sweep Btn");
+        Assert.DoesNotContain("POST alice [6,", s.ServerLog.ToString());
+        Assert.False(s.Manager.RewardUI.CheckShow());
+        Assert.Equal(100000, alice.Money);
+    }
+
+    // PackNet.DoStoryFight's command: a sweep is 2, auto adds 1000 and bonus 10000; a negative command (the reset of a
+    // map's run) is -1 at node 1 whatever the flags.
+    [Fact]
+    public void StoryCommandEncodesSweepAutoAndBonus()
+    {
+        using var s = new Session();
+        s.LogOn("alice");
+        PackNet net = s.Manager.PlayerNet;
+        string Sent(System.Collections.IEnumerator request)
+        {
+            net.StartCoroutine(request);
+            s.Game.Settle();
+            string post = s.ServerLog.ToString().Split('\n').Last(l => l.StartsWith("POST"));
+            return post.Substring(0, post.IndexOf(" -> "));
+        }
+
+        Assert.Equal("POST alice [6,[11002,1,3,null]]", Sent(net.DoStoryFight(3, 1, true, true, true, true, null)));
+        Assert.Equal("POST alice [6,[-1,1,1,null]]", Sent(net.DoStoryFight(-1, 1, false, false, true, true, null)));
+        Assert.Equal("POST alice [6,[1000,1,3,null]]", Sent(net.DoStoryFight(3, 1, false, true, true, false, null)));
+    }
+
+    // The guide: a new player's first guide (GuideDataInfoInner flag 1) points him from the main page over the stage list
+    // to the map screen's fight, after the help page of each screen's first visit, and is done once the story fight is
+    // sent (Guide.CheckRequest); the preface (flag 0) has closed itself at the logon.
+    [Fact]
+    public void FirstGuideLeadsToTheFirstStoryFight()
+    {
+        const string Help = "Help UI/Help Panel/";
+        const string Focus = "Guide UI/Guide Panel/Focus";
+        using var s = new Session();
+        s.LogOn("alice");
+        Guide guide = s.Manager.GuideUI.GameGuide;
+        Assert.Equal(1, guide.GetUserServerFlag(0));
+        Assert.True(Shown(Help + "Content/Help UI 00"));
+
+        s.Game.Click(Help + "Close Btn");
+        Assert.True(Shown(Focus));
+        Assert.StartsWith("欢迎进入困难模式的天朝仙境", s.Game.Text(Focus + "/Info Tex/Info Label"));
+        s.Game.Click(Main + "Enter World Btn");
+        s.Game.Click(Help + "Close Btn");
+        Assert.StartsWith("呀，北京的路况", s.Game.Text(Focus + "/Info Tex/Info Label"));
+        s.Game.Click("Stage Global UI/Stage Global Panel/Control/Stage List 01/Stage Btn 00");
+        Assert.False(Shown(Focus));
+        s.Game.Click(Stage + "Stage List/Stage Element 01/Content/Select Btn");
+        s.Game.Click(Stage + "Title/Do Btn");
+        s.Game.Click(Help + "Close Btn");
+        Assert.True(Shown(Focus));
+        Assert.StartsWith("嘻嘻，这点小困难", s.Game.Text(Focus + "/Info Tex/Info Label"));
+        Assert.Equal(0, guide.GetUserServerFlag(1));
+
+        s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
+        Assert.Equal(1, guide.GetUserServerFlag(1));
+        Assert.Equal(1, Convert.ToInt32(core.GetUserServerData(UserServerDataEnum.USERSERVER_DATA_GUIDE)[1]));
+        Assert.False(Shown(Focus));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    // ---- probes (to be removed) ----
+    readonly ITestOutputHelper Out;
+    public BattleJobTests(ITestOutputHelper o) { Out = o; }
+
+    void Dump(Session s, string what)
+    {
+        Out.WriteLine("== " + what);
+        foreach (var e in Engine.Exceptions) Out.WriteLine(string.Join("\n", e.ToString().Split('\n').Take(8)));
+        Engine.Exceptions.Clear();
+    }
+
+    void ShownUIs(Session s)
+    {
+        var shown = typeof(ZALLARELBaseUIManager).GetFields().Where(f => typeof(ZALLARELBaseUI).IsAssignableFrom(f.FieldType))
+            .Select(f => (f.Name, ui: f.GetValue(s.Manager) as ZALLARELBaseUI)).Where(p => p.ui && p.ui.CheckShow()).Select(p => p.Name);
+        Out.WriteLine("   shown: " + string.Join(",", shown));
+    }
+
+    void Step(Session s, string click)
+    {
+        try { s.Game.Click(click); } catch (Exception e) { Out.WriteLine("click " + click + ": " + e.Message); }
+        Dump(s, click);
+        ShownUIs(s);
+    }
+
+    [Fact]
+    public void Probe4()
+    {
+        using var s = new Session();
+        s.LogOn("alice");
+        Dump(s, "logon");
+        var g = s.Manager.GuideUI; var gg = g.GameGuide;
+        void G(string w) { Out.WriteLine(w + ": help " + string.Join(",", Enumerable.Range(0, 20).Where(i => s.Manager.HelpUI.HelpUIObjectArr[i].activeInHierarchy)) + " active " + g.OnActive + " focus " + (g.FocusObject ? g.FocusObject.activeInHierarchy.ToString() : "null") + " info " + (g.InfoLabel ? g.InfoLabel.text : "-") + " f0 " + gg.GetUserServerFlag(0) + " f1 " + gg.GetUserServerFlag(1) + " keys " + string.Join(",", gg.ActiveFlagCMDMap.Keys) + " uiarr " + g.UseUIArr.Length); }
+        G("logon");
+        Step(s, "Help UI/Help Panel/Close Btn"); G("close");
+        Step(s, "MainPage UI/MainPage Panel/Control/Enter World Btn"); G("world");
+        Step(s, "Help UI/Help Panel/Close Btn"); G("close");
+        Step(s, "Stage Global UI/Stage Global Panel/Control/Stage List 01/Stage Btn 00"); G("stage");
+        Step(s, "Stage Map UI/Stage Map Panel/Stage List/Stage Element 01/Content/Select Btn"); G("select");
+        Step(s, "Stage Map UI/Stage Map Panel/Title/Do Btn"); G("map");
+        Step(s, "Help UI/Help Panel/Close Btn"); G("close");
+        Step(s, "World Map UI/World Map Panel/Control/Fight Btn"); G("fight");
+        foreach (var kv in s.Game.Show(false)) if (kv.Key.StartsWith("Guide")) Out.WriteLine(kv.Key + " = " + kv.Value);
+    }
+
+    [Fact]
+    public void Probe3()
+    {
+        using var s = new Session();
+        s.LogOn("alice");
+        Dump(s, "logon");
+        Step(s, "MainPage UI/MainPage Panel/Control/Enter World Btn");
+        Step(s, "Stage Global UI/Stage Global Panel/Control/Stage List 01/Stage Btn 00");
+        Step(s, "Stage Map UI/Stage Map Panel/Stage List/Stage Element 01/Content/Select Btn");
+        Step(s, "Stage Map UI/Stage Map Panel/Title/Do Btn");
+        Step(s, "World Map UI/World Map Panel/Control/Fight Btn");
+        Step(s, "Fight UI/Fight UI Panel/Control/Speed Btn");
+        int f0 = Time.frameCount; var sw = System.Diagnostics.Stopwatch.StartNew();
+        Out.WriteLine("ran " + s.Game.RunUntil(() => s.Manager.RewardUI.CheckShow(), 3000) + " frames " + (Time.frameCount - f0) + " ms " + sw.ElapsedMilliseconds);
+        Dump(s, "end"); ShownUIs(s);
+        foreach (var kv in s.Game.Show(false)) if (kv.Key.StartsWith("Reward")) Out.WriteLine(kv.Key + " = " + kv.Value);
+        Step(s, "Reward UI/Reward UI Panel/Control/Back Btn");
+        foreach (var kv in s.Game.Show(false)) if (!kv.Key.StartsWith("Load")) Out.WriteLine(kv.Key + " = " + kv.Value);
+        Out.WriteLine(s.ServerLog.ToString());
+    }
+
+    [Fact]
+    public void Probe2()
+    {
+        using var s = new Session();
+        s.LogOn("alice");
+        Dump(s, "logon");
+        var b = s.Manager.PlayerNet.BaseClass;
+        var cm = GameObject.Find("Cards").GetComponent<CardManager>();
+        Out.WriteLine("cards " + (cm.CardObjectSet == null ? "null" : cm.CardObjectSet.Length.ToString()));
+        var script = (UnityScript.Lang.Array)core.ProcessJsonToArray(LitJson.JsonMapper.ToObject("[[[1,101,500,1]],[],[1,3,30,1,1,0]]"));
+        bool done = false;
+        b.SetBattleData(script);
+        b.StartCoroutine(b.StartBattle(r => done = true));
+        int f0 = Time.frameCount; var sw = System.Diagnostics.Stopwatch.StartNew(); Out.WriteLine("ran " + s.Game.RunUntil(() => done, 2000) + " frames " + (Time.frameCount - f0) + " ms " + sw.ElapsedMilliseconds + " win " + b.battle.ResultWin + " stat " + b.battle.GetStat());
+        Dump(s, "battle");
+    }
+
+    [Fact]
+    public void Probe()
+    {
+        using var s = new Session();
+        var st = s.Server.State;
+        st.Create("bob", GameTool.Md5Sum("secret")).Nick = "bob";
+        st.Create("alice", GameTool.Md5Sum("secret")).Level = 17;
+        s.LogOn("alice");
+        Dump(s, "logon");
+        s.Game.Click("Down UI/Down Panel/Page 1 Content/Control/More Btn");
+        Dump(s, "more");
+        s.Game.Click("MainPage UI/MainPage Panel/Control/Arena Btn");
+        Dump(s, "arena");
+        ShownUIs(s);
+        foreach (var kv in s.Game.Show(false)) if (kv.Key.StartsWith("Arena")) Out.WriteLine(kv.Key + " = " + kv.Value);
+        Step(s, "Arena List UI/Arena List UI Panel/Content 01/Element 01/Fight Btn");
+        Step(s, "Fight UI/Fight UI Panel/Control/Speed Btn");
+        int f0 = Time.frameCount; var sw = System.Diagnostics.Stopwatch.StartNew();
+        Out.WriteLine("ran " + s.Game.RunUntil(() => s.Manager.ArenaUI.ResultObject.activeInHierarchy, 3000) + " frames " + (Time.frameCount - f0) + " ms " + sw.ElapsedMilliseconds);
+        Dump(s, "end"); ShownUIs(s);
+        Out.WriteLine(s.ServerLog.ToString());
+        foreach (var kv in s.Game.Show(false)) if (kv.Key.StartsWith("Arena")) Out.WriteLine(kv.Key + " = " + kv.Value);
+    }
+}

@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Start;
+using UnityEngine;
+using Xunit;
+
+// The loader's jobs from the start: log on and kick, name check, random name, set nick, exit.
+public class LoaderJobTests
+{
+    const string NameSet = Session.NameWindow + "/Name Set Label";
+    const string NameButton = Session.NameWindow + "/Name Button";
+    const string StatLabel = "Load UI Root/Stat Label";
+
+    // Types a new player's name and password and clicks Enter: the new account window opens.
+    static void EnterAsNewPlayer(Session s, string name)
+    {
+        s.Game.Type(Session.NameInput, name);
+        s.Game.Type(Session.PassInput, "secret");
+        s.Game.Click(Session.Enter);
+    }
+
+    // What a second start of the game sends: the same player's logon (core.RequestServer's form values).
+    static string SecondStart(Session s, string name, string command)
+    {
+        return s.Server.Request(name, GameTool.Md5Sum("secret"), command, "[-1,-1]");
+    }
+
+    [Fact]
+    public void ASecondLogOnKicksTheFirstClientWhichLogsOnAgain()
+    {
+        using var s = new Session();
+        s.LogOn("alice");
+        SecondStart(s, "alice", "[1,null]");
+
+        s.Game.Click("MainPage UI/MainPage Panel/Control/Mailbox Btn");
+        Assert.Contains("[[16,-10000],[]]", s.ServerLog.ToString());
+        Assert.True(s.Manager.KickUI.CheckShow());
+
+        s.Game.Click("Kick UI/Kick UI Panel/Okey Btn");
+        Assert.False(s.Manager.KickUI.CheckShow());
+        Assert.True(s.Manager.MainPageUI.CheckShow());
+        Assert.StartsWith("POST alice [1,null] -> [[1,0]", s.ServerLog.ToString().Split('\n').Last(l => l.StartsWith("POST")));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ABannedWordInTheNameIsRefusedAndNothingIsSent()
+    {
+        using var s = new Session();
+        TextWriter stdout = Console.Out;
+        var printed = new StringWriter();
+        Console.SetOut(printed);
+        try
+        {
+            EnterAsNewPlayer(s, "我是管理员");
+        }
+        finally
+        {
+            Console.SetOut(stdout);
+        }
+        Assert.Contains("name error", printed.ToString());
+        Assert.DoesNotContain("POST", s.ServerLog.ToString());
+        Assert.Empty(s.Server.State.Players);
+    }
+
+    [Fact]
+    public void RandButtonFillsTheNameWindowWithANewRandomName()
+    {
+        using var s = new Session();
+        EnterAsNewPlayer(s, "bob");
+        string first = s.Game.Text(NameSet);
+        s.Game.Click(Session.NameWindow + "/Rand Button");
+        string name = s.Game.Text(NameSet);
+
+        NameRandom r = s.Game.Loader.NRand;
+        Assert.NotEqual(first, name);
+        Assert.Contains(r.FrontString.Take(r.MaxFrontNum), f => name.StartsWith(f) && r.BackString.Take(r.MaxBackNum).Contains(name.Substring(f.Length)));
+    }
+
+    [Fact]
+    public void ANewPlayerChoosesNickAndStartCardThenEntersTheGame()
+    {
+        using var s = new Session();
+        EnterAsNewPlayer(s, "bob");
+        Assert.True(Game.Find(Session.NameWindow).activeInHierarchy);
+        Assert.Equal("账号创建", s.Game.Text(StatLabel));
+
+        s.Game.Click(Session.NameWindow + "/Girl Button");
+        Assert.True(Game.Find(Session.NameWindow + "/Girl").activeSelf);
+        Assert.False(Game.Find(Session.NameWindow + "/Boy").activeSelf);
+        s.Game.Type(NameSet, "Bobby");
+        s.Game.Click(NameButton);
+        s.Game.RunUntil(() => Game.Find("Load UI Root") == null && Game.Find("Data Logic Root") != null, 600);
+        s.Game.Settle();
+
+        GameServer.Player p = s.Server.State.Players["bob"];
+        Assert.Equal("Bobby", p.Nick);
+        Assert.Contains(p.Cards, c => c.Type == 11 && c.Pos == 1);
+        Assert.Contains("POST bob [1,[1]]", s.ServerLog.ToString());
+        Assert.False(p.KickPending);    // the logon that follows changenick is the same client's
+        Assert.Equal("Bobby", s.Game.Text("Top UI/Top Panel/Info/Name Label"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ATakenOrBannedNickIsRefusedAndTheWindowStays()
+    {
+        using var s = new Session();
+        SecondStart(s, "carol", "[1,null]");
+        SecondStart(s, "carol", "[32,[\"Hero\",1]]");
+        EnterAsNewPlayer(s, "bob");
+
+        s.Game.Type(NameSet, "Hero");
+        s.Game.Click(NameButton);
+        Assert.Equal("昵称重复:1", s.Game.Text(StatLabel));
+        Assert.Equal("", s.Server.State.Players["bob"].Nick);
+
+        s.Game.Type(NameSet, "GM小王");
+        s.Game.Click(NameButton);
+        Assert.Equal("非许可命名", s.Game.Text(StatLabel));
+        Assert.Single(s.ServerLog.ToString().Split('\n'), l => l.StartsWith("POST bob [32,"));
+        Assert.True(Game.Find(Session.NameWindow).activeInHierarchy);
+        Assert.NotNull(Game.Find("Load UI Root"));
+    }
+
+    [Fact]
+    public void TheBackKeyOpensTheLoadersExitWindowWhoseOkQuits()
+    {
+        using var s = new Session();
+        s.Game.Key("Escape");
+        Assert.True(Game.Find("Load UI Root/Exit").activeInHierarchy);
+        s.Game.Click("Load UI Root/Exit/Cancel Button");
+        Assert.False(Game.Find("Load UI Root/Exit").activeSelf);
+        Assert.False(Engine.QuitRequested);
+
+        s.Game.Key("Escape");
+        s.Game.Click("Load UI Root/Exit/OK Button");
+        Assert.True(Engine.QuitRequested);
+    }
+
+    [Fact]
+    public void TheMainPagesBackButtonOpensTheExitScreenWhoseOkQuits()
+    {
+        using var s = new Session();
+        s.LogOn("alice");
+        s.Game.Click("Top UI/Top Panel/Control/Back Btn");
+        Assert.True(s.Manager.ExitUI.CheckShow());
+        s.Game.Click("Exit UI/Exit UI Panel/Cancel Btn");
+        Assert.False(s.Manager.ExitUI.CheckShow());
+        Assert.False(Engine.QuitRequested);
+
+        s.Game.Click("Top UI/Top Panel/Control/Back Btn");
+        s.Game.Click("Exit UI/Exit UI Panel/Okey Btn");
+        Assert.True(Engine.QuitRequested);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    // Each character of the loading show has MaxForeShowTipNum tips; the last one is shown too.
+    [Fact]
+    public void TheLoadingShowPicksEveryTipOfItsCharacter()
+    {
+        using var s = new Session();
+        load ld = s.Game.Loader;
+        var shown = new HashSet<string>();
+        for (int i = 0; i < 20; i++)
+        {
+            s.Game.Click("Load UI Root/Login/Test Button");
+            shown.Add(s.Game.Text("Load UI Root/Fore Show/Head Info Label"));
+        }
+        Assert.Contains(ld.ShowInfo.LoadShowContentArr[ld.ForeShowID].Content[ld.MaxForeShowTipNum - 1], shown);
+    }
+}
