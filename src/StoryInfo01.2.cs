@@ -5,8 +5,9 @@ public partial class StoryInfo01 {
 	/// Fills the story maps of area 0 (北京): main maps 1, 10, 107 (TypeID -1, stages 0 to 2,
 	/// levels 1 to 3) and elite map 200 (TypeID -2, stage 100, level 10). Each map has three nodes and
 	/// the last is the boss. Main maps fight card 2 twice, then card 12; the elite map fights card 12
-	/// twice, then card 17. Only these MapContentArr slots are written (StoryInfo06 adds their
-	/// ActType, Powerful and SkillPower); the other arrays are taken but not touched.
+	/// twice, then card 17. Map 1's first node has a two-line film (shown before its first fight).
+	/// Only these MapContentArr slots are written (StoryInfo06 adds their ActType, Powerful and
+	/// SkillPower); the other arrays are taken but not touched.
 	/// </summary>
 	public static void SetMap(AreaContent[] AreaContentArr, MapContent[] SaveMapContentArr, MapContent[] MapContentArr,
 			MapFormula[] FormulaArr, SigilData[] SigilArr)
@@ -38,6 +39,12 @@ public partial class StoryInfo01 {
 		MapContentArr[1].NodeContentArr[0].BossContent = "北京深情的第1战";
 		MapContentArr[1].NodeContentArr[0].Money = 50;
 		MapContentArr[1].NodeContentArr[0].Exp = 5;
+		MapContentArr[1].NodeContentArr[0].Film.TalkDataArr[0].ID = 0;
+		MapContentArr[1].NodeContentArr[0].Film.TalkDataArr[0].HeadName = "北京刀客";
+		MapContentArr[1].NodeContentArr[0].Film.TalkDataArr[0].Content = "北京深情的第1战";
+		MapContentArr[1].NodeContentArr[0].Film.TalkDataArr[1].ID = 1;
+		MapContentArr[1].NodeContentArr[0].Film.TalkDataArr[1].HeadName = "北京刀客";
+		MapContentArr[1].NodeContentArr[0].Film.TalkDataArr[1].Content = "击败外星人即可通关";
 		MapContentArr[1].NodeContentArr[1].Name = "北京刀客";
 		MapContentArr[1].NodeContentArr[1].Describe = "北京深情的第2战";
 		MapContentArr[1].NodeContentArr[1].Pos = new Vector2(0f, 0f);

@@ -1115,6 +1115,8 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 			if (KickUI && KickUI.CheckShow())
 				KickUI.ShowUI(false);
 			BaseClass.UIInitDone();
+			// A story's talk lines are shown by the film screen (StoryCore.CheckTalkContent).
+			BaseClass.story.OnTalkFunc = FilmUI.ShowStoryTalk;
 			
 			CloseAllCardUI();
 			CloseAllMainUI();

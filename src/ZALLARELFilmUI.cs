@@ -460,6 +460,7 @@ public class ZALLARELFilmUI : ZALLARELBaseUI
         this.OnShowMap = -1;
         this.OnShowNode = -1;
         this.OnShowID = -1;
+        this.StoryFilmMode = false;
     }
 
     /// <summary>
@@ -659,8 +660,7 @@ public class ZALLARELFilmUI : ZALLARELBaseUI
     public override bool ShowStoryTalk(UnityScript.Lang.Array arr)
     {
         this.InitUI();
-        // This is set here and not cleared in the code shown, so later calls to NextData keep
-        // ending the scene at once.
+        // Set here and cleared by OnSkip, which ends the talk: NextData ends it at once.
         this.StoryFilmMode = true;
         this.ProcFunc = ((StoryCore)this.UIManager.BaseClass.story).SetJumpPause;
 

@@ -4,7 +4,6 @@ using GameServer;
 using Start;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 // The battle jobs from the start: the arena (fight and its replay, gift, bought fights, its level gate), the BattleCore
 // replay, the stage map's story fight and sweep, and the rules they rest on.
@@ -192,6 +191,7 @@ public class BattleJobTests
 
         s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
         Assert.True(s.Manager.FightUI.CheckShow());
+        s.Game.Click("Film UI/Film Panel/Skip Btn"); // the map's first fight opens on its first node's film (StoryInfo01)
         Replay(s, () => s.Manager.RewardUI.CheckShow());
         Assert.Equal("12", s.Game.Text(Reward + "Content/Exp Get Info/Exp Content Label"));
         Assert.Equal("120", s.Game.Text(Reward + "Content/Money Get Info/Money Content Label"));
@@ -293,112 +293,5 @@ public class BattleJobTests
         Assert.Equal(1, Convert.ToInt32(core.GetUserServerData(UserServerDataEnum.USERSERVER_DATA_GUIDE)[1]));
         Assert.False(Shown(Focus));
         Assert.Empty(Engine.Exceptions);
-    }
-
-    // ---- probes (to be removed) ----
-    readonly ITestOutputHelper Out;
-    public BattleJobTests(ITestOutputHelper o) { Out = o; }
-
-    void Dump(Session s, string what)
-    {
-        Out.WriteLine("== " + what);
-        foreach (var e in Engine.Exceptions) Out.WriteLine(string.Join("\n", e.ToString().Split('\n').Take(8)));
-        Engine.Exceptions.Clear();
-    }
-
-    void ShownUIs(Session s)
-    {
-        var shown = typeof(ZALLARELBaseUIManager).GetFields().Where(f => typeof(ZALLARELBaseUI).IsAssignableFrom(f.FieldType))
-            .Select(f => (f.Name, ui: f.GetValue(s.Manager) as ZALLARELBaseUI)).Where(p => p.ui && p.ui.CheckShow()).Select(p => p.Name);
-        Out.WriteLine("   shown: " + string.Join(",", shown));
-    }
-
-    void Step(Session s, string click)
-    {
-        try { s.Game.Click(click); } catch (Exception e) { Out.WriteLine("click " + click + ": " + e.Message); }
-        Dump(s, click);
-        ShownUIs(s);
-    }
-
-    [Fact]
-    public void Probe4()
-    {
-        using var s = new Session();
-        s.LogOn("alice");
-        Dump(s, "logon");
-        var g = s.Manager.GuideUI; var gg = g.GameGuide;
-        void G(string w) { Out.WriteLine(w + ": help " + string.Join(",", Enumerable.Range(0, 20).Where(i => s.Manager.HelpUI.HelpUIObjectArr[i].activeInHierarchy)) + " active " + g.OnActive + " focus " + (g.FocusObject ? g.FocusObject.activeInHierarchy.ToString() : "null") + " info " + (g.InfoLabel ? g.InfoLabel.text : "-") + " f0 " + gg.GetUserServerFlag(0) + " f1 " + gg.GetUserServerFlag(1) + " keys " + string.Join(",", gg.ActiveFlagCMDMap.Keys) + " uiarr " + g.UseUIArr.Length); }
-        G("logon");
-        Step(s, "Help UI/Help Panel/Close Btn"); G("close");
-        Step(s, "MainPage UI/MainPage Panel/Control/Enter World Btn"); G("world");
-        Step(s, "Help UI/Help Panel/Close Btn"); G("close");
-        Step(s, "Stage Global UI/Stage Global Panel/Control/Stage List 01/Stage Btn 00"); G("stage");
-        Step(s, "Stage Map UI/Stage Map Panel/Stage List/Stage Element 01/Content/Select Btn"); G("select");
-        Step(s, "Stage Map UI/Stage Map Panel/Title/Do Btn"); G("map");
-        Step(s, "Help UI/Help Panel/Close Btn"); G("close");
-        Step(s, "World Map UI/World Map Panel/Control/Fight Btn"); G("fight");
-        foreach (var kv in s.Game.Show(false)) if (kv.Key.StartsWith("Guide")) Out.WriteLine(kv.Key + " = " + kv.Value);
-    }
-
-    [Fact]
-    public void Probe3()
-    {
-        using var s = new Session();
-        s.LogOn("alice");
-        Dump(s, "logon");
-        Step(s, "MainPage UI/MainPage Panel/Control/Enter World Btn");
-        Step(s, "Stage Global UI/Stage Global Panel/Control/Stage List 01/Stage Btn 00");
-        Step(s, "Stage Map UI/Stage Map Panel/Stage List/Stage Element 01/Content/Select Btn");
-        Step(s, "Stage Map UI/Stage Map Panel/Title/Do Btn");
-        Step(s, "World Map UI/World Map Panel/Control/Fight Btn");
-        Step(s, "Fight UI/Fight UI Panel/Control/Speed Btn");
-        int f0 = Time.frameCount; var sw = System.Diagnostics.Stopwatch.StartNew();
-        Out.WriteLine("ran " + s.Game.RunUntil(() => s.Manager.RewardUI.CheckShow(), 3000) + " frames " + (Time.frameCount - f0) + " ms " + sw.ElapsedMilliseconds);
-        Dump(s, "end"); ShownUIs(s);
-        foreach (var kv in s.Game.Show(false)) if (kv.Key.StartsWith("Reward")) Out.WriteLine(kv.Key + " = " + kv.Value);
-        Step(s, "Reward UI/Reward UI Panel/Control/Back Btn");
-        foreach (var kv in s.Game.Show(false)) if (!kv.Key.StartsWith("Load")) Out.WriteLine(kv.Key + " = " + kv.Value);
-        Out.WriteLine(s.ServerLog.ToString());
-    }
-
-    [Fact]
-    public void Probe2()
-    {
-        using var s = new Session();
-        s.LogOn("alice");
-        Dump(s, "logon");
-        var b = s.Manager.PlayerNet.BaseClass;
-        var cm = GameObject.Find("Cards").GetComponent<CardManager>();
-        Out.WriteLine("cards " + (cm.CardObjectSet == null ? "null" : cm.CardObjectSet.Length.ToString()));
-        var script = (UnityScript.Lang.Array)core.ProcessJsonToArray(LitJson.JsonMapper.ToObject("[[[1,101,500,1]],[],[1,3,30,1,1,0]]"));
-        bool done = false;
-        b.SetBattleData(script);
-        b.StartCoroutine(b.StartBattle(r => done = true));
-        int f0 = Time.frameCount; var sw = System.Diagnostics.Stopwatch.StartNew(); Out.WriteLine("ran " + s.Game.RunUntil(() => done, 2000) + " frames " + (Time.frameCount - f0) + " ms " + sw.ElapsedMilliseconds + " win " + b.battle.ResultWin + " stat " + b.battle.GetStat());
-        Dump(s, "battle");
-    }
-
-    [Fact]
-    public void Probe()
-    {
-        using var s = new Session();
-        var st = s.Server.State;
-        st.Create("bob", GameTool.Md5Sum("secret")).Nick = "bob";
-        st.Create("alice", GameTool.Md5Sum("secret")).Level = 17;
-        s.LogOn("alice");
-        Dump(s, "logon");
-        s.Game.Click("Down UI/Down Panel/Page 1 Content/Control/More Btn");
-        Dump(s, "more");
-        s.Game.Click("MainPage UI/MainPage Panel/Control/Arena Btn");
-        Dump(s, "arena");
-        ShownUIs(s);
-        foreach (var kv in s.Game.Show(false)) if (kv.Key.StartsWith("Arena")) Out.WriteLine(kv.Key + " = " + kv.Value);
-        Step(s, "Arena List UI/Arena List UI Panel/Content 01/Element 01/Fight Btn");
-        Step(s, "Fight UI/Fight UI Panel/Control/Speed Btn");
-        int f0 = Time.frameCount; var sw = System.Diagnostics.Stopwatch.StartNew();
-        Out.WriteLine("ran " + s.Game.RunUntil(() => s.Manager.ArenaUI.ResultObject.activeInHierarchy, 3000) + " frames " + (Time.frameCount - f0) + " ms " + sw.ElapsedMilliseconds);
-        Dump(s, "end"); ShownUIs(s);
-        Out.WriteLine(s.ServerLog.ToString());
-        foreach (var kv in s.Game.Show(false)) if (kv.Key.StartsWith("Arena")) Out.WriteLine(kv.Key + " = " + kv.Value);
     }
 }
