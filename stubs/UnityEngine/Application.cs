@@ -134,11 +134,6 @@ namespace UnityEngine
             Console.WriteLine(message == null ? "Null" : message.ToString());
         }
 
-        public static void LogWarning(object message)
-        {
-            Console.WriteLine(message == null ? "Null" : message.ToString());
-        }
-
         public static void LogError(object message)
         {
             Console.Error.WriteLine(message == null ? "Null" : message.ToString());

@@ -48,21 +48,9 @@ namespace UnityEngine
             m_Offsets[propertyName] = offset;
         }
 
-        public Vector2 GetTextureOffset(string propertyName)
-        {
-            Vector2 v;
-            return m_Offsets.TryGetValue(propertyName, out v) ? v : Vector2.zero;
-        }
-
         public void SetTextureScale(string propertyName, Vector2 scale)
         {
             m_Scales[propertyName] = scale;
-        }
-
-        public Vector2 GetTextureScale(string propertyName)
-        {
-            Vector2 v;
-            return m_Scales.TryGetValue(propertyName, out v) ? v : Vector2.one;
         }
     }
 
@@ -161,12 +149,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value)
         {
             m_Bools[name] = value;
-        }
-
-        public bool GetBool(string name)
-        {
-            bool v;
-            return m_Bools.TryGetValue(name, out v) && v;
         }
     }
 

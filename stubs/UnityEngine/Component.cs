@@ -61,11 +61,6 @@ namespace UnityEngine
         {
             return m_GameObject.GetComponentsInChildren<T>(includeInactive);
         }
-
-        public T GetComponentInChildren<T>()
-        {
-            return m_GameObject.GetComponentInChildren<T>();
-        }
     }
 
     public class Behaviour : Component

@@ -151,12 +151,6 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            T[] all = GetComponentsInChildren<T>(false);
-            return all.Length > 0 ? all[0] : default(T);
-        }
-
         static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> list)
         {
             if (go.m_Destroyed || (!includeInactive && !go.activeInHierarchy)) return;
