@@ -923,10 +923,13 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 		if (UseFightMap)
 		{
 			InvokeUI("FightMapUI");
-			if (!FightMapUI.SetData(areaID, stageID, mapID))
-				return false;
+			// Shown before SetData: showing re-arms its countdown (OnBattleRequest), and SetData may
+			// already start the first fight with it; shown after, the countdown would start a second.
 			ShowUI("FightMapUI", true);
-			return true;
+			if (FightMapUI.SetData(areaID, stageID, mapID))
+				return true;
+			ShowUI("FightMapUI", false);
+			return false;
 		}
 		InvokeUI("WorldMapUI");
 		if (!WorldMapUI.SetData(areaID, stageID, mapID))

@@ -23,9 +23,10 @@ namespace Start
             {
                 if (args[i] == "--server" && i + 1 < args.Length) server = args[i + 1];
                 else if (args[i] == "--prefs" && i + 1 < args.Length) prefs = args[i + 1];
+                else if (args[i] == "--map" && i + 1 < args.Length) Scenes.MapMode = args[i + 1];
                 else
                 {
-                    Console.Error.WriteLine("usage: Start [--server URL] [--prefs FILE]   (or GAME_SERVER, GAME_PREFS)");
+                    Console.Error.WriteLine("usage: Start [--server URL] [--prefs FILE] [--map stage|world|fight|world+fight]   (or GAME_SERVER, GAME_PREFS)");
                     return 2;
                 }
             }

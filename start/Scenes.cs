@@ -16,6 +16,10 @@ namespace Start
         public const string Loader = "loader";
         public const string Game = "battleOrt";
 
+        // The map screens' mode the manager's inspector sets (the start's --map): "stage" (the code's default: the stage
+        // screens), "world" (UseStageMap off: the world screens), "fight" (UseFightMap on: the fight map), or both.
+        public static string MapMode = "stage";
+
         // ---- the loader scene ----
 
         public static void BuildLoader(string server)
@@ -190,7 +194,9 @@ namespace Start
             s.Script<AudioDataInfo>("Audio");
             ZALLARELGuideUI guide = s.Script<ZALLARELGuideUI>("Guide UI Logic");
 
-            s.Script<ZALLARELBaseUIManager>("Data Logic Root");
+            ZALLARELBaseUIManager manager = s.Script<ZALLARELBaseUIManager>("Data Logic Root");
+            manager.UseStageMap = !MapMode.Contains("world");
+            manager.UseFightMap = MapMode.Contains("fight");
             foreach (KeyValuePair<Type, string[]> ui in UIScripts())
                 foreach (string name in ui.Value)
                 {

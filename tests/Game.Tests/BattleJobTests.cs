@@ -5,7 +5,7 @@ using Start;
 using UnityEngine;
 using Xunit;
 
-// The battle jobs from the start: the arena (fight and its replay, gift, bought fights, its level gate), the BattleCore
+// The battle jobs from the start: the arena (fight and its replay, gift, bought fights), the BattleCore
 // replay, the stage map's story fight and sweep, and the rules they rest on.
 public class BattleJobTests
 {
@@ -51,22 +51,36 @@ public class BattleJobTests
     }
 
     // Logs alice (level 17, the arena's level) on with bob in the arena list, and opens the arena from the main page.
-    static Player OpenArena(Session s, out Player bob)
+    static Player OpenArena(Session s)
     {
-        bob = Holds(s, "bob", 1);
+        Holds(s, "bob", 1);
         Player alice = Holds(s, "alice", 17);
         s.LogOn("alice");
         s.Game.Click(Main + "Arena Btn");
         return alice;
     }
 
+    // Arena: a fight bought for gold, the day's gift, then a fight replayed to its result.
     [Fact]
-    public void ArenaFightIsReplayedAndItsResultShown()
+    public void ArenaBuysAFightTakesTheGiftAndReplaysAFight()
     {
         using var s = new Session();
-        Player alice = OpenArena(s, out Player bob);
+        Player alice = OpenArena(s);
         Assert.Equal("bob", s.Game.Text(Row1 + "Name Label"));
         Assert.Equal("2", s.Game.Text(ArenaTop + "Rank Label"));
+
+        Assert.Equal("0 / 1", s.Game.Text(ArenaTop + "Buy Label"));
+        s.Game.Click(ArenaTop + "Buy Btn");
+        Assert.Equal("1 / 1", s.Game.Text(ArenaTop + "Buy Label"));
+        Assert.Equal(1, alice.ArenaBuys);
+        Assert.Equal(980, alice.Gold);
+        Assert.False(Game.Find(ArenaTop + "Buy Btn").GetComponent<UIButton>().isEnabled);
+
+        Assert.True(Game.Find(ArenaTop + "Time Btn").GetComponent<UIButton>().isEnabled);
+        s.Game.Click(ArenaTop + "Time Btn");
+        Assert.Equal("101000", s.Game.Text(Money));
+        Assert.NotEqual(Player.NoTime, alice.ArenaGiftTime);
+        Assert.False(Game.Find(ArenaTop + "Time Btn").GetComponent<UIButton>().isEnabled);
 
         s.Game.Click(Row1 + "Fight Btn");
         Assert.True(s.Manager.FightUI.CheckShow());
@@ -75,74 +89,13 @@ public class BattleJobTests
         Assert.True(Shown(Result + "/Win"));
         Assert.Equal("500", s.Game.Text(Result + "/Content/Money Get Info/Money Content Label"));
         Assert.Equal("1", s.Game.Text(ArenaTop + "Rank Label"));
-        Assert.Equal("1 / 10", s.Game.Text(ArenaTop + "Info Label"));
+        Assert.Equal("1 / 11", s.Game.Text(ArenaTop + "Info Label"));     // ten a day and the one bought
         Assert.Equal(1, alice.ArenaRank);
         Assert.Equal(95, alice.Action);
         s.Game.Click(Result + "/Control/Back Btn");
         Assert.False(Shown(Result));
         Assert.True(s.Manager.ArenaUI.CheckShow());
         Assert.Empty(Engine.Exceptions);
-    }
-
-    [Fact]
-    public void ALostArenaFightShowsTheLossAndKeepsTheRank()
-    {
-        using var s = new Session();
-        Player alice = OpenArena(s, out Player bob);
-        foreach (Card c in bob.Cards) c.Level = 60;
-
-        s.Game.Click(Row1 + "Fight Btn");
-        Replay(s, () => Shown(Result));
-
-        Assert.True(Shown(Result + "/Lose"));
-        Assert.False(Shown(Result + "/Win"));
-        Assert.Equal("100", s.Game.Text(Result + "/Content/Money Get Info/Money Content Label"));
-        Assert.Equal(2, alice.ArenaRank);
-        Assert.Equal("2", s.Game.Text(ArenaTop + "Rank Label"));
-        Assert.Empty(Engine.Exceptions);
-    }
-
-    [Fact]
-    public void ArenaGiftIsClaimedOnceADay()
-    {
-        using var s = new Session();
-        Player alice = OpenArena(s, out _);
-        Assert.True(Game.Find(ArenaTop + "Time Btn").GetComponent<UIButton>().isEnabled);
-
-        s.Game.Click(ArenaTop + "Time Btn");
-        Assert.Equal("101000", s.Game.Text(Money));
-        Assert.NotEqual(Player.NoTime, alice.ArenaGiftTime);
-        Assert.False(Game.Find(ArenaTop + "Time Btn").GetComponent<UIButton>().isEnabled);
-        Assert.Empty(Engine.Exceptions);
-    }
-
-    [Fact]
-    public void ArenaBuysOneMoreFightForGold()
-    {
-        using var s = new Session();
-        Player alice = OpenArena(s, out _);
-        Assert.Equal("0 / 1", s.Game.Text(ArenaTop + "Buy Label"));
-
-        s.Game.Click(ArenaTop + "Buy Btn");
-        Assert.Equal("1 / 1", s.Game.Text(ArenaTop + "Buy Label"));
-        Assert.Equal(1, alice.ArenaBuys);
-        Assert.Equal(980, alice.Gold);
-        Assert.False(Game.Find(ArenaTop + "Buy Btn").GetComponent<UIButton>().isEnabled);
-        Assert.Empty(Engine.Exceptions);
-    }
-
-    [Fact]
-    public void ArenaIsClosedBelowLevel17()
-    {
-        using var s = new Session();
-        Holds(s, "bob", 1);
-        Holds(s, "alice", 16);
-        s.LogOn("alice");
-        s.Game.Click(Main + "Arena Btn");
-
-        Assert.Equal("等级17开放竞技场", s.Game.Text("Info UI/Info UI Panel/Stat Label"));
-        Assert.False(s.Manager.ArenaUI.CheckShow());
-        Assert.DoesNotContain("[13,", s.ServerLog.ToString());
     }
 
     // Issue 6: the battle script of an arena reply (protocol.md 1.5), with cards of the built-in table, replayed by

@@ -89,9 +89,10 @@ public class CardJobTests
         Assert.Empty(Engine.Exceptions);
     }
 
-    // Skill equip: slot 3's Change opens the skill pack's pick; the picked skill is equipped in that slot.
+    // Skill equip: slot 3's Change opens the skill pack's pick; the picked skill is equipped in that slot. Uninstall sends
+    // the unequip form (the skill with no card): the skill leaves the card.
     [Fact]
-    public void ChangeEquipsThePickedSkillInTheSlot()
+    public void ChangeEquipsThePickedSkillInTheSlotAndUninstallTakesItOff()
     {
         using var s = new Session();
         GameServer.Player p = NewPlayer(s);
@@ -109,13 +110,19 @@ public class CardJobTests
         Assert.Equal(skill.Uid, Convert.ToInt32(((Array)((Array)ClientCard(s, card.Uid)[10])[2])[7]));
         Assert.Equal("猛击", s.Game.Text(Info + "Content/Card Info 01/SkillInfo 03/Card Name Label"));
         Assert.True(Game.Find(Info + "SkillInfo/Control/Uninstall Btn").activeInHierarchy);
+
+        s.Game.Click(Info + "SkillInfo/Control/Uninstall Btn");
+        Assert.Equal((-1, -1, -1), (skill.CardUid, skill.Pos, card.SkillSlots[2]));
+        Assert.Empty((Array)((Array)ClientCard(s, card.Uid)[10])[2]);
+        Assert.False(Game.Find(Info + "SkillInfo/Control/Uninstall Btn").activeInHierarchy);
         Assert.Empty(Engine.Exceptions);
     }
 
     // Formation: the bottom bar's card button opens the formation; a position's pick puts the picked card there and the
-    // card that was there goes back to the pack.
+    // card that was there goes back to the pack. Del sends a card with no position: it leaves the formation and its
+    // leadership with it.
     [Fact]
-    public void FormationPutsThePickedCardAtThePosition()
+    public void FormationPutsThePickedCardAtThePositionAndDelTakesOneOut()
     {
         using var s = new Session();
         GameServer.Player p = NewPlayer(s, 111);
@@ -131,6 +138,13 @@ public class CardJobTests
         Assert.True(s.Manager.PositionUI.CheckShow());
         Assert.Equal("豆汁", s.Game.Text(Pos + "Card Pos 01/Card Info/Card Name Label"));
         Assert.Equal("领导力：42 / 60", s.Game.Text(Pos + "Leadership Label"));     // 3 stars: 10, 5 stars: 22
+
+        GameServer.Card second = p.Cards.Single(c => c.Pos == 2);
+        s.Game.Click(Pos + "Card Pos 02/Del Btn");
+        Assert.Equal(0, second.Pos);
+        Assert.Null(s.Manager.PlayerPackData.BattleCardPackArr[2]);
+        Assert.False(Game.Find(Pos + "Card Pos 02/Del Btn").activeInHierarchy);
+        Assert.Equal("领导力：32 / 60", s.Game.Text(Pos + "Leadership Label"));
         Assert.Empty(Engine.Exceptions);
     }
 
@@ -157,6 +171,8 @@ public class CardJobTests
         Assert.False(s.Manager.CardBookUI.CheckShow());
         Assert.Empty(Engine.Exceptions);
     }
+
+    // ---- the rules they rest on ----
 
     // Formation on the fight map (the map screen of the manager's UseFightMap mode; the start's scene leaves it off): in
     // a run left part way, a card dragged onto another position takes it, and that card takes its old one.
@@ -194,47 +210,6 @@ public class CardJobTests
         Assert.Empty(Engine.Exceptions);
     }
 
-    // ---- the rules they rest on ----
-
-    // Uninstall on an equipped slot sends the unequip form (the skill with no card): the skill leaves the card.
-    [Fact]
-    public void UninstallTakesTheSkillOffTheCard()
-    {
-        using var s = new Session();
-        GameServer.Player p = NewPlayer(s);
-        GameServer.Card card = p.Cards.Single(c => c.Pos == 2);
-        GameServer.Skill skill = p.Skills.Single(k => k.Type == 1);
-        (skill.CardUid, skill.Pos, card.SkillSlots[2]) = (card.Uid, 3, skill.Uid);
-        s.LogOn("alice");
-        s.Game.Click(Nav + "CardPack Btn");
-        s.Game.Click(List + "List Element 2/Head Btn");
-        Assert.Equal("猛击", s.Game.Text(Info + "Content/Card Info 01/SkillInfo 03/Card Name Label"));
-        s.Game.Click(Info + "Control/Skill Btn 03");
-        s.Game.Click(Info + "SkillInfo/Control/Uninstall Btn");
-
-        Assert.Equal((-1, -1, -1), (skill.CardUid, skill.Pos, card.SkillSlots[2]));
-        Assert.Empty((Array)((Array)ClientCard(s, card.Uid)[10])[2]);
-        Assert.False(Game.Find(Info + "SkillInfo/Control/Uninstall Btn").activeInHierarchy);
-        Assert.Empty(Engine.Exceptions);
-    }
-
-    // The back row (positions 4 to 6) opens at level 10: below it the pick is refused and nothing is sent.
-    [Fact]
-    public void BackPositionIsRefusedBelowLevel10()
-    {
-        using var s = new Session();
-        GameServer.Player p = NewPlayer(s, 111);
-        s.LogOn("alice");
-        s.Game.Click(Nav + "Card Btn");
-        s.Game.Click(Pos + "Card Pos 04/Pos Btn");
-        s.Game.Click(Row(s, "豆汁") + "Stat Group/Select Btn");
-
-        Assert.Equal("等级10开放后排", s.Game.Text(InfoLabel));
-        Assert.Equal(0, Posts(s, 4));
-        Assert.Equal(0, p.Cards.Single(c => c.Type == 111).Pos);
-        Assert.Null(s.Manager.PlayerPackData.BattleCardPackArr[4]);
-    }
-
     // A pick that would take the formation's leadership over the player's limit (60 at level 1) is refused, unsent.
     [Fact]
     public void PickOverTheLeadershipLimitIsRefused()
@@ -252,24 +227,6 @@ public class CardJobTests
         Assert.Equal(0, Posts(s, 4));
         Assert.Equal(0, p.Cards.Single(c => c.Type == 112).Pos);
         Assert.Equal("领导力：48 / 60", s.Game.Text(Pos + "Leadership Label"));
-    }
-
-    // Del sends the card with no position: it leaves the formation and its leadership with it.
-    [Fact]
-    public void DelTakesTheCardOutOfTheFormation()
-    {
-        using var s = new Session();
-        GameServer.Player p = NewPlayer(s);
-        s.LogOn("alice");
-        GameServer.Card card = p.Cards.Single(c => c.Pos == 2);
-        s.Game.Click(Nav + "Card Btn");
-        s.Game.Click(Pos + "Card Pos 02/Del Btn");
-
-        Assert.Equal(0, card.Pos);
-        Assert.Null(s.Manager.PlayerPackData.BattleCardPackArr[2]);
-        Assert.False(Game.Find(Pos + "Card Pos 02/Del Btn").activeInHierarchy);
-        Assert.Equal("领导力：20 / 60", s.Game.Text(Pos + "Leadership Label"));
-        Assert.Empty(Engine.Exceptions);
     }
 
     // A protected card stays in the pack but is left out of a cost pick (the level up's).

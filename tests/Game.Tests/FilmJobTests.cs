@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using GameServer;
 using Start;
 using UnityEngine;
@@ -44,6 +45,20 @@ public class FilmJobTests
         s.Game.Settle();
     }
 
+    // The stage list's first stage, its first map's title, then the map screen (Do Btn).
+    static void OpenFirstMap(Session s)
+    {
+        s.Game.Click(Main + "Enter World Btn");
+        s.Game.Click("Stage Global UI/Stage Global Panel/Control/Stage List 01/Stage Btn 00");
+        s.Game.Click(Stage + "Stage List/Stage Element 01/Content/Select Btn");
+        s.Game.Click(Stage + "Title/Do Btn");
+    }
+
+    static int StoryRequests(Session s)
+    {
+        return s.ServerLog.ToString().Split('\n').Count(l => l.StartsWith("POST alice [6,"));
+    }
+
     // The first fight of area 0's first map (its first node has a film, StoryInfo01) stops on the film: Next shows
     // its next line, Skip ends it and the fight plays on to its reward.
     [Fact]
@@ -52,10 +67,7 @@ public class FilmJobTests
         using var s = new Session();
         Holds(s, "alice", 1);
         s.LogOn("alice");
-        s.Game.Click(Main + "Enter World Btn");
-        s.Game.Click("Stage Global UI/Stage Global Panel/Control/Stage List 01/Stage Btn 00");
-        s.Game.Click(Stage + "Stage List/Stage Element 01/Content/Select Btn");
-        s.Game.Click(Stage + "Title/Do Btn");
+        OpenFirstMap(s);
         s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
 
         Assert.True(s.Manager.FightUI.CheckShow());
@@ -71,6 +83,21 @@ public class FilmJobTests
 
         Replay(s, () => s.Manager.RewardUI.CheckShow());
         Assert.Empty(Engine.Exceptions);
+    }
+
+    // The film plays before the fights of a map not won yet: a won map's fight goes on at once.
+    [Fact]
+    public void AWonMapFightsWithoutItsFilm()
+    {
+        using var s = new Session();
+        Holds(s, "alice", 1).Records[1] = new[] { 1, 1 };
+        s.LogOn("alice");
+        OpenFirstMap(s);
+        s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
+
+        Assert.True(s.Manager.FightUI.CheckShow());
+        Assert.False(Shown("Film UI"));
+        Assert.False(s.Manager.BaseClass.battle.GetPause());
     }
 
     // A story reply's talk action (StoryCore type 0: [back, left, right, mid, name, text]) is shown by the film screen
@@ -101,5 +128,82 @@ public class FilmJobTests
         s.Game.Click(Film + "Next Btn");
         Assert.Equal("击败外星人即可通关", s.Game.Text(FilmLabel));
         Assert.Empty(Engine.Exceptions);
+    }
+
+    // World mode (the manager's UseStageMap off, as the inspector would set it): the main page's World button opens the
+    // world, an area (only the areas with a map open at the player's level), its map on the map screen; the top bar's
+    // back goes back the same way; the bottom bar's World button opens the world too.
+    [Fact]
+    public void WorldModeOpensTheWorldAnAreaAndAMap()
+    {
+        const string Global = "World Global UI/World Global Panel/Content/";
+        const string Back = "Top UI/Top Panel/Control/Back Btn";
+        using var s = new Session();
+        Holds(s, "alice", 1);
+        s.LogOn("alice");
+        s.Manager.UseStageMap = false;
+
+        s.Game.Click(Main + "Enter World Btn");
+        Assert.True(s.Manager.WorldGlobalUI.CheckShow());
+        Assert.Equal("北京", s.Game.Text(Global + "Area Btn 01/Label"));
+        Assert.False(Shown(Global + "Area Btn 02"));
+        s.Game.Click(Global + "Area Btn 01");
+        Assert.True(s.Manager.WorldAreaUI.CheckShow());
+        Assert.Equal("外星人", s.Game.Text("World Area UI/World Area Panel/Stage List/Stage Element 01/Content/Name Label"));
+        s.Game.Click("World Area UI/World Area Panel/Stage List/Stage Element 01/Content/Select Btn");
+        Assert.True(s.Manager.WorldMapUI.CheckShow());
+        Assert.False(s.Manager.WorldAreaUI.CheckShow());
+        Assert.Equal("外星人", s.Game.Text("World Map UI/World Map Panel/Content/Map Name Label"));
+
+        s.Game.Click(Back);
+        Assert.True(s.Manager.WorldAreaUI.CheckShow());
+        s.Game.Click(Back);
+        Assert.True(s.Manager.WorldGlobalUI.CheckShow());
+        s.Game.Click(Back);
+        Assert.True(s.Manager.MainPageUI.CheckShow());
+        s.Game.Click("Down UI/Down Panel/Page 1 Content/Content/World Btn");
+        Assert.True(s.Manager.WorldGlobalUI.CheckShow());
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    // The fight map (the manager's UseFightMap on): the map's Do button opens it and its countdown starts the map's
+    // fight at once, one story request; the fight plays to its reward, and its back leads back to the fight map.
+    [Fact]
+    public void FightMapRunsItsFightToTheReward()
+    {
+        using var s = new Session();
+        Player alice = Holds(s, "alice", 1);
+        s.LogOn("alice");
+        s.Manager.UseFightMap = true;
+        OpenFirstMap(s);
+
+        Assert.True(s.Manager.FightMapUI.CheckShow());
+        Assert.True(s.Manager.FightUI.CheckShow());
+        Assert.Equal(1, StoryRequests(s));
+        s.Game.Click(Film + "Skip Btn");
+        Replay(s, () => s.Manager.RewardUI.CheckShow());
+        Assert.Equal("120", s.Game.Text("Reward UI/Reward UI Panel/Content/Money Get Info/Money Content Label"));
+        Assert.True(alice.Records.ContainsKey(1));
+
+        s.Game.Click("Reward UI/Reward UI Panel/Control/Back Btn");
+        Assert.True(s.Manager.FightMapUI.CheckShow());
+        Assert.False(s.Manager.StageMapUI.CheckShow());
+        Assert.Equal(1, StoryRequests(s));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    // The fight map's fight needs a card placed: with none, it tells so and sends nothing.
+    [Fact]
+    public void FightMapWithNoCardPlacedSendsNoFight()
+    {
+        using var s = new Session();
+        foreach (Card c in Holds(s, "alice", 1).Cards) c.Pos = 0;
+        s.LogOn("alice");
+        s.Manager.UseFightMap = true;
+        OpenFirstMap(s);
+
+        Assert.Equal(InfoText.GetInfo().INFOTEXT_DEFAULT_ERROR_FIGHTEMPTY, s.Game.Text("Info UI/Info UI Panel/Stat Label"));
+        Assert.Equal(0, StoryRequests(s));
+        Assert.False(s.Manager.FightUI.CheckShow());
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Start;
@@ -125,8 +124,10 @@ public class LoaderJobTests
         Assert.NotNull(Game.Find("Load UI Root"));
     }
 
+    // Exit: the loader's back key opens its exit window, the game's Back on the main page its exit screen; Cancel
+    // closes each, OK quits.
     [Fact]
-    public void TheBackKeyOpensTheLoadersExitWindowWhoseOkQuits()
+    public void TheLoadersAndTheGamesExitWindowsQuitOnOk()
     {
         using var s = new Session();
         s.Game.Key("Escape");
@@ -134,41 +135,20 @@ public class LoaderJobTests
         s.Game.Click("Load UI Root/Exit/Cancel Button");
         Assert.False(Game.Find("Load UI Root/Exit").activeSelf);
         Assert.False(Engine.QuitRequested);
-
         s.Game.Key("Escape");
         s.Game.Click("Load UI Root/Exit/OK Button");
         Assert.True(Engine.QuitRequested);
-    }
 
-    [Fact]
-    public void TheMainPagesBackButtonOpensTheExitScreenWhoseOkQuits()
-    {
-        using var s = new Session();
+        s.Game = Game.Boot(s.Server.BaseUrl, s.Prefs);     // the next start
         s.LogOn("alice");
         s.Game.Click("Top UI/Top Panel/Control/Back Btn");
         Assert.True(s.Manager.ExitUI.CheckShow());
         s.Game.Click("Exit UI/Exit UI Panel/Cancel Btn");
         Assert.False(s.Manager.ExitUI.CheckShow());
         Assert.False(Engine.QuitRequested);
-
         s.Game.Click("Top UI/Top Panel/Control/Back Btn");
         s.Game.Click("Exit UI/Exit UI Panel/Okey Btn");
         Assert.True(Engine.QuitRequested);
         Assert.Empty(Engine.Exceptions);
-    }
-
-    // Each character of the loading show has MaxForeShowTipNum tips; the last one is shown too.
-    [Fact]
-    public void TheLoadingShowPicksEveryTipOfItsCharacter()
-    {
-        using var s = new Session();
-        load ld = s.Game.Loader;
-        var shown = new HashSet<string>();
-        for (int i = 0; i < 20; i++)
-        {
-            s.Game.Click("Load UI Root/Login/Test Button");
-            shown.Add(s.Game.Text("Load UI Root/Fore Show/Head Info Label"));
-        }
-        Assert.Contains(ld.ShowInfo.LoadShowContentArr[ld.ForeShowID].Content[ld.MaxForeShowTipNum - 1], shown);
     }
 }

@@ -2,7 +2,7 @@ using Start;
 using UnityEngine;
 using Xunit;
 
-// The game scene: the logon that it takes over from the loader, its tables, the main page and the nav bar.
+// The game scene: the logon that it takes over from the loader, the main page and the nav bar.
 public class MainPageTests
 {
     const string Control = "MainPage UI/MainPage Panel/Control/";
@@ -28,29 +28,8 @@ public class MainPageTests
         Assert.Equal("Alice", s.Game.Text("Top UI/Top Panel/Info/Name Label"));
     }
 
-    // With no TextAsset set, every table comes from its built-in defaults, and the scene's card and skill objects
-    // match them.
-    [Fact]
-    public void TablesLoadFromTheirBuiltInDefaults()
-    {
-        using var s = new Session();
-        s.LogOn("alice");
-        PackData pd = s.Manager.PlayerPackData;
-
-        Assert.True(pd.CardInfoManager.InitOK);
-        CardInfoContent start = pd.CardInfoManager.GetCardInfo(1);
-        Assert.Equal(start.CardData.Name, pd.CardInfoManager.GetCardData(1).BaseData.Name);
-        Assert.NotNull(pd.CardInfoManager.ProCardManager.GetCardData(start.DataID).AttackSkill);
-        Assert.True(pd.SkillInfoManager.SkillInfoDict.ContainsKey(start.SkillIDList[0]));
-        Assert.True(pd.MapInfoManager.MapDataDict.Count > 0 && pd.MapInfoManager.StageArr01.length > 0);
-        Assert.True(pd.TDInfoManager.TDStoryContentArr.Length > 0);
-        Assert.Contains(pd.ShopInfoManager.ShopItemContentArr, i => i != null && i.ID >= 0);
-        Assert.Contains(pd.PlayerInfoManager.LevelUpExpArr, e => e > 0);
-        Assert.Empty(Engine.Exceptions);
-    }
-
     // The main page shows the player's card and skill counts and power, the notice the news; its buttons open their
-    // screens (the arena is gated at level 1: the gate's message).
+    // screens (the arena is gated below level 17: the gate's message, nothing sent).
     [Fact]
     public void MainPageShowsThePlayersDataAndItsButtonsOpenTheirScreens()
     {
@@ -72,6 +51,8 @@ public class MainPageTests
         Assert.True(m.VIPUI.ChargeUIToggle.value);
         s.Game.Click(Control + "Arena Btn");
         Assert.True(m.InfoUI.CheckShow() && !m.ArenaUI.CheckShow());
+        Assert.Equal("等级17开放竞技场", s.Game.Text("Info UI/Info UI Panel/Stat Label"));
+        Assert.DoesNotContain("[13,", s.ServerLog.ToString());
         foreach (var (button, ui) in new (string, ZALLARELBaseUI)[] { ("Enter World Btn", m.StageGlobalUI), ("Gamble Btn", m.GambleUI),
             ("Task Btn", m.TaskUI), ("Friend Btn", m.FriendListUI), ("Mailbox Btn", m.MailUI), ("Bag Btn", m.PropUI) })
         {

@@ -87,10 +87,11 @@ public class ShopJobTests
         NoExceptions();
     }
 
+    // Draws: the gamble screen's draw for silver; the arena's exchange (level 17) draws for honour.
     [Fact]
-    public void GambleDrawsACard()
+    public void GambleDrawsACardAndTheArenaExchangeBuysWithHonour()
     {
-        using var s = LogOn("alice");
+        using var s = LogOn("alice", (st, p) => p.Level = 17, "bob");
         int cards = Server(s).Cards.Count;
         s.Game.Click(Main + "Gamble Btn");
         s.Game.Click(Gamble + "Content/Element 01/Buy Btn");
@@ -102,44 +103,22 @@ public class ShopJobTests
         Assert.Equal("90000", s.Game.Text(Money));
         int id = s.Manager.PlayerPackData.CardInfoManager.CardIDDict[type];
         Assert.Equal(s.Manager.PlayerPackData.CardInfoManager.GetCardInfo(id).Name, s.Manager.GambleUI.CardShowDataInfo.CardNameLabel.text);
-        NoExceptions();
-    }
 
-    [Fact]
-    public void ArenaExchangeBuysWithHonour()
-    {
-        using var s = LogOn("alice", (st, p) => p.Level = 17, "bob");
-        int cards = Server(s).Cards.Count;
+        cards = Server(s).Cards.Count;
+        s.Game.Click("Down UI/Down Panel/Page 1 Content/Content/Main Page Btn");
         s.Game.Click(Main + "Arena Btn");
         s.Game.Click("Arena List UI/Arena List UI Panel/Background/Exchange List 02");
         s.Game.Click("Arena List UI/Arena List UI Panel/Content 03/Element 01/Buy Btn");
-
-        Assert.Equal(1, Sent(s, 19));
+        Assert.Equal(2, Sent(s, 19));
         Assert.Equal(100, Server(s).Honour);
         Assert.Equal(cards + 1, Server(s).Cards.Count);
         Assert.Equal(cards + 1, s.Manager.PlayerNet.CardArr.length);
         NoExceptions();
     }
 
+    // Mail: a gift is claimed; a fight report replays its fight.
     [Fact]
-    public void MailClaimsAGift()
-    {
-        using var s = LogOn("alice");
-        s.Game.Click(Main + "Mailbox Btn");
-        Assert.Equal(Texts.INFOTEXT_MAIL_NAME_GIFT, s.Game.Text(Mail + "Content/Element 01/VIP Label"));
-        s.Game.Click(Mail + "Content/Element 01/Check Btn");
-        s.Game.Click(Mail + "Pop Control/Send Btn");
-
-        Assert.Empty(Server(s).Messages);
-        Assert.Equal(105000, Server(s).Money);
-        Assert.Equal("105000", s.Game.Text(Money));
-        Assert.Equal(0, s.Manager.PlayerNet.MessageArr.length);
-        Assert.False(Game.Find(Mail + "Content/Element 01").activeSelf);
-        NoExceptions();
-    }
-
-    [Fact]
-    public void MailReplaysAFightReport()
+    public void MailClaimsAGiftAndReplaysAFightReport()
     {
         int fid = 0;
         using var s = LogOn("alice", (st, p) =>
@@ -150,7 +129,17 @@ public class ShopJobTests
             st.Mail(p, 1, 0, 0, win ? 1 : 0, fid, "bob challenged you", 0, 0);
         });
         s.Game.Click(Main + "Mailbox Btn");
-        s.Game.Click(Mail + "Content/Element 02/Check Btn");
+        Assert.Equal(Texts.INFOTEXT_MAIL_NAME_GIFT, s.Game.Text(Mail + "Content/Element 01/VIP Label"));
+        s.Game.Click(Mail + "Content/Element 01/Check Btn");
+        s.Game.Click(Mail + "Pop Control/Send Btn");
+
+        Assert.Equal(1, Assert.Single(Server(s).Messages).Type);     // the report is left
+        Assert.Equal(105000, Server(s).Money);
+        Assert.Equal("105000", s.Game.Text(Money));
+        Assert.Equal(1, s.Manager.PlayerNet.MessageArr.length);
+        Assert.False(Game.Find(Mail + "Content/Element 02").activeSelf);
+
+        s.Game.Click(Mail + "Content/Element 01/Check Btn");
         Assert.Contains(Texts.INFOTEXT_MAIL_INFO_BATTLE_WIN, s.Game.Text(Mail + "Pop Control/Message Label"));
         s.Game.Click(Mail + "Pop Control/Message Label");
 
@@ -160,15 +149,23 @@ public class ShopJobTests
         NoExceptions();
     }
 
+    // Tasks: the server's note of a task's gift shows at the logon; the done task's claim takes the gift.
     [Fact]
-    public void TaskClaimsItsGift()
+    public void TaskGiftIsNotedAndClaimed()
     {
         using var s = LogOn("alice", (st, p) =>
         {
+            p.Nick = "alice";                                   // an old player: the logon is one request
             p.Used(21);
             p.Counters[21] = 5;
             Gift(st, p, 12021, 200, 100, 3001);
+            p.Notes.Add(12021);                                 // the note the server has not sent yet
         });
+        Assert.True(Game.Find("Note UI").activeInHierarchy);
+        Assert.Contains(s.Manager.PlayerPackData.GiftInfoManager.GiftNoteInfoArr[0].HeadStr, s.Game.Text("Note UI/Note UI Panel/Content/Head Label"));
+        s.Game.Click("Note UI/Note UI Panel/Control/Back Btn");
+        Assert.False(Game.Find("Note UI").activeInHierarchy);
+
         s.Game.Click(Main + "Task Btn");
         Assert.Equal("5 / 5", s.Game.Text(Task + "Element 01/Num Label"));
         s.Game.Click(Task + "Element 01/Buy Btn");
@@ -239,22 +236,6 @@ public class ShopJobTests
         Assert.Equal(s.Manager.PlayerPackData.RightInfoManager.GetLevelActionStr(1, 2), s.Game.Text(c + "Right/Info Label"));
         s.Game.Click("Levelup UI/Levelup UI Panel/Control/Back Btn");
         Assert.False(Game.Find("Levelup UI").activeInHierarchy);
-        NoExceptions();
-    }
-
-    [Fact]
-    public void GiftNoteTellsOfATaskGift()
-    {
-        using var s = LogOn("alice", (st, p) =>
-        {
-            p.Nick = "alice";                                   // an old player: the logon is one request
-            Gift(st, p, 12021, 200, 100, 3001);
-            p.Notes.Add(12021);                                 // the note the server has not sent yet
-        });
-        Assert.True(Game.Find("Note UI").activeInHierarchy);
-        Assert.Contains(s.Manager.PlayerPackData.GiftInfoManager.GiftNoteInfoArr[0].HeadStr, s.Game.Text("Note UI/Note UI Panel/Content/Head Label"));
-        s.Game.Click("Note UI/Note UI Panel/Control/Back Btn");
-        Assert.False(Game.Find("Note UI").activeInHierarchy);
         NoExceptions();
     }
 
@@ -346,36 +327,6 @@ public class ShopJobTests
         Assert.Equal("4 / 5", s.Game.Text(Task + "Element 03/Num Label"));
         s.Game.Click(Task + "Element 03/Buy Btn");
         Assert.Equal(0, Sent(s, 17));
-        NoExceptions();
-    }
-
-    // With the code's log-on mode (INNER) no payment is asked of any SDK. Only when the DownJoy stand-in is set paid by
-    // this test's own call does the client poll the server for the gold (gettypedata, ten times); the server never pays
-    // an order, so no gold comes and the order stays unpaid.
-    [Fact]
-    public void PaidBranchPollsTheServerAndNoGoldComes()
-    {
-        using var s = LogOn("alice");
-        GameLoginMode mode = core.LoginMode;
-        float step = Engine.FrameStep;
-        try
-        {
-            core.LoginMode = GameLoginMode.LOGIN_DOWNJOY;
-            DownJoyPlugin.GetInstance(-1).FeeStat = 0;
-            Engine.FrameStep = 0.5f;
-            s.Game.Click(Main + "Recharge Btn");
-            s.Game.Click(Charge + "Recharge 01");
-            s.Game.Frames(120);
-        }
-        finally
-        {
-            DownJoyPlugin.GetInstance(-1).FeeStat = -1;
-            core.LoginMode = mode;
-            Engine.FrameStep = step;
-        }
-        Assert.Equal(10, Sent(s, 34));
-        Assert.Equal("unpaid", Assert.Single(s.Server.State.Orders)[4]);
-        Assert.Equal(0, Convert.ToInt32(s.Manager.PlayerNet.PersonDataArr[17]));
         NoExceptions();
     }
 

@@ -31,8 +31,9 @@ public class TowerJobTests
         return s.ServerLog.ToString().Split('\n').Count(l => l.StartsWith("POST alice [" + method + ","));
     }
 
+    // The tower: a fight, then its progress and attempts; an attempt bought for gold; the money list's fight.
     [Fact]
-    public void TowerFightShowsProgressAndAttemptsAndBuyingSpendsGold()
+    public void TowerFightShowsProgressAndAttemptsAndBuyingSpendsGoldAndTheMoneyListFights()
     {
         using var s = new Session();
         GameServer.Player p = Player(s, 15, 3);
@@ -64,16 +65,7 @@ public class TowerJobTests
 
         s.Game.Click("Top UI/Top Panel/Control/Back Btn");
         Assert.Equal("2", s.Game.Text(Hub(1, "TD Num Label")));
-        Assert.Empty(Engine.Exceptions);
-    }
 
-    [Fact]
-    public void MoneyListFightCountsAnAttempt()
-    {
-        using var s = new Session();
-        GameServer.Player p = Player(s, 10, 0);
-        s.LogOn("alice");
-        s.Game.Click(Tower);
         s.Game.Click(Entry(6));
         const string row = "TD List UI/TD List UI Panel/Content/Element Content/Element 01/";
         Assert.EndsWith("0 / 2", s.Game.Text(row + "Name Label"));
@@ -82,19 +74,6 @@ public class TowerJobTests
         Assert.StartsWith("坐地收钱·初级", s.Game.Text(row + "Name Label"));
         Assert.EndsWith("1 / 2", s.Game.Text(row + "Name Label"));
         Assert.Empty(Engine.Exceptions);
-    }
-
-    [Fact]
-    public void TowerBelowItsLevelIsRefused()
-    {
-        using var s = new Session();
-        Player(s, 14, 0);
-        s.LogOn("alice");
-        s.Game.Click(Tower);
-        s.Game.Click(Entry(1));
-        Assert.Equal("等级15开放镇妖塔", s.Game.Text(Info));
-        Assert.True(s.Manager.TDMainUI.CheckShow());
-        Assert.False(s.Manager.TDUI.CheckShow());
     }
 
     [Fact]

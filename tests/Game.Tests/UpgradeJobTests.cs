@@ -10,7 +10,8 @@ using Xunit;
 // use and obtain; then the rules they rest on.
 public class UpgradeJobTests
 {
-    const string CardPackBtn = "Down UI/Down Panel/Page 1 Content/Content/CardPack Btn";
+    const string Nav = "Down UI/Down Panel/Page 1 Content/Content/";
+    const string CardPackBtn = Nav + "CardPack Btn";
     const string BagBtn = "MainPage UI/MainPage Panel/Control/Bag Btn";
     const string InfoLabel = "Info UI/Info UI Panel/Stat Label";
     const string Update = "Card CardUpdate UI/Card CardUpdate Panel/Content/";
@@ -210,8 +211,9 @@ public class UpgradeJobTests
         Assert.Empty(Engine.Exceptions);
     }
 
+    // Items: fifty fragments of a card give the card; another item's Go shows where it comes from.
     [Fact]
-    public void UsingFiftyFragmentsGivesTheirCardAndShowsIt()
+    public void UsingFiftyFragmentsGivesTheirCardAndObtainShowsWhereAnItemComesFrom()
     {
         using var s = Start(out Player p, 1, (st, pl) => st.AddItem(pl, 10003, 55));
         s.Game.Click(BagBtn);
@@ -226,18 +228,8 @@ public class UpgradeJobTests
         Assert.Equal("五好女婿", s.Game.Text("Info Get UI/Info Get Panel/Content 00/Animation/Result Tex/Normal/Card Name Label"));
         string row = BagButton(list, "Buy Btn 10003");
         Assert.Equal("5", s.Game.Text(row.Substring(0, row.LastIndexOf('/')) + "/Value Label"));
-        Assert.Empty(Engine.Exceptions);
-    }
 
-    [Fact]
-    public void ObtainShowsWhereAnItemComesFrom()
-    {
-        using var s = Start(out Player p, 1);
-        s.Game.Click(BagBtn);
-        s.Game.Click("Prop UI/Prop UI Panel/Background/Fragment UI Tex 01");
-
-        s.Game.Click(BagButton(s.Manager.FragmentUI.ListObject, "Go Btn 13103"));
-
+        s.Game.Click(BagButton(list, "Go Btn 13103"));
         Assert.True(s.Manager.ObtainUI.CheckShow());
         Assert.Equal("[76ee00]3星卡进阶碎片", s.Game.Text("Obtain UI/Obtain UI Panel/Content/Name Label"));
         Assert.Equal("4", s.Game.Text("Obtain UI/Obtain UI Panel/Content/Value Label"));
@@ -282,13 +274,27 @@ public class UpgradeJobTests
         Assert.Equal("品质：0 / 2", s.Game.Text(Quality + "Quality Label"));
     }
 
-    // RightDataInfoInner: quality up opens at level 3, reborn at 18.
+    // The level gates (manager.CheckAction, RightDataInfoInner): quality up opens at level 3, reborn at 18, the back
+    // row (positions 4 to 6) at 10, the tower at 15; below it the screen stays shut and nothing is sent.
     [Fact]
-    public void UpgradeScreensStayClosedBelowTheirLevel()
+    public void LevelGatesKeepTheirScreensClosedBelowTheirLevel()
     {
-        using var s = Start(out Player p, 2);
-        OpenCard(s, "女主角");
+        using var s = Start(out Player p, 2, (st, pl) => st.AddCard(pl, 111, 0));
+        s.Game.Click(Nav + "Card Btn");
+        s.Game.Click("Position UI/Position Panel/Content/Card Pos 04/Pos Btn");
+        s.Game.Click(Row(s, "豆汁", true));
+        Assert.Equal("等级10开放后排", s.Game.Text(InfoLabel));
+        Assert.False(Sent(s, 4));
+        Assert.Equal(0, p.Cards.Single(c => c.Type == 111).Pos);
+        Assert.Null(s.Manager.PlayerPackData.BattleCardPackArr[4]);
 
+        s.Game.Click(Nav + "Tower Btn");
+        s.Game.Click("TD Main UI/TD Main UI Panel/Content/Element Content/Element 01/Enter Btn");
+        Assert.Equal("等级15开放镇妖塔", s.Game.Text(InfoLabel));
+        Assert.True(s.Manager.TDMainUI.CheckShow());
+        Assert.False(s.Manager.TDUI.CheckShow());
+
+        OpenCard(s, "女主角");
         s.Game.Click(PathOf(s.Manager.CardInfoUI.EnhanceButton));
         Assert.Equal("等级3开放卡牌强化", s.Game.Text(InfoLabel));
         Assert.False(s.Manager.CardQualityUI && s.Manager.CardQualityUI.CheckShow());
