@@ -44,21 +44,22 @@ namespace Boo.Lang.Runtime
 			return lhs.Equals(rhs);
 		}
 
-		// A binary operator on two dynamically typed values. The operator is named by its symbol ("+") or by
-		// its method name ("op_Addition"). + with a string operand joins the text; numbers are promoted to the
-		// wider of the two types (int, long, float, double) as in the compiled language; other types use their
-		// own operator method.
+		// A binary operator on two dynamically typed values; the game only adds ("+"): with a string operand the
+		// text is joined, two numbers add in the wider of their types (int, long, float, double).
 		public static object InvokeBinaryOperator(string operatorName, object lhs, object rhs)
 		{
-			string op = OperatorMethodName(operatorName);
-			if (op == "op_Addition" && (lhs is string || rhs is string))
-				return string.Concat(lhs, rhs);
-			if (IsNumeric(lhs) && IsNumeric(rhs))
-				return NumericOperator(op, lhs, rhs);
-			if (op == "op_Equality") return EqualityOperator(lhs, rhs);
-			if (op == "op_Inequality") return !EqualityOperator(lhs, rhs);
-			MethodInfo userOp = FindBinaryOperator(op, lhs, rhs);
-			if (userOp != null) return userOp.Invoke(null, new object[] { lhs, rhs });
+			if (operatorName == "+" || operatorName == "op_Addition")
+			{
+				if (lhs is string || rhs is string) return string.Concat(lhs, rhs);
+				if (IsNumeric(lhs) && IsNumeric(rhs))
+				{
+					int rank = Math.Max(Rank(lhs), Rank(rhs));
+					if (rank >= 3) return ToDouble(lhs) + ToDouble(rhs);
+					if (rank == 2) return (float)ToDouble(lhs) + (float)ToDouble(rhs);
+					if (rank == 1) return ToLong(lhs) + ToLong(rhs);
+					return (int)ToLong(lhs) + (int)ToLong(rhs);
+				}
+			}
 			throw new InvalidOperationException("operator " + operatorName + " is not defined for "
 				+ TypeName(lhs) + " and " + TypeName(rhs));
 		}
@@ -172,110 +173,6 @@ namespace Boo.Lang.Runtime
 			if (rank == 4) return ToDecimal(lhs).CompareTo(ToDecimal(rhs));
 			if (rank >= 2) return ToDouble(lhs).CompareTo(ToDouble(rhs));
 			return ToLong(lhs).CompareTo(ToLong(rhs));
-		}
-
-		private static object NumericOperator(string op, object lhs, object rhs)
-		{
-			switch (op)
-			{
-				case "op_LessThan": return CompareNumbers(lhs, rhs) < 0;
-				case "op_LessThanOrEqual": return CompareNumbers(lhs, rhs) <= 0;
-				case "op_GreaterThan": return CompareNumbers(lhs, rhs) > 0;
-				case "op_GreaterThanOrEqual": return CompareNumbers(lhs, rhs) >= 0;
-				case "op_Equality": return CompareNumbers(lhs, rhs) == 0;
-				case "op_Inequality": return CompareNumbers(lhs, rhs) != 0;
-			}
-			int rank = Math.Max(Rank(lhs), Rank(rhs));
-			if (rank == 4)
-			{
-				decimal a = ToDecimal(lhs), b = ToDecimal(rhs);
-				switch (op)
-				{
-					case "op_Addition": return a + b;
-					case "op_Subtraction": return a - b;
-					case "op_Multiply": return a * b;
-					case "op_Division": return a / b;
-					case "op_Modulus": return a % b;
-				}
-			}
-			else if (rank == 3)
-			{
-				double a = ToDouble(lhs), b = ToDouble(rhs);
-				switch (op)
-				{
-					case "op_Addition": return a + b;
-					case "op_Subtraction": return a - b;
-					case "op_Multiply": return a * b;
-					case "op_Division": return a / b;
-					case "op_Modulus": return a % b;
-				}
-			}
-			else if (rank == 2)
-			{
-				float a = (float)ToDouble(lhs), b = (float)ToDouble(rhs);
-				switch (op)
-				{
-					case "op_Addition": return a + b;
-					case "op_Subtraction": return a - b;
-					case "op_Multiply": return a * b;
-					case "op_Division": return a / b;
-					case "op_Modulus": return a % b;
-				}
-			}
-			else if (rank == 1)
-			{
-				long a = ToLong(lhs), b = ToLong(rhs);
-				switch (op)
-				{
-					case "op_Addition": return a + b;
-					case "op_Subtraction": return a - b;
-					case "op_Multiply": return a * b;
-					case "op_Division": return a / b;
-					case "op_Modulus": return a % b;
-					case "op_BitwiseAnd": return a & b;
-					case "op_BitwiseOr": return a | b;
-					case "op_ExclusiveOr": return a ^ b;
-				}
-			}
-			else
-			{
-				int a = (int)ToLong(lhs), b = (int)ToLong(rhs);
-				switch (op)
-				{
-					case "op_Addition": return a + b;
-					case "op_Subtraction": return a - b;
-					case "op_Multiply": return a * b;
-					case "op_Division": return a / b;
-					case "op_Modulus": return a % b;
-					case "op_BitwiseAnd": return a & b;
-					case "op_BitwiseOr": return a | b;
-					case "op_ExclusiveOr": return a ^ b;
-				}
-			}
-			throw new InvalidOperationException("operator " + op + " is not defined for "
-				+ TypeName(lhs) + " and " + TypeName(rhs));
-		}
-
-		private static string OperatorMethodName(string name)
-		{
-			switch (name)
-			{
-				case "+": return "op_Addition";
-				case "-": return "op_Subtraction";
-				case "*": return "op_Multiply";
-				case "/": return "op_Division";
-				case "%": return "op_Modulus";
-				case "<": return "op_LessThan";
-				case "<=": return "op_LessThanOrEqual";
-				case ">": return "op_GreaterThan";
-				case ">=": return "op_GreaterThanOrEqual";
-				case "==": return "op_Equality";
-				case "!=": return "op_Inequality";
-				case "&": return "op_BitwiseAnd";
-				case "|": return "op_BitwiseOr";
-				case "^": return "op_ExclusiveOr";
-				default: return name;
-			}
 		}
 
 		private static long ToLong(object value)
