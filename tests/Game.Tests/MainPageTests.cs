@@ -60,6 +60,9 @@ public class MainPageTests
             Assert.True(ui.CheckShow() && !m.MainPageUI.CheckShow(), button);
             s.Game.Click(Nav1 + "Content/Main Page Btn");
         }
+        s.Game.Click(Control + "More Btn");
+        s.Game.Click(Control + "Content/Function Btn");
+        Assert.True(m.SetUI.CheckShow());
         Assert.Empty(Engine.Exceptions);
     }
 
