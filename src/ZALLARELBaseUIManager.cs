@@ -1057,7 +1057,8 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 	
 	/// <summary>
 	/// After a battle (or a sweep's reward): back to the UI scene with the screens that were open,
-	/// the starting screen's OnBattleEndFreshFunc, the map screen refreshed after a map battle, and
+	/// the starting screen's OnBattleEndFreshFunc, the map screen refreshed after a map battle (the fight
+	/// map shown again, which re-arms its countdown, at the run's next node), and
 	/// the top bar's player data.
 	/// </summary>
 	public virtual void ProcBattleEndUI()
@@ -1074,6 +1075,11 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 			}
 			if (StageMapUI && StageMapUI.CheckShow())
 				StageMapUI.Refresh();
+			if (FightMapUI && FightMapUI.CheckShow())
+			{
+				FightMapUI.ShowUI(true);
+				FightMapUI.FreshData();
+			}
 		}
 		if (TopUI && PlayerNet.PersonDataArr != null)
 			TopUI.SetPlayerData(PlayerNet.PersonDataArr);

@@ -539,9 +539,11 @@ namespace GameServer
 
         /// <summary>
         /// story [ctype, mapID, node, posArr]: ctype -1 resets the map run; ctype%1000 == 0 fights
-        /// the node with the placed cards against their mirror images (strength 0.6 + 0.1 * (mapID % 10));
-        /// ctype%1000 == 2 sweeps a map that has a record. Reply: [result [outcome 3 win / 1 loss /
-        /// 0 reset, star, _, map, node, -1 (no TD row), 0, 0], action queue (one battle, type 3),
+        /// the run's next node (the one after the save's [0][2] on this map, else the first) with the placed
+        /// cards against their mirror images (strength 0.6 + 0.1 * (mapID % 10)); a win before the target node
+        /// (the map's last) keeps the run at it, a win at the target wins the map and ends the run;
+        /// ctype%1000 == 2 sweeps a map that has a record. Reply: [result [outcome 3 map won / 1 loss /
+        /// 0 node won or reset, star, _, map, node, -1 (no TD row), 0, 0], action queue (one battle, type 3),
         /// rewards, save, player, cards, skills, records, special records, items].
         /// </summary>
         private static Reply Story(GameState st, Player p, JsonArray prm)
@@ -566,13 +568,17 @@ namespace GameServer
             {
                 List<Card> placed = p.Placed().ToList();
                 if (placed.Count == 0) return Fail(NotAllowed);
+                JsonArray run = (JsonArray)p.Save[0];
+                int target = node;
+                node = J.Int(run, 1, -1) == map ? J.Int(run, 2, -1) + 1 : 0;
                 JsonArray script = Fight.Run(placed, placed, 0.6 + 0.1 * (map % 10), out bool win, out int alive);
                 queue.Add(J.A(0, 3, 0, script));
-                outcome = win ? 3 : 1;
+                outcome = win ? node < target ? 0 : 3 : 1;
                 if (win)
                 {
-                    star = alive == placed.Count ? 3 : 2 * alive >= placed.Count ? 2 : 1;
+                    if (outcome == 3) star = alive == placed.Count ? 3 : 2 * alive >= placed.Count ? 2 : 1;
                     change.Add(Win(p, map, node, star));
+                    p.Save[0] = outcome == 0 ? J.A(0, map, node, 0, 0) : J.A(0, -1, -1, -1, -1);
                 }
             }
             else return Fail(Refused);
@@ -580,19 +586,19 @@ namespace GameServer
                 p.CardList(), p.SkillList(), p.RecordList(), J.A(), p.ItemList()));
         }
 
-        /// <summary>A won (or swept) node: silver, exp for the player and the placed cards, and the map record.</summary>
+        /// <summary>A won (or swept) node: silver, exp for the player and the placed cards, and the map record when it wins the map (star > 0).</summary>
         private static JsonArray Win(Player p, int map, int node, int star)
         {
             int money = 100 + 20 * (map % 10), exp = 10 + Math.Max(0, node);
             p.Money += money;
             AddPlayerExp(p, exp);
             foreach (Card c in p.Placed()) AddCardExp(c, 20);
-            if (p.Records.TryGetValue(map, out int[] rec))
+            if (star > 0 && p.Records.TryGetValue(map, out int[] rec))
             {
                 rec[0] = Math.Max(rec[0], star);
                 rec[1]++;
             }
-            else p.Records[map] = new[] { star, 1 };
+            else if (star > 0) p.Records[map] = new[] { star, 1 };
             // A reward entry the reward window reads: [[kind, sub, amount], ...].
             return J.A(J.A(J.A("MONEY", 0, money), J.A("DATA", 0, exp)));
         }

@@ -132,28 +132,48 @@ public class BattleJobTests
         s.Game.Click(Stage + "Stage List/Stage Element 01/Content/Select Btn");
     }
 
+    // A map's nodes are fought one after another on the map screen (map 1: 第1战, 第2战, 头目, StoryInfo01), each
+    // with its reward; a map left mid-run goes on from the node reached, and the map is won after its last node.
     [Fact]
-    public void StoryFightOfTheStageMapIsReplayedAndItsRewardShown()
+    public void StoryFightsOfTheStageMapGoNodeByNodeToTheMapWon()
     {
+        const string FightInfo = "World Map UI/World Map Panel/Content/Fight Info Label";
         using var s = new Session();
         Player alice = Holds(s, "alice", 1);
         s.LogOn("alice");
         OpenStageTitle(s);
         s.Game.Click(Stage + "Title/Do Btn");
         Assert.True(s.Manager.WorldMapUI.CheckShow());
+        Assert.Equal("北京深情的第1战", s.Game.Text(FightInfo));
 
         s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
         Assert.True(s.Manager.FightUI.CheckShow());
         s.Game.Click("Film UI/Film Panel/Skip Btn"); // the map's first fight opens on its first node's film (StoryInfo01)
         Replay(s, () => s.Manager.RewardUI.CheckShow());
-        Assert.Equal("12", s.Game.Text(Reward + "Content/Exp Get Info/Exp Content Label"));
+        Assert.Equal("10", s.Game.Text(Reward + "Content/Exp Get Info/Exp Content Label"));
         Assert.Equal("120", s.Game.Text(Reward + "Content/Money Get Info/Money Content Label"));
-        Assert.True(alice.Records.ContainsKey(1));
+        Assert.False(alice.Records.ContainsKey(1));
 
         s.Game.Click(Reward + "Control/Back Btn");
         Assert.True(s.Manager.WorldMapUI.CheckShow());
         Assert.False(s.Manager.FightUI.CheckShow());
         Assert.Equal("100120", s.Game.Text(Money));
+        Assert.Equal("北京深情的第2战", s.Game.Text(FightInfo));
+
+        s.Game.Click("Top UI/Top Panel/Control/Back Btn"); // leaves the map mid-run for the stage map, then enters it again
+        Assert.False(s.Manager.WorldMapUI.CheckShow());
+        s.Game.Click(Stage + "Stage List/Stage Element 01/Content/Select Btn");
+        s.Game.Click(Stage + "Title/Do Btn");
+        Assert.Equal("北京深情的第2战", s.Game.Text(FightInfo));
+
+        foreach (string next in new[] { "北京深情的头目", "北京深情的第1战" })
+        {
+            s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
+            Replay(s, () => s.Manager.RewardUI.CheckShow());
+            s.Game.Click(Reward + "Control/Back Btn");
+            Assert.Equal(next, s.Game.Text(FightInfo));
+        }
+        Assert.True(alice.Records.ContainsKey(1));
         Assert.Empty(Engine.Exceptions);
     }
 

@@ -167,9 +167,10 @@ public class FilmJobTests
     }
 
     // The fight map (the manager's UseFightMap on): the map's Do button opens it and its countdown starts the map's
-    // fight at once, one story request; the fight plays to its reward, and its back leads back to the fight map.
+    // first fight at once; each node won hands back to the fight map, whose countdown fights the next, and the last
+    // node's reward shows the map won. Its back leads back to the fight map.
     [Fact]
-    public void FightMapRunsItsFightToTheReward()
+    public void FightMapFightsNodeAfterNodeToTheMapWon()
     {
         using var s = new Session();
         Player alice = Holds(s, "alice", 1);
@@ -181,14 +182,16 @@ public class FilmJobTests
         Assert.True(s.Manager.FightUI.CheckShow());
         Assert.Equal(1, StoryRequests(s));
         s.Game.Click(Film + "Skip Btn");
+        Replay(s, () => StoryRequests(s) == 2);
+        Assert.False(alice.Records.ContainsKey(1));
         Replay(s, () => s.Manager.RewardUI.CheckShow());
-        Assert.Equal("120", s.Game.Text("Reward UI/Reward UI Panel/Content/Money Get Info/Money Content Label"));
+        Assert.Equal(3, StoryRequests(s));
+        Assert.True(Shown("Reward UI/Reward UI Panel/Win"));
         Assert.True(alice.Records.ContainsKey(1));
 
         s.Game.Click("Reward UI/Reward UI Panel/Control/Back Btn");
         Assert.True(s.Manager.FightMapUI.CheckShow());
         Assert.False(s.Manager.StageMapUI.CheckShow());
-        Assert.Equal(1, StoryRequests(s));
         Assert.Empty(Engine.Exceptions);
     }
 
