@@ -52,18 +52,13 @@ namespace GameServer
         private static Reply Ok(JsonArray data) { return new Reply(0, data); }
         private static Reply Fail(int code) { return new Reply(code, new JsonArray()); }
 
-        public static Reply Handle(GameState st, string name, string pass, int id, JsonArray prm)
+        public static Reply Handle(GameState st, string name, string pass, int id, JsonArray prm, ref int session)
         {
             if (name.Length == 0) return Fail(BadLogon);
             st.Players.TryGetValue(name, out Player p);
-            if (id == 1) return Logon(st, p, name, pass, prm);
+            if (id == 1) return Logon(st, p, name, pass, ref session);
             if (p == null || p.Pass != pass) return Fail(BadLogon);
-            if (id != 32 && p.KickPending)
-            {
-                p.KickPending = false;
-                p.JustKicked = true;
-                return Fail(Kicked);
-            }
+            if (session > 0 && session < p.Session) return Fail(Kicked);
             switch (id)
             {
                 case 2: return Ok(p.CardList());
@@ -104,21 +99,16 @@ namespace GameServer
         /// <summary>
         /// Logon: the first logon of a name creates the player with that password (hash); another
         /// password later gets BadLogon. Answers the ten sections PackNet and load.cs read.
-        /// Kick: the requests carry no session token (protocol.md 1.2), so sessions are told apart
-        /// by logon order. A new logon (any but the follow-up [1] that load.cs sends right after
-        /// changenick) while the player is already logged on leaves a kick pending, and the next
-        /// request of that player (not logon or changenick) answers -10000: it is taken to come
-        /// from the client that logged on first. A logon that follows a delivered kick is taken as
-        /// the kicked client coming back and leaves no kick, so two clients never kick each other
-        /// in a loop.
+        /// Kick: the form carries no session token (protocol.md 1.2), so each logon hands out a new
+        /// session as a cookie (Server), which the client's HTTP stack keeps; a request from an older
+        /// session of the player (a client logged on since) answers -10000. A restart logs on anew,
+        /// so it is not kicked; a request without a session is not told apart.
         /// </summary>
-        private static Reply Logon(GameState st, Player p, string name, string pass, JsonArray prm)
+        private static Reply Logon(GameState st, Player p, string name, string pass, ref int session)
         {
             if (p == null) p = st.Create(name, pass);
             else if (p.Pass != pass) return Fail(BadLogon);
-            else if ((prm == null || prm.Count == 0) && p.LoggedOn && !p.JustKicked) p.KickPending = true;
-            p.LoggedOn = true;
-            p.JustKicked = false;
+            session = p.Session = st.NewSession();
             return Ok(J.A(p.Row(), p.CardList(), p.Save.DeepClone(), p.SkillList(), p.SpecialList(), J.A(),
                 FriendList(st, p), p.RecordList(), p.SpecialRecordList(), p.ItemList()));
         }

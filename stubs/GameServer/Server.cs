@@ -2,7 +2,8 @@
 // HTTP on 127.0.0.1 with HttpListener. GET answers the list/time/notice/version/news URLs by path
 // (whatever host the client names); POST /odin/card/battle/player.php answers the game requests
 // (form fields game, player, password, command=[methodId, params], info) with
-// [[methodId, resultCode], gameData] as the client's core.RequestServer and PackNet read them.
+// [[methodId, resultCode], gameData] as the client's core.RequestServer and PackNet read them; a logon's
+// answer sets the cookie "session" (Handlers.Logon), which the client's HTTP stack sends back.
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -110,7 +111,10 @@ namespace GameServer
                     string form;
                     using (StreamReader r = new StreamReader(ctx.Request.InputStream, Encoding.UTF8)) form = r.ReadToEnd();
                     NameValueCollection f = HttpUtility.ParseQueryString(form);
-                    body = Request(f["player"], f["password"], f["command"], f["info"]);
+                    int.TryParse(ctx.Request.Cookies["session"]?.Value, out int session);
+                    int sent = session;
+                    body = Request(f["player"], f["password"], f["command"], f["info"], ref session);
+                    if (session != sent) ctx.Response.SetCookie(new Cookie("session", session.ToString(), "/"));
                     WriteLog("POST " + f["player"] + " " + f["command"] + " -> " + Clip(body));
                 }
                 else if (ctx.Request.HttpMethod == "GET")
@@ -183,9 +187,9 @@ namespace GameServer
         /// <summary>
         /// One game request: [[methodId, resultCode], gameData], and after an accepted one the info
         /// section (the player's counters and gift notes, Handlers.Info). The info field (the client's
-        /// online-time counters) is not used.
+        /// online-time counters) is not used. session: the client's (0: none), a logon's new one on return.
         /// </summary>
-        public string Request(string player, string password, string command, string info)
+        public string Request(string player, string password, string command, string info, ref int session)
         {
             int id = 0;
             JsonNode prm = null;
@@ -203,7 +207,7 @@ namespace GameServer
             JsonArray infoData = null;
             lock (State.Gate)
             {
-                reply = Handlers.Handle(State, player ?? "", password ?? "", id, prm as JsonArray);
+                reply = Handlers.Handle(State, player ?? "", password ?? "", id, prm as JsonArray, ref session);
                 if (reply.Code == 0) infoData = Handlers.Info(State, player ?? "", id, prm as JsonArray);
             }
             JsonArray body = J.A(J.A(id, reply.Code), reply.Data ?? new JsonArray());

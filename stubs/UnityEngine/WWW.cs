@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine), written for this project: WWW and WWWForm, real HTTP through
-// System.Net.Http (GET, and a form-urlencoded POST when a WWWForm is given).
+// System.Net.Http (GET, and a form-urlencoded POST when a WWWForm is given). The one HttpClient keeps cookies (its
+// handler's own CookieContainer), as a device's HTTP stack does.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;

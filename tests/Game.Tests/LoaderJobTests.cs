@@ -20,10 +20,12 @@ public class LoaderJobTests
         s.Game.Click(Session.Enter);
     }
 
-    // What a second start of the game sends: the same player's logon (core.RequestServer's form values).
+    // What a second start of the game sends: the same player's logon (core.RequestServer's form values), without the
+    // first's session cookie.
     static string SecondStart(Session s, string name, string command)
     {
-        return s.Server.Request(name, GameTool.Md5Sum("secret"), command, "[-1,-1]");
+        int session = 0;
+        return s.Server.Request(name, GameTool.Md5Sum("secret"), command, "[-1,-1]", ref session);
     }
 
     [Fact]
@@ -42,6 +44,13 @@ public class LoaderJobTests
         Assert.True(s.Manager.MainPageUI.CheckShow());
         Assert.StartsWith("POST alice [1,null] -> [[1,0]", s.ServerLog.ToString().Split('\n').Last(l => l.StartsWith("POST")));
         Assert.Empty(Engine.Exceptions);
+
+        s.Game = Game.Boot(s.Server.BaseUrl, s.Prefs);     // a restart, nobody else on: not kicked
+        s.LogOn("alice");
+        s.Game.Click("MainPage UI/MainPage Panel/Control/Mailbox Btn");
+        Assert.True(s.Manager.MailUI.CheckShow());
+        Assert.False(s.Manager.KickUI && s.Manager.KickUI.CheckShow());
+        Assert.Single(s.ServerLog.ToString().Split('\n'), l => l.Contains("-10000"));
     }
 
     [Fact]
@@ -98,7 +107,6 @@ public class LoaderJobTests
         Assert.Equal("Bobby", p.Nick);
         Assert.Contains(p.Cards, c => c.Type == 11 && c.Pos == 1);
         Assert.Contains("POST bob [1,[1]]", s.ServerLog.ToString());
-        Assert.False(p.KickPending);    // the logon that follows changenick is the same client's
         Assert.Equal("Bobby", s.Game.Text("Top UI/Top Panel/Info/Name Label"));
         Assert.Empty(Engine.Exceptions);
     }
