@@ -312,12 +312,24 @@ namespace GameServer
             return Ok(J.A(J.Int(prm, 0, -1), J.Int(prm, 1, -1), p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
         }
 
+        // The extra tracks' item by rank (a rank is ten levels) and its count by level in the rank (the client's
+        // ShopDataInfoInner.2.cs ItemCardQualityCostCommon, the same for the three tracks).
+        private static readonly int[] ExtraItems = { 0, 1, 1, 2, 2, 3, 3, 3, 3, 3 };
+        private static readonly int[][] ExtraItemNums = { new[] { 1, 1, 1, 1, 1, 2, 2, 2, 2, 3 }, new[] { 2, 2, 2, 2, 2, 3, 3, 3, 3, 4 },
+            new[] { 3, 3, 3, 3, 3, 4, 4, 4, 4, 5 }, new[] { 4, 4, 4, 4, 4, 5, 5, 5, 5, 6 }, new[] { 5, 5, 5, 5, 5, 6, 6, 6, 6, 7 },
+            new[] { 10, 10, 10, 10, 10, 12, 12, 12, 12, 15 }, new[] { 15, 15, 15, 15, 15, 15, 15, 15, 15, 20 },
+            new[] { 20, 20, 20, 20, 20, 20, 20, 20, 20, 20 }, new[] { 30, 30, 30, 30, 30, 30, 30, 30, 35, 35 },
+            new[] { 40, 40, 40, 40, 40, 50, 50, 50, 60, 60 } };
+
         /// <summary>
         /// qualityupcard [type, num, id, sub]: type 0/1 one step, 10/11 ten steps; sub -1 the main
-        /// quality, 0..5 an extra track. The main quality goes up to twice the card's level
+        /// quality, 0..2 an extra track, 3..5 a high track. The main quality goes up to twice the card's level
         /// (PackData.GetCardMaxQuality), at the client's price (CardDataInfo.GetQualityCost: 10 + 10
         /// a quality level each step, silver for types 0/10, gold for 1/11), all the steps or none.
-        /// Stand-in price of an extra track: 1000 silver a step (10 gold for types 1/11); only the
+        /// An extra track goes up to the card's level and to five a level of its high track (sub + 3), at 0.6 of that
+        /// price (CardQualityExtraLevelCostFactor, cut to an int), all the steps or none, and takes the item the high
+        /// quality screen shows: its current level's (ExtraItems), for the ten steps too.
+        /// Stand-in price of a high track: 1000 silver a step (10 gold for types 1/11); only the
         /// affordable steps are done.
         /// </summary>
         private static Reply QualityUpCard(Player p, JsonArray prm)
@@ -331,6 +343,17 @@ namespace GameServer
                 int up = Math.Min(type >= 10 ? 10 : 1, 2 * c.Level - c.Quality);
                 if (up < 1 || !Pay(p, gold ? 0 : 1, up * (20 + 10 * (2 * c.Quality + up - 1)) / 2)) return Fail(NotAllowed);
                 c.Quality += up;
+                return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
+            }
+            if (sub < 3)
+            {
+                int now = c.Extra[sub], up = Math.Min(type >= 10 ? 10 : 1, Math.Min(c.Level, 5 * (c.Extra[sub + 3] + 1)) - now);
+                Item it = p.Items.Find(i => i.Type == ExtraItems[now / 10]);
+                int need = ExtraItemNums[now / 10][now % 10];
+                if (up < 1 || it == null || it.Num < need || !Pay(p, gold ? 0 : 1, (int)(up * (20 + 10 * (2 * now + up - 1)) / 2 * 0.6f)))
+                    return Fail(NotAllowed);
+                if ((it.Num -= need) <= 0) p.Items.Remove(it);
+                c.Extra[sub] += up;
                 return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
             }
             int steps = Math.Min(type >= 10 ? 10 : 1, gold ? p.Gold / 10 : p.Money / 1000);

@@ -99,7 +99,7 @@ public class UpgradeJobTests
     [Fact]
     public void QualityUpPaysTheShownSilverOnBothQualityScreens()
     {
-        using var s = Start(out Player p, 5);
+        using var s = Start(out Player p, 5, (st, pl) => st.AddItem(pl, 0, 1));
         OpenCard(s, "女主角");
         s.Game.Click(PathOf(s.Manager.CardInfoUI.EnhanceButton));
         Assert.Equal("10", s.Game.Text(Quality + "Cost Label"));
@@ -117,6 +117,20 @@ public class UpgradeJobTests
         Assert.Equal(100000 - 30, p.Money);
         Assert.Equal("品质：2 / 2", s.Game.Text(HighQuality + "Quality Label"));
         Assert.Equal((100000 - 30).ToString(), s.Game.Text("Top UI/Top Panel/Content/Money Label"));
+
+        // An extra track: 0.6 of the quality price and its rank's item; the next track's item is short: refused.
+        const string Extra = HighQuality + "Card Info/Quality Tex 0";
+        Assert.Equal("6", s.Game.Text(Extra + "2/Cost Label"));
+        Assert.Equal("[FFB90F]1级心法丹", s.Game.Text(Extra + "2/Item Tex 01/Name Label"));
+        Assert.Equal("1/1", s.Game.Text(Extra + "2/Item Tex 01/Value Label"));
+        s.Game.Click(Extra + "2/Do Btn");
+        Assert.Equal(1, card.Extra[0]);
+        Assert.Equal(100000 - 36, p.Money);
+        Assert.DoesNotContain(p.Items, i => i.Type == 0);
+        Assert.Equal("0/1", s.Game.Text(Extra + "3/Item Tex 01/Value Label"));
+        s.Game.Click(Extra + "3/Do Btn");
+        Assert.Equal(0, card.Extra[1]);
+        Assert.Equal(100000 - 36, p.Money);
         Assert.Empty(Engine.Exceptions);
     }
 
