@@ -716,7 +716,9 @@ namespace GameServer
 
         /// <summary>
         /// battle [1, 3, "", rank]: fights the player at that rank (5 action); a win over a better
-        /// rank swaps the ranks. Both get a battle mail whose com2 is the fight id (getfightrecord).
+        /// rank swaps the ranks. The defender gets a battle mail as ZALLARELMailUI reads it (type 1):
+        /// the challenger's name, com1 1 if he won ("成功挑战你", else "挑战你失败了"), com2 the fight
+        /// id (getfightrecord). The challenger gets none: the screen words a report for the defender only.
         /// Reply [[win, _, [action, silver, gold, honour, friend, exp], _, _, _, player], script].
         /// </summary>
         private static Reply Battle(GameState st, Player p, JsonArray prm)
@@ -749,8 +751,7 @@ namespace GameServer
             }
             int fid = st.NewFightId();
             st.Fights[fid] = Server.Json(script);
-            st.Mail(p, 1, 0, 0, win ? 1 : 0, fid, "You challenged " + e.ShownName, 0, 0);
-            st.Mail(e, 1, 0, 0, win ? 0 : 1, fid, p.ShownName + " challenged you", 0, 0);
+            st.Mail(e, 1, 0, 0, win ? 1 : 0, fid, p.ShownName, 0, 0);
             return Ok(J.A(J.A(win ? 1 : 0, 0, J.A(-5, money, 0, honour, 0, exp), 0, 0, 0, p.Row()), script));
         }
 

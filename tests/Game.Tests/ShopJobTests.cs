@@ -116,34 +116,31 @@ public class ShopJobTests
         NoExceptions();
     }
 
-    // Mail: a gift is claimed; a fight report replays its fight.
+    // Mail: a gift is claimed; the report of bob's won challenge (sent from his own client) replays its fight.
     [Fact]
     public void MailClaimsAGiftAndReplaysAFightReport()
     {
-        int fid = 0;
-        using var s = LogOn("alice", (st, p) =>
-        {
-            var script = Fight.Run(p.Placed().ToList(), p.Placed().ToList(), 0.5, out bool win, out int alive);
-            fid = st.NewFightId();
-            st.Fights[fid] = GameServer.Server.Json(script);
-            st.Mail(p, 1, 0, 0, win ? 1 : 0, fid, "bob challenged you", 0, 0);
-        });
+        using var s = LogOn("alice", (st, p) => st.Players["bob"].Cards.ForEach(c => c.Level = 60), "bob");
+        int none = 0;
+        s.Server.Request("bob", GameTool.Md5Sum("secret"), "[15,[1,3,\"\",2]]", "[-1,-1]", ref none);
+        Assert.DoesNotContain(Server(s, "bob").Messages, m => m.Type == 1);     // no report to the challenger
         s.Game.Click(Main + "Mailbox Btn");
         Assert.Equal(Texts.INFOTEXT_MAIL_NAME_GIFT, s.Game.Text(Mail + "Content/Element 01/VIP Label"));
         s.Game.Click(Mail + "Content/Element 01/Check Btn");
         s.Game.Click(Mail + "Pop Control/Send Btn");
 
-        Assert.Equal(1, Assert.Single(Server(s).Messages).Type);     // the report is left
+        Message report = Assert.Single(Server(s).Messages);          // the report is left
+        Assert.Equal(1, report.Type);
         Assert.Equal(105000, Server(s).Money);
         Assert.Equal("105000", s.Game.Text(Money));
         Assert.Equal(1, s.Manager.PlayerNet.MessageArr.length);
         Assert.False(Game.Find(Mail + "Content/Element 02").activeSelf);
 
         s.Game.Click(Mail + "Content/Element 01/Check Btn");
-        Assert.Contains(Texts.INFOTEXT_MAIL_INFO_BATTLE_WIN, s.Game.Text(Mail + "Pop Control/Message Label"));
+        Assert.Equal("[1C86EE]bob \n[8B5A2B]" + Texts.INFOTEXT_MAIL_INFO_BATTLE_WIN, s.Game.Text(Mail + "Pop Control/Message Label"));
         s.Game.Click(Mail + "Pop Control/Message Label");
 
-        Assert.Equal(1, s.ServerLog.ToString().Split('\n').Count(l => l.StartsWith("POST alice [33,[" + fid + "]]")));
+        Assert.Equal(1, s.ServerLog.ToString().Split('\n').Count(l => l.StartsWith("POST alice [33,[" + report.Com2 + "]]")));
         Assert.NotNull(s.Manager.PlayerNet.BattleRecord);
         Assert.True(s.Game.RunUntil(() => s.Manager.NowScene == 0 && s.Manager.BaseClass.GUIActive, 3000));
         NoExceptions();
