@@ -52,18 +52,13 @@ namespace GameServer
         private static Reply Ok(JsonArray data) { return new Reply(0, data); }
         private static Reply Fail(int code) { return new Reply(code, new JsonArray()); }
 
-        public static Reply Handle(GameState st, string name, string pass, int id, JsonArray prm)
+        public static Reply Handle(GameState st, string name, string pass, int id, JsonArray prm, ref int session)
         {
             if (name.Length == 0) return Fail(BadLogon);
             st.Players.TryGetValue(name, out Player p);
-            if (id == 1) return Logon(st, p, name, pass, prm);
+            if (id == 1) return Logon(st, p, name, pass, ref session);
             if (p == null || p.Pass != pass) return Fail(BadLogon);
-            if (id != 32 && p.KickPending)
-            {
-                p.KickPending = false;
-                p.JustKicked = true;
-                return Fail(Kicked);
-            }
+            if (session > 0 && session < p.Session) return Fail(Kicked);
             switch (id)
             {
                 case 2: return Ok(p.CardList());
@@ -104,21 +99,16 @@ namespace GameServer
         /// <summary>
         /// Logon: the first logon of a name creates the player with that password (hash); another
         /// password later gets BadLogon. Answers the ten sections PackNet and load.cs read.
-        /// Kick: the requests carry no session token (protocol.md 1.2), so sessions are told apart
-        /// by logon order. A new logon (any but the follow-up [1] that load.cs sends right after
-        /// changenick) while the player is already logged on leaves a kick pending, and the next
-        /// request of that player (not logon or changenick) answers -10000: it is taken to come
-        /// from the client that logged on first. A logon that follows a delivered kick is taken as
-        /// the kicked client coming back and leaves no kick, so two clients never kick each other
-        /// in a loop.
+        /// Kick: the form carries no session token (protocol.md 1.2), so each logon hands out a new
+        /// session as a cookie (Server), which the client's HTTP stack keeps; a request from an older
+        /// session of the player (a client logged on since) answers -10000. A restart logs on anew,
+        /// so it is not kicked; a request without a session is not told apart.
         /// </summary>
-        private static Reply Logon(GameState st, Player p, string name, string pass, JsonArray prm)
+        private static Reply Logon(GameState st, Player p, string name, string pass, ref int session)
         {
             if (p == null) p = st.Create(name, pass);
             else if (p.Pass != pass) return Fail(BadLogon);
-            else if ((prm == null || prm.Count == 0) && p.LoggedOn && !p.JustKicked) p.KickPending = true;
-            p.LoggedOn = true;
-            p.JustKicked = false;
+            session = p.Session = st.NewSession();
             return Ok(J.A(p.Row(), p.CardList(), p.Save.DeepClone(), p.SkillList(), p.SpecialList(), J.A(),
                 FriendList(st, p), p.RecordList(), p.SpecialRecordList(), p.ItemList()));
         }
@@ -322,12 +312,24 @@ namespace GameServer
             return Ok(J.A(J.Int(prm, 0, -1), J.Int(prm, 1, -1), p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
         }
 
+        // The extra tracks' item by rank (a rank is ten levels) and its count by level in the rank (the client's
+        // ShopDataInfoInner.2.cs ItemCardQualityCostCommon, the same for the three tracks).
+        private static readonly int[] ExtraItems = { 0, 1, 1, 2, 2, 3, 3, 3, 3, 3 };
+        private static readonly int[][] ExtraItemNums = { new[] { 1, 1, 1, 1, 1, 2, 2, 2, 2, 3 }, new[] { 2, 2, 2, 2, 2, 3, 3, 3, 3, 4 },
+            new[] { 3, 3, 3, 3, 3, 4, 4, 4, 4, 5 }, new[] { 4, 4, 4, 4, 4, 5, 5, 5, 5, 6 }, new[] { 5, 5, 5, 5, 5, 6, 6, 6, 6, 7 },
+            new[] { 10, 10, 10, 10, 10, 12, 12, 12, 12, 15 }, new[] { 15, 15, 15, 15, 15, 15, 15, 15, 15, 20 },
+            new[] { 20, 20, 20, 20, 20, 20, 20, 20, 20, 20 }, new[] { 30, 30, 30, 30, 30, 30, 30, 30, 35, 35 },
+            new[] { 40, 40, 40, 40, 40, 50, 50, 50, 60, 60 } };
+
         /// <summary>
         /// qualityupcard [type, num, id, sub]: type 0/1 one step, 10/11 ten steps; sub -1 the main
-        /// quality, 0..5 an extra track. The main quality goes up to twice the card's level
+        /// quality, 0..2 an extra track, 3..5 a high track. The main quality goes up to twice the card's level
         /// (PackData.GetCardMaxQuality), at the client's price (CardDataInfo.GetQualityCost: 10 + 10
         /// a quality level each step, silver for types 0/10, gold for 1/11), all the steps or none.
-        /// Stand-in price of an extra track: 1000 silver a step (10 gold for types 1/11); only the
+        /// An extra track goes up to the card's level and to five a level of its high track (sub + 3), at 0.6 of that
+        /// price (CardQualityExtraLevelCostFactor, cut to an int), all the steps or none, and takes the item the high
+        /// quality screen shows: its current level's (ExtraItems), for the ten steps too.
+        /// Stand-in price of a high track: 1000 silver a step (10 gold for types 1/11); only the
         /// affordable steps are done.
         /// </summary>
         private static Reply QualityUpCard(Player p, JsonArray prm)
@@ -341,6 +343,17 @@ namespace GameServer
                 int up = Math.Min(type >= 10 ? 10 : 1, 2 * c.Level - c.Quality);
                 if (up < 1 || !Pay(p, gold ? 0 : 1, up * (20 + 10 * (2 * c.Quality + up - 1)) / 2)) return Fail(NotAllowed);
                 c.Quality += up;
+                return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
+            }
+            if (sub < 3)
+            {
+                int now = c.Extra[sub], up = Math.Min(type >= 10 ? 10 : 1, Math.Min(c.Level, 5 * (c.Extra[sub + 3] + 1)) - now);
+                Item it = p.Items.Find(i => i.Type == ExtraItems[now / 10]);
+                int need = ExtraItemNums[now / 10][now % 10];
+                if (up < 1 || it == null || it.Num < need || !Pay(p, gold ? 0 : 1, (int)(up * (20 + 10 * (2 * now + up - 1)) / 2 * 0.6f)))
+                    return Fail(NotAllowed);
+                if ((it.Num -= need) <= 0) p.Items.Remove(it);
+                c.Extra[sub] += up;
                 return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
             }
             int steps = Math.Min(type >= 10 ? 10 : 1, gold ? p.Gold / 10 : p.Money / 1000);
@@ -709,7 +722,9 @@ namespace GameServer
 
         /// <summary>
         /// battle [1, 3, "", rank]: fights the player at that rank (5 action); a win over a better
-        /// rank swaps the ranks. Both get a battle mail whose com2 is the fight id (getfightrecord).
+        /// rank swaps the ranks. The defender gets a battle mail as ZALLARELMailUI reads it (type 1):
+        /// the challenger's name, com1 1 if he won ("成功挑战你", else "挑战你失败了"), com2 the fight
+        /// id (getfightrecord). The challenger gets none: the screen words a report for the defender only.
         /// Reply [[win, _, [action, silver, gold, honour, friend, exp], _, _, _, player], script].
         /// </summary>
         private static Reply Battle(GameState st, Player p, JsonArray prm)
@@ -742,8 +757,7 @@ namespace GameServer
             }
             int fid = st.NewFightId();
             st.Fights[fid] = Server.Json(script);
-            st.Mail(p, 1, 0, 0, win ? 1 : 0, fid, "You challenged " + e.ShownName, 0, 0);
-            st.Mail(e, 1, 0, 0, win ? 0 : 1, fid, p.ShownName + " challenged you", 0, 0);
+            st.Mail(e, 1, 0, 0, win ? 1 : 0, fid, p.ShownName, 0, 0);
             return Ok(J.A(J.A(win ? 1 : 0, 0, J.A(-5, money, 0, honour, 0, exp), 0, 0, 0, p.Row()), script));
         }
 
