@@ -484,14 +484,15 @@ public class ZALLARELArenaUI : ZALLARELBaseUI
             listLength = GambleEndID - GambleStartID + 1;
         // Page count rounds up. For example, 7 entries with 5 per page is 7 / 5 + 1 = 2 pages, and
         // 10 entries is exactly 2 pages. An empty list still counts as 1 page.
-        int listTail = listLength % ItemNumMax;
+        int pageItemNum = type < 2 ? ItemNumMax : GambleItemNumMax;
+        int listTail = listLength % pageItemNum;
         int listStat = 0;
         if (listTail == 0)
             listStat = 0;
         else
             listStat = 1;
         int PageNum = 1;
-        PageNum = listLength / ItemNumMax + listStat;
+        PageNum = listLength / pageItemNum + listStat;
         if (PageNum <= 0)
             PageNum = 1;
         // The page is clamped to between 1 and the page count. This is how the tab switches, which
@@ -501,8 +502,8 @@ public class ZALLARELArenaUI : ZALLARELBaseUI
         if (NowPageNum < 1)
             NowPageNum = 1;
         this.MaxPageNum = PageNum;
-        int startIndex = (int)((NowPageNum - 1) * ItemNumMax);
-        int endIndex = startIndex + ItemNumMax;
+        int startIndex = (int)((NowPageNum - 1) * pageItemNum);
+        int endIndex = startIndex + pageItemNum;
         if (type < 2)
         {
             UnityScript.Lang.Array item;
@@ -537,10 +538,9 @@ public class ZALLARELArenaUI : ZALLARELBaseUI
             for (I = 1; I <= GambleItemNumMax; I++)
             {
                 // Shop rows are shifted by GambleStartID into GambleItemNumArr. With start 6 and 3
-                // rows per slot, row 1 of page 1 reads index 6. Note that startIndex is computed
-                // from ItemNumMax, not GambleItemNumMax.
+                // rows per page, row 1 of page 1 reads index 6, the row GoGamble buys.
                 J = startIndex - 1 + I + GambleStartID;
-                if (J >= gambleNumLength)
+                if (J >= gambleNumLength || J > GambleEndID)
                 {
                     GambleItemList[I - 1].SetData(UIManager, null, null, string.Empty, -1);
                     continue;

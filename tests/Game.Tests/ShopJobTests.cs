@@ -18,6 +18,7 @@ public class ShopJobTests
     const string Friends = "FriendList UI/FriendList Panel/";
     const string Charge = "VIP UI/VIP UI Panel/Control/Recharge/Normal 01/Recharge Content/Back/Recharge UI/";
     const string InfoLabel = "Info UI/Info UI Panel/Stat Label";
+    const string Exchange = "Arena List UI/Arena List UI Panel/Content 03/";
     const string Money = "Top UI/Top Panel/Content/Money Label";
     const string Gold = "Top UI/Top Panel/Content/Gold Label";
 
@@ -108,11 +109,21 @@ public class ShopJobTests
         s.Game.Click("Down UI/Down Panel/Page 1 Content/Content/Main Page Btn");
         s.Game.Click(Main + "Arena Btn");
         s.Game.Click("Arena List UI/Arena List UI Panel/Background/Exchange List 02");
-        s.Game.Click("Arena List UI/Arena List UI Panel/Content 03/Element 01/Buy Btn");
+        s.Game.Click(Exchange + "Element 01/Buy Btn");
         Assert.Equal(2, Sent(s, 19));
         Assert.Equal(100, Server(s).Honour);
         Assert.Equal(cards + 1, Server(s).Cards.Count);
         Assert.Equal(cards + 1, s.Manager.PlayerNet.CardArr.length);
+
+        // Three rows a page: page 2's first row is the one its Buy Btn buys; page 3 holds the last row only.
+        s.Game.Click("Arena List UI/Arena List UI Panel/Control/Page/Down Btn");
+        Assert.Equal("4星材料卡碎片", s.Game.Text(Exchange + "Element 01/Name Label"));
+        Assert.Equal("50", s.Game.Text(Exchange + "Element 01/Value Label"));
+        s.Game.Click(Exchange + "Element 01/Buy Btn");
+        Assert.Equal(50, Server(s).Honour);
+        s.Game.Click("Arena List UI/Arena List UI Panel/Control/Page/Down Btn");
+        Assert.Equal("心法丹材料包", s.Game.Text(Exchange + "Element 01/Name Label"));
+        Assert.False(Game.Find(Exchange + "Element 02").activeSelf);
         NoExceptions();
     }
 
