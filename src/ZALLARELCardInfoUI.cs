@@ -663,10 +663,8 @@ public class ZALLARELCardInfoUI : ZALLARELBaseUI
 				if (skillid > -1)
 				{
 					// Built-in slot data sits at cdata[2] onward, so slot 1 reads cdata[2] and
-					// slot 2 reads cdata[3]. The index uses OnCheckSkillPos, not pos, so when
-					// called from the loop in SetCardInfoData every slot reads the value of the
-					// last checked slot.
-					int skillslot = RuntimeServices.UnboxInt32(cdata[2 + OnCheckSkillPos - 1]);
+					// slot 2 reads cdata[3].
+					int skillslot = RuntimeServices.UnboxInt32(cdata[2 + pos - 1]);
 					
                     UnityScript.Lang.Array skillcloc = new UnityScript.Lang.Array( new object[] {skillid, -1, OnCheckSkillPos, skillslot, 0, -1});
 					

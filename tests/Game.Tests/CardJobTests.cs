@@ -109,6 +109,9 @@ public class CardJobTests
         Assert.Equal(skill.Uid, card.SkillSlots[2]);
         Assert.Equal(skill.Uid, Convert.ToInt32(((Array)((Array)ClientCard(s, card.Uid)[10])[2])[7]));
         Assert.Equal("猛击", s.Game.Text(Info + "Content/Card Info 01/SkillInfo 03/Card Name Label"));
+        // The card's own skills keep their own level.
+        Assert.Equal("1 / 10", s.Game.Text(Info + "Content/Card Info 01/SkillInfo 01/LV Label"));
+        Assert.Equal("当前效果：效果110%", s.Game.Text(Info + "Content/Card Info 01/SkillInfo 02/AT Info Label"));
         Assert.True(Game.Find(Info + "SkillInfo/Control/Uninstall Btn").activeInHierarchy);
 
         s.Game.Click(Info + "SkillInfo/Control/Uninstall Btn");
