@@ -61,6 +61,15 @@ namespace Start
             return Obj(path);
         }
 
+        // A toggle button: its UIToggle on the object with the UIButton, as the scene holds it (ahead of the click listener
+        // the code adds, so a click flips the toggle before the handler reads it).
+        public GameObject Toggle(string path)
+        {
+            GameObject go = Button(path);
+            Add<UIToggle>(path);
+            return go;
+        }
+
         // ---- Unity's defaults for serialized fields ----
 
         static void Deserialize(object obj, int depth)

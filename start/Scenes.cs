@@ -225,6 +225,18 @@ namespace Start
                 s.Button(bag + "/" + bag + " Panel/Element/Go Btn");
             }
 
+            // The buttons the screens read as toggles (ZALLARELButtonUI.Toggle, looked up when the button is set up): the
+            // quality screens' ten-step All Btn on both their contents, and the map screen's auto sigil All Btn. The quality
+            // screens' panels are built with them, so they carry their UIPanel (CheckShow reads it).
+            foreach (string q in new[] { "Card CardQuality", "Card CardHighQuality" })
+            {
+                s.Add<UIPanel>(q + " UI/" + q + " Panel");
+                s.Toggle(q + " UI/" + q + " Panel/Content/All Btn");
+                s.Toggle(q + " UI/" + q + " Panel/Extra Content/All Btn");
+            }
+            s.Add<UIPanel>("World Map UI/World Map Panel");
+            s.Toggle("World Map UI/World Map Panel/Control/All Btn");
+
             // The guide's screens (ZALLARELGuideUI.UseUIArr: a guide step's UIBindID and a screen's help page are its index
             // there, to 20): the first guide's (GuideDataInfoInner flag 1: the main page's "副本", the stage list's first
             // stage, the map screen's node and fight); no step names the others plainly, and they stay empty.

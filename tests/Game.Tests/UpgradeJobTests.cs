@@ -103,6 +103,9 @@ public class UpgradeJobTests
         OpenCard(s, "女主角");
         s.Game.Click(PathOf(s.Manager.CardInfoUI.EnhanceButton));
         Assert.Equal("10", s.Game.Text(Quality + "Cost Label"));
+        s.Game.Click(PathOf(s.Manager.CardQualityUI.AllButton));
+        Assert.Equal("30", s.Game.Text(Quality + "Cost Label"));   // ten steps, to the top (2): 10 + 20
+        s.Game.Click(PathOf(s.Manager.CardQualityUI.AllButton));
 
         s.Game.Click(PathOf(s.Manager.CardQualityUI.DoButton));
         Card card = p.Cards.Single(c => c.Type == 11);
