@@ -98,11 +98,13 @@ namespace Start
             return null;
         }
 
-        // A click on the object at path: NGUI sends it OnClick (its UIEventListener hands it to the game's handler).
+        // A click on the object at path: NGUI sends it OnClick (its UIEventListener hands it to the game's handler). A
+        // disabled button takes none (the screen shows it greyed): the start prints "disabled: PATH" for it.
         public void Click(string path)
         {
             GameObject go = Shown(path);
-            go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            if (Array.Exists(go.GetComponents<UIButton>(), b => !b.isEnabled)) Console.WriteLine("disabled: " + path);
+            else go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             Settle();
         }
 

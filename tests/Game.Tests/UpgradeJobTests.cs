@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using GameServer;
 using Start;
@@ -67,6 +68,17 @@ public class UpgradeJobTests
 
     static bool Sent(Session s, int method) => s.ServerLog.ToString().Contains(" [" + method + ",");
 
+    // A click on a disabled button: the start takes none and says so.
+    static void ClickDisabled(Session s, string path)
+    {
+        TextWriter stdout = Console.Out;
+        var printed = new StringWriter();
+        Console.SetOut(printed);
+        try { s.Game.Click(path); }
+        finally { Console.SetOut(stdout); }
+        Assert.Contains("disabled: " + path, printed.ToString());
+    }
+
     // ---- the jobs ----
 
     [Fact]
@@ -76,6 +88,8 @@ public class UpgradeJobTests
         OpenCard(s, "女主角");
         s.Game.Click(PathOf(s.Manager.CardInfoUI.UpdateButton));
         ZALLARELCardUpdateUI ui = s.Manager.CardUpdateUI;
+        ClickDisabled(s, PathOf(ui.DoButton));
+        Assert.False(Sent(s, 3));
         for (int i = 0; i < 2; i++)
         {
             s.Game.Click(PathOf(ui.CostCardSelectButtonArr[i]));
@@ -341,7 +355,7 @@ public class UpgradeJobTests
         s.Game.Click(PathOf(ui.AutoButton));
 
         Assert.Equal(1, ui.LeftNum);
-        s.Game.Click(PathOf(ui.DoButton));
+        ClickDisabled(s, PathOf(ui.DoButton));
         Assert.False(Sent(s, 28));
         Assert.Equal(5, p.Cards.Count(c => c.Type == 2));
     }
@@ -365,7 +379,7 @@ public class UpgradeJobTests
         Assert.StartsWith("150 / ", s.Game.Text("Top UI/Top Panel/Content/Action Label"));
 
         s.Game.Click("Prop UI/Prop UI Panel/Background/Fragment UI Tex 01");
-        s.Game.Click(BagButton(s.Manager.FragmentUI.ListObject, "Buy Btn 13103"));
+        ClickDisabled(s, BagButton(s.Manager.FragmentUI.ListObject, "Buy Btn 13103"));
         Assert.DoesNotContain("[12,[1,13103", s.ServerLog.ToString());
         Assert.Equal(4, p.Items.Single(i => i.Type == 13103).Num);
     }
