@@ -320,6 +320,16 @@ namespace GameServer
             new[] { 10, 10, 10, 10, 10, 12, 12, 12, 12, 15 }, new[] { 15, 15, 15, 15, 15, 15, 15, 15, 15, 20 },
             new[] { 20, 20, 20, 20, 20, 20, 20, 20, 20, 20 }, new[] { 30, 30, 30, 30, 30, 30, 30, 30, 35, 35 },
             new[] { 40, 40, 40, 40, 40, 50, 50, 50, 60, 60 } };
+        // The high tracks' items by level (a rank is a level: RankLen 1; the client's ItemCardQualityCostHigh, the same for
+        // the three tracks and the five classes but for the class's own ids: class c has 100 * c + 101..104 for 101..104):
+        // the ids four levels each (level 16 too takes the last), their counts two levels each.
+        private static readonly int[][] HighItems = { new[] { 1, 101 }, new[] { 1, 101, 102 }, new[] { 101, 102, 103 }, new[] { 102, 103, 104 } };
+        private static readonly int[][] HighItemNums = { new[] { 5, 2 }, new[] { 10, 3 }, new[] { 20, 5, 2 }, new[] { 20, 8, 3 }, new[] { 12, 6, 5 },
+            new[] { 17, 8, 7 }, new[] { 14, 12, 12 }, new[] { 18, 15, 15 }, new[] { 50, 45, 15 } };
+        // A card's class (the client's CardDataInfoInner.2.cs ClassID): the five in turn by threes of its id in the hundred
+        // (x01-x03 0, x04-x06 1, ..., x16-x18 0 again), but for these.
+        private static readonly Dictionary<int, int> Classes = new Dictionary<int, int> { { 4, 2 }, { 8, 1 }, { 10, 4 }, { 11, 1 }, { 13, 2 },
+            { 14, 0 }, { 16, 4 }, { 17, 1 }, { 3004, 0 } };
 
         /// <summary>
         /// qualityupcard [type, num, id, sub]: type 0/1 one step, 10/11 ten steps; sub -1 the main
@@ -328,9 +338,11 @@ namespace GameServer
         /// a quality level each step, silver for types 0/10, gold for 1/11), all the steps or none.
         /// An extra track goes up to the card's level and to five a level of its high track (sub + 3), at 0.6 of that
         /// price (CardQualityExtraLevelCostFactor, cut to an int), all the steps or none, and takes the item the high
-        /// quality screen shows: its current level's (ExtraItems), for the ten steps too.
-        /// Stand-in price of a high track: 1000 silver a step (10 gold for types 1/11); only the
-        /// affordable steps are done.
+        /// quality screen shows: its current level's (ExtraItems), for the ten steps too. A high track goes up to a fifth
+        /// of the card's level (CardQualityHighExtraLevelNum) and to a third of its extra track's level (sub - 3;
+        /// CardQualityHighExtraMainRequest), at ten times the quality price (CardQualityHighExtraLevelCostFactor), all the
+        /// steps or none, and takes the items its current level shows (HighItems, HighItemNums: the card's class's ids),
+        /// for the ten steps too.
         /// </summary>
         private static Reply QualityUpCard(Player p, JsonArray prm)
         {
@@ -345,20 +357,16 @@ namespace GameServer
                 c.Quality += up;
                 return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
             }
-            if (sub < 3)
-            {
-                int now = c.Extra[sub], up = Math.Min(type >= 10 ? 10 : 1, Math.Min(c.Level, 5 * (c.Extra[sub + 3] + 1)) - now);
-                Item it = p.Items.Find(i => i.Type == ExtraItems[now / 10]);
-                int need = ExtraItemNums[now / 10][now % 10];
-                if (up < 1 || it == null || it.Num < need || !Pay(p, gold ? 0 : 1, (int)(up * (20 + 10 * (2 * now + up - 1)) / 2 * 0.6f)))
-                    return Fail(NotAllowed);
-                if ((it.Num -= need) <= 0) p.Items.Remove(it);
-                c.Extra[sub] += up;
-                return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
-            }
-            int steps = Math.Min(type >= 10 ? 10 : 1, gold ? p.Gold / 10 : p.Money / 1000);
-            if (steps < 1) return Fail(NotAllowed);
-            if (gold) p.Gold -= 10 * steps; else p.Money -= 1000 * steps;
+            int now = c.Extra[sub], cls = Classes.TryGetValue(c.Type, out int k) ? k : (c.Type % 100 - 1) / 3 % 5;
+            int top = sub < 3 ? Math.Min(c.Level, 5 * (c.Extra[sub + 3] + 1)) : Math.Min(c.Level / 5, c.Extra[sub - 3] / 3);
+            int steps = Math.Min(type >= 10 ? 10 : 1, top - now);
+            int[] ids = sub < 3 ? new[] { ExtraItems[now / 10] } : HighItems[Math.Min(now / 4, 3)];
+            int[] nums = sub < 3 ? new[] { ExtraItemNums[now / 10][now % 10] } : HighItemNums[now / 2];
+            Item[] its = ids.Select(id => p.Items.Find(i => i.Type == (id > 100 ? id + 100 * cls : id))).ToArray();
+            if (steps < 1 || its.Where((it, n) => it == null || it.Num < nums[n]).Any()
+                || !Pay(p, gold ? 0 : 1, (int)(steps * (20 + 10 * (2 * now + steps - 1)) / 2 * (sub < 3 ? 0.6f : 10f))))
+                return Fail(NotAllowed);
+            for (int n = 0; n < its.Length; n++) if ((its[n].Num -= nums[n]) <= 0) p.Items.Remove(its[n]);
             c.Extra[sub] += steps;
             return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
         }

@@ -113,7 +113,13 @@ public class UpgradeJobTests
     [Fact]
     public void QualityUpPaysTheShownSilverOnBothQualityScreens()
     {
-        using var s = Start(out Player p, 5, (st, pl) => st.AddItem(pl, 0, 1));
+        using var s = Start(out Player p, 5, (st, pl) =>
+        {
+            st.AddItem(pl, 0, 1);
+            st.AddItem(pl, 301, 2);
+            Card w = st.AddCard(pl, 9, 0);
+            (w.Level, w.Extra[0], w.Extra[1]) = (5, 3, 3);
+        });
         OpenCard(s, "女主角");
         s.Game.Click(PathOf(s.Manager.CardInfoUI.EnhanceButton));
         Assert.Equal("10", s.Game.Text(Quality + "Cost Label"));
@@ -148,6 +154,23 @@ public class UpgradeJobTests
         s.Game.Click(Extra + "3/Do Btn");
         Assert.Equal(0, card.Extra[1]);
         Assert.Equal(100000 - 36, p.Money);
+
+        // A high track of a level 5 card whose extra tracks are at 3: ten times the quality price and its level's items (the
+        // start's five 2级心法丹, two of the card's class's 刺客心法丹1); the next track's items are short: refused.
+        s.Game.Click(HighQuality + "Card Select Btn");
+        s.Game.Click(Row(s, "白富美", true));
+        Assert.Equal("100", s.Game.Text(Extra + "5/Cost Label"));
+        Assert.Equal("[FFB90F]刺客心法丹1", s.Game.Text(Extra + "5/Item Tex 02/Name Label"));
+        Assert.Equal("2/2", s.Game.Text(Extra + "5/Item Tex 02/Value Label"));
+        s.Game.Click(Extra + "5/Do Btn");
+        Card high = p.Cards.Single(c => c.Type == 9);
+        Assert.Equal(1, high.Extra[3]);
+        Assert.Equal(100000 - 136, p.Money);
+        Assert.DoesNotContain(p.Items, i => i.Type == 1 || i.Type == 301);
+        Assert.Equal("1 / 1", s.Game.Text(Extra + "5/Quality Label"));
+        s.Game.Click(Extra + "6/Do Btn");
+        Assert.Equal(0, high.Extra[4]);
+        Assert.Equal(100000 - 136, p.Money);
         Assert.Empty(Engine.Exceptions);
     }
 
