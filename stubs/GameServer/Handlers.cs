@@ -353,7 +353,7 @@ namespace GameServer
             if (sub < 0)
             {
                 int up = Math.Min(type >= 10 ? 10 : 1, 2 * c.Level - c.Quality);
-                if (up < 1 || !Pay(p, gold ? 0 : 1, up * (20 + 10 * (2 * c.Quality + up - 1)) / 2)) return Fail(NotAllowed);
+                if (up < 1 || !Pay(p, gold ? 0 : 1, QualityPrice(c.Quality, up))) return Fail(NotAllowed);
                 c.Quality += up;
                 return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
             }
@@ -364,12 +364,15 @@ namespace GameServer
             int[] nums = sub < 3 ? new[] { ExtraItemNums[now / 10][now % 10] } : HighItemNums[now / 2];
             Item[] its = ids.Select(id => p.Items.Find(i => i.Type == (id > 100 ? id + 100 * cls : id))).ToArray();
             if (steps < 1 || its.Where((it, n) => it == null || it.Num < nums[n]).Any()
-                || !Pay(p, gold ? 0 : 1, (int)(steps * (20 + 10 * (2 * now + steps - 1)) / 2 * (sub < 3 ? 0.6f : 10f))))
+                || !Pay(p, gold ? 0 : 1, (int)(QualityPrice(now, steps) * (sub < 3 ? 0.6f : 10f))))
                 return Fail(NotAllowed);
             for (int n = 0; n < its.Length; n++) if ((its[n].Num -= nums[n]) <= 0) p.Items.Remove(its[n]);
             c.Extra[sub] += steps;
             return Ok(J.A(type, J.Int(prm, 1, -1), c.Uid, p.Row(), p.CardList(), p.SkillList(), p.ItemList()));
         }
+
+        // The client's quality price (CardDataInfo.GetQualityCost): 10 + 10 a level each step, from level now.
+        private static int QualityPrice(int now, int steps) { return steps * (20 + 10 * (2 * now + steps - 1)) / 2; }
 
         // The heroes' next forms (the client's CardDataInfoInner.2.cs RebornID).
         private static readonly Dictionary<int, int> Forms = new Dictionary<int, int> { { 110, 111 }, { 207, 208 }, { 307, 308 }, { 401, 402 } };

@@ -18,43 +18,11 @@ public class BattleJobTests
     const string Stage = "Stage Map UI/Stage Map Panel/";
     const string Reward = "Reward UI/Reward UI Panel/";
 
-    // A player the server stand-in already holds, with his nick set (no new account window) at that level.
-    static Player Holds(Session s, string name, int level)
-    {
-        Player p = s.Server.State.Create(name, GameTool.Md5Sum("secret"));
-        p.Nick = name;
-        p.Level = level;
-        return p;
-    }
-
-    // Plays the battle on screen at the fight screen's x2 speed (its Speed button) until done, the frames 0.1 s long.
-    static void Replay(Session s, Func<bool> done)
-    {
-        s.Game.Click("Fight UI/Fight UI Panel/Control/Speed Btn");
-        float step = Engine.FrameStep;
-        Engine.FrameStep = 0.1f;
-        try
-        {
-            Assert.True(s.Game.RunUntil(done, 1500), "the battle did not end");
-        }
-        finally
-        {
-            Engine.FrameStep = step;
-        }
-        s.Game.Settle();
-    }
-
-    static bool Shown(string path)
-    {
-        GameObject go = Game.Find(path);
-        return go != null && go.activeInHierarchy;
-    }
-
     // Logs alice (level 17, the arena's level) on with bob in the arena list, and opens the arena from the main page.
     static Player OpenArena(Session s)
     {
-        Holds(s, "bob", 1);
-        Player alice = Holds(s, "alice", 17);
+        s.Holds("bob", 1);
+        Player alice = s.Holds("alice", 17);
         s.LogOn("alice");
         s.Game.Click(Main + "Arena Btn");
         return alice;
@@ -84,16 +52,16 @@ public class BattleJobTests
 
         s.Game.Click(Row1 + "Fight Btn");
         Assert.True(s.Manager.FightUI.CheckShow());
-        Replay(s, () => Shown(Result));
+        s.Replay(() => Session.Shown(Result));
 
-        Assert.True(Shown(Result + "/Win"));
+        Assert.True(Session.Shown(Result + "/Win"));
         Assert.Equal("500", s.Game.Text(Result + "/Content/Money Get Info/Money Content Label"));
         Assert.Equal("1", s.Game.Text(ArenaTop + "Rank Label"));
         Assert.Equal("1 / 11", s.Game.Text(ArenaTop + "Info Label"));     // ten a day and the one bought
         Assert.Equal(1, alice.ArenaRank);
         Assert.Equal(95, alice.Action);
         s.Game.Click(Result + "/Control/Back Btn");
-        Assert.False(Shown(Result));
+        Assert.False(Session.Shown(Result));
         Assert.True(s.Manager.ArenaUI.CheckShow());
         Assert.Empty(Engine.Exceptions);
     }
@@ -139,7 +107,7 @@ public class BattleJobTests
     {
         const string FightInfo = "World Map UI/World Map Panel/Content/Fight Info Label";
         using var s = new Session();
-        Player alice = Holds(s, "alice", 1);
+        Player alice = s.Holds("alice", 1);
         s.LogOn("alice");
         OpenStageTitle(s);
         s.Game.Click(Stage + "Title/Do Btn");
@@ -149,7 +117,7 @@ public class BattleJobTests
         s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
         Assert.True(s.Manager.FightUI.CheckShow());
         s.Game.Click("Film UI/Film Panel/Skip Btn"); // the map's first fight opens on its first node's film (StoryInfo01)
-        Replay(s, () => s.Manager.RewardUI.CheckShow());
+        s.Replay(() => s.Manager.RewardUI.CheckShow());
         Assert.Equal("10", s.Game.Text(Reward + "Content/Exp Get Info/Exp Content Label"));
         Assert.Equal("120", s.Game.Text(Reward + "Content/Money Get Info/Money Content Label"));
         Assert.False(alice.Records.ContainsKey(1));
@@ -169,7 +137,7 @@ public class BattleJobTests
         foreach (string next in new[] { "北京深情的头目", "北京深情的第1战" })
         {
             s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
-            Replay(s, () => s.Manager.RewardUI.CheckShow());
+            s.Replay(() => s.Manager.RewardUI.CheckShow());
             s.Game.Click(Reward + "Control/Back Btn");
             Assert.Equal(next, s.Game.Text(FightInfo));
         }
@@ -181,7 +149,7 @@ public class BattleJobTests
     public void SweepOfAWonMapShowsItsReward()
     {
         using var s = new Session();
-        Player alice = Holds(s, "alice", 1);
+        Player alice = s.Holds("alice", 1);
         alice.Records[1] = new[] { 3, 1 };
         s.LogOn("alice");
         OpenStageTitle(s);
@@ -199,7 +167,7 @@ public class BattleJobTests
     public void SweepNeedsThreeStarsBelowVip3()
     {
         using var s = new Session();
-        Player alice = Holds(s, "alice", 1);
+        Player alice = s.Holds("alice", 1);
         alice.Records[1] = new[] { 2, 1 };
         s.LogOn("alice");
         OpenStageTitle(s);
@@ -244,27 +212,27 @@ public class BattleJobTests
         s.LogOn("alice");
         Guide guide = s.Manager.GuideUI.GameGuide;
         Assert.Equal(1, guide.GetUserServerFlag(0));
-        Assert.True(Shown(Help + "Content/Help UI 00"));
+        Assert.True(Session.Shown(Help + "Content/Help UI 00"));
 
         s.Game.Click(Help + "Close Btn");
-        Assert.True(Shown(Focus));
+        Assert.True(Session.Shown(Focus));
         Assert.StartsWith("欢迎进入困难模式的天朝仙境", s.Game.Text(Focus + "/Info Tex/Info Label"));
         s.Game.Click(Main + "Enter World Btn");
         s.Game.Click(Help + "Close Btn");
         Assert.StartsWith("呀，北京的路况", s.Game.Text(Focus + "/Info Tex/Info Label"));
         s.Game.Click("Stage Global UI/Stage Global Panel/Control/Stage List 01/Stage Btn 00");
-        Assert.False(Shown(Focus));
+        Assert.False(Session.Shown(Focus));
         s.Game.Click(Stage + "Stage List/Stage Element 01/Content/Select Btn");
         s.Game.Click(Stage + "Title/Do Btn");
         s.Game.Click(Help + "Close Btn");
-        Assert.True(Shown(Focus));
+        Assert.True(Session.Shown(Focus));
         Assert.StartsWith("嘻嘻，这点小困难", s.Game.Text(Focus + "/Info Tex/Info Label"));
         Assert.Equal(0, guide.GetUserServerFlag(1));
 
         s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
         Assert.Equal(1, guide.GetUserServerFlag(1));
         Assert.Equal(1, Convert.ToInt32(core.GetUserServerData(UserServerDataEnum.USERSERVER_DATA_GUIDE)[1]));
-        Assert.False(Shown(Focus));
+        Assert.False(Session.Shown(Focus));
         Assert.Empty(Engine.Exceptions);
     }
 }

@@ -14,37 +14,6 @@ public class FilmJobTests
     const string Film = "Film UI/Film Panel/";
     const string FilmLabel = Film + "Content/Info Tex/Info Label";
 
-    static Player Holds(Session s, string name, int level)
-    {
-        Player p = s.Server.State.Create(name, GameTool.Md5Sum("secret"));
-        p.Nick = name;
-        p.Level = level;
-        return p;
-    }
-
-    static bool Shown(string path)
-    {
-        GameObject go = Game.Find(path);
-        return go != null && go.activeInHierarchy;
-    }
-
-    // Plays the battle on screen at x2 speed, the frames 0.1 s long, until done.
-    static void Replay(Session s, Func<bool> done)
-    {
-        s.Game.Click("Fight UI/Fight UI Panel/Control/Speed Btn");
-        float step = Engine.FrameStep;
-        Engine.FrameStep = 0.1f;
-        try
-        {
-            Assert.True(s.Game.RunUntil(done, 1500), "the battle did not end");
-        }
-        finally
-        {
-            Engine.FrameStep = step;
-        }
-        s.Game.Settle();
-    }
-
     // The stage list's first stage, its first map's title, then the map screen (Do Btn).
     static void OpenFirstMap(Session s)
     {
@@ -65,23 +34,23 @@ public class FilmJobTests
     public void FirstFightOfAMapShowsItsFilmThenFights()
     {
         using var s = new Session();
-        Holds(s, "alice", 1);
+        s.Holds("alice", 1);
         s.LogOn("alice");
         OpenFirstMap(s);
         s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
 
         Assert.True(s.Manager.FightUI.CheckShow());
-        Assert.True(Shown("Film UI"));
+        Assert.True(Session.Shown("Film UI"));
         Assert.Equal("北京深情的第1战", s.Game.Text(FilmLabel));
         Assert.Equal("北京刀客", s.Game.Text(Film + "Content/Info Tex/Head Label"));
         Assert.True(s.Manager.BaseClass.battle.GetPause());
         s.Game.Click(Film + "Next Btn");
         Assert.Equal("击败外星人即可通关", s.Game.Text(FilmLabel));
         s.Game.Click(Film + "Skip Btn");
-        Assert.False(Shown("Film UI"));
+        Assert.False(Session.Shown("Film UI"));
         Assert.False(s.Manager.BaseClass.battle.GetPause());
 
-        Replay(s, () => s.Manager.RewardUI.CheckShow());
+        s.Replay(() => s.Manager.RewardUI.CheckShow());
         Assert.Empty(Engine.Exceptions);
     }
 
@@ -90,13 +59,13 @@ public class FilmJobTests
     public void AWonMapFightsWithoutItsFilm()
     {
         using var s = new Session();
-        Holds(s, "alice", 1).Records[1] = new[] { 1, 1 };
+        s.Holds("alice", 1).Records[1] = new[] { 1, 1 };
         s.LogOn("alice");
         OpenFirstMap(s);
         s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
 
         Assert.True(s.Manager.FightUI.CheckShow());
-        Assert.False(Shown("Film UI"));
+        Assert.False(Session.Shown("Film UI"));
         Assert.False(s.Manager.BaseClass.battle.GetPause());
     }
 
@@ -112,18 +81,18 @@ public class FilmJobTests
         story.SetStory((UnityScript.Lang.Array)core.ProcessJsonToArray(LitJson.JsonMapper.ToObject(
             "[[3,1,0,1,0,-1,0,0],[[0,0,0,[[-1,-1,-1,-1,\"外星人\",\"在北京深情击败外星人\"]]]],[]]")));
         s.Game.Settle();
-        Assert.True(Shown("Film UI"));
+        Assert.True(Session.Shown("Film UI"));
         Assert.Equal("在北京深情击败外星人", s.Game.Text(FilmLabel));
         Assert.Equal(1, story.GetStat());
 
         s.Game.Click(Film + "Next Btn");
-        Assert.False(Shown("Film UI"));
+        Assert.False(Session.Shown("Film UI"));
         Assert.Equal(3, story.GetStat());
         Assert.Equal(3, story.StoryResult);
 
         s.Manager.FilmUI.ShowFilm(1, 0, false, null);
         s.Game.Settle();
-        Assert.True(Shown("Film UI"));
+        Assert.True(Session.Shown("Film UI"));
         Assert.Equal("北京深情的第1战", s.Game.Text(FilmLabel));
         s.Game.Click(Film + "Next Btn");
         Assert.Equal("击败外星人即可通关", s.Game.Text(FilmLabel));
@@ -139,14 +108,14 @@ public class FilmJobTests
         const string Global = "World Global UI/World Global Panel/Content/";
         const string Back = "Top UI/Top Panel/Control/Back Btn";
         using var s = new Session();
-        Holds(s, "alice", 1);
+        s.Holds("alice", 1);
         s.LogOn("alice");
         s.Manager.UseStageMap = false;
 
         s.Game.Click(Main + "Enter World Btn");
         Assert.True(s.Manager.WorldGlobalUI.CheckShow());
         Assert.Equal("北京", s.Game.Text(Global + "Area Btn 01/Label"));
-        Assert.False(Shown(Global + "Area Btn 02"));
+        Assert.False(Session.Shown(Global + "Area Btn 02"));
         s.Game.Click(Global + "Area Btn 01");
         Assert.True(s.Manager.WorldAreaUI.CheckShow());
         Assert.Equal("外星人", s.Game.Text("World Area UI/World Area Panel/Stage List/Stage Element 01/Content/Name Label"));
@@ -173,7 +142,7 @@ public class FilmJobTests
     public void FightMapFightsNodeAfterNodeToTheMapWon()
     {
         using var s = new Session();
-        Player alice = Holds(s, "alice", 1);
+        Player alice = s.Holds("alice", 1);
         s.LogOn("alice");
         s.Manager.UseFightMap = true;
         OpenFirstMap(s);
@@ -182,11 +151,11 @@ public class FilmJobTests
         Assert.True(s.Manager.FightUI.CheckShow());
         Assert.Equal(1, StoryRequests(s));
         s.Game.Click(Film + "Skip Btn");
-        Replay(s, () => StoryRequests(s) == 2);
+        s.Replay(() => StoryRequests(s) == 2);
         Assert.False(alice.Records.ContainsKey(1));
-        Replay(s, () => s.Manager.RewardUI.CheckShow());
+        s.Replay(() => s.Manager.RewardUI.CheckShow());
         Assert.Equal(3, StoryRequests(s));
-        Assert.True(Shown("Reward UI/Reward UI Panel/Win"));
+        Assert.True(Session.Shown("Reward UI/Reward UI Panel/Win"));
         Assert.True(alice.Records.ContainsKey(1));
 
         s.Game.Click("Reward UI/Reward UI Panel/Control/Back Btn");
@@ -200,7 +169,7 @@ public class FilmJobTests
     public void FightMapWithNoCardPlacedSendsNoFight()
     {
         using var s = new Session();
-        foreach (Card c in Holds(s, "alice", 1).Cards) c.Pos = 0;
+        foreach (Card c in s.Holds("alice", 1).Cards) c.Pos = 0;
         s.LogOn("alice");
         s.Manager.UseFightMap = true;
         OpenFirstMap(s);

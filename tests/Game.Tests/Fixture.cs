@@ -46,6 +46,46 @@ public sealed class Session : IDisposable
         Game.Settle();
     }
 
+    // A player the server stand-in already holds, with his nick set (no new account window) at that level.
+    public GameServer.Player Holds(string name, int level)
+    {
+        GameServer.Player p = Server.State.Create(name, GameTool.Md5Sum("secret"));
+        p.Nick = name;
+        p.Level = level;
+        return p;
+    }
+
+    // Plays the battle on screen at the fight screen's x2 speed (its Speed button) until done, the frames 0.1 s long.
+    public void Replay(Func<bool> done)
+    {
+        Game.Click("Fight UI/Fight UI Panel/Control/Speed Btn");
+        float step = Engine.FrameStep;
+        Engine.FrameStep = 0.1f;
+        try
+        {
+            Assert.True(Game.RunUntil(done, 1500), "the battle did not end");
+        }
+        finally
+        {
+            Engine.FrameStep = step;
+        }
+        Game.Settle();
+    }
+
+    public static bool Shown(string path)
+    {
+        GameObject go = Game.Find(path);
+        return go != null && go.activeInHierarchy;
+    }
+
+    // What a second start of the game sends: the player's request (core.RequestServer's form values), without the
+    // first's session cookie.
+    public string SecondStart(string name, string command)
+    {
+        int session = 0;
+        return Server.Request(name, GameTool.Md5Sum("secret"), command, "[-1,-1]", ref session);
+    }
+
     public ZALLARELBaseUIManager Manager => GameObject.Find("Data Logic Root").GetComponent<ZALLARELBaseUIManager>();
 
     public void Dispose()

@@ -20,20 +20,12 @@ public class LoaderJobTests
         s.Game.Click(Session.Enter);
     }
 
-    // What a second start of the game sends: the same player's logon (core.RequestServer's form values), without the
-    // first's session cookie.
-    static string SecondStart(Session s, string name, string command)
-    {
-        int session = 0;
-        return s.Server.Request(name, GameTool.Md5Sum("secret"), command, "[-1,-1]", ref session);
-    }
-
     [Fact]
     public void ASecondLogOnKicksTheFirstClientWhichLogsOnAgain()
     {
         using var s = new Session();
         s.LogOn("alice");
-        SecondStart(s, "alice", "[1,null]");
+        s.SecondStart("alice", "[1,null]");
 
         s.Game.Click("MainPage UI/MainPage Panel/Control/Mailbox Btn");
         Assert.Contains("[[16,-10000],[]]", s.ServerLog.ToString());
@@ -115,8 +107,8 @@ public class LoaderJobTests
     public void ATakenOrBannedNickIsRefusedAndTheWindowStays()
     {
         using var s = new Session();
-        SecondStart(s, "carol", "[1,null]");
-        SecondStart(s, "carol", "[32,[\"Hero\",1]]");
+        s.SecondStart("carol", "[1,null]");
+        s.SecondStart("carol", "[32,[\"Hero\",1]]");
         EnterAsNewPlayer(s, "bob");
 
         s.Game.Type(NameSet, "Hero");

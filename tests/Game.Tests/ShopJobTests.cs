@@ -132,8 +132,7 @@ public class ShopJobTests
     public void MailClaimsAGiftAndReplaysAFightReport()
     {
         using var s = LogOn("alice", (st, p) => st.Players["bob"].Cards.ForEach(c => c.Level = 60), "bob");
-        int none = 0;
-        s.Server.Request("bob", GameTool.Md5Sum("secret"), "[15,[1,3,\"\",2]]", "[-1,-1]", ref none);
+        s.SecondStart("bob", "[15,[1,3,\"\",2]]");
         Assert.DoesNotContain(Server(s, "bob").Messages, m => m.Type == 1);     // no report to the challenger
         s.Game.Click(Main + "Mailbox Btn");
         Assert.Equal(Texts.INFOTEXT_MAIL_NAME_GIFT, s.Game.Text(Mail + "Content/Element 01/VIP Label"));
