@@ -182,10 +182,7 @@ public class ZALLARELTaskUI : ZALLARELBaseUI {
 			if (tempItemIndex >= playerTaskLen) {
 				TaskItemList[i - 1].SetData(UIManager, null, null);
 			} else {
-				// Rows are read by slot index i - 1, not by tempItemIndex, so every page shows the
-				// first TaskItemNumMax tasks; tempItemIndex only decides whether a row is shown or
-				// hidden.
-				tempHaveNewOne = TaskItemList[i - 1].SetData(UIManager, this.TaskInfo.TaskInfoArr[i - 1], AsArray(PlayerTaskDataArr[i - 1]));
+				tempHaveNewOne = TaskItemList[i - 1].SetData(UIManager, this.TaskInfo.TaskInfoArr[tempItemIndex], AsArray(PlayerTaskDataArr[tempItemIndex]));
 				if (tempHaveNewOne)
 					haveNewOne = true;
 				NowItemNum ++;
@@ -209,8 +206,8 @@ public class ZALLARELTaskUI : ZALLARELBaseUI {
 	public override void GetTask(GameObject button) {
 		var tempName = button.transform.parent.gameObject.name;
 		// Row objects are named "Element 01", "Element 02" and so on, so Substring(7) drops
-		// "Element" and keeps " 01"; the result is one-based, and "Element 03" gives index 2.
-		var objNum = UnityBuiltins.parseInt(tempName.Substring(7)) - 1;
+		// "Element" and keeps " 01"; the result is one-based, and "Element 03" gives row 2 of the page.
+		var objNum = (NowPageNum - 1) * TaskItemNumMax + UnityBuiltins.parseInt(tempName.Substring(7)) - 1;
 		var tempTaskInfo = this.TaskInfo.TaskInfoArr[objNum];
 		var tempTaskData = AsArray(PlayerTaskDataArr[objNum]);
 		var tempMaxNum = tempTaskInfo.MaxNum;

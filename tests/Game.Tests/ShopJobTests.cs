@@ -337,6 +337,25 @@ public class ShopJobTests
         NoExceptions();
     }
 
+    // Task page 2 lists the later tasks (6 to 9 of 9, five a page) and its claim takes the task shown.
+    [Fact]
+    public void TaskPageTwoShowsAndClaimsTheLaterTasks()
+    {
+        using var s = LogOn("alice", (st, p) =>
+        {
+            p.Used(35);
+            p.Counters[35] = 5;                                 // the 8th task, page 2 row 3
+            Gift(st, p, 12035, 200, 100, 3001);
+        });
+        s.Game.Click(Main + "Task Btn");
+        s.Game.Click("Task UI/Task UI Panel/Control/Page/Down Btn");
+        Assert.Equal("2 / 2", s.Game.Text("Task UI/Task UI Panel/Control/Page/Page Label"));
+        Assert.Equal("每日挑战汉子的证明并战斗5次", s.Game.Text(Task + "Element 03/Name Label"));
+        s.Game.Click(Task + "Element 03/Buy Btn");
+        Assert.Equal(100200, Server(s).Money);
+        NoExceptions();
+    }
+
     // A friend request for a name no player has is refused and the list stays empty; an empty name sends nothing.
     [Fact]
     public void FriendRequestForAnUnknownNameIsRefused()
