@@ -5,8 +5,8 @@ public partial class CardDataInfoInner {
     /// Fills the card table in place, each card in the slot of its own CardID, with ShowID and
     /// DataID equal to it too. 1 and 11 are the start cards (boy, girl); 2, 4, 7, 8 and 10 are
     /// heroes and 13, 14, 16 and 17 the story bosses (UsefulID 0 and 1, two skills each out of 1
-    /// to 10, classes 0 to 4 = 武者 仙术士 刺客 药师 祭祀); then the 5- and 6-star heroes (and the
-    /// 4-star forms of the 6-star ones) that the first commit's own tables name, and the 1 to 4
+    /// to 10, classes 0 to 4 = 武者 仙术士 刺客 药师 祭祀); then the 5- and 6-star heroes that the
+    /// first commit's own tables name, with the lower forms their card book pages hold, and the 1 to 4
     /// star experience cards 3001 to 3004 (UsefulID 2, no skill). CardData holds the base values a
     /// card uses until CardManager supplies its own. Every other slot keeps CardID -1 and is
     /// dropped.
@@ -523,7 +523,8 @@ public partial class CardDataInfoInner {
         // of the card book (BookDataInfoInner.cs) holds one hero's forms, e.g. 110, 111, 112 with
         // 111 "5星豆汁" and 112 "6星豆汁": so 110, 207, 307 and 401 are the 4-star forms of the
         // 6-star heroes, the 4-star hero cards the draws of GambleDataInfoInner.cs name (4, the first
-        // form of 白骨精, keeps its row above). No table names a class: each book page takes one of
+        // form of 白骨精, keeps its row above). A 5-star hero's page holds its 3- and 4-star forms the
+        // same way (e.g. 104, 105, 106 侃爷). No table names a class: each book page takes one of
         // the five in turn.
         SetPlainCard(3, "五好女婿", 5, 1, 0, 0);
         SetPlainCard(5, "白骨精", 5, 1, 1, 0);
@@ -532,40 +533,81 @@ public partial class CardDataInfoInner {
         SetPlainCard(12, "地铁勇士", 5, 1, 3, 0);
         SetPlainCard(15, "南翔小笼", 5, 1, 4, 0);
         SetPlainCard(18, "清口艺术家", 5, 1, 0, 0);
+        SetPlainCard(101, "摇滚青年", 3, 0, 0, 0);
+        SetPlainCard(102, "摇滚青年", 4, 0, 0, 0);
         SetPlainCard(103, "摇滚青年", 5, 0, 0, 0);
+        SetPlainCard(104, "侃爷", 3, 0, 1, 0);
+        SetPlainCard(105, "侃爷", 4, 0, 1, 0);
         SetPlainCard(106, "侃爷", 5, 0, 1, 0);
+        SetPlainCard(107, "豌豆黄", 3, 0, 2, 0);
+        SetPlainCard(108, "豌豆黄", 4, 0, 2, 0);
         SetPlainCard(109, "豌豆黄", 5, 0, 2, 0);
         SetPlainCard(110, "豆汁", 4, 0, 3, 0);
         SetPlainCard(111, "豆汁", 5, 0, 3, 0);
         SetPlainCard(112, "豆汁", 6, 0, 3, 0);
+        SetPlainCard(113, "相声演员", 3, 0, 4, 0);
+        SetPlainCard(114, "相声演员", 4, 0, 4, 0);
         SetPlainCard(115, "相声演员", 5, 0, 4, 0);
+        SetPlainCard(116, "北京烤鸭", 3, 0, 0, 0);
+        SetPlainCard(117, "北京烤鸭", 4, 0, 0, 0);
         SetPlainCard(118, "北京烤鸭", 5, 0, 0, 0);
+        SetPlainCard(201, "食神", 3, 2, 0, 0);
+        SetPlainCard(202, "食神", 4, 2, 0, 0);
         SetPlainCard(203, "食神", 5, 2, 0, 0);
+        SetPlainCard(204, "东山少爷", 3, 2, 1, 0);
+        SetPlainCard(205, "东山少爷", 4, 2, 1, 0);
         SetPlainCard(206, "东山少爷", 5, 2, 1, 0);
         SetPlainCard(207, "西关小姐", 4, 2, 2, 0);
         SetPlainCard(208, "西关小姐", 5, 2, 2, 0);
         SetPlainCard(209, "西关小姐", 6, 2, 2, 0);
+        SetPlainCard(210, "二十四味凉茶", 3, 2, 3, 0);
+        SetPlainCard(211, "二十四味凉茶", 4, 2, 3, 0);
         SetPlainCard(212, "二十四味凉茶", 5, 2, 3, 0);
+        SetPlainCard(213, "明炉烤乳猪", 3, 2, 4, 0);
+        SetPlainCard(214, "明炉烤乳猪", 4, 2, 4, 0);
         SetPlainCard(215, "明炉烤乳猪", 5, 2, 4, 0);
+        SetPlainCard(216, "蟠龙鳝", 3, 2, 0, 0);
+        SetPlainCard(217, "蟠龙鳝", 4, 2, 0, 0);
         SetPlainCard(218, "蟠龙鳝", 5, 2, 0, 0);
+        SetPlainCard(301, "火女", 3, 3, 0, 0);
+        SetPlainCard(302, "火女", 4, 3, 0, 0);
         SetPlainCard(303, "火女", 5, 3, 0, 0);
+        SetPlainCard(304, "棒棒", 3, 3, 1, 0);
+        SetPlainCard(305, "棒棒", 4, 3, 1, 0);
         SetPlainCard(306, "棒棒", 5, 3, 1, 0);
         SetPlainCard(307, "毛肚火锅", 4, 3, 2, 0);
         SetPlainCard(308, "毛肚火锅", 5, 3, 2, 0);
         SetPlainCard(309, "毛肚火锅", 6, 3, 2, 0);
+        SetPlainCard(310, "唐门", 3, 3, 3, 0);
+        SetPlainCard(311, "唐门", 4, 3, 3, 0);
         SetPlainCard(312, "唐门", 5, 3, 3, 0);
+        SetPlainCard(313, "小面", 3, 3, 4, 0);
+        SetPlainCard(314, "小面", 4, 3, 4, 0);
         SetPlainCard(315, "小面", 5, 3, 4, 0);
+        SetPlainCard(316, "巫峡神女", 3, 3, 0, 0);
+        SetPlainCard(317, "巫峡神女", 4, 3, 0, 0);
         SetPlainCard(318, "巫峡神女", 5, 3, 0, 0);
         SetPlainCard(401, "真汉子", 4, 4, 0, 0);
         SetPlainCard(402, "真汉子", 5, 4, 0, 0);
         SetPlainCard(403, "真汉子", 6, 4, 0, 0);
+        SetPlainCard(404, "铁骑", 3, 4, 1, 0);
+        SetPlainCard(405, "铁骑", 4, 4, 1, 0);
         SetPlainCard(406, "铁骑", 5, 4, 1, 0);
+        SetPlainCard(407, "人参娃娃", 3, 4, 2, 0);
+        SetPlainCard(408, "人参娃娃", 4, 4, 2, 0);
         SetPlainCard(409, "人参娃娃", 5, 4, 2, 0);
+        SetPlainCard(410, "冻梨", 3, 4, 3, 0);
+        SetPlainCard(411, "冻梨", 4, 4, 3, 0);
         SetPlainCard(412, "冻梨", 5, 4, 3, 0);
+        SetPlainCard(413, "酸菜", 3, 4, 4, 0);
+        SetPlainCard(414, "酸菜", 4, 4, 4, 0);
         SetPlainCard(415, "酸菜", 5, 4, 4, 0);
+        SetPlainCard(416, "冰雕", 3, 4, 0, 0);
+        SetPlainCard(417, "冰雕", 4, 4, 0, 0);
         SetPlainCard(418, "冰雕", 5, 4, 0, 0);
         // A hero's next form on its book page is what it advances to (ZALLARELCardRebornUI): the
-        // 4-star forms to the 5-star ones; the 6-star ones come from the combine recipes.
+        // 6-star heroes' 4-star forms to their 5-star ones; the 6-star ones come from the combine
+        // recipes.
         this.CardInfoArr[110].RebornID = 111;
         this.CardInfoArr[207].RebornID = 208;
         this.CardInfoArr[307].RebornID = 308;

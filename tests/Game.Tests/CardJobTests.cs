@@ -175,6 +175,28 @@ public class CardJobTests
         Assert.Empty(Engine.Exceptions);
     }
 
+    // Card book: every page of the five areas opens its info window on its first form and its second.
+    [Fact]
+    public void CardBookOpensEveryPageOnAllAreas()
+    {
+        using var s = new Session();
+        NewPlayer(s);
+        s.LogOn("alice");
+        s.Game.Click(Nav + "Book Btn");
+        for (int area = 1; area <= 5; area++)
+        {
+            s.Game.Click(Book + "Main Window/Control/Head/Area/Area Btn 0" + area);
+            for (int page = 1; page <= 6; page++)
+            {
+                s.Game.Click(Book + "Main Window/Content/Element 0" + page + "/Head Btn");
+                s.Game.Click(Book + "Info Window/Control/Element 02/Head Btn");
+                Assert.NotEqual("", s.Game.Text(Book + "Info Window/Content/Card Info/Card Name Label"));
+                s.Game.Click("Top UI/Top Panel/Control/Back Btn");
+            }
+        }
+        Assert.Empty(Engine.Exceptions);
+    }
+
     // ---- the rules they rest on ----
 
     // Formation on the fight map (the map screen of the manager's UseFightMap mode; the start's scene leaves it off): in
