@@ -200,14 +200,14 @@ namespace Start
             foreach (KeyValuePair<Type, string[]> ui in UIScripts())
                 foreach (string name in ui.Value)
                 {
-                    MonoBehaviour c = s.Script(ui.Key, "Data Logic Root");
+                    MonoBehaviour c = s.Script(ui.Key, "Data Logic Root/" + (name ?? ui.Key.Name));
                     FieldInfo uiName = ui.Key.GetField("UIName");
                     if (name != null && uiName != null) uiName.SetValue(c, name);
                 }
 
             // The bottom bar: its panel (CheckShow reads it) and its two pages (its SetObject shows the bar, and ShowUI
             // reads both, before it looks them up).
-            ZALLARELDownUI down = s.Obj("Data Logic Root").GetComponent<ZALLARELDownUI>();
+            ZALLARELDownUI down = Screen<ZALLARELDownUI>(s);
             s.Add<UIPanel>("Down UI/Down Panel");
             down.Page1Object = s.Obj("Down UI/Down Panel/Page 1 Content");
             down.Page2Object = s.Obj("Down UI/Down Panel/Page 2 Content");
@@ -241,18 +241,18 @@ namespace Start
             // there, to 20): the first guide's (GuideDataInfoInner flag 1: the main page's "副本", the stage list's first
             // stage, the map screen's node and fight); no step names the others plainly, and they stay empty.
             guide.UseUIArr = new ZALLARELBaseUI[21];
-            guide.UseUIArr[0] = s.Obj("Data Logic Root").GetComponent<ZALLARELMainPageUI>();
-            guide.UseUIArr[1] = s.Obj("Data Logic Root").GetComponent<ZALLARELStageGlobalUI>();
-            guide.UseUIArr[2] = s.Obj("Data Logic Root").GetComponent<ZALLARELWorldMapUI>();
+            guide.UseUIArr[0] = Screen<ZALLARELMainPageUI>(s);
+            guide.UseUIArr[1] = Screen<ZALLARELStageGlobalUI>(s);
+            guide.UseUIArr[2] = Screen<ZALLARELWorldMapUI>(s);
             // The top and bottom bars are no screens of their own (CommonUI: the guide checks a common screen's focus when
             // it shows, and a bar shown over a screen would take the focus off it).
-            s.Obj("Data Logic Root").GetComponent<ZALLARELTopUI>().CommonUI = false;
-            s.Obj("Data Logic Root").GetComponent<ZALLARELDownUI>().CommonUI = false;
+            Screen<ZALLARELTopUI>(s).CommonUI = false;
+            Screen<ZALLARELDownUI>(s).CommonUI = false;
 
             // The tower hub's entries (NL2DTDMainUI: the inspector's count and its three arrays): the five towers of the
             // TD table (TDDataInfoInner.2.cs: 0, 1, 2, 9, 10), then the money and the exp list; each entry's level gate is
             // CheckAction("Story", n) with the table index its RightDataInfoInner rule names (3 and 6 for the lists).
-            NL2DTDMainUI hub = s.Obj("Data Logic Root").GetComponent<NL2DTDMainUI>();
+            NL2DTDMainUI hub = Screen<NL2DTDMainUI>(s);
             hub.TDNumMax = 7;
             hub.InfoNumArr = new[] { 0, 1, 2, 9, 10, 3, 6 };
             hub.ActNumArr = new[] { 0, 1, 2, 9, 10, 3, 6 };
@@ -264,7 +264,7 @@ namespace Start
             // code holds none of it: slot 0 is the 30-RMB month card its order text names (OnCharge), the other prices are
             // plain ones at 10 gold a yuan (the VIP table counts charged gold: VIPDataInfo, VIP 1 at 10); pictures are
             // blank, texts empty.
-            NL2DVIPUI vip = s.Obj("Data Logic Root").GetComponent<NL2DVIPUI>();
+            NL2DVIPUI vip = Screen<NL2DVIPUI>(s);
             vip.ChargeInfo = new[] { 30, 10, 30, 50, 100, 200, 500, 1000 }
                 .Select(rmb => new ChargeShowInfo { RMB = rmb, Gold = 10 * rmb, Pic = new Texture2D(1, 1) }).ToArray();
             for (int i = 0; i < vip.VInfo.Length; i++)
@@ -273,8 +273,14 @@ namespace Start
             vip.ShowNumPic = Enumerable.Range(0, vip.VInfo.Length + 1).Select(k => new Texture2D(1, 1)).ToArray();
 
             // The map screen's area pictures (the inspector's array, one per area: SetEffectButton takes the map's area's).
-            s.Obj("Data Logic Root").GetComponent<ZALLARELWorldMapUI>().MapAreaPicArr =
+            Screen<ZALLARELWorldMapUI>(s).MapAreaPicArr =
                 Enumerable.Range(0, s.Obj("Info").GetComponent<StoryMapSet>().MaxAreaNum).Select(i => new Texture2D(1, 1)).ToArray();
+        }
+
+        // A screen script: on its own object under "Data Logic Root", named after its type.
+        static T Screen<T>(SceneBuilder s) where T : Component
+        {
+            return s.Obj("Data Logic Root/" + typeof(T).Name).GetComponent<T>();
         }
 
         // The card and skill objects the editor saved in the scene (made from the data by CardManager.RefreshCardObjectSet
@@ -379,9 +385,10 @@ namespace Start
             n.CritElement = s.Add<Renderer>(num + "/Crit").gameObject;
         }
 
-        // The screen scripts on "Data Logic Root": every ZALLAREL*UI / NL2D*UI screen of the build (the guide screen has
-        // its own object), one per manager field that holds that type; a type two fields hold (the tower's money and exp
-        // lists) gets one script per field, named (UIName) after it.
+        // The screen scripts under "Data Logic Root", each on its own object (so each its own page controller): every
+        // ZALLAREL*UI / NL2D*UI screen of the build (the guide screen has its own object), one per manager field that holds
+        // that type; a type two fields hold (the tower's money and exp lists) gets one script per field, named (UIName, and
+        // its object) after it.
         static IEnumerable<KeyValuePair<Type, string[]>> UIScripts()
         {
             var held = typeof(ZALLARELBaseUIManager).GetFields().Where(f => typeof(MonoBehaviour).IsAssignableFrom(f.FieldType))

@@ -89,6 +89,29 @@ public class CardJobTests
         Assert.Empty(Engine.Exceptions);
     }
 
+    // A card's Up/Down: from the formation (before any list was filled) and from the pack, they show the card before or
+    // after it in that list.
+    [Fact]
+    public void CardScreenUpAndDownShowTheNeighbouringCard()
+    {
+        using var s = new Session();
+        NewPlayer(s, 112);
+        s.LogOn("alice");
+        s.Game.Click(Nav + "Card Btn");
+        s.Game.Click(Pos + "Card Pos 03/Card Info/Head Btn");
+        Assert.Equal("女主角", s.Game.Text(Info + "Content/Card Info/Card Name Label"));
+        Assert.Empty(Engine.Exceptions);
+
+        s.Game.Click("Top UI/Top Panel/Control/Back Btn");
+        s.Game.Click(Nav + "CardPack Btn");
+        s.Game.Click(Row(s, "女主角") + "Head Btn");
+        s.Game.Click(Info + "Control/Down Btn");
+        Assert.Equal("豆汁", s.Game.Text(Info + "Content/Card Info/Card Name Label"));
+        s.Game.Click(Info + "Control/Up Btn");
+        Assert.Equal("女主角", s.Game.Text(Info + "Content/Card Info/Card Name Label"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
     // Skill equip: slot 3's Change opens the skill pack's pick; the picked skill is equipped in that slot. Uninstall sends
     // the unequip form (the skill with no card): the skill leaves the card.
     [Fact]
