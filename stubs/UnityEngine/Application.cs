@@ -247,7 +247,8 @@ namespace UnityEngine
         }
     }
 
-    // There is no Android: every call returns the default value.
+    // There is no Android: every call returns the default value, and a static Java object (UnityPlayer.currentActivity)
+    // is one such object.
     public class AndroidJavaObject : IDisposable
     {
         public AndroidJavaObject(string className, params object[] args)
@@ -265,6 +266,7 @@ namespace UnityEngine
 
         public FieldType GetStatic<FieldType>(string fieldName)
         {
+            if (typeof(FieldType) == typeof(AndroidJavaObject)) return (FieldType)(object)new AndroidJavaObject(fieldName);
             return default(FieldType);
         }
 

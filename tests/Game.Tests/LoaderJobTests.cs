@@ -124,6 +124,15 @@ public class LoaderJobTests
         Assert.NotNull(Game.Find("Load UI Root"));
     }
 
+    // The loader's More button calls the Android activity's "More" (none here): the click ends quietly.
+    [Fact]
+    public void TheLoadersMoreButtonCallsTheActivity()
+    {
+        using var s = new Session();
+        s.Game.Click("Load UI Root/More/More Button");
+        Assert.Empty(Engine.Exceptions);
+    }
+
     // Exit: the loader's back key opens its exit window, the game's Back on the main page its exit screen; Cancel
     // closes each, OK quits.
     [Fact]
