@@ -565,7 +565,7 @@ namespace GameServer
         /// story [ctype, mapID, node, posArr]: ctype -1 resets the map run; ctype%1000 == 0 fights
         /// the run's next node (the one after the save's [0][2] on this map, else the first) with the placed
         /// cards against their mirror images (strength 0.6 + 0.1 * (mapID % 10)); a win before the target node
-        /// (the map's last) keeps the run at it, a win at the target wins the map and ends the run;
+        /// (the map's last) keeps the run at it (the target in the map save's [3]), a win at the target wins the map and ends the run;
         /// ctype%1000 == 2 sweeps a map that has a record. Reply: [result [outcome 3 map won / 1 loss /
         /// 0 node won or reset, star, _, map, node, -1 (no TD row), 0, 0], action queue (one battle, type 3),
         /// rewards, save, player, cards, skills, records, special records, items].
@@ -603,6 +603,7 @@ namespace GameServer
                     if (outcome == 3) star = alive == placed.Count ? 3 : 2 * alive >= placed.Count ? 2 : 1;
                     change.Add(Win(p, map, node, star));
                     p.Save[0] = outcome == 0 ? J.A(0, map, node, 0, 0) : J.A(0, -1, -1, -1, -1);
+                    p.Save[1][3] = target;
                 }
             }
             else return Fail(Refused);
@@ -690,10 +691,22 @@ namespace GameServer
                 p.CardList(), p.SkillList(), p.RecordList(), p.SpecialRecordList(), p.ItemList()));
         }
 
-        /// <summary>storyset [main, sub, param]: keeps param under (main, sub) in the save's [6]; reply [.., .., .., [0, save], player].</summary>
+        /// <summary>
+        /// storyset [main, sub, param]: keeps param under (main, sub) in the save's [6]; reply [.., .., .., [0, save], player].
+        /// [0, 50, _] (the map screen's node skip, GoSkipFight) moves a run on past its next node as a won node fight does,
+        /// with no fight and no reward; past the run's last node (the map save's [3], kept by Story) the map is won (one star).
+        /// </summary>
         private static Reply StorySet(Player p, JsonArray prm)
         {
             int main = J.Int(prm, 0, 0), sub = J.Int(prm, 1, 0), param = J.Int(prm, 2, 0);
+            int map = J.Int((JsonArray)p.Save[0], 1, -1), node = J.Int((JsonArray)p.Save[0], 2, -1) + 1;
+            if (main == 0 && sub == 50 && map >= 0)
+            {
+                bool last = node >= J.Int((JsonArray)p.Save[1], 3, 0);
+                p.Save[0] = last ? J.A(0, -1, -1, -1, -1) : J.A(0, map, node, 0, 0);
+                if (last && !p.Records.ContainsKey(map)) p.Records[map] = new[] { 1, 0 };
+                if (last) p.Records[map][1]++;
+            }
             JsonArray sets = (JsonArray)p.Save[6];
             JsonArray entry = sets.OfType<JsonArray>().FirstOrDefault(e => J.Int(e, 0, -1) == main && J.Int(e, 1, -1) == sub);
             if (entry != null) entry[2] = param;

@@ -145,6 +145,34 @@ public class BattleJobTests
         Assert.Empty(Engine.Exceptions);
     }
 
+    // Issue 16: mid-run (above level 1) a node's Skip Btn passes the run's next node without a fight or reward; a skip of
+    // the last node wins the map.
+    [Fact]
+    public void NodeSkipMovesTheRunOnAndWinsTheMapAtItsLast()
+    {
+        const string Map = "World Map UI/World Map Panel/";
+        using var s = new Session();
+        Player alice = s.Holds("alice", 2);
+        s.LogOn("alice");
+        OpenStageTitle(s);
+        s.Game.Click(Stage + "Title/Do Btn");
+        s.Game.Click(Map + "Control/Fight Btn");
+        s.Game.Click("Film UI/Film Panel/Skip Btn");
+        s.Replay(() => s.Manager.RewardUI.CheckShow());
+        s.Game.Click(Reward + "Control/Back Btn");
+        Assert.Equal("北京深情的第2战", s.Game.Text(Map + "Content/Fight Info Label"));
+
+        foreach (string next in new[] { "北京深情的头目", "北京深情的第1战" })
+        {
+            s.Game.Click(Map + "Node List/Node 01");
+            s.Game.Click(Map + "Info/Skip Btn");
+            Assert.Equal(next, s.Game.Text(Map + "Content/Fight Info Label"));
+        }
+        Assert.Equal(100120, alice.Money);
+        Assert.True(alice.Records.ContainsKey(1));
+        Assert.Empty(Engine.Exceptions);
+    }
+
     [Fact]
     public void SweepOfAWonMapShowsItsReward()
     {
