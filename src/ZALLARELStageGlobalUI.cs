@@ -387,7 +387,7 @@ public class ZALLARELStageGlobalUI : ZALLARELBaseUI
 					if(objTitleBtn != null)
 						objTitleBtn.isEnabled = true;
 					
-					tempStat = UIManager.PlayerPackData.CheckStageMapStat(j, i);
+					tempStat = UIManager.PlayerPackData.CheckStageMapStat(UIManager.PlayerPackData.GetStageData(j, TypeID).ID, i);
 					
 					// A negative state past the first stage marks the first unplayed stage. It is
 					// hidden and the list scrolls to it. Stage 0 falls to the else branch instead,
@@ -609,8 +609,9 @@ public class ZALLARELStageGlobalUI : ZALLARELBaseUI
 		var name = button.name;
 		// Clone names are "Stage Btn 0N" or "Stage Btn NN", so skipping 10 characters leaves the
 		// list index. "Stage Btn 07" gives 7, but for i >= 10 "Stage Btn 12" leaves only "2",
-		// because the prefix there is one character shorter.
-		var mapId = int.Parse(name.Substring(10));
+		// because the prefix there is one character shorter. The stage map takes the stage's ID
+		// (the maps are filed under it: elite stages are 100 on), not its place in the list.
+		var mapId = UIManager.PlayerPackData.GetStageData(int.Parse(name.Substring(10)), TypeID).ID;
 		
 		UIManager.ShowUI("StageGlobalUI", false);
 		UIManager.StageMapUI.SetData(mapId, TypeID, -1);

@@ -161,7 +161,7 @@ public override void Refresh(){
 	MapTopContentList = MapContentList;
 	if(MapTopContentList==null)MapTopContentList= new Array();
 	
-	NowStageInfo=UIManager.PlayerPackData.GetStageData(NowStageID,NowType);
+	NowStageInfo=UIManager.PlayerPackData.MapInfoManager.StageContentArr[NowStageID];
 	if(NowStageInfo!=null){
 		UIManager.SetCompValue(String.Empty,NowStageInfo.Name,true,AreaNameLabel,"UILabel",true);
 		UIManager.SetCompValue(String.Empty,NowStageInfo.Describe,true,AreaInfoLabel,"UILabel",true);
@@ -411,7 +411,7 @@ public new virtual void SetData(int stageID,int type,int mapNum){
 	MapTopContentList = MapContentList;
 	if(MapTopContentList==null)MapTopContentList= new Array();
 	
-	NowStageInfo=UIManager.PlayerPackData.GetStageData(stageID,type);
+	NowStageInfo=UIManager.PlayerPackData.MapInfoManager.StageContentArr[stageID];
 
 	UIManager.SetCompValue(String.Empty,NowStageInfo.Name,true,AreaNameLabel,"UILabel",true);
 	UIManager.SetCompValue(String.Empty,NowStageInfo.Describe,true,AreaInfoLabel,"UILabel",true);

@@ -173,6 +173,32 @@ public class BattleJobTests
         Assert.Empty(Engine.Exceptions);
     }
 
+    // Issue 17: the elite list's stages open on their own maps (filed under the stage's id, 100 on): with 北京精英 won,
+    // the second, 上海精英, lists its map, which is fought from its first node.
+    [Fact]
+    public void EliteStageListsItsMapsAndFightsOne()
+    {
+        const string FightInfo = "World Map UI/World Map Panel/Content/Fight Info Label";
+        using var s = new Session();
+        s.Holds("alice", 12).Records[200] = new[] { 3, 1 };
+        s.LogOn("alice");
+        s.Game.Click(Main + "Enter World Btn");
+        s.Game.Click("Stage Global UI/Stage Global Panel/Control/Type/Type Btn 02");
+        s.Game.Click("Stage Global UI/Stage Global Panel/Control/Stage List 02/Stage Btn 01");
+        Assert.Equal("0 / 3", s.Game.Text(Stage + "Control/Star Label"));
+        s.Game.Click(Stage + "Stage List/Stage Element 01/Content/Select Btn");
+        s.Game.Click(Stage + "Title/Do Btn");
+        Assert.Equal("上海精英的第1战", s.Game.Text(FightInfo));
+
+        s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
+        s.Replay(() => s.Manager.RewardUI.CheckShow());
+        s.Game.Click(Reward + "Control/Back Btn");
+        Assert.Equal("上海精英的第2战", s.Game.Text(FightInfo));
+        s.Game.Click("Top UI/Top Panel/Control/Back Btn");
+        Assert.Equal("上海精英", s.Game.Text(Stage + "Content/Area Name Label"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
     [Fact]
     public void SweepOfAWonMapShowsItsReward()
     {
