@@ -294,7 +294,7 @@ public class ZALLARELShopUI : ZALLARELBaseUI
 		UIManager.ShowUI("TopUI", true);
 	}
 
-	public override void GoCharge(GameObject button) { UIManager.VIPUI.ShowChargeUI(true); }
+	public override void GoCharge(GameObject button) { UIManager.InvokeUI("VIPUI"); UIManager.VIPUI.ShowChargeUI(true); }
 
 	// 綁定事件
 	public override void BindEvent()

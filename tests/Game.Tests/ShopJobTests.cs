@@ -187,6 +187,18 @@ public class ShopJobTests
         NoExceptions();
     }
 
+    // Issue 17: the shop's Recharge Btn opens the charge screen filled, as the main page's does.
+    [Fact]
+    public void ShopRechargeOpensTheFilledChargeScreen()
+    {
+        using var s = LogOn("alice");
+        s.Game.Click(Mall);
+        s.Game.Click("Shop UI/Shop UI Panel/Recharge Btn");
+        Assert.True(s.Manager.VIPUI.ChargeUIToggle.value);
+        Assert.Equal("10", s.Game.Text(Charge + "Recharge 02/Recharge Gift 01/Recharge Label"));
+        NoExceptions();
+    }
+
     [Fact]
     public void ChargePlacesAnOrderThatStaysUnpaid()
     {
