@@ -108,6 +108,19 @@ namespace Start
             Settle();
         }
 
+        // A drag of the object at path released on toPath's place, as NGUI does it: OnPress, the object moved there (its
+        // UIDragObject), OnDrag, OnPress false on the release.
+        public void Drag(string path, string toPath)
+        {
+            GameObject go = Shown(path);
+            Vector3 from = go.transform.position;
+            go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+            go.transform.position = Shown(toPath).transform.position;
+            go.SendMessage("OnDrag", (Vector2)(go.transform.position - from), SendMessageOptions.DontRequireReceiver);
+            go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+            Settle();
+        }
+
         // Text typed into the input at path (its UIInput, whose label shows it), or into the label there.
         public void Type(string path, string text)
         {

@@ -2,6 +2,7 @@
 // lines, since there is no screen:
 //   click PATH         a click on the object at PATH ("Load UI Root/Login/Enter Button")
 //   type PATH TEXT     TEXT typed into the input at PATH ("Load UI Root/Login/Input/Name Label")
+//   drag PATH TOPATH   the object at PATH dragged onto TOPATH's place and released
 //   key NAME           the key NAME pressed ("key Escape": Android's back key)
 //   show [all]         each shown label's path and text (all: the empty ones too)
 //   frames N           N more frames
@@ -32,7 +33,7 @@ namespace Start
             }
 
             Game game = Game.Boot(server, prefs);
-            Console.WriteLine("game started against " + game.Server + "; commands: click PATH, type PATH TEXT, key NAME, show [all], frames N, quit");
+            Console.WriteLine("game started against " + game.Server + "; commands: click PATH, type PATH TEXT, drag PATH TOPATH, key NAME, show [all], frames N, quit");
             while (!Engine.QuitRequested)
             {
                 if (!Console.IsInputRedirected) Console.Write("> ");
@@ -66,6 +67,9 @@ namespace Start
                     break;
                 case "type":
                     game.Type(SplitPath(rest, true, out text), text);
+                    break;
+                case "drag":
+                    game.Drag(SplitPath(rest, true, out text), SplitPath(text, false, out text));
                     break;
                 case "key":
                     game.Key(rest);

@@ -237,6 +237,12 @@ namespace Start
             s.Add<UIPanel>("World Map UI/World Map Panel");
             s.Toggle("World Map UI/World Map Panel/Control/All Btn");
 
+            // The fight map's six card places (ZALLARELFightMapUI.SetObject notes each CardPos button's place; a drag drops
+            // on the place within 60 of it, CheckChange): two rows of three, 200 apart (the saved layout is not in the code).
+            s.Add<UIPanel>("Fight Map UI/Fight Map UI Panel");
+            for (int i = 1; i <= 6; i++)
+                s.Button("Fight Map UI/Fight Map UI Panel/Content/CardPos Btn 0" + i).transform.localPosition = new Vector3(200 * ((i - 1) % 3) - 200, i <= 3 ? 100 : -100, 0);
+
             // The guide's screens (ZALLARELGuideUI.UseUIArr: a guide step's UIBindID and a screen's help page are its index
             // there, to 20): the first guide's (GuideDataInfoInner flag 1: the main page's "副本", the stage list's first
             // stage, the map screen's node and fight); no step names the others plainly, and they stay empty.

@@ -177,18 +177,16 @@ public class CardJobTests
 
     // ---- the rules they rest on ----
 
-    // Formation on the fight map (the map screen of the manager's UseFightMap mode; the start's scene leaves it off): in
-    // a run left part way, a card dragged onto another position takes it, and that card takes its old one.
+    // Formation on the fight map (the map screen of the manager's UseFightMap mode, the start's --map fight): in a run left
+    // part way, a card dragged onto another place takes it, and that card takes its old one; one dropped on its own stays.
     [Fact]
     public void FightMapDragSwapsTwoPositions()
     {
         using var s = new Session();
         GameServer.Player p = NewPlayer(s);
-        GameServer.Card second = p.Cards.Single(c => c.Pos == 2);
-        second.Type = 111;
         p.Save[0] = GameServer.J.A(0, 1, 0, 0, 0);     // map 1, node 0 fought
         s.LogOn("alice");
-        GameServer.Card first = p.Cards.Single(c => c.Pos == 1);
+        GameServer.Card first = p.Cards.Single(c => c.Pos == 1), third = p.Cards.Single(c => c.Pos == 3);
         s.Manager.UseFightMap = true;
         s.Game.Click("MainPage UI/MainPage Panel/Control/Enter World Btn");
         s.Game.Click("Stage Global UI/Stage Global Panel/Control/Stage List 01/Stage Btn 00");
@@ -196,19 +194,17 @@ public class CardJobTests
         s.Game.Click("Stage Map UI/Stage Map Panel/Title/Do Btn");
         Assert.True(s.Manager.FightMapUI.CheckShow());
         s.Game.Click(FightMap + "Control/Fight Pause Btn");     // the next fight waits
-        Assert.Equal("豆汁", s.Game.Text(FightMap + "Content/CardPos Btn 02/Card Name Label"));
+        string card1 = FightMap + "Content/CardPos Btn 01", card3 = FightMap + "Content/CardPos Btn 03";
+        Assert.Equal("女主角", s.Game.Text(card3 + "/Card Name Label"));
 
-        // NGUI's drag: pressed, moved onto position 2, released.
-        GameObject card1 = Game.Find(FightMap + "Content/CardPos Btn 01");
-        card1.SendMessage("OnPress", true);
-        card1.transform.localPosition = Game.Find(FightMap + "Content/CardPos Btn 02").transform.localPosition;
-        card1.SendMessage("OnDrag", Vector2.zero);
-        card1.SendMessage("OnPress", false);
-        s.Game.Settle();
+        s.Game.Drag(card1, card1);
+        Assert.Equal(0, Posts(s, 4));
+        s.Game.Drag(card1, card3);
 
-        Assert.Equal((2, 1), (first.Pos, second.Pos));
-        Assert.Equal("豆汁", s.Game.Text(FightMap + "Content/CardPos Btn 01/Card Name Label"));
-        Assert.Equal("男主角", s.Game.Text(FightMap + "Content/CardPos Btn 02/Card Name Label"));
+        Assert.Equal((3, 1), (first.Pos, third.Pos));
+        Assert.Equal(1, Posts(s, 4));
+        Assert.Equal("女主角", s.Game.Text(card1 + "/Card Name Label"));
+        Assert.Equal("男主角", s.Game.Text(card3 + "/Card Name Label"));
         Assert.Equal(0, Posts(s, 6));
         Assert.Empty(Engine.Exceptions);
     }
