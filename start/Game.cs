@@ -3,6 +3,7 @@
 // Frames/Settle run the engine's frame loop; Click, Type and Show stand for the screen.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 
@@ -121,13 +122,16 @@ namespace Start
             Settle();
         }
 
-        // Text typed into the input at path (its UIInput, whose label shows it), or into the label there.
+        // Text typed into the input at path (its UIInput, whose label shows it), or into the label there; a slider at path
+        // takes the text as its value (0 to 1). The slider is looked up first: a placeholder's GetComponent adds the type.
         public void Type(string path, string text)
         {
             GameObject go = Shown(path);
-            UIInput input = go.GetComponent<UIInput>();
-            UILabel label = go.GetComponent<UILabel>();
-            if (input != null) input.value = text;
+            UISlider[] slider = go.GetComponents<UISlider>();
+            UIInput input = slider.Length > 0 ? null : go.GetComponent<UIInput>();
+            UILabel label = slider.Length > 0 ? null : go.GetComponent<UILabel>();
+            if (slider.Length > 0) slider[0].value = float.Parse(text, CultureInfo.InvariantCulture);
+            else if (input != null) input.value = text;
             else if (label != null) label.text = text;
             else throw new ArgumentException("no input or label at " + path);
             Settle();
@@ -140,13 +144,17 @@ namespace Start
             Settle();
         }
 
-        // Each shown label: its path and text (labels with no text only when all is true).
+        // Each shown label: its path and text (labels with no text only when all is true); each shown slider: its value.
         public List<KeyValuePair<string, string>> Show(bool all)
         {
             var list = new List<KeyValuePair<string, string>>();
             foreach (GameObject root in Roots())
+            {
                 foreach (UILabel label in root.GetComponentsInChildren<UILabel>())
                     if (all || !string.IsNullOrEmpty(label.text)) list.Add(new KeyValuePair<string, string>(PathOf(label.gameObject), label.text));
+                foreach (UISlider slider in root.GetComponentsInChildren<UISlider>())
+                    list.Add(new KeyValuePair<string, string>(PathOf(slider.gameObject), slider.value.ToString(CultureInfo.InvariantCulture)));
+            }
             return list;
         }
 

@@ -1,10 +1,10 @@
 // The start: the console program. It boots the game against the server stand-in and reads the player's input as typed
 // lines, since there is no screen:
 //   click PATH         a click on the object at PATH ("Load UI Root/Login/Enter Button")
-//   type PATH TEXT     TEXT typed into the input at PATH ("Load UI Root/Login/Input/Name Label")
+//   type PATH TEXT     TEXT typed into the input at PATH ("Load UI Root/Login/Input/Name Label"), or a slider's value
 //   drag PATH TOPATH   the object at PATH dragged onto TOPATH's place and released
 //   key NAME           the key NAME pressed ("key Escape": Android's back key)
-//   show [all]         each shown label's path and text (all: the empty ones too)
+//   show [all]         each shown label's path and text (all: the empty ones too), each shown slider's value
 //   frames N           N more frames
 //   quit
 // A PATH with spaces may be quoted; unquoted, the longest prefix of the line that names an object is the path.

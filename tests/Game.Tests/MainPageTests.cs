@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Start;
 using UnityEngine;
 using Xunit;
@@ -63,6 +64,24 @@ public class MainPageTests
         s.Game.Click(Control + "More Btn");
         s.Game.Click(Control + "Content/Function Btn");
         Assert.True(m.SetUI.CheckShow());
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    // The settings screen's volumes are sliders: a volume set there and taken (OK) is the one it shows next time.
+    [Fact]
+    public void SettingsKeepAVolumeSetOnItsSlider()
+    {
+        using var s = new Session();
+        s.LogOn("alice");
+        const string Music = "Set UI/Set Panel/Content/Music Slider";
+        s.Game.Click(Control + "More Btn");
+        s.Game.Click(Control + "Content/Function Btn");
+        Assert.Contains(new KeyValuePair<string, string>(Music, "1"), s.Game.Show(false));
+        s.Game.Type(Music, "0.3");
+        s.Game.Click("Set UI/Set Panel/Control/OK Btn");
+        Assert.False(s.Manager.SetUI.CheckShow());
+        s.Game.Click(Control + "Content/Function Btn");
+        Assert.Contains(new KeyValuePair<string, string>(Music, "0.3"), s.Game.Show(false));
         Assert.Empty(Engine.Exceptions);
     }
 
