@@ -1,9 +1,10 @@
 // The start: the console program. It boots the game against the server stand-in and reads the player's input as typed
 // lines, since there is no screen:
 //   click PATH         a click on the object at PATH ("Load UI Root/Login/Enter Button")
-//   type PATH TEXT     TEXT typed into the input at PATH ("Load UI Root/Login/Input/Name Label")
+//   type PATH TEXT     TEXT typed into the input at PATH ("Load UI Root/Login/Input/Name Label"), or a slider's value
+//   drag PATH TOPATH   the object at PATH dragged onto TOPATH's place and released
 //   key NAME           the key NAME pressed ("key Escape": Android's back key)
-//   show [all]         each shown label's path and text (all: the empty ones too)
+//   show [all]         each shown label's path and text (all: the empty ones too), each shown slider's value
 //   frames N           N more frames
 //   quit
 // A PATH with spaces may be quoted; unquoted, the longest prefix of the line that names an object is the path.
@@ -32,7 +33,7 @@ namespace Start
             }
 
             Game game = Game.Boot(server, prefs);
-            Console.WriteLine("game started against " + game.Server + "; commands: click PATH, type PATH TEXT, key NAME, show [all], frames N, quit");
+            Console.WriteLine("game started against " + game.Server + "; commands: click PATH, type PATH TEXT, drag PATH TOPATH, key NAME, show [all], frames N, quit");
             while (!Engine.QuitRequested)
             {
                 if (!Console.IsInputRedirected) Console.Write("> ");
@@ -66,6 +67,9 @@ namespace Start
                     break;
                 case "type":
                     game.Type(SplitPath(rest, true, out text), text);
+                    break;
+                case "drag":
+                    game.Drag(SplitPath(rest, true, out text), SplitPath(text, false, out text));
                     break;
                 case "key":
                     game.Key(rest);
