@@ -1124,6 +1124,9 @@ public class ZALLARELBaseUIManager : MonoBehaviour
 			if (KickUI && KickUI.CheckShow())
 				KickUI.ShowUI(false);
 			BaseClass.UIInitDone();
+			// The saved settings (film switch, volumes) are the guide data's flags, loaded just now.
+			GuideUI.GetAllSet();
+			GuideUI.ApplyAllSet();
 			// A story's talk lines are shown by the film screen (StoryCore.CheckTalkContent).
 			BaseClass.story.OnTalkFunc = FilmUI.ShowStoryTalk;
 			

@@ -134,6 +134,8 @@ public class ZALLARELSetUI : ZALLARELBaseUI
 	
 	private void BindEvent()
 	{
+		// No handler: the click flips its toggle, which OK reads.
+		FilmButton.InitButton(null);
 		OKButton.InitButton(OnCheck);
 		CloseButton.InitButton(DoClose);
 	}

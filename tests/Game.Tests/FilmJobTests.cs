@@ -69,6 +69,29 @@ public class FilmJobTests
         Assert.False(s.Manager.BaseClass.battle.GetPause());
     }
 
+    // The settings' Film Btn (always the film) is saved by OK and shown on the next opening; after a restart a won map's
+    // fight plays its film.
+    [Fact]
+    public void TheFilmSettingIsSavedAndAppliedAfterARestart()
+    {
+        const string Set = "Set UI/Set Panel/";
+        using var s = new Session();
+        s.Holds("alice", 1).Records[1] = new[] { 1, 1 };
+        s.LogOn("alice");
+        s.Game.Click(Main + "More Btn");
+        s.Game.Click(Main + "Content/Function Btn");
+        s.Game.Click(Set + "Content/Film Btn");
+        s.Game.Click(Set + "Control/OK Btn");
+        s.Game.Click(Main + "Content/Function Btn");
+        Assert.True(Game.Find(Set + "Content/Film Btn").GetComponent<UIToggle>().value);
+
+        s.Game = Game.Boot(s.Server.BaseUrl, s.Prefs);
+        s.LogOn("alice");
+        OpenFirstMap(s);
+        s.Game.Click("World Map UI/World Map Panel/Control/Fight Btn");
+        Assert.True(Session.Shown("Film UI"));
+    }
+
     // A story reply's talk action (StoryCore type 0: [back, left, right, mid, name, text]) is shown by the film screen
     // (the manager hands StoryCore.OnTalkFunc on to it): the story waits on it, Next lets it go on to its result. A
     // film shown after it runs line by line again.
