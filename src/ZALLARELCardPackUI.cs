@@ -4,8 +4,8 @@ using CompilerGenerated;
 
 /// <summary>
 /// The player's cards, listed through the shared ListUI. SetData shows the plain pack (with the
-/// area tab bar); SetModeData lets another screen pick one card: the pick, or null on back, is
-/// handed to that screen's callback.
+/// area tab bar); SetModeData lets another screen pick one card (or several, ModePickNum): the
+/// pick, or null on back, is handed to that screen's callback.
 /// </summary>
 [System.Serializable]
 public class ZALLARELCardPackUI : ZALLARELBaseUI
@@ -30,6 +30,10 @@ public class ZALLARELCardPackUI : ZALLARELBaseUI
 	public string ModeType = string.Empty;
 	[System.NonSerialized]
 	public mo ModeFunc;
+	//The rows a pick of several takes (the caller sets it after SetModeData; 0 picks one entry): the
+	//list's selection (GetPickArr) is handed on at each change, and the pick ends when it holds them
+	//all or on back.
+	public int ModePickNum;
 	
 	//-----------------------------------------------------
 	private void SetObject()
@@ -106,6 +110,7 @@ public class ZALLARELCardPackUI : ZALLARELBaseUI
 		ModeShowBack = showBack;
 		ModeType = uiType;
 		ModeFunc = func;
+		ModePickNum = 0;
 		
 		SetList(uiType,onselectID,param1,param2,onselectType,addTypeArr,subIDArr,auto);
 		FreshInfo();
@@ -152,7 +157,19 @@ public class ZALLARELCardPackUI : ZALLARELBaseUI
 		if (ModeFunc == null || dataArr == null || dataArr[0] == null)
 			return;
 		
-		DoPick((UnityScript.Lang.Array)dataArr[0]);
+		if (ModePickNum > 0 && UIManager.ListUI.SelectedDataDict.Count < ModePickNum)
+			ModeFunc(GetPickArr());
+		else
+			DoPick((ModePickNum > 0) ? GetPickArr() : (UnityScript.Lang.Array)dataArr[0]);
+	}
+	
+	//The list's selection, in the order picked.
+	public virtual UnityScript.Lang.Array GetPickArr()
+	{
+		UnityScript.Lang.Array pickArr = new UnityScript.Lang.Array();
+		foreach (UnityScript.Lang.Array entry in UIManager.ListUI.SelectedDataDict.Values)
+			pickArr.push(entry);
+		return pickArr;
 	}
 	
 	/// <summary>
@@ -183,7 +200,7 @@ public class ZALLARELCardPackUI : ZALLARELBaseUI
 	{
 		if (ModeFunc != null)
 		{
-			DoPick(null);
+			DoPick((ModePickNum > 0) ? GetPickArr() : null);
 			return;
 		}
 		

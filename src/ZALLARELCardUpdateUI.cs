@@ -47,7 +47,8 @@ public class ZALLARELCardUpdateUI : ZALLARELBaseUI
 	public UnityScript.Lang.Array CostCardDataArr;
 	public UnityScript.Lang.Array CostCardNumArr;
 	public UnityScript.Lang.Array CostCardIDArr;
-	public int OnSelectCostPosition = -1;
+	//The slots a pick fills: the one clicked, then the empty ones.
+	public UnityScript.Lang.Array CostPickPosArr;
 	
 	public int SumExp = 0;
 	public int UpLv = 1;
@@ -313,45 +314,54 @@ public class ZALLARELCardUpdateUI : ZALLARELBaseUI
 	}
 	
 	/// <summary>
-	/// Picks the card for cost slot pos from the pack; the target and the cards in the other slots
-	/// are left out of the list.
+	/// Picks the cards for cost slot pos and the empty slots from the pack (several rows, or All);
+	/// the target and the cards in the other slots are left out of the list.
 	/// </summary>
 	public override void SelectCostCard(int pos)
 	{
 		if (OnSelectCardData == null || pos < 0 || pos >= MaxCostCardNum)
 			return;
 		
-		OnSelectCostPosition = pos;
+		CostPickPosArr = new UnityScript.Lang.Array();
+		CostPickPosArr.push(pos);
+		for( int i = 0 ; i < MaxCostCardNum ; ++i )
+			if (i != pos && System.Convert.ToInt32(CostCardNumArr[i]) < 0)
+				CostPickPosArr.push(i);
 		
 		UIManager.ShowUI("CardUpdateUI",false);
 		
 		UIManager.InvokeUI("CardPackUI");
 		UIManager.CardPackUI.SetModeData("CardUpdateUI",true,"COSTLIST",OnSelectCardID,-1,-1,-1,SetCostTargetData,null,CostCardIDArr,false);
+		UIManager.CardPackUI.ModePickNum = CostPickPosArr.length;
 		UIManager.ShowUI("CardPackUI",true);
 	}
 	
 	/// <summary>
-	/// The pack's pick for OnSelectCostPosition; null (backed out) empties the slot.
+	/// The pack's pick, the rows selected in order, for the pick's slots (CostPickPosArr); the
+	/// slots left over (all, when backed out with none) are emptied.
 	/// </summary>
-	public override void SetCostTargetData(UnityScript.Lang.Array dataArr)
+	public override void SetCostTargetData(UnityScript.Lang.Array pickArr)
 	{
-		int index = OnSelectCostPosition;
+		// The back button is the pack's while its pick of several rows goes on.
+		if (UIManager.CardPackUI.ModeFunc == null)
+			UIManager.BindBackBtn(this,GoBack);
 		
-		UIManager.BindBackBtn(this,GoBack);
-		
-		if (index < 0 || index >= MaxCostCardNum)
-			return;
-		
-		CostCardDataArr[index] = dataArr;
-		CostCardNumArr[index] = -1;
-		CostCardIDArr[index] = -1;
-		
-		if (dataArr != null)
+		for( int k = 0 ; k < CostPickPosArr.length ; ++k )
 		{
-			UnityScript.Lang.Array cardData = (UnityScript.Lang.Array)dataArr[0];
-			UnityScript.Lang.Array cardAddData = (UnityScript.Lang.Array)cardData[9];
-			CostCardNumArr[index] = System.Convert.ToInt32(dataArr[2]);
-			CostCardIDArr[index] = System.Convert.ToInt32(cardAddData[9]);
+			int index = System.Convert.ToInt32(CostPickPosArr[k]);
+			UnityScript.Lang.Array dataArr = (k < pickArr.length) ? (UnityScript.Lang.Array)pickArr[k] : null;
+			
+			CostCardDataArr[index] = dataArr;
+			CostCardNumArr[index] = -1;
+			CostCardIDArr[index] = -1;
+			
+			if (dataArr != null)
+			{
+				UnityScript.Lang.Array cardData = (UnityScript.Lang.Array)dataArr[0];
+				UnityScript.Lang.Array cardAddData = (UnityScript.Lang.Array)cardData[9];
+				CostCardNumArr[index] = System.Convert.ToInt32(dataArr[2]);
+				CostCardIDArr[index] = System.Convert.ToInt32(cardAddData[9]);
+			}
 		}
 		
 		FreshCostData();

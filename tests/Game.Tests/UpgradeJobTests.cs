@@ -84,29 +84,28 @@ public class UpgradeJobTests
     [Fact]
     public void CardLevelUpSpendsTheCostCardsAndReachesTheLevelItShowed()
     {
-        using var s = Start(out Player p, 10, (st, pl) => { st.AddCard(pl, 3004, 0).Level = 21; st.AddCard(pl, 3004, 0).Level = 21; });
+        using var s = Start(out Player p, 10, (st, pl) => { for (int i = 0; i < 5; i++) st.AddCard(pl, 3004, 0).Level = 21; });
         OpenCard(s, "女主角");
         s.Game.Click(PathOf(s.Manager.CardInfoUI.UpdateButton));
         ZALLARELCardUpdateUI ui = s.Manager.CardUpdateUI;
         ClickDisabled(s, PathOf(ui.DoButton));
         Assert.False(Sent(s, 3));
-        for (int i = 0; i < 2; i++)
-        {
-            s.Game.Click(PathOf(ui.CostCardSelectButtonArr[i]));
-            s.Game.Click(Row(s, "4星经验卡", true));
-        }
-        Assert.Equal("经验 +160", s.Game.Text(Update + "Sum Exp Label"));
-        Assert.Equal("LV:1 -> 2 / 10", s.Game.Text(Update + "Level Label"));
+        // The pack's All takes the five exp cards of its six rows into the five slots: the pick is full and ends.
+        s.Game.Click(PathOf(ui.CostCardSelectButtonArr[0]));
+        s.Game.Click("List UI/List Panel/Item List/List Bottom/Page/All Btn");
+        Assert.True(ui.CheckShow());
+        Assert.Equal("经验 +400", s.Game.Text(Update + "Sum Exp Label"));
+        Assert.Equal("LV:1 -> 3 / 10", s.Game.Text(Update + "Level Label"));
 
         s.Game.Click(PathOf(ui.DoButton));
 
         Card card = p.Cards.Single(c => c.Type == 11);
-        Assert.Equal(2, card.Level);
-        Assert.Equal(160, card.Exp);
+        Assert.Equal(3, card.Level);
+        Assert.Equal(400, card.Exp);
         Assert.DoesNotContain(p.Cards, c => c.Type == 3004);
         Assert.DoesNotContain(3004, CardTypes(s));
-        Assert.Equal("LV:2 -> 2 / 10", s.Game.Text(Update + "Level Label"));
-        Assert.Equal("10 / 225", s.Game.Text(Update + "Card Info/Exp Bar/Exp Label"));
+        Assert.Equal("LV:3 -> 3 / 10", s.Game.Text(Update + "Level Label"));
+        Assert.Equal("25 / 300", s.Game.Text(Update + "Card Info/Exp Bar/Exp Label"));
         Assert.Empty(Engine.Exceptions);
     }
 
