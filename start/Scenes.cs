@@ -227,7 +227,7 @@ namespace Start
 
             // The buttons the screens read as toggles (ZALLARELButtonUI.Toggle, looked up when the button is set up): the
             // quality screens' ten-step All Btn on both their contents, the map screen's auto sigil All Btn, the settings' Film
-            // Btn. The quality screens' panels are built with them, so they carry their UIPanel (CheckShow reads it).
+            // Btn. The panels are built with them, so they carry their UIPanel (CheckShow reads it).
             foreach (string q in new[] { "Card CardQuality", "Card CardHighQuality" })
             {
                 s.Add<UIPanel>(q + " UI/" + q + " Panel");
@@ -236,6 +236,7 @@ namespace Start
             }
             s.Add<UIPanel>("World Map UI/World Map Panel");
             s.Toggle("World Map UI/World Map Panel/Control/All Btn");
+            s.Add<UIPanel>("Set UI/Set Panel");
             s.Toggle("Set UI/Set Panel/Content/Film Btn");
 
             // The guide's screens (ZALLARELGuideUI.UseUIArr: a guide step's UIBindID and a screen's help page are its index
