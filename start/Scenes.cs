@@ -226,8 +226,8 @@ namespace Start
             }
 
             // The buttons the screens read as toggles (ZALLARELButtonUI.Toggle, looked up when the button is set up): the
-            // quality screens' ten-step All Btn on both their contents, and the map screen's auto sigil All Btn. The quality
-            // screens' panels are built with them, so they carry their UIPanel (CheckShow reads it).
+            // quality screens' ten-step All Btn on both their contents, the map screen's auto sigil All Btn, the settings' Film
+            // Btn. The panels are built with them, so they carry their UIPanel (CheckShow reads it).
             foreach (string q in new[] { "Card CardQuality", "Card CardHighQuality" })
             {
                 s.Add<UIPanel>(q + " UI/" + q + " Panel");
@@ -236,6 +236,8 @@ namespace Start
             }
             s.Add<UIPanel>("World Map UI/World Map Panel");
             s.Toggle("World Map UI/World Map Panel/Control/All Btn");
+            s.Add<UIPanel>("Set UI/Set Panel");
+            s.Toggle("Set UI/Set Panel/Content/Film Btn");
 
             // The fight map's six card places (ZALLARELFightMapUI.SetObject notes each CardPos button's place; a drag drops
             // on the place within 60 of it, CheckChange): two rows of three, 200 apart (the saved layout is not in the code).
