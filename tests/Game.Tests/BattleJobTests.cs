@@ -145,7 +145,7 @@ public class BattleJobTests
         Assert.Empty(Engine.Exceptions);
     }
 
-    // Issue 16: mid-run (above level 1) a node's Skip Btn passes the run's next node without a fight or reward; a skip of
+    // Mid-run (above level 1) a node's Skip Btn passes the run's next node without a fight or reward; a skip of
     // the last node wins the map.
     [Fact]
     public void NodeSkipMovesTheRunOnAndWinsTheMapAtItsLast()
@@ -173,7 +173,7 @@ public class BattleJobTests
         Assert.Empty(Engine.Exceptions);
     }
 
-    // Issue 17: the elite list's stages open on their own maps (filed under the stage's id, 100 on): with 北京精英 won,
+    // The elite list's stages open on their own maps (filed under the stage's id, 100 on): with 北京精英 won,
     // the second, 上海精英, lists its map, which is fought from its first node.
     [Fact]
     public void EliteStageListsItsMapsAndFightsOne()

@@ -187,7 +187,7 @@ public class ShopJobTests
         NoExceptions();
     }
 
-    // Issue 17: the shop's Recharge Btn opens the charge screen filled, as the main page's does.
+    // The shop's Recharge Btn opens the charge screen filled, as the main page's does.
     [Fact]
     public void ShopRechargeOpensTheFilledChargeScreen()
     {
