@@ -31,8 +31,7 @@ public class ZALLARELCardPackUI : ZALLARELBaseUI
 	[System.NonSerialized]
 	public mo ModeFunc;
 	//The rows a pick of several takes (the caller sets it after SetModeData; 0 picks one entry): the
-	//list's selection (GetPickArr) is handed on at each change, and the pick ends when it holds them
-	//all or on back.
+	//pick ends, with the list's selection (GetPickArr), when it holds them all or on back.
 	public int ModePickNum;
 	
 	//-----------------------------------------------------
@@ -158,9 +157,9 @@ public class ZALLARELCardPackUI : ZALLARELBaseUI
 			return;
 		
 		if (ModePickNum > 0 && UIManager.ListUI.SelectedDataDict.Count < ModePickNum)
-			ModeFunc(GetPickArr());
-		else
-			DoPick((ModePickNum > 0) ? GetPickArr() : (UnityScript.Lang.Array)dataArr[0]);
+			return;
+		
+		DoPick((ModePickNum > 0) ? GetPickArr() : (UnityScript.Lang.Array)dataArr[0]);
 	}
 	
 	//The list's selection, in the order picked.

@@ -342,9 +342,7 @@ public class ZALLARELCardUpdateUI : ZALLARELBaseUI
 	/// </summary>
 	public override void SetCostTargetData(UnityScript.Lang.Array pickArr)
 	{
-		// The back button is the pack's while its pick of several rows goes on.
-		if (UIManager.CardPackUI.ModeFunc == null)
-			UIManager.BindBackBtn(this,GoBack);
+		UIManager.BindBackBtn(this,GoBack);
 		
 		for( int k = 0 ; k < CostPickPosArr.length ; ++k )
 		{
