@@ -618,14 +618,20 @@ namespace GameServer
             p.Money += money;
             AddPlayerExp(p, exp);
             foreach (Card c in p.Placed()) AddCardExp(c, 20);
-            if (star > 0 && p.Records.TryGetValue(map, out int[] rec))
+            if (star > 0) Record(p, map, star);
+            // A reward entry the reward window reads: [[kind, sub, amount], ...].
+            return J.A(J.A(J.A("MONEY", 0, money), J.A("DATA", 0, exp)));
+        }
+
+        /// <summary>A map won: its record's best star and its wins.</summary>
+        private static void Record(Player p, int map, int star)
+        {
+            if (p.Records.TryGetValue(map, out int[] rec))
             {
                 rec[0] = Math.Max(rec[0], star);
                 rec[1]++;
             }
-            else if (star > 0) p.Records[map] = new[] { star, 1 };
-            // A reward entry the reward window reads: [[kind, sub, amount], ...].
-            return J.A(J.A(J.A("MONEY", 0, money), J.A("DATA", 0, exp)));
+            else p.Records[map] = new[] { star, 1 };
         }
 
         // The TD stages' rewards, [index][stage] (TDDataInfoInner.2.cs TDNodeContentArr[].Money and .Exp).
@@ -704,8 +710,7 @@ namespace GameServer
             {
                 bool last = node >= J.Int((JsonArray)p.Save[1], 3, 0);
                 p.Save[0] = last ? J.A(0, -1, -1, -1, -1) : J.A(0, map, node, 0, 0);
-                if (last && !p.Records.ContainsKey(map)) p.Records[map] = new[] { 1, 0 };
-                if (last) p.Records[map][1]++;
+                if (last) Record(p, map, 1);
             }
             JsonArray sets = (JsonArray)p.Save[6];
             JsonArray entry = sets.OfType<JsonArray>().FirstOrDefault(e => J.Int(e, 0, -1) == main && J.Int(e, 1, -1) == sub);
