@@ -101,12 +101,11 @@ public class AudioManager : MonoBehaviour
 			sound.Stop();
 			sound.Play();
 
-			// An endtime of 0.1 seconds or less skips the wait, so the sound is stopped in the
-			// same frame it started.
+			// An endtime of 0.1 seconds or less skips the wait and lets the sound play to its end.
 			if(endtime > 0.1f) {
 				yield return new WaitForSeconds(endtime);
+				sound.Stop();
 			}
-			sound.Stop();
 		}
 	}
 
@@ -138,8 +137,9 @@ public class AudioManager : MonoBehaviour
 			if(pre != null) {
 				GameObject obj = (GameObject)GameObject.Instantiate(pre.gameObject);
 				trans = obj.transform;
-				// The new instance keeps Unity's "(Clone)" suffix, so a later Find by effectName
-				// misses it and each call adds another copy.
+				// The new instance is named after the effect, so a later Find by effectName
+				// reuses it.
+				obj.name = effectName;
 				obj.transform.parent = AudioInfo.EffectAudioTrans;
 			}
 			
@@ -296,9 +296,9 @@ public class AudioManager : MonoBehaviour
 		}
 		
 		AudioSource oldMusic = null;
-		// Replaying the current ID leaves oldMusic null, so the playing source is restarted rather
+		// Replaying a preset source leaves oldMusic null, so the playing source is restarted rather
 		// than destroyed.
-		if(typeID != PlayMusicID && PlayMusicAudio != null) {
+		if(PlayMusicAudio != null && PlayMusicAudio != AudioInfo.MusicInfoArr[typeID]) {
 			oldMusic = PlayMusicAudio;
 		}
 		
