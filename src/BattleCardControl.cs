@@ -181,7 +181,7 @@ public class BattleCardControl : MonoBehaviour
                 Battle.SecondPowerValues[1] = (Battle.SecondPowerValues[1] + AddDef);
             }
             // At zero health the card's remaining attack leaves the side total. NowPowerAttack
-            // itself is not cleared, so a second call at zero health subtracts it again.
+            // is then cleared, so a second call at zero health subtracts nothing more.
             if (HpControl.HP <= 0)
             {
                 if (CardPos < 7)
@@ -192,6 +192,7 @@ public class BattleCardControl : MonoBehaviour
                 {
                     Battle.SecondPowerValues[0] = (Battle.SecondPowerValues[0] - NowPowerAttack);
                 }
+                NowPowerAttack = 0;
             }
             NowPowerDefense = NowDefense;
         }
