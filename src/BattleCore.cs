@@ -375,6 +375,8 @@ public class BattleCore : MonoBehaviour {
 					ori = go.name;
 					go.name = fadego.name;
 					fadego.name = ori;
+					CardPosDict[go.name] = go;
+					CardPosDict[fadego.name] = fadego;
 				}
 				
 				if (cardControl) {
@@ -425,6 +427,8 @@ public class BattleCore : MonoBehaviour {
 					ori = go.name;
 					go.name = fadego.name;
 					fadego.name = ori;
+					CardPosDict[go.name] = go;
+					CardPosDict[fadego.name] = fadego;
 				}
 				
 				if (cardControl) {
