@@ -66,7 +66,7 @@ public class BattleGold : MonoBehaviour
         Direction = DestPosition - transform.localPosition;
 
         yield return new WaitForSeconds(LastTime);
-        OnAction = false;
+        CheckAction();
         yield return new WaitForSeconds(3 * LastTime);
 
         // The object may already be destroyed during the waits; Unity's overloaded bool checks
