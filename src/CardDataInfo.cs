@@ -211,10 +211,8 @@ public class CardDataInfo : MonoBehaviour {
 		public virtual int CountPackPower(Array cardPackArr){
 			if(cardPackArr == null) return 0;
 			if(cardPackArr.length < 1) return 0;
-				 // The result of CountPower is discarded and 0 is always returned, whatever the
-				 // pack holds.
-				 CountPower((Array)((Array)cardPackArr[0])); //start 0
-			return 0;
+				 // The power of the first card in the pack is returned.
+				 return CountPower((Array)((Array)cardPackArr[0])); //start 0
 		}
 
 		public virtual int CountPower(Array cardArr){ //有调用
