@@ -199,7 +199,7 @@ public partial class CardDataInfoInner : object
 		// run.
 		int saveLength = this.SaveCardInfoArr.Length;
 		CardInfoDict.Clear();
-		// Each area gets MaxCardUseTypeNum empty lists. These lists hold card positions, not
+		// Each area gets MaxCardUseTypeNum empty lists. These lists hold card slot IDs, not
 		// counts.
 		this.AreaCardNumArr = new Array(MaxAreaNum);
 		int j = 0;
@@ -219,9 +219,9 @@ public partial class CardDataInfoInner : object
 		i = 0;
 		while (i < saveLength)
 		{
-			int cardID = this.SaveCardInfoArr[i].CardID;
-			// Add throws on a repeated CardID, so saved entries must have unique CardIDs.
-			CardInfoDict.Add( cardID, this.SaveCardInfoArr[i] );
+			int slotID = this.SaveCardInfoArr[i].ID;
+			// Add throws on a repeated slot ID, so saved entries must have unique IDs.
+			CardInfoDict.Add( slotID, this.SaveCardInfoArr[i] );
 			if (
 				this.SaveCardInfoArr[i].AreaID > -1
 				&&
@@ -232,7 +232,7 @@ public partial class CardDataInfoInner : object
                 this.SaveCardInfoArr[i].UsefulID < this.MaxCardUseTypeNum
 				) 
 			{
-				((Array)((Array)this.AreaCardNumArr[this.SaveCardInfoArr[i].AreaID])[this.SaveCardInfoArr[i].UsefulID]).push( i );
+				((Array)((Array)this.AreaCardNumArr[this.SaveCardInfoArr[i].AreaID])[this.SaveCardInfoArr[i].UsefulID]).push( slotID );
 			}
 			i++;
 		}
@@ -350,8 +350,8 @@ public partial class CardDataInfoInner : object
 				// MaxCardNum (10000) or this throws. A duplicate CardID silently overwrites the
 				// earlier slot index.
 				this.CardIDDict[this.CardInfoArr[i].CardID] = i;
-				// The dictionary key here is the slot index i, not the CardID. CreateDataDict keys
-				// by CardID, so the two paths only agree when a card's CardID equals its slot.
+				// The dictionary key here is the slot index i, not the CardID. CreateDataDict also
+				// keys by the slot index stored in ID.
 				CardInfoDict.Add(i, this.CardInfoArr[i] );
 			}
 			else
@@ -398,7 +398,7 @@ public partial class CardDataInfoInner : object
 		// loads.
 		this.CardInfoArr = null;
 		// The kept entries are snapshotted in dictionary enumeration order. Later calls rebuild
-		// from this array through CreateDataDict, so the area lists there index into this order.
+		// from this array through CreateDataDict, whose area lists hold the slot IDs.
 		this.SaveCardInfoArr = new CardInfoContent[CardInfoDict.Count];
 		int tmpNum = 0;
 		foreach (KeyValuePair<int, CardInfoContent> kvp in CardInfoDict)
