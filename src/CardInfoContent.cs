@@ -182,9 +182,9 @@ public class CardInfoContent
 		if(type==7)
 			dVal=Mathf.FloorToInt(this.CardData.AttackFactor*10*rebornLvHp*CardDataInfo.CardRebornExtraLvAttackFactor);
 		if(type==8)
-			dVal=rebornLvHp;
+			dVal=rebornLvAttack;
 		if(type==9)
-			dVal=Mathf.FloorToInt(this.CardData.DefenseFactor*10*rebornLvHp*CardDataInfo.CardRebornExtraLvAttackFactor);
+			dVal=Mathf.FloorToInt(this.CardData.DefenseFactor*10*rebornLvAttack*CardDataInfo.CardRebornExtraLvAttackFactor);
 		if(type==10)
 			dVal=qualityLvHeal;
 		if(type==11)
