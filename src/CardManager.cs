@@ -20,8 +20,8 @@ public class CardManager : MonoBehaviour
     private UnityScript.Lang.Array _CardDataNameMap;
 
     /// <summary>
-    /// Returns null for an ID outside the set; an in-range slot left null by a skipped record is
-    /// not checked here.
+    /// Returns null for an ID outside the set, and for an in-range slot left null by a skipped
+    /// record.
     /// </summary>
     public virtual CardData GetCardData(int cardID)
     {
@@ -34,7 +34,7 @@ public class CardManager : MonoBehaviour
 
         GameObject cardObj = CardObjectSet[cardID];
 
-        CardData cardData = cardObj.GetComponent(typeof(CardData)) as CardData;
+        CardData cardData = cardObj != null ? cardObj.GetComponent(typeof(CardData)) as CardData : null;
 
         return cardData;
     }
@@ -68,6 +68,10 @@ public class CardManager : MonoBehaviour
     {
         foreach (GameObject obj in CardObjectSet)
         {
+            if (obj == null)
+            {
+                continue;
+            }
             obj.tag = TagName;
         }
 
