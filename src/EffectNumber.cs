@@ -94,8 +94,8 @@ public class EffectNumber : MonoBehaviour
         }
 
         // One slot per digit plus one trailing sign glyph, e.g. 345 gives floor(log10 345)=2, so 4
-        // slots. For 0, Log10 returns negative infinity, so the count is not valid.
-        int eleCount = (int)(2 + Mathf.Floor(Mathf.Log10(1.0f * absNum)));
+        // slots. 0 counts as one digit, so it gets 2 slots.
+        int eleCount = (int)(2 + Mathf.Floor(Mathf.Log10(1.0f * Mathf.Max(1, absNum))));
         float eleWidth = baseElement.transform.localScale.x * BattleClass.GameBaseClass.gameObject.transform.localScale.x;
         // Total width allows a 10% overlap between neighbours, e.g. 4 slots of width 1 gives 4 -
         // 0.3 = 3.7.
