@@ -49,7 +49,7 @@ public class LoadShowInfo : MonoBehaviour {
 
 		for (i=0;i<MaxLoadShowContentNum;i++)
 		{
-			if (LoadShowContentArr[i].HeadID < 0 && LoadShowContentArr[i].Content.Length <= 1)
+			if (LoadShowContentArr[i].HeadID < 0 && string.IsNullOrEmpty(LoadShowContentArr[i].Content[0]))
 			{
 				NowLoadedNum = i;
 				break;
