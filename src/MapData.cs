@@ -133,9 +133,10 @@ public class FilmContent
 	/// </summary>
 	public virtual void FreshData()
 	{
-		MaxNum = MaxTalkDataNum;
+		int maxLen = Math.Min(MaxTalkDataNum, TalkDataArr.Length);
+		MaxNum = maxLen;
 		int i;
-		for(i = 0;i < MaxTalkDataNum;i++)
+		for(i = 0;i < maxLen;i++)
 		{
 			if(TalkDataArr[i] != null && TalkDataArr[i].ID < 0)
 			{
