@@ -111,9 +111,11 @@ public class NL2DTDUI : ZALLARELBaseUI
             type2 = 0;
         else
             type2++;
+        if (type2 >= UIManager.PlayerPackData.TDInfoManager.TDStoryContentArr[MapNum].MaxTDNodeContentNum)
+            type2 = 0;
 
         // FreshData returns without touching any label if this index reaches MaxTDNodeContentNum,
-        // so a guess past the last node leaves the previous values on screen.
+        // so a guess past the last node starts again from the first node.
         FreshData(type2);
     }
 
