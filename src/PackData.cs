@@ -368,9 +368,8 @@ public class PackData : UnityEngine.MonoBehaviour {
             : GetRealData(pos);
         UnityScript.Lang.Array GetRealData(int _mPos) {
             int i = BattleCardIDArr[_mPos];
-            // i < 1 also treats the card at index 0 as missing, so a formation card stored first
-            // in the pack is not returned from a position lookup.
-            if (i < 1) return null;
+            // A negative index marks an empty formation slot.
+            if (i < 0) return null;
             object _mResult = CardPackBaseArr[i];
             if (!(_mResult is UnityScript.Lang.Array)) _mResult = Boo.Lang.Runtime.RuntimeServices.Coerce(_mResult, typeof(UnityScript.Lang.Array));
             return (UnityScript.Lang.Array)_mResult;
@@ -384,8 +383,8 @@ public class PackData : UnityEngine.MonoBehaviour {
             : GetRealData(pos);
         UnityScript.Lang.Array GetRealData(int _mPos) {
             int i = BattleCardIDArr[_mPos];
-            // Same as above: a card at pack index 0 reads as an empty slot.
-            if (i < 1) return null;
+            // Same as above: a negative index reads as an empty slot.
+            if (i < 0) return null;
             object _mResult = CardPackArr[i];
             if (!(_mResult is UnityScript.Lang.Array)) _mResult = Boo.Lang.Runtime.RuntimeServices.Coerce(_mResult, typeof(UnityScript.Lang.Array));
             return (UnityScript.Lang.Array)_mResult;
@@ -857,9 +856,8 @@ public class PackData : UnityEngine.MonoBehaviour {
     public virtual void FreshStageMapPackData() {
         float curTime = Time.time;
         // Map rebuilds within 0.01s of the last one are skipped. The stage and area builds share
-        // MapFreshTime, so building one right after the other can skip the second, which leaves it
-        // null.
-        if (MapFreshTime > 0.01f && (curTime - MapFreshTime) < 0.01f)
+        // MapFreshTime, so a build that has not run yet is never skipped.
+        if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(StageMapPackArr, null) && MapFreshTime > 0.01f && (curTime - MapFreshTime) < 0.01f)
             return;
         MapFreshTime = curTime;
         StageMapPackArr = new UnityScript.Lang.Array();
@@ -972,7 +970,7 @@ public class PackData : UnityEngine.MonoBehaviour {
 
     public virtual void FreshAreaMapArr() {
         float curTime = Time.time;
-        if (this.MapFreshTime > 0.01f && (curTime - MapFreshTime) < 0.01f)
+        if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(AreaMapPackArr, null) && this.MapFreshTime > 0.01f && (curTime - MapFreshTime) < 0.01f)
             return;
         MapFreshTime = curTime;
         AreaMapPackArr = new UnityScript.Lang.Array();
