@@ -149,9 +149,8 @@ public class PlayerDataInfoInner
 			// but it leaves part of the other tables as set here.
 			this.LevelUpExpArr[i] = 1000 * i;
 			// The float result is truncated toward zero, for example i = 10 gives (int)18.0 = 18
-			// and i = 61 gives (int)33.3 = 33. SetData() overwrites indices 0 to 60 only, so
-			// levels 61 to 101 keep this formula. This means the stamina at level 61 (33) is lower
-			// than at level 60 (120).
+			// and i = 61 gives (int)33.3 = 33. SetData() overwrites every index, holding levels
+			// 61 to 101 at the level 60 value (120), so this formula does not survive.
 			this.LevelUpActionArr[i] = ((int)(15 + 0.3f * i));
 			this.LeadershipLevelArr[i] = 10 + i;
 			// SetData() overwrites indices 0 to 15 only, so from index 16 on the value is the
@@ -460,9 +459,8 @@ public class PlayerDataInfoInner
 		// The last level, MaxLevelNum - 1, gets 99999999 instead of a value on the curve. It is
 		// far above the 2788070 at index 100.
 		this.LevelUpExpArr[101] = 99999999;
-		// Stamina by player level, written for indices 0 to 60 only. Index 0 is 0, index 1 is 50,
-		// and it rises by 1 or 2 per level up to 120 at index 60. Later indices keep the truncated
-		// formula from InitPlayerInfo.
+		// Stamina by player level. Index 0 is 0, index 1 is 50, and it rises by 1 or 2 per level
+		// up to 120 at index 60. Later indices stay flat at the index 60 value.
 		this.LevelUpActionArr[0] = 0;
 		this.LevelUpActionArr[1] = 50;
 		this.LevelUpActionArr[2] = 51;
@@ -524,6 +522,7 @@ public class PlayerDataInfoInner
 		this.LevelUpActionArr[58] = 118;
 		this.LevelUpActionArr[59] = 119;
 		this.LevelUpActionArr[60] = 120;
+		for (var i = 61; i < this.LevelUpActionArr.Length; i++) this.LevelUpActionArr[i] = this.LevelUpActionArr[60];
 		// Card experience curves for stars 1 to 6, levels 0 to 80. Each row follows k * (j - 1) *
 		// (j + 2) / 2 truncated to an int, where k is 75, 112.5, 150, 180, 210 and 240 for stars 1
 		// to 6. For example, star 1 at j = 3 gives 37.5 * 2 * 5 = 187.5, stored as 187. Star 0 and
