@@ -605,8 +605,7 @@ public class ResManager : MonoBehaviour
 	
 	public virtual string GetStat()
 	{
-		GetStat(true);
-		return null;
+		return GetStat(true);
 	}
 	
 	public virtual string GetStat(bool showProc)
