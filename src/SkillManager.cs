@@ -33,7 +33,7 @@ public class SkillManager : MonoBehaviour
 
         GameObject skillObj = SkillObjectSet[skillID];
 
-        SkillData skillData = skillObj.GetComponent(typeof(SkillData)) as SkillData;
+        SkillData skillData = skillObj != null ? skillObj.GetComponent(typeof(SkillData)) as SkillData : null;
 
         return skillData;
 
@@ -55,7 +55,7 @@ public class SkillManager : MonoBehaviour
     {
         foreach (GameObject obj in SkillObjectSet)
         {
-            obj.tag = TagName;
+            if (obj != null) obj.tag = TagName;
         }
 
         SaveSkillObjectSetFromTag();
