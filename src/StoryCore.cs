@@ -66,6 +66,7 @@ public class StoryCore
 	private int _StoryStat = -1;
 	private float _StoryStartTime;
 	private float _StoryTime;
+	private float _TickDelta;
 
 	private UnityScript.Lang.Array _ChangeArr;
 	private UnityScript.Lang.Array _ResultArr;
@@ -396,17 +397,17 @@ public class StoryCore
 			// counts as reached once both axes are within 10 units of it.
 			if(Mathf.Abs(nDelta.x) > 10) {
 				if(nDelta.x > 0) {
-					ActorPoint.x -= (Speed.x * UnityEngine.Time.deltaTime);
+					ActorPoint.x -= (Speed.x * _TickDelta);
 					nWalkDir = 2;
 				} else {
-					ActorPoint.x += (Speed.x * UnityEngine.Time.deltaTime);
+					ActorPoint.x += (Speed.x * _TickDelta);
 					nWalkDir = 6;
 				}
 			}
 
 			if(Mathf.Abs(nDelta.y) > 10) {
 				if(nDelta.y > 0) {
-					ActorPoint.y -= (Speed.y * UnityEngine.Time.deltaTime);
+					ActorPoint.y -= (Speed.y * _TickDelta);
 					// The direction codes combine the x and y motion. 2 and 6 are horizontal, 4 is
 					// vertical alone, and 1, 3, 5 and 7 are the diagonals.
 					if(nWalkDir == 0)
@@ -416,7 +417,7 @@ public class StoryCore
 					else
 						nWalkDir = 3;
 				} else {
-					ActorPoint.y += (Speed.y * UnityEngine.Time.deltaTime);
+					ActorPoint.y += (Speed.y * _TickDelta);
 					if(nWalkDir == 6)
 						nWalkDir = 7;
 					else if(nWalkDir == 2)
@@ -528,15 +529,18 @@ public class StoryCore
 	// Use this for initialization
 	public virtual void Start () {
 		_StoryStat = -1;
-		// The story is driven by this 0.1 s coroutine and not by Update, so Time.deltaTime in the
-		// walking code is the last frame's delta and not the 0.1 s tick.
+		// The story is driven by this 0.1 s coroutine and not by Update, so the walking code
+		// scales by the time elapsed between ticks.
 		StartCoroutine_Auto( TimeUpdate( 0.1f) );
 	}
 
 	public virtual IEnumerator TimeUpdate(float tick) {
 		
+		float nLastTick = Time.time;
 		while(true) {
 			yield return new WaitForSeconds(tick);
+			_TickDelta = Time.time - nLastTick;
+			nLastTick = Time.time;
 			DoUpdate();
 		}
 	}
