@@ -333,8 +333,8 @@ public class ZALLARELCardHighQualityUI : ZALLARELBaseUI
                 float cardEquip = BaseUI.UIManager.PlayerPackData.GetCardEquip(data);
                 int cardLv = (int)data[3];
                 var paramBase = (UnityScript.Lang.Array)paramData[10];
-                var paramSpeBase = (UnityScript.Lang.Array)paramBase[0];
-                var paramSpeData = (UnityScript.Lang.Array)paramBase[1];
+                var paramSpeBase = paramBase != null ? (UnityScript.Lang.Array)paramBase[0] : null;
+                var paramSpeData = paramBase != null ? (UnityScript.Lang.Array)paramBase[1] : null;
                 int lv = 0;
                 int nextQ = 0;
                 int nextMax = 0;
