@@ -843,7 +843,7 @@ public class ZALLARELCardInfo : object {
 				mgr.SetCompValue(string.Empty,empty4,true,ExpLabel,"UILabel",flag);
 				// Worked example: the table gives 1000 at level 5 and 1500 at level 6, and the
 				// card has 1200 exp. The label reads "200 / 300" and the slider gets 0.667.
-				float num18 = (float)(1 * num8) / (float)num9;
+				float num18 = (num9 > 0) ? (float)(1 * num8) / (float)num9 : 1f;
 				mgr.SetCompValue(0,num18,true,ExpSlider,"UISlider",flag);
 				int num19 = RuntimeServices.UnboxInt32(array4[1]);
 				int num20 = RuntimeServices.UnboxInt32(array[3]);
