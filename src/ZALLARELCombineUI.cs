@@ -772,7 +772,7 @@ public class ZALLARELCombineUI : ZALLARELBaseUI
             forbidtext=string.Empty+SelectedCombineData.Level+InfoText.GetInfo().INFOTEXT_COMBINE_NOTSHOW;
         }
         UIManager.SetCompValue(string.Empty,forbidtext,true,ForbidLabel,"UILabel",true);
-        if(NowLv>=SelectedCombineData.Level)
+        if(SelectedCombineData==null||NowLv>=SelectedCombineData.Level)
         {
             if(ForbidObject)
             {
