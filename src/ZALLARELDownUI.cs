@@ -259,7 +259,7 @@ public class ZALLARELDownUI : ZALLARELBaseUI
 		if (UIObject) {
 			// When the bar was hidden, or both pages share the same state, showing it resets to
 			// page 1 only.
-			if (tIsActive == false || Page1Object.activeInHierarchy == Page2Object.activeInHierarchy)
+			if (tIsActive == false || (Page1Object && Page2Object && Page1Object.activeInHierarchy == Page2Object.activeInHierarchy))
 				if (active) SetPageActive(true, false);
 		}
 	}
