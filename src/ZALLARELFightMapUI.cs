@@ -90,7 +90,7 @@ public class ZALLARELFightMapUI : ZALLARELBaseUI
 
         var contentPath = panelPath + "Content/";
         CardPosObject = UIManager.FindUIObject(UIObject, contentPath);
-        CardPosFadeObject = UIManager.FindUIObject(UIObject, contentPath + "/Fade");
+        CardPosFadeObject = UIManager.FindUIObject(UIObject, contentPath + "Fade");
         if (CardPosButtonList == null || CardPosButtonList.Length < 6)
             CardPosButtonList = new ZALLARELButtonUI[6];
         CardPosInfoList = new ZALLARELCardInfo[6];
