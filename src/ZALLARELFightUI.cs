@@ -418,9 +418,10 @@ public class ZALLARELFightUI : ZALLARELBaseUI
 		ShowScore();
 		ShowMapSpell();
 		int battlestat = Battle.GetStat();
-        // The current delay factor is saved each tick so the speed toggle can compare against it
-        // and restore it.
-        OrignFactor = Battle.DelayFactor;
+        // The current delay factor is saved each tick, unless the delay itself is sped up, so the
+        // speed toggle can compare against it and restore it.
+        if (TimeScaleMode || SpeedType != 3)
+            OrignFactor = Battle.DelayFactor;
 		if (Battle.FinalCast && Battle.FinalCastSkillData && FinalShowObject && FinalNameTex)
 		{
 			// Setup runs only when a panel is hidden, so it happens once per finishing move and
