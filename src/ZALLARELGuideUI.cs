@@ -490,6 +490,7 @@ public class ZALLARELGuideUI : ZALLARELBaseUI
 				yield break;
 			}
 			
+			OnShowNext = true;
 			//init before
 			int i = 0;
 			// The first page clears old text at once; later pages fade the old text out for
