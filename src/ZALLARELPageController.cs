@@ -216,8 +216,8 @@ public class ZALLARELPageController : MonoBehaviour
 	/// </summary>
     public virtual void DoSetPage(int i)
     {
-        if(i < 0) i = 0;
-        if(i >= this.MaxPageNum) i = this.MaxPageNum - 1;
+        if(i < 1) i = 1;
+        if(i > this.MaxPageNum) i = this.MaxPageNum;
         this.NowPageNum = i;
         this.StartCoroutine(this.ChangePage(1,false));
         if(this.FreshFunc != null)
