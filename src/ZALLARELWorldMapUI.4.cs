@@ -647,11 +647,15 @@ Texture2D texboss;
 
 
 
-texboss = UIManager.PlayerPackData.GetMapBossPicID(MapID, NowNodeID, 3, !UIManager.UseDynamicMapObj);
+int nodeID = NowNodeID;
+
+if(nodeID >= MapInfoData.MaxID) nodeID = MapInfoData.MaxID - 1;
+
+texboss = UIManager.PlayerPackData.GetMapBossPicID(MapID, nodeID, 3, !UIManager.UseDynamicMapObj);
 
 
 
-NodeContent node = MapInfoData.NodeContentArr[NowNodeID];
+NodeContent node = MapInfoData.NodeContentArr[nodeID];
 
 int maxnode = MapInfoData.MaxID;
 
@@ -664,11 +668,11 @@ if(objtype < 0)objtype = 0;
 
 
 // The last node always uses type 1.
-if(NowNodeID == maxnode - 1) objtype = 1;
+if(nodeID == maxnode - 1) objtype = 1;
 
 
 
-int showCheck = NowNodeID + 1;
+int showCheck = nodeID + 1;
 
 
 
