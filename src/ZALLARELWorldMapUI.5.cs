@@ -262,9 +262,9 @@ public partial class ZALLARELWorldMapUI : ZALLARELBaseUI
 		int tListID;
 
 		
-		// Without a save the map starts at StartID. Any node outside 0..MaxID-1 is clamped to 0 so
+		// Without a save for this map the map starts at StartID. Any node outside 0..MaxID-1 is clamped to 0 so
 		// that the NodeContentArr lookups below stay in range.
-		if(!OnSave)
+		if(!OnMapSaveActive)
 			NowNodeID = tStartID;
 		
 		if((NowNodeID > TargetID)||(NowNodeID < 0))
