@@ -367,6 +367,10 @@ public partial class ZALLARELWorldMapUI : ZALLARELBaseUI
 			// is used as the map effect type for a multi-removal.
 			if (showtype == 1 || showtype == 3)
 			{
+				for (j = 0; j < NodeSigilListMaxNum; j++)
+				{
+					createArr[j] = -1;
+				}
 				for (j = 0; j < showNum; j++)
 				{
 					if (showArr[j] is Array)
