@@ -236,6 +236,10 @@ public partial class ZALLARELWorldMapUI : ZALLARELBaseUI
 					}
 					outStat = array20;
 				}
+				for (num6 = 0; num6 < NodeSigilListMaxNum; num6++)
+				{
+					array14[num6] = -1;
+				}
 				if (num7 > 0)
 				{
 					if (num8 == 1 && num7 > 1)
