@@ -790,7 +790,7 @@ public class @base : MonoBehaviour
 				{
 					print("net json");
 				}
-				_NetDataArr = core.ProcessJsonToArray(json);
+				_NetDataBattleArr = core.ProcessJsonToArray(json);
 			}
 			else
 			{
@@ -806,6 +806,7 @@ public class @base : MonoBehaviour
 			}
 			if (_NetDataBattleArr == null || _NetDataBattleArr.length < 1)
 			{
+				_NowStat = "";
 				yield break;
 			}
 			GUIActive = false;
@@ -913,35 +914,35 @@ public class @base : MonoBehaviour
 		}
 		else
 		{
-			string key = srcArr[0] as string;
+			string key = Convert.ToString(srcArr[0]);
 			srcArr[0] = this.SplitStr(key,";");
 			int i = 0;
 			int loopMax = (srcArr[0] as Array).length;
 			for (i = 0; i < loopMax; i ++)
 			{
-				key = ((srcArr[0] as Array)[i]) as string;
+				key = Convert.ToString((srcArr[0] as Array)[i]);
 				(srcArr[0] as Array)[i] = this.SplitStr(key,"#");
 			}
-			key = srcArr[1] as string;
+			key = Convert.ToString(srcArr[1]);
 			srcArr[1] = this.SplitStr(key,";");
 			loopMax = (srcArr[1] as Array).length;
 			for (i = 0; i < loopMax; i ++)
 			{
-				key = ((srcArr[1] as Array)[i]) as string;
+				key = Convert.ToString((srcArr[1] as Array)[i]);
 				(srcArr[1] as Array)[i] = this.SplitStr(key,"#");
 				int j = 0;
 				int maxJ = ((srcArr[1] as Array)[i] as Array).length;
 				for (j = 0; j < maxJ; j ++)
 				{
-					key = ((srcArr[1] as Array)[i] as Array)[j] as string;
+					key = Convert.ToString(((srcArr[1] as Array)[i] as Array)[j]);
 					((srcArr[1] as Array)[i] as Array)[j] = this.SplitStr(key,"&");
-					key = (((srcArr[1] as Array)[i] as Array)[j] as Array)[3] as string;
+					key = Convert.ToString((((srcArr[1] as Array)[i] as Array)[j] as Array)[3]);
 					(((srcArr[1] as Array)[i] as Array)[j] as Array)[3] = this.SplitStr(key,"*");
 					int k = 0;
 					int maxK = (((((srcArr[1] as Array)[i] as Array)[j] as Array)[3]) as Array).length;
 					for (k = 0; k < maxK; k ++)
 					{
-						key = ((((((srcArr[1] as Array)[i] as Array)[j] as Array)[3]) as Array)[k]) as string;
+						key = Convert.ToString(((((srcArr[1] as Array)[i] as Array)[j] as Array)[3] as Array)[k]);
 						(((((srcArr[1] as Array)[i] as Array)[j] as Array)[3]) as Array)[k] = this.SplitStr(key,"%");
 					}
 				}
