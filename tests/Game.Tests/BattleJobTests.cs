@@ -173,6 +173,21 @@ public class BattleJobTests
         Assert.Empty(Engine.Exceptions);
     }
 
+    // A map's node info shows the formation's attack, the card stored first in the pack included: three level-1
+    // cards of 366 each.
+    [Fact]
+    public void NodeInfoCountsTheAttackOfEveryFormationCard()
+    {
+        using var s = new Session();
+        Player alice = s.Holds("alice", 1);
+        alice.Cards[0].Pos = 1;
+        s.LogOn("alice");
+        OpenStageTitle(s);
+        s.Game.Click(Stage + "Title/Do Btn");
+        s.Game.Click("World Map UI/World Map Panel/Control/Info Btn");
+        Assert.Equal("1098", s.Game.Text("World Map UI/World Map Panel/Info/Info Back 02/Strokes Label 02"));
+    }
+
     // The elite list's stages open on their own maps (filed under the stage's id, 100 on): with 北京精英 won,
     // the second, 上海精英, lists its map, which is fought from its first node.
     [Fact]

@@ -29,6 +29,16 @@ public class MainPageTests
         Assert.Equal("Alice", s.Game.Text("Top UI/Top Panel/Info/Name Label"));
     }
 
+    // The top bar's stamina cap: the table rises to 120 at level 60 and stays there for the levels above.
+    [Fact]
+    public void TopBarKeepsTheStaminaCapAboveLevelSixty()
+    {
+        using var s = new Session();
+        GameServer.Player alice = s.Holds("alice", 61);
+        s.LogOn("alice");
+        Assert.Equal(alice.Action + " / 120", s.Game.Text("Top UI/Top Panel/Content/Action Label"));
+    }
+
     // The main page shows the player's card and skill counts and power, the notice the news; its buttons open their
     // screens (the arena is gated below level 17: the gate's message, nothing sent).
     [Fact]
