@@ -515,7 +515,7 @@ public partial class CardDataInfoInner {
         this.CardInfoArr[17].CardData.TeamSkillID = -1;
         this.CardInfoArr[17].CardData.SpecialSkillID = -1;
         // The cards the first commit's own tables name, in plain form. The 5-star heroes are the
-        // cards of the per-card fragments (ShopDataInfoInner.2.cs slots 1101-1130: item 10000 + card
+        // cards of the per-card fragments (ShopDataInfoInner.ShopItems.cs slots 1101-1130: item 10000 + card
         // id, named "5星X碎片"), the same ids the 6-star recipes consume (CombineDataInfoInner.cs
         // recipes 2-6); the 6-star heroes are what those recipes make and the 6-star fragments
         // give (slots 1131-1135). Ids below 100 are 上海 (area 1), 1xx 北京 (area 0), 2xx 广州, 3xx
@@ -615,7 +615,7 @@ public partial class CardDataInfoInner {
         // The experience cards: 3001 and 3002 are the "经验卡" the daily tasks give
         // (EditorValueInfo.cs TaskInfoArr[].CardIDArr), the 1- and 2-star ones the combine recipes
         // 0 and 1 make; 3003 and 3004 follow them for the 3- and 4-star ones the shop sells
-        // (ShopDataInfoInner.2.cs BuyID 2-4).
+        // (ShopDataInfoInner.ShopItems.cs BuyID 2-4).
         SetPlainCard(3001, "1星经验卡", 1, 0, 0, 2);
         SetPlainCard(3002, "2星经验卡", 2, 0, 0, 2);
         SetPlainCard(3003, "3星经验卡", 3, 0, 0, 2);

@@ -8,7 +8,7 @@ using UnityEngine;
 
 /// <summary>
 /// ItemDrop.DropType of an item's drop source (ZALLARELObtainUI). The item table
-/// (ShopDataInfoInner.2.cs) uses 0 for a main story stage and 4 for the arena.
+/// (ShopDataInfoInner.ShopItems.cs) uses 0 for a main story stage and 4 for the arena.
 /// </summary>
 [System.Serializable]
 public enum ItemDropType

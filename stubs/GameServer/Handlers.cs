@@ -2,7 +2,7 @@
 // The game methods (ids of base.cs NetStrToNetID): each changes the player's state as its
 // parameters say and answers gameData in the shape PackNet.UpdateNetData reads for it. The
 // server's own tables (prices, what a shop or draw slot gives) are small and written here from
-// the client's display tables (ShopDataInfoInner.2.cs, GambleDataInfoInner.cs,
+// the client's display tables (ShopDataInfoInner.ShopItems.cs, GambleDataInfoInner.cs,
 // CombineDataInfoInner.cs), and the card ids they give are the client's own (CardDataInfoInner.2.cs):
 // the server is a program of its own and does not reference the game, so the few numbers it needs
 // are copied below with the table they come from. What no table names is marked "stand-in".
@@ -40,13 +40,13 @@ namespace GameServer
         // The draws' cards by the stars GambleDataInfoInner.cs names, from the client's card table
         // (CardDataInfoInner.2.cs): its 3-star monster (UsefulID 1), 3-star heroes (the start
         // cards), the 4-star heroes, and the 5-star heroes (the cards of the per-card fragments,
-        // ShopDataInfoInner.2.cs slots 1101-1130, item id - 10000).
+        // ShopDataInfoInner.ShopItems.cs slots 1101-1130, item id - 10000).
         private static readonly int[] ThreeStarMonsters = { 14 };
         private static readonly int[] ThreeStarHeroes = { 1, 11 };
         private static readonly int[] FourStarHeroes = { 110, 207, 307, 401 };
         private static readonly int[] FiveStarHeroes = { 3, 5, 9, 12, 15, 18, 103, 106, 109, 111, 115, 118, 203, 206, 208, 212, 215, 218,
             303, 306, 308, 312, 315, 318, 402, 406, 409, 412, 415, 418 };
-        // The 6-star fragments (ShopDataInfoInner.2.cs slots 1131-1135, Num 80).
+        // The 6-star fragments (ShopDataInfoInner.ShopItems.cs slots 1131-1135, Num 80).
         private static readonly int[] SixStarFragments = { 10006, 10112, 10209, 10309, 10403 };
 
         private static Reply Ok(JsonArray data) { return new Reply(0, data); }
@@ -313,7 +313,7 @@ namespace GameServer
         }
 
         // The extra tracks' item by rank (a rank is ten levels) and its count by level in the rank (the client's
-        // ShopDataInfoInner.2.cs ItemCardQualityCostCommon, the same for the three tracks).
+        // ShopDataInfoInner.ShopItems.cs ItemCardQualityCostCommon, the same for the three tracks).
         private static readonly int[] ExtraItems = { 0, 1, 1, 2, 2, 3, 3, 3, 3, 3 };
         private static readonly int[][] ExtraItemNums = { new[] { 1, 1, 1, 1, 1, 2, 2, 2, 2, 3 }, new[] { 2, 2, 2, 2, 2, 3, 3, 3, 3, 4 },
             new[] { 3, 3, 3, 3, 3, 4, 4, 4, 4, 5 }, new[] { 4, 4, 4, 4, 4, 5, 5, 5, 5, 6 }, new[] { 5, 5, 5, 5, 5, 6, 6, 6, 6, 7 },
@@ -457,8 +457,8 @@ namespace GameServer
         /// materials) spends 50 (80 for the 6-star ones) and gives the card (type = id - 10000); a
         /// skill fragment (100000..199999) spends 20 and gives the skill (type = id - 100000: the
         /// client's skill table, SkillDataInfoInner.3.cs, holds 5001-5406 and 15001-15025 for
-        /// ShopDataInfoInner.2.cs's fragments 105001-105406 and 115001-115025); any other item spends one,
-        /// and the props give what their text in the client's item table says (ShopDataInfoInner.2.cs:
+        /// ShopDataInfoInner.ShopItems.cs's fragments 105001-105406 and 115001-115025); any other item spends one,
+        /// and the props give what their text in the client's item table says (ShopDataInfoInner.ShopItems.cs:
         /// 1001 "使用后获得50点行动力", 1002 "使用后获得100元宝").
         /// </summary>
         private static Reply UseItem(GameState st, Player p, JsonArray prm)

@@ -116,7 +116,7 @@ public partial class ZALLARELWorldMapUI : ZALLARELBaseUI
 		UIManager.PlayerNet.OnRequest = false;
 	}
 
-	// A second copy of ShowSigilEffect; the one built is the fuller override in ZALLARELWorldMapUI.6.cs.
+	// A second copy of ShowSigilEffect; the one built is the fuller override in ZALLARELWorldMapUI.Actions.cs.
 #if false
 	private IEnumerator ShowSigilEffect()
 	{
