@@ -258,7 +258,7 @@ namespace Start
             Screen<ZALLARELDownUI>(s).CommonUI = false;
 
             // The tower hub's entries (NL2DTDMainUI: the inspector's count and its three arrays): the five towers of the
-            // TD table (TDDataInfoInner.2.cs: 0, 1, 2, 9, 10), then the money and the exp list; each entry's level gate is
+            // TD table (TDDataInfoInner.Towers.cs: 0, 1, 2, 9, 10), then the money and the exp list; each entry's level gate is
             // CheckAction("Story", n) with the table index its RightDataInfoInner rule names (3 and 6 for the lists).
             NL2DTDMainUI hub = Screen<NL2DTDMainUI>(s);
             hub.TDNumMax = 7;

@@ -3,7 +3,7 @@
 // parameters say and answers gameData in the shape PackNet.UpdateNetData reads for it. The
 // server's own tables (prices, what a shop or draw slot gives) are small and written here from
 // the client's display tables (ShopDataInfoInner.ShopItems.cs, GambleDataInfoInner.cs,
-// CombineDataInfoInner.cs), and the card ids they give are the client's own (CardDataInfoInner.2.cs):
+// CombineDataInfoInner.cs), and the card ids they give are the client's own (CardDataInfoInner.Cards.cs):
 // the server is a program of its own and does not reference the game, so the few numbers it needs
 // are copied below with the table they come from. What no table names is marked "stand-in".
 using System;
@@ -35,10 +35,10 @@ namespace GameServer
 
         // The experience cards of 1 to 4 stars: 3001 and 3002 are the "经验卡" of the client's task
         // table (EditorValueInfo.cs TaskInfoArr[].CardIDArr), 3003 and 3004 follow them
-        // (CardDataInfoInner.2.cs SetPlainCard 3001-3004).
+        // (CardDataInfoInner.Cards.cs SetPlainCard 3001-3004).
         private static int ExpCard(int star) { return 3000 + star; }
         // The draws' cards by the stars GambleDataInfoInner.cs names, from the client's card table
-        // (CardDataInfoInner.2.cs): its 3-star monster (UsefulID 1), 3-star heroes (the start
+        // (CardDataInfoInner.Cards.cs): its 3-star monster (UsefulID 1), 3-star heroes (the start
         // cards), the 4-star heroes, and the 5-star heroes (the cards of the per-card fragments,
         // ShopDataInfoInner.ShopItems.cs slots 1101-1130, item id - 10000).
         private static readonly int[] ThreeStarMonsters = { 14 };
@@ -196,7 +196,7 @@ namespace GameServer
             p.Skills.Remove(s);
         }
 
-        // The cards' stars, from the client's card table (CardDataInfoInner.2.cs): its own rows, the
+        // The cards' stars, from the client's card table (CardDataInfoInner.Cards.cs): its own rows, the
         // exp cards, the 4- and 6-star forms of the heroes; its other heroes are 5-star.
         private static readonly Dictionary<int, int> Stars = new Dictionary<int, int> { { 1, 3 }, { 2, 1 }, { 4, 1 }, { 7, 2 }, { 8, 2 },
             { 10, 2 }, { 11, 3 }, { 13, 2 }, { 14, 3 }, { 16, 4 }, { 17, 5 }, { 3001, 1 }, { 3002, 2 }, { 3003, 3 }, { 3004, 4 },
@@ -212,7 +212,7 @@ namespace GameServer
 
         /// <summary>
         /// Card exp counts from level 1 (the client reads it so: PackData.CountCardLv); the level follows
-        /// the curve up to the card's top level (CardDataInfoInner.2.cs: 20 + 10 a star) and maxLv.
+        /// the curve up to the card's top level (CardDataInfoInner.Cards.cs: 20 + 10 a star) and maxLv.
         /// </summary>
         private static void AddCardExp(Card c, int exp, int maxLv = 100)
         {
@@ -326,7 +326,7 @@ namespace GameServer
         private static readonly int[][] HighItems = { new[] { 1, 101 }, new[] { 1, 101, 102 }, new[] { 101, 102, 103 }, new[] { 102, 103, 104 } };
         private static readonly int[][] HighItemNums = { new[] { 5, 2 }, new[] { 10, 3 }, new[] { 20, 5, 2 }, new[] { 20, 8, 3 }, new[] { 12, 6, 5 },
             new[] { 17, 8, 7 }, new[] { 14, 12, 12 }, new[] { 18, 15, 15 }, new[] { 50, 45, 15 } };
-        // A card's class (the client's CardDataInfoInner.2.cs ClassID): the five in turn by threes of its id in the hundred
+        // A card's class (the client's CardDataInfoInner.Cards.cs ClassID): the five in turn by threes of its id in the hundred
         // (x01-x03 0, x04-x06 1, ..., x16-x18 0 again), but for these.
         private static readonly Dictionary<int, int> Classes = new Dictionary<int, int> { { 4, 2 }, { 8, 1 }, { 10, 4 }, { 11, 1 }, { 13, 2 },
             { 14, 0 }, { 16, 4 }, { 17, 1 }, { 3004, 0 } };
@@ -374,7 +374,7 @@ namespace GameServer
         // The client's quality price (CardDataInfo.GetQualityCost): 10 + 10 a level each step, from level now.
         private static int QualityPrice(int now, int steps) { return steps * (20 + 10 * (2 * now + steps - 1)) / 2; }
 
-        // The heroes' next forms (the client's CardDataInfoInner.2.cs RebornID).
+        // The heroes' next forms (the client's CardDataInfoInner.Cards.cs RebornID).
         private static readonly Dictionary<int, int> Forms = new Dictionary<int, int> { { 110, 111 }, { 207, 208 }, { 307, 308 }, { 401, 402 } };
 
         /// <summary>
@@ -456,7 +456,7 @@ namespace GameServer
         /// useitem [num, type, 0, -1, -1, -1]: a card fragment (10000..99999, not the 131xx star
         /// materials) spends 50 (80 for the 6-star ones) and gives the card (type = id - 10000); a
         /// skill fragment (100000..199999) spends 20 and gives the skill (type = id - 100000: the
-        /// client's skill table, SkillDataInfoInner.3.cs, holds 5001-5406 and 15001-15025 for
+        /// client's skill table, SkillDataInfoInner.Skills.cs, holds 5001-5406 and 15001-15025 for
         /// ShopDataInfoInner.ShopItems.cs's fragments 105001-105406 and 115001-115025); any other item spends one,
         /// and the props give what their text in the client's item table says (ShopDataInfoInner.ShopItems.cs:
         /// 1001 "使用后获得50点行动力", 1002 "使用后获得100元宝").
@@ -634,14 +634,14 @@ namespace GameServer
             else p.Records[map] = new[] { star, 1 };
         }
 
-        // The TD stages' rewards, [index][stage] (TDDataInfoInner.2.cs TDNodeContentArr[].Money and .Exp).
+        // The TD stages' rewards, [index][stage] (TDDataInfoInner.Towers.cs TDNodeContentArr[].Money and .Exp).
         private static readonly int[][] TDMoney = { new[] { 1500, 1700, 1900 }, new[] { 2500, 2700, 2900 }, new[] { 2800, 3000, 3200 },
             new[] { 5000, 6000, 7000 }, new[] { 10000, 11000, 12000 }, new[] { 15000, 16000, 17000 }, new[] { 500, 600, 700 },
             new[] { 1000, 1100, 1200 }, new[] { 1500, 1600, 1700 }, new[] { 3200, 3400, 3600 }, new[] { 3500, 3700, 3900 } };
         private static readonly int[][] TDExp = { new[] { 150, 170, 190 }, new[] { 250, 270, 290 }, new[] { 280, 300, 320 },
             new[] { 50, 60, 70 }, new[] { 100, 110, 120 }, new[] { 150, 160, 170 }, new[] { 500, 600, 700 },
             new[] { 1000, 1100, 1200 }, new[] { 1500, 1600, 1700 }, new[] { 320, 340, 360 }, new[] { 350, 370, 390 } };
-        // Attempts a day: TDDataInfoInner.2.cs TDDoneMaxNum (2 for every stage; VIPDataInfo's TDNumArr adds 0 at every
+        // Attempts a day: TDDataInfoInner.Towers.cs TDDoneMaxNum (2 for every stage; VIPDataInfo's TDNumArr adds 0 at every
         // VIP level) plus those bought. Price of one more (TDBuyCostArr, gold; -1: none to buy) and how many a VIP
         // level may buy (EditorValueInfo.cs BuyTDNumArr: 0,0,0,1,1,1,...,5, i.e. vip / 3, for the towers only).
         private const int TDDoneMax = 2;
@@ -939,7 +939,7 @@ namespace GameServer
     public static class Fight
     {
         public const int MaxTurns = 30;
-        public const int AttackSkill = 1;                // SkillDataInfoInner.3.cs: the start card 1's first skill
+        public const int AttackSkill = 1;                // SkillDataInfoInner.Skills.cs: the start card 1's first skill
 
         private sealed class F
         {

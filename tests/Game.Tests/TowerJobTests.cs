@@ -118,7 +118,7 @@ public class TowerJobTests
         Assert.Equal(money, p.Money);
         Assert.Equal("0 / 2", s.Game.Text(TD + "Content/TD Num Label"));
 
-        // Tower 1: its first stage cleared: the wipe takes it again, with its silver (TDDataInfoInner.2.cs: 2500).
+        // Tower 1: its first stage cleared: the wipe takes it again, with its silver (TDDataInfoInner.Towers.cs: 2500).
         s.Game.Click("Top UI/Top Panel/Control/Back Btn");
         s.Game.Click(Entry(2));
         s.Game.Click(TD + "Control/Wipe Btn");

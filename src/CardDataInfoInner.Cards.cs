@@ -626,7 +626,7 @@ public partial class CardDataInfoInner {
     /// One card row in plain form. What grows with the star follows the rows above: each star adds
     /// 100 HP, 5 attack and magic, 3 defense and resist, 2 heal, 2 to the HP factor, 1 to the other
     /// factors and 10 levels. A hero or monster (usefulID 0 or 1) has its class's two skills of
-    /// SkillDataInfoInner.3.cs; an experience card (usefulID 2) has none.
+    /// SkillDataInfoInner.Skills.cs; an experience card (usefulID 2) has none.
     /// </summary>
     private void SetPlainCard(int id, string name, int star, int areaID, int classID, int usefulID) {
         string[] classNames = { "武者", "仙术士", "刺客", "药师", "祭祀" };
