@@ -6,7 +6,7 @@ public partial class CardDataInfoInner {
     /// DataID equal to it too. 1 and 11 are the start cards (boy, girl); 2, 4, 7, 8 and 10 are
     /// heroes and 13, 14, 16 and 17 the story bosses (UsefulID 0 and 1, two skills each out of 1
     /// to 10, classes 0 to 4 = 武者 仙术士 刺客 药师 祭祀); then the 5- and 6-star heroes that the
-    /// first commit's own tables name, with the lower forms their card book pages hold, and the 1 to 4
+    /// game's own tables name, with the lower forms their card book pages hold, and the 1 to 4
     /// star experience cards 3001 to 3004 (UsefulID 2, no skill). CardData holds the base values a
     /// card uses until CardManager supplies its own. Every other slot keeps CardID -1 and is
     /// dropped.
@@ -514,7 +514,7 @@ public partial class CardDataInfoInner {
         this.CardInfoArr[17].CardData.SpellSkillID = 10;
         this.CardInfoArr[17].CardData.TeamSkillID = -1;
         this.CardInfoArr[17].CardData.SpecialSkillID = -1;
-        // The cards the first commit's own tables name, in plain form. The 5-star heroes are the
+        // The cards the game's own tables name, in plain form. The 5-star heroes are the
         // cards of the per-card fragments (ShopDataInfoInner.ShopItems.cs slots 1101-1130: item 10000 + card
         // id, named "5星X碎片"), the same ids the 6-star recipes consume (CombineDataInfoInner.cs
         // recipes 2-6); the 6-star heroes are what those recipes make and the 6-star fragments

@@ -200,7 +200,7 @@ public partial class SkillDataInfoInner
         SkillInfoArr[10].LVDescribe[8] = "效果180%";
         SkillInfoArr[10].LVDescribe[9] = "效果190%";
         SkillInfoArr[10].LVDescribe[10] = "效果200%";
-        // The skills the first commit's skill fragments give (ShopDataInfoInner.ShopItems.cs slots
+        // The skills the game's skill fragments give (ShopDataInfoInner.ShopItems.cs slots
         // 1500-1554, named "X(主动)" or "X(被动)"): fragment item 100000 + skill id, as a card
         // fragment is item 10000 + card id (PackData.GetItemType: 10000-99999 card fragments,
         // 100000-199999 skill fragments), which MaxSkillNum 20000 holds. The active ones come in

@@ -99,7 +99,7 @@ namespace GameServer
         /// <summary>
         /// Logon: the first logon of a name creates the player with that password (hash); another
         /// password later gets BadLogon. Answers the ten sections PackNet and load.cs read.
-        /// Kick: the form carries no session token (protocol.md 1.2), so each logon hands out a new
+        /// Kick: the form carries no session token, so each logon hands out a new
         /// session as a cookie (Server), which the client's HTTP stack keeps; a request from an older
         /// session of the player (a client logged on since) answers -10000. A restart logs on anew,
         /// so it is not kicked; a request without a session is not told apart.

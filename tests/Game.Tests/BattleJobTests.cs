@@ -66,7 +66,7 @@ public class BattleJobTests
         Assert.Empty(Engine.Exceptions);
     }
 
-    // Issue 6: the battle script of an arena reply (protocol.md 1.5), with cards of the built-in table, replayed by
+    // The battle script of an arena reply, with cards of the built-in table, replayed by
     // BattleCore to its end: each hit lands, the card killed goes, the result is the script's and the callback runs.
     [Fact]
     public void BattleCoreReplaysAnArenaBattleScriptToItsEnd()
