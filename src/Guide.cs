@@ -307,9 +307,9 @@ public class Guide : MonoBehaviour {
 
 	public virtual bool CheckFlagDone (int uiid, int stat, int cid, Action<int,int> backFunc, int onClick)
 	{
-		// A completion can arrive as cid minus stat*100; when cid itself is not active, a negative
-		// cid with positive stat is retried as that offset key, e.g. cid -305 with stat 3 gives
-		// -5.
+		// A screen flag can be keyed by its screen id plus stat*100; when cid itself is not active,
+		// a negative cid with positive stat is retried as cid minus stat*100, e.g. cid -5 with stat
+		// 3 gives -305.
 		int num = cid - stat * 100;
 		int result;
 		if (!this.ActiveFlagClickMap.ContainsKey(cid)) {

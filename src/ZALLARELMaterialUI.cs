@@ -305,17 +305,17 @@ public class ZALLARELMaterialUI : ZALLARELBaseUI
     public override void GoGet(GameObject button)
     {
         var name = ((Object) ((Component) button.transform.parent).gameObject).name;
-        // Parses the list index out of the parent's "Element NNN" name; it is passed to ObtainUI
-        // as the item type argument.
+        // Parses the list index out of the parent's "Element NNN" name; it is the item's slot in
+        // the bag, which ObtainUI takes as its second argument.
         var num = UnityBuiltins.parseInt(name.Substring(8));
-        var itemtype = num;
+        var bagnum = num;
         var name2 = ((Object) button).name;
         // Relies on the rename to "Go Btn " plus the item id; "Go Btn " is seven characters long,
         // so Substring(7) yields the id.
         num = UnityBuiltins.parseInt(name2.Substring(7));
         var itemnum = num;
         UIManager.InvokeUI("ObtainUI");
-        UIManager.ObtainUI.SetData(itemnum, itemtype);
+        UIManager.ObtainUI.SetData(itemnum, bagnum);
         UIManager.ObtainUI.SetUI("MaterialUI", true);
         UIManager.ShowUI("ObtainUI", true);
         return;
