@@ -52,13 +52,11 @@ public class PackNet : MonoBehaviour
     {
         // References found by object name are kept once set. Objects called "base" and "data" must
         // exist, because no null check follows Find.
-        bool flag = this.BaseClass == null;
-        if (flag)
+        if (this.BaseClass == null)
         {
             this.BaseClass = ((UnityEngine.GameObject.Find("base") as GameObject).GetComponent(typeof(@base)) as @base);
         }
-        bool flag2 = this.PlayerPack == null;
-        if (flag2)
+        if (this.PlayerPack == null)
         {
             GameObject dataObj = UnityEngine.GameObject.Find("data");
             this.PlayerPack = dataObj.GetComponent<PackData>();
@@ -72,11 +70,9 @@ public class PackNet : MonoBehaviour
         this.PackStat = PackStatEnum.PACK_STAT_SUCCESS;
         // The interface is told only in PLAYER2DALL mode. The UI manager is looked up on first use
         // and then cached.
-        bool flag = this.BaseClass.BaseMode == GameMode.PLAYER2DALL;
-        if (flag)
+        if (this.BaseClass.BaseMode == GameMode.PLAYER2DALL)
         {
-            bool flag2 = this.UI2DManager == null;
-            if (flag2)
+            if (this.UI2DManager == null)
             {
                 this.UI2DManager = (UnityEngine.GameObject.Find("Data Logic Root").GetComponent<ZALLARELBaseUIManager>());
             }
@@ -88,9 +84,8 @@ public class PackNet : MonoBehaviour
     {
         // The argument is only checked for null. The data itself is read from
         // BaseClass.GetInfoData.
-        bool flag = RuntimeServices.EqualityOperator(baseDataArr, null);
         bool result;
-        if (flag)
+        if (RuntimeServices.EqualityOperator(baseDataArr, null))
         {
             result = false;
         }
@@ -101,8 +96,7 @@ public class PackNet : MonoBehaviour
             // InfoArr is rebuilt on every call, so Gift entries from an earlier reply do not carry
             // over.
             this.InfoArr = new UnityScript.Lang.Array();
-            bool flag2 = RuntimeServices.EqualityOperator(retArr, null);
-            if (flag2)
+            if (RuntimeServices.EqualityOperator(retArr, null))
             {
                 result = false;
             }
@@ -113,8 +107,7 @@ public class PackNet : MonoBehaviour
                 for (i = 0; i < n; i++)
                 {
                     object obj = retArr[i];
-                    bool flag3 = !(obj is UnityScript.Lang.Array);
-                    if (flag3)
+                    if (!(obj is UnityScript.Lang.Array))
                     {
                         // Each element is coerced to the expected type when it is not already that
                         // type. The following cast fails if the coercion cannot produce it.
@@ -122,8 +115,7 @@ public class PackNet : MonoBehaviour
                     }
                     UnityScript.Lang.Array retDataArr = (UnityScript.Lang.Array)obj;
                     object obj2 = retDataArr[0];
-                    bool flag4 = !(obj2 is string);
-                    if (flag4)
+                    if (!(obj2 is string))
                     {
                         obj2 = RuntimeServices.Coerce(obj2, typeof(string));
                     }
@@ -131,28 +123,24 @@ public class PackNet : MonoBehaviour
                     // Counter entries keep a pair at index 4: element 0 is the player counters,
                     // which are also pushed to PlayerPack, and element 1 is the common counters,
                     // which are only stored here.
-                    bool flag5 = type == "Counter";
-                    if (flag5)
+                    if (type == "Counter")
                     {
                         object obj3 = retDataArr[4];
-                        bool flag6 = !(obj3 is UnityScript.Lang.Array);
-                        if (flag6)
+                        if (!(obj3 is UnityScript.Lang.Array))
                         {
                             obj3 = RuntimeServices.Coerce(obj3, typeof(UnityScript.Lang.Array));
                         }
                         UnityScript.Lang.Array retSecArr = (UnityScript.Lang.Array)obj3;
                         PackNet packNet = this;
                         object obj4 = retSecArr[0];
-                        bool flag7 = !(obj4 is UnityScript.Lang.Array);
-                        if (flag7)
+                        if (!(obj4 is UnityScript.Lang.Array))
                         {
                             obj4 = RuntimeServices.Coerce(obj4, typeof(UnityScript.Lang.Array));
                         }
                         packNet.CounterArr = (UnityScript.Lang.Array)obj4;
                         PackNet packNet2 = this;
                         object obj5 = retSecArr[1];
-                        bool flag8 = !(obj5 is UnityScript.Lang.Array);
-                        if (flag8)
+                        if (!(obj5 is UnityScript.Lang.Array))
                         {
                             obj5 = RuntimeServices.Coerce(obj5, typeof(UnityScript.Lang.Array));
                         }
@@ -163,8 +151,7 @@ public class PackNet : MonoBehaviour
                     else
                     {
                         // Gift entries are kept whole. Entries of any other type are ignored.
-                        bool flag9 = type == "Gift";
-                        if (flag9)
+                        if (type == "Gift")
                         {
                             this.InfoArr.push(retDataArr);
                             retb = true;
@@ -185,19 +172,16 @@ public class PackNet : MonoBehaviour
         // therefore send again after this call, whether or not the reply was usable.
         this.OnRequest = false;
         this.LastDataArr = baseDataArr;
-        bool flag = RuntimeServices.EqualityOperator(baseDataArr, null);
         bool result;
-        if (flag)
+        if (RuntimeServices.EqualityOperator(baseDataArr, null))
         {
             // With no reply data, the last raw server data is checked instead. Element 0 of it is
             // expected to be an array whose index 1 is an integer.
             UnityScript.Lang.Array netArr = core.ServerNetData;
-            bool flag2 = !RuntimeServices.EqualityOperator(netArr, null);
-            if (flag2)
+            if (!RuntimeServices.EqualityOperator(netArr, null))
             {
                 object obj = netArr[0];
-                bool flag3 = !(obj is UnityScript.Lang.Array);
-                if (flag3)
+                if (!(obj is UnityScript.Lang.Array))
                 {
                     obj = RuntimeServices.Coerce(obj, typeof(UnityScript.Lang.Array));
                 }
@@ -205,8 +189,7 @@ public class PackNet : MonoBehaviour
                 int carryNum = RuntimeServices.UnboxInt32(temArr[1]);
                 // A value of -10000 or lower opens the kick interface. This path still returns
                 // false, so CallBack is not run.
-                bool flag4 = carryNum <= -10000;
-                if (flag4)
+                if (carryNum <= -10000)
                 {
                     this.UI2DManager.KickUI.ShowUI(true);
                 }
@@ -219,94 +202,82 @@ public class PackNet : MonoBehaviour
         {
             // PlayerPack may still be unset if this runs before InitManager, so it is looked up
             // again here.
-            bool flag5 = this.PlayerPack == null;
-            if (flag5)
+            if (this.PlayerPack == null)
             {
                 GameObject dataObj = UnityEngine.GameObject.Find("data");
                 this.PlayerPack = dataObj.GetComponent<PackData>();
             }
             UnityScript.Lang.Array newDataArr = null;
-            bool flag6 = method == @base.SERVER_METHOD_LOGON;
-            if (flag6)
+            if (method == @base.SERVER_METHOD_LOGON)
             {
                 // Logon layout: 0 player data, 1 cards, 2 save, 3 skills, 4 special, 5 buff, 6
                 // friends, 7 record, 8 special record, 9 items. Every index must be present,
                 // because none is null-checked.
                 object obj2 = baseDataArr[0];
-                bool flag7 = !(obj2 is UnityScript.Lang.Array);
-                if (flag7)
+                if (!(obj2 is UnityScript.Lang.Array))
                 {
                     obj2 = RuntimeServices.Coerce(obj2, typeof(UnityScript.Lang.Array));
                 }
                 newDataArr = (UnityScript.Lang.Array)obj2;
                 PackNet packNet = this;
                 object obj3 = baseDataArr[1];
-                bool flag8 = !(obj3 is UnityScript.Lang.Array);
-                if (flag8)
+                if (!(obj3 is UnityScript.Lang.Array))
                 {
                     obj3 = RuntimeServices.Coerce(obj3, typeof(UnityScript.Lang.Array));
                 }
                 packNet.CardArr = (UnityScript.Lang.Array)obj3;
                 PackNet packNet2 = this;
                 object obj4 = baseDataArr[2];
-                bool flag9 = !(obj4 is UnityScript.Lang.Array);
-                if (flag9)
+                if (!(obj4 is UnityScript.Lang.Array))
                 {
                     obj4 = RuntimeServices.Coerce(obj4, typeof(UnityScript.Lang.Array));
                 }
                 packNet2.SaveArr = (UnityScript.Lang.Array)obj4;
                 PackNet packNet3 = this;
                 object obj5 = baseDataArr[3];
-                bool flag10 = !(obj5 is UnityScript.Lang.Array);
-                if (flag10)
+                if (!(obj5 is UnityScript.Lang.Array))
                 {
                     obj5 = RuntimeServices.Coerce(obj5, typeof(UnityScript.Lang.Array));
                 }
                 packNet3.SkillArr = (UnityScript.Lang.Array)obj5;
                 PackNet packNet4 = this;
                 object obj6 = baseDataArr[4];
-                bool flag11 = !(obj6 is UnityScript.Lang.Array);
-                if (flag11)
+                if (!(obj6 is UnityScript.Lang.Array))
                 {
                     obj6 = RuntimeServices.Coerce(obj6, typeof(UnityScript.Lang.Array));
                 }
                 packNet4.SpecialArr = (UnityScript.Lang.Array)obj6;
                 PackNet packNet5 = this;
                 object obj7 = baseDataArr[5];
-                bool flag12 = !(obj7 is UnityScript.Lang.Array);
-                if (flag12)
+                if (!(obj7 is UnityScript.Lang.Array))
                 {
                     obj7 = RuntimeServices.Coerce(obj7, typeof(UnityScript.Lang.Array));
                 }
                 packNet5.BuffArr = (UnityScript.Lang.Array)obj7;
                 PackNet packNet6 = this;
                 object obj8 = baseDataArr[6];
-                bool flag13 = !(obj8 is UnityScript.Lang.Array);
-                if (flag13)
+                if (!(obj8 is UnityScript.Lang.Array))
                 {
                     obj8 = RuntimeServices.Coerce(obj8, typeof(UnityScript.Lang.Array));
                 }
                 packNet6.FriendArr = (UnityScript.Lang.Array)obj8;
                 PackNet packNet7 = this;
                 object obj9 = baseDataArr[7];
-                bool flag14 = !(obj9 is UnityScript.Lang.Array);
-                if (flag14)
+                if (!(obj9 is UnityScript.Lang.Array))
                 {
                     obj9 = RuntimeServices.Coerce(obj9, typeof(UnityScript.Lang.Array));
                 }
                 packNet7.RecordArr = (UnityScript.Lang.Array)obj9;
                 PackNet packNet8 = this;
                 object obj10 = baseDataArr[8];
-                bool flag15 = !(obj10 is UnityScript.Lang.Array);
-                if (flag15)
+                if (!(obj10 is UnityScript.Lang.Array))
                 {
                     obj10 = RuntimeServices.Coerce(obj10, typeof(UnityScript.Lang.Array));
                 }
                 packNet8.SpecialRecordArr = (UnityScript.Lang.Array)obj10;
                 PackNet packNet9 = this;
                 object obj11 = baseDataArr[9];
-                bool flag16 = !(obj11 is UnityScript.Lang.Array);
-                if (flag16)
+                if (!(obj11 is UnityScript.Lang.Array))
                 {
                     obj11 = RuntimeServices.Coerce(obj11, typeof(UnityScript.Lang.Array));
                 }
@@ -321,8 +292,7 @@ public class PackNet : MonoBehaviour
             }
             else
             {
-                bool flag17 = method == @base.SERVER_METHOD_GETCARD;
-                if (flag17)
+                if (method == @base.SERVER_METHOD_GETCARD)
                 {
                     // Get-card and get-skill replies are the bare array itself, not wrapped in a
                     // layout.
@@ -331,21 +301,18 @@ public class PackNet : MonoBehaviour
                 }
                 else
                 {
-                    bool flag18 = method == @base.SERVER_METHOD_CHANGEPOSCARD;
-                    if (flag18)
+                    if (method == @base.SERVER_METHOD_CHANGEPOSCARD)
                     {
                         // Card position reply: 0 cards, 1 player data.
                         PackNet packNet10 = this;
                         object obj12 = baseDataArr[0];
-                        bool flag19 = !(obj12 is UnityScript.Lang.Array);
-                        if (flag19)
+                        if (!(obj12 is UnityScript.Lang.Array))
                         {
                             obj12 = RuntimeServices.Coerce(obj12, typeof(UnityScript.Lang.Array));
                         }
                         packNet10.CardArr = (UnityScript.Lang.Array)obj12;
                         object obj13 = baseDataArr[1];
-                        bool flag20 = !(obj13 is UnityScript.Lang.Array);
-                        if (flag20)
+                        if (!(obj13 is UnityScript.Lang.Array))
                         {
                             obj13 = RuntimeServices.Coerce(obj13, typeof(UnityScript.Lang.Array));
                         }
@@ -355,28 +322,24 @@ public class PackNet : MonoBehaviour
                     else
                     {
                         // These three methods share one layout: 0 cards, 1 skills, 2 player data.
-                        bool flag21 = method == @base.SERVER_METHOD_LEVELUPCARD || method == @base.SERVER_METHOD_LEVELUPSKILL || method == @base.SERVER_METHOD_CHANGEPOSSKILL;
-                        if (flag21)
+                        if (method == @base.SERVER_METHOD_LEVELUPCARD || method == @base.SERVER_METHOD_LEVELUPSKILL || method == @base.SERVER_METHOD_CHANGEPOSSKILL)
                         {
                             PackNet packNet11 = this;
                             object obj14 = baseDataArr[0];
-                            bool flag22 = !(obj14 is UnityScript.Lang.Array);
-                            if (flag22)
+                            if (!(obj14 is UnityScript.Lang.Array))
                             {
                                 obj14 = RuntimeServices.Coerce(obj14, typeof(UnityScript.Lang.Array));
                             }
                             packNet11.CardArr = (UnityScript.Lang.Array)obj14;
                             PackNet packNet12 = this;
                             object obj15 = baseDataArr[1];
-                            bool flag23 = !(obj15 is UnityScript.Lang.Array);
-                            if (flag23)
+                            if (!(obj15 is UnityScript.Lang.Array))
                             {
                                 obj15 = RuntimeServices.Coerce(obj15, typeof(UnityScript.Lang.Array));
                             }
                             packNet12.SkillArr = (UnityScript.Lang.Array)obj15;
                             object obj16 = baseDataArr[2];
-                            bool flag24 = !(obj16 is UnityScript.Lang.Array);
-                            if (flag24)
+                            if (!(obj16 is UnityScript.Lang.Array))
                             {
                                 obj16 = RuntimeServices.Coerce(obj16, typeof(UnityScript.Lang.Array));
                             }
@@ -386,16 +349,14 @@ public class PackNet : MonoBehaviour
                         }
                         else
                         {
-                            bool flag25 = method == @base.SERVER_METHOD_GETSKILL;
-                            if (flag25)
+                            if (method == @base.SERVER_METHOD_GETSKILL)
                             {
                                 this.SkillArr = baseDataArr;
                                 this.PlayerPack.SetSkillDataArr(this.SkillArr);
                             }
                             else
                             {
-                                bool flag26 = method == @base.SERVER_METHOD_STORY;
-                                if (flag26)
+                                if (method == @base.SERVER_METHOD_STORY)
                                 {
                                     // PostData[0] holds the command built by DoStoryFight, and the
                                     // reply branch depends on it. For a story reply, PostData must
@@ -403,8 +364,7 @@ public class PackNet : MonoBehaviour
                                     int inputtype = RuntimeServices.UnboxInt32(this.PostData[0]);
                                     PackNet packNet13 = this;
                                     object obj17 = baseDataArr[0];
-                                    bool flag27 = !(obj17 is UnityScript.Lang.Array);
-                                    if (flag27)
+                                    if (!(obj17 is UnityScript.Lang.Array))
                                     {
                                         obj17 = RuntimeServices.Coerce(obj17, typeof(UnityScript.Lang.Array));
                                     }
@@ -412,13 +372,11 @@ public class PackNet : MonoBehaviour
                                     // A negative SaveCmdStat[0] skips every update below,
                                     // including SaveArr and the card, skill and item arrays.
                                     int type2 = RuntimeServices.UnboxInt32(this.SaveCmdStat[0]);
-                                    bool flag28 = type2 >= 0;
-                                    if (flag28)
+                                    if (type2 >= 0)
                                     {
                                         // PrepareSetStory runs only for non-negative commands. A
                                         // -1 command updates the stored data without it.
-                                        bool flag29 = inputtype > -1;
-                                        if (flag29)
+                                        if (inputtype > -1)
                                         {
                                             this.BaseClass.PrepareSetStory();
                                         }
@@ -427,13 +385,11 @@ public class PackNet : MonoBehaviour
                                         // which is updated in place from index 3 and
                                         // SaveCmdStat[6] and [7].
                                         int num = RuntimeServices.UnboxInt32(this.SaveCmdStat[5]);
-                                        bool flag30 = num < 0;
-                                        if (flag30)
+                                        if (num < 0)
                                         {
                                             PackNet packNet14 = this;
                                             object obj18 = baseDataArr[3];
-                                            bool flag31 = !(obj18 is UnityScript.Lang.Array);
-                                            if (flag31)
+                                            if (!(obj18 is UnityScript.Lang.Array))
                                             {
                                                 obj18 = RuntimeServices.Coerce(obj18, typeof(UnityScript.Lang.Array));
                                             }
@@ -449,76 +405,64 @@ public class PackNet : MonoBehaviour
                                         // Indexes 4 to 9 of the story reply are optional. Each
                                         // non-null one replaces its array and is pushed to
                                         // PlayerPack. A null one keeps the previous data.
-                                        bool flag32 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
-                                        if (flag32)
+                                        if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                         {
                                             object obj19 = baseDataArr[4];
-                                            bool flag33 = !(obj19 is UnityScript.Lang.Array);
-                                            if (flag33)
+                                            if (!(obj19 is UnityScript.Lang.Array))
                                             {
                                                 obj19 = RuntimeServices.Coerce(obj19, typeof(UnityScript.Lang.Array));
                                             }
                                             newDataArr = (UnityScript.Lang.Array)obj19;
                                         }
-                                        bool flag34 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
-                                        if (flag34)
+                                        if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                         {
                                             PackNet packNet15 = this;
                                             object obj20 = baseDataArr[5];
-                                            bool flag35 = !(obj20 is UnityScript.Lang.Array);
-                                            if (flag35)
+                                            if (!(obj20 is UnityScript.Lang.Array))
                                             {
                                                 obj20 = RuntimeServices.Coerce(obj20, typeof(UnityScript.Lang.Array));
                                             }
                                             packNet15.CardArr = (UnityScript.Lang.Array)obj20;
                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                         }
-                                        bool flag36 = !RuntimeServices.EqualityOperator(baseDataArr[6], null);
-                                        if (flag36)
+                                        if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                         {
                                             PackNet packNet16 = this;
                                             object obj21 = baseDataArr[6];
-                                            bool flag37 = !(obj21 is UnityScript.Lang.Array);
-                                            if (flag37)
+                                            if (!(obj21 is UnityScript.Lang.Array))
                                             {
                                                 obj21 = RuntimeServices.Coerce(obj21, typeof(UnityScript.Lang.Array));
                                             }
                                             packNet16.SkillArr = (UnityScript.Lang.Array)obj21;
                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                         }
-                                        bool flag38 = !RuntimeServices.EqualityOperator(baseDataArr[7], null);
-                                        if (flag38)
+                                        if (!RuntimeServices.EqualityOperator(baseDataArr[7], null))
                                         {
                                             PackNet packNet17 = this;
                                             object obj22 = baseDataArr[7];
-                                            bool flag39 = !(obj22 is UnityScript.Lang.Array);
-                                            if (flag39)
+                                            if (!(obj22 is UnityScript.Lang.Array))
                                             {
                                                 obj22 = RuntimeServices.Coerce(obj22, typeof(UnityScript.Lang.Array));
                                             }
                                             packNet17.RecordArr = (UnityScript.Lang.Array)obj22;
                                             this.PlayerPack.SetRecordDataArr(this.RecordArr);
                                         }
-                                        bool flag40 = !RuntimeServices.EqualityOperator(baseDataArr[8], null);
-                                        if (flag40)
+                                        if (!RuntimeServices.EqualityOperator(baseDataArr[8], null))
                                         {
                                             PackNet packNet18 = this;
                                             object obj23 = baseDataArr[8];
-                                            bool flag41 = !(obj23 is UnityScript.Lang.Array);
-                                            if (flag41)
+                                            if (!(obj23 is UnityScript.Lang.Array))
                                             {
                                                 obj23 = RuntimeServices.Coerce(obj23, typeof(UnityScript.Lang.Array));
                                             }
                                             packNet18.SpecialRecordArr = (UnityScript.Lang.Array)obj23;
                                             this.PlayerPack.SetSpecialRecordDataArr(this.SpecialRecordArr);
                                         }
-                                        bool flag42 = !RuntimeServices.EqualityOperator(baseDataArr[9], null);
-                                        if (flag42)
+                                        if (!RuntimeServices.EqualityOperator(baseDataArr[9], null))
                                         {
                                             PackNet packNet19 = this;
                                             object obj24 = baseDataArr[9];
-                                            bool flag43 = !(obj24 is UnityScript.Lang.Array);
-                                            if (flag43)
+                                            if (!(obj24 is UnityScript.Lang.Array))
                                             {
                                                 obj24 = RuntimeServices.Coerce(obj24, typeof(UnityScript.Lang.Array));
                                             }
@@ -529,69 +473,58 @@ public class PackNet : MonoBehaviour
                                 }
                                 else
                                 {
-                                    bool flag44 = method == @base.SERVER_METHOD_USEITEM;
-                                    if (flag44)
+                                    if (method == @base.SERVER_METHOD_USEITEM)
                                     {
                                         // baseDataArr is always non-null on this path, so this
                                         // check always passes.
-                                        bool flag45 = !RuntimeServices.EqualityOperator(baseDataArr, null);
-                                        if (flag45)
+                                        if (!RuntimeServices.EqualityOperator(baseDataArr, null))
                                         {
                                             PackNet packNet20 = this;
                                             // Use-item reply: index 2 is stored as InfoGetRdArr.
                                             // Indexes 3 to 6, which are player data, cards, skills
                                             // and items, are each optional.
                                             object obj25 = baseDataArr[2];
-                                            bool flag46 = !(obj25 is UnityScript.Lang.Array);
-                                            if (flag46)
+                                            if (!(obj25 is UnityScript.Lang.Array))
                                             {
                                                 obj25 = RuntimeServices.Coerce(obj25, typeof(UnityScript.Lang.Array));
                                             }
                                             packNet20.InfoGetRdArr = (UnityScript.Lang.Array)obj25;
-                                            bool flag47 = !RuntimeServices.EqualityOperator(baseDataArr[3], null);
-                                            if (flag47)
+                                            if (!RuntimeServices.EqualityOperator(baseDataArr[3], null))
                                             {
                                                 object obj26 = baseDataArr[3];
-                                                bool flag48 = !(obj26 is UnityScript.Lang.Array);
-                                                if (flag48)
+                                                if (!(obj26 is UnityScript.Lang.Array))
                                                 {
                                                     obj26 = RuntimeServices.Coerce(obj26, typeof(UnityScript.Lang.Array));
                                                 }
                                                 newDataArr = (UnityScript.Lang.Array)obj26;
                                             }
-                                            bool flag49 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
-                                            if (flag49)
+                                            if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                             {
                                                 PackNet packNet21 = this;
                                                 object obj27 = baseDataArr[4];
-                                                bool flag50 = !(obj27 is UnityScript.Lang.Array);
-                                                if (flag50)
+                                                if (!(obj27 is UnityScript.Lang.Array))
                                                 {
                                                     obj27 = RuntimeServices.Coerce(obj27, typeof(UnityScript.Lang.Array));
                                                 }
                                                 packNet21.CardArr = (UnityScript.Lang.Array)obj27;
                                                 this.PlayerPack.SetCardDataArr(this.CardArr);
                                             }
-                                            bool flag51 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
-                                            if (flag51)
+                                            if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                             {
                                                 PackNet packNet22 = this;
                                                 object obj28 = baseDataArr[5];
-                                                bool flag52 = !(obj28 is UnityScript.Lang.Array);
-                                                if (flag52)
+                                                if (!(obj28 is UnityScript.Lang.Array))
                                                 {
                                                     obj28 = RuntimeServices.Coerce(obj28, typeof(UnityScript.Lang.Array));
                                                 }
                                                 packNet22.SkillArr = (UnityScript.Lang.Array)obj28;
                                                 this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                             }
-                                            bool flag53 = !RuntimeServices.EqualityOperator(baseDataArr[6], null);
-                                            if (flag53)
+                                            if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                             {
                                                 PackNet packNet23 = this;
                                                 object obj29 = baseDataArr[6];
-                                                bool flag54 = !(obj29 is UnityScript.Lang.Array);
-                                                if (flag54)
+                                                if (!(obj29 is UnityScript.Lang.Array))
                                                 {
                                                     obj29 = RuntimeServices.Coerce(obj29, typeof(UnityScript.Lang.Array));
                                                 }
@@ -602,77 +535,64 @@ public class PackNet : MonoBehaviour
                                     }
                                     else
                                     {
-                                        bool flag55 = method == @base.SERVER_METHOD_GETMESSAGE;
-                                        if (flag55)
+                                        if (method == @base.SERVER_METHOD_GETMESSAGE)
                                         {
                                             this.MessageArr = baseDataArr;
                                         }
                                         else
                                         {
-                                            bool flag56 = method == @base.SERVER_METHOD_MESSAGE;
-                                            if (flag56)
+                                            if (method == @base.SERVER_METHOD_MESSAGE)
                                             {
                                                 // Message replies carry updates only when index 2
                                                 // exists and holds at least 8 entries. Within it, 4
                                                 // is player data and 5 to 7 are cards, skills and
                                                 // items.
-                                                bool flag57 = baseDataArr.length >= 3;
-                                                if (flag57)
+                                                if (baseDataArr.length >= 3)
                                                 {
                                                     object obj30 = baseDataArr[2];
-                                                    bool flag58 = !(obj30 is UnityScript.Lang.Array);
-                                                    if (flag58)
+                                                    if (!(obj30 is UnityScript.Lang.Array))
                                                     {
                                                         obj30 = RuntimeServices.Coerce(obj30, typeof(UnityScript.Lang.Array));
                                                     }
                                                     UnityScript.Lang.Array secArr = (UnityScript.Lang.Array)obj30;
-                                                    bool flag59 = !RuntimeServices.EqualityOperator(secArr, null) && secArr.length >= 8;
-                                                    if (flag59)
+                                                    if (!RuntimeServices.EqualityOperator(secArr, null) && secArr.length >= 8)
                                                     {
-                                                        bool flag60 = !RuntimeServices.EqualityOperator(secArr[4], null);
-                                                        if (flag60)
+                                                        if (!RuntimeServices.EqualityOperator(secArr[4], null))
                                                         {
                                                             object obj31 = secArr[4];
-                                                            bool flag61 = !(obj31 is UnityScript.Lang.Array);
-                                                            if (flag61)
+                                                            if (!(obj31 is UnityScript.Lang.Array))
                                                             {
                                                                 obj31 = RuntimeServices.Coerce(obj31, typeof(UnityScript.Lang.Array));
                                                             }
                                                             newDataArr = (UnityScript.Lang.Array)obj31;
                                                         }
-                                                        bool flag62 = !RuntimeServices.EqualityOperator(secArr[5], null);
-                                                        if (flag62)
+                                                        if (!RuntimeServices.EqualityOperator(secArr[5], null))
                                                         {
                                                             PackNet packNet24 = this;
                                                             object obj32 = secArr[5];
-                                                            bool flag63 = !(obj32 is UnityScript.Lang.Array);
-                                                            if (flag63)
+                                                            if (!(obj32 is UnityScript.Lang.Array))
                                                             {
                                                                 obj32 = RuntimeServices.Coerce(obj32, typeof(UnityScript.Lang.Array));
                                                             }
                                                             packNet24.CardArr = (UnityScript.Lang.Array)obj32;
                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                                         }
-                                                        bool flag64 = !RuntimeServices.EqualityOperator(secArr[6], null);
-                                                        if (flag64)
+                                                        if (!RuntimeServices.EqualityOperator(secArr[6], null))
                                                         {
                                                             PackNet packNet25 = this;
                                                             object obj33 = secArr[6];
-                                                            bool flag65 = !(obj33 is UnityScript.Lang.Array);
-                                                            if (flag65)
+                                                            if (!(obj33 is UnityScript.Lang.Array))
                                                             {
                                                                 obj33 = RuntimeServices.Coerce(obj33, typeof(UnityScript.Lang.Array));
                                                             }
                                                             packNet25.SkillArr = (UnityScript.Lang.Array)obj33;
                                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                         }
-                                                        bool flag66 = !RuntimeServices.EqualityOperator(secArr[7], null);
-                                                        if (flag66)
+                                                        if (!RuntimeServices.EqualityOperator(secArr[7], null))
                                                         {
                                                             PackNet packNet26 = this;
                                                             object obj34 = secArr[7];
-                                                            bool flag67 = !(obj34 is UnityScript.Lang.Array);
-                                                            if (flag67)
+                                                            if (!(obj34 is UnityScript.Lang.Array))
                                                             {
                                                                 obj34 = RuntimeServices.Coerce(obj34, typeof(UnityScript.Lang.Array));
                                                             }
@@ -684,66 +604,55 @@ public class PackNet : MonoBehaviour
                                             }
                                             else
                                             {
-                                                bool flag68 = method == @base.SERVER_METHOD_SHOP;
-                                                if (flag68)
+                                                if (method == @base.SERVER_METHOD_SHOP)
                                                 {
                                                     // Shop reply: index 2 is player data. Cards, skills
                                                     // and items at 3 to 5 are read only when the reply
                                                     // has at least 6 entries.
                                                     object obj35 = baseDataArr[2];
-                                                    bool flag69 = !(obj35 is UnityScript.Lang.Array);
-                                                    if (flag69)
+                                                    if (!(obj35 is UnityScript.Lang.Array))
                                                     {
                                                         obj35 = RuntimeServices.Coerce(obj35, typeof(UnityScript.Lang.Array));
                                                     }
                                                     UnityScript.Lang.Array goodsArr = (UnityScript.Lang.Array)obj35;
-                                                    bool flag70 = !RuntimeServices.EqualityOperator(goodsArr, null);
-                                                    if (flag70)
+                                                    if (!RuntimeServices.EqualityOperator(goodsArr, null))
                                                     {
                                                         object obj36 = baseDataArr[2];
-                                                        bool flag71 = !(obj36 is UnityScript.Lang.Array);
-                                                        if (flag71)
+                                                        if (!(obj36 is UnityScript.Lang.Array))
                                                         {
                                                             obj36 = RuntimeServices.Coerce(obj36, typeof(UnityScript.Lang.Array));
                                                         }
                                                         newDataArr = (UnityScript.Lang.Array)obj36;
                                                     }
-                                                    bool flag72 = baseDataArr.length >= 6;
-                                                    if (flag72)
+                                                    if (baseDataArr.length >= 6)
                                                     {
-                                                        bool flag73 = !RuntimeServices.EqualityOperator(baseDataArr[3], null);
-                                                        if (flag73)
+                                                        if (!RuntimeServices.EqualityOperator(baseDataArr[3], null))
                                                         {
                                                             PackNet packNet27 = this;
                                                             object obj37 = baseDataArr[3];
-                                                            bool flag74 = !(obj37 is UnityScript.Lang.Array);
-                                                            if (flag74)
+                                                            if (!(obj37 is UnityScript.Lang.Array))
                                                             {
                                                                 obj37 = RuntimeServices.Coerce(obj37, typeof(UnityScript.Lang.Array));
                                                             }
                                                             packNet27.CardArr = (UnityScript.Lang.Array)obj37;
                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                                         }
-                                                        bool flag75 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
-                                                        if (flag75)
+                                                        if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                         {
                                                             PackNet packNet28 = this;
                                                             object obj38 = baseDataArr[4];
-                                                            bool flag76 = !(obj38 is UnityScript.Lang.Array);
-                                                            if (flag76)
+                                                            if (!(obj38 is UnityScript.Lang.Array))
                                                             {
                                                                 obj38 = RuntimeServices.Coerce(obj38, typeof(UnityScript.Lang.Array));
                                                             }
                                                             packNet28.SkillArr = (UnityScript.Lang.Array)obj38;
                                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                         }
-                                                        bool flag77 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
-                                                        if (flag77)
+                                                        if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                         {
                                                             PackNet packNet29 = this;
                                                             object obj39 = baseDataArr[5];
-                                                            bool flag78 = !(obj39 is UnityScript.Lang.Array);
-                                                            if (flag78)
+                                                            if (!(obj39 is UnityScript.Lang.Array))
                                                             {
                                                                 obj39 = RuntimeServices.Coerce(obj39, typeof(UnityScript.Lang.Array));
                                                             }
@@ -754,63 +663,53 @@ public class PackNet : MonoBehaviour
                                                 }
                                                 else
                                                 {
-                                                    bool flag79 = method == @base.SERVER_METHOD_GAMBLE;
-                                                    if (flag79)
+                                                    if (method == @base.SERVER_METHOD_GAMBLE)
                                                     {
                                                         // Gamble reply: 3 player data, 4 to 6 cards, skills
                                                         // and items, 2 gamble result. Index 2 is read
                                                         // without a null check.
                                                         object obj40 = baseDataArr[3];
-                                                        bool flag80 = !(obj40 is UnityScript.Lang.Array);
-                                                        if (flag80)
+                                                        if (!(obj40 is UnityScript.Lang.Array))
                                                         {
                                                             obj40 = RuntimeServices.Coerce(obj40, typeof(UnityScript.Lang.Array));
                                                         }
                                                         UnityScript.Lang.Array eGoodsArr = (UnityScript.Lang.Array)obj40;
-                                                        bool flag81 = !RuntimeServices.EqualityOperator(eGoodsArr, null);
-                                                        if (flag81)
+                                                        if (!RuntimeServices.EqualityOperator(eGoodsArr, null))
                                                         {
                                                             object obj41 = baseDataArr[3];
-                                                            bool flag82 = !(obj41 is UnityScript.Lang.Array);
-                                                            if (flag82)
+                                                            if (!(obj41 is UnityScript.Lang.Array))
                                                             {
                                                                 obj41 = RuntimeServices.Coerce(obj41, typeof(UnityScript.Lang.Array));
                                                             }
                                                             newDataArr = (UnityScript.Lang.Array)obj41;
                                                         }
-                                                        bool flag83 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
-                                                        if (flag83)
+                                                        if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                         {
                                                             PackNet packNet30 = this;
                                                             object obj42 = baseDataArr[4];
-                                                            bool flag84 = !(obj42 is UnityScript.Lang.Array);
-                                                            if (flag84)
+                                                            if (!(obj42 is UnityScript.Lang.Array))
                                                             {
                                                                 obj42 = RuntimeServices.Coerce(obj42, typeof(UnityScript.Lang.Array));
                                                             }
                                                             packNet30.CardArr = (UnityScript.Lang.Array)obj42;
                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                                         }
-                                                        bool flag85 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
-                                                        if (flag85)
+                                                        if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                         {
                                                             PackNet packNet31 = this;
                                                             object obj43 = baseDataArr[5];
-                                                            bool flag86 = !(obj43 is UnityScript.Lang.Array);
-                                                            if (flag86)
+                                                            if (!(obj43 is UnityScript.Lang.Array))
                                                             {
                                                                 obj43 = RuntimeServices.Coerce(obj43, typeof(UnityScript.Lang.Array));
                                                             }
                                                             packNet31.SkillArr = (UnityScript.Lang.Array)obj43;
                                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                         }
-                                                        bool flag87 = !RuntimeServices.EqualityOperator(baseDataArr[6], null);
-                                                        if (flag87)
+                                                        if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                                         {
                                                             PackNet packNet32 = this;
                                                             object obj44 = baseDataArr[6];
-                                                            bool flag88 = !(obj44 is UnityScript.Lang.Array);
-                                                            if (flag88)
+                                                            if (!(obj44 is UnityScript.Lang.Array))
                                                             {
                                                                 obj44 = RuntimeServices.Coerce(obj44, typeof(UnityScript.Lang.Array));
                                                             }
@@ -819,8 +718,7 @@ public class PackNet : MonoBehaviour
                                                         }
                                                         PackNet packNet33 = this;
                                                         object obj45 = baseDataArr[2];
-                                                        bool flag89 = !(obj45 is UnityScript.Lang.Array);
-                                                        if (flag89)
+                                                        if (!(obj45 is UnityScript.Lang.Array))
                                                         {
                                                             obj45 = RuntimeServices.Coerce(obj45, typeof(UnityScript.Lang.Array));
                                                         }
@@ -828,23 +726,20 @@ public class PackNet : MonoBehaviour
                                                     }
                                                     else
                                                     {
-                                                        bool flag90 = method == @base.SERVER_METHOD_FRIEND;
-                                                        if (flag90)
+                                                        if (method == @base.SERVER_METHOD_FRIEND)
                                                         {
                                                             // The type and name are read but not stored. Only
                                                             // the friend list at index 2 is kept.
                                                             int type2 = RuntimeServices.UnboxInt32(baseDataArr[0]);
                                                             object obj46 = baseDataArr[1];
-                                                            bool flag91 = !(obj46 is string);
-                                                            if (flag91)
+                                                            if (!(obj46 is string))
                                                             {
                                                                 obj46 = RuntimeServices.Coerce(obj46, typeof(string));
                                                             }
                                                             string name = (string)obj46;
                                                             PackNet packNet34 = this;
                                                             object obj47 = baseDataArr[2];
-                                                            bool flag92 = !(obj47 is UnityScript.Lang.Array);
-                                                            if (flag92)
+                                                            if (!(obj47 is UnityScript.Lang.Array))
                                                             {
                                                                 obj47 = RuntimeServices.Coerce(obj47, typeof(UnityScript.Lang.Array));
                                                             }
@@ -852,69 +747,59 @@ public class PackNet : MonoBehaviour
                                                         }
                                                         else
                                                         {
-                                                            bool flag93 = method == @base.SERVER_METHOD_GETFRIENDLIST;
-                                                            if (flag93)
+                                                            if (method == @base.SERVER_METHOD_GETFRIENDLIST)
                                                             {
                                                                 this.FriendArr = baseDataArr;
                                                             }
                                                             else
                                                             {
-                                                                bool flag94 = method == @base.SERVER_METHOD_GETBATTLEDATA;
-                                                                if (flag94)
+                                                                if (method == @base.SERVER_METHOD_GETBATTLEDATA)
                                                                 {
                                                                     this.BattleArr = baseDataArr;
                                                                 }
                                                                 else
                                                                 {
-                                                                    bool flag95 = method == @base.SERVER_METHOD_GETENEMYLIST;
-                                                                    if (flag95)
+                                                                    if (method == @base.SERVER_METHOD_GETENEMYLIST)
                                                                     {
                                                                         this.EnemyArr = baseDataArr;
                                                                     }
                                                                     else
                                                                     {
-                                                                        bool flag96 = method == @base.SERVER_METHOD_SKILLUPCARD;
-                                                                        if (flag96)
+                                                                        if (method == @base.SERVER_METHOD_SKILLUPCARD)
                                                                         {
                                                                             // Skill-up reply: 2 player data and 3 cards, which
                                                                             // are required; 4 skills and 5 items, which are
                                                                             // optional.
                                                                             object obj48 = baseDataArr[2];
-                                                                            bool flag97 = !(obj48 is UnityScript.Lang.Array);
-                                                                            if (flag97)
+                                                                            if (!(obj48 is UnityScript.Lang.Array))
                                                                             {
                                                                                 obj48 = RuntimeServices.Coerce(obj48, typeof(UnityScript.Lang.Array));
                                                                             }
                                                                             newDataArr = (UnityScript.Lang.Array)obj48;
                                                                             PackNet packNet35 = this;
                                                                             object obj49 = baseDataArr[3];
-                                                                            bool flag98 = !(obj49 is UnityScript.Lang.Array);
-                                                                            if (flag98)
+                                                                            if (!(obj49 is UnityScript.Lang.Array))
                                                                             {
                                                                                 obj49 = RuntimeServices.Coerce(obj49, typeof(UnityScript.Lang.Array));
                                                                             }
                                                                             packNet35.CardArr = (UnityScript.Lang.Array)obj49;
                                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
-                                                                            bool flag99 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
-                                                                            if (flag99)
+                                                                            if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                                             {
                                                                                 PackNet packNet36 = this;
                                                                                 object obj50 = baseDataArr[4];
-                                                                                bool flag100 = !(obj50 is UnityScript.Lang.Array);
-                                                                                if (flag100)
+                                                                                if (!(obj50 is UnityScript.Lang.Array))
                                                                                 {
                                                                                     obj50 = RuntimeServices.Coerce(obj50, typeof(UnityScript.Lang.Array));
                                                                                 }
                                                                                 packNet36.SkillArr = (UnityScript.Lang.Array)obj50;
                                                                                 this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                             }
-                                                                            bool flag101 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
-                                                                            if (flag101)
+                                                                            if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                                             {
                                                                                 PackNet packNet37 = this;
                                                                                 object obj51 = baseDataArr[5];
-                                                                                bool flag102 = !(obj51 is UnityScript.Lang.Array);
-                                                                                if (flag102)
+                                                                                if (!(obj51 is UnityScript.Lang.Array))
                                                                                 {
                                                                                     obj51 = RuntimeServices.Coerce(obj51, typeof(UnityScript.Lang.Array));
                                                                                 }
@@ -924,48 +809,41 @@ public class PackNet : MonoBehaviour
                                                                         }
                                                                         else
                                                                         {
-                                                                            bool flag103 = method == @base.SERVER_METHOD_QUALITYUPCARD;
-                                                                            if (flag103)
+                                                                            if (method == @base.SERVER_METHOD_QUALITYUPCARD)
                                                                             {
                                                                                 // Quality-up reply: 3 player data and 4 cards, which
                                                                                 // are required; 5 skills and 6 items, which are
                                                                                 // optional.
                                                                                 object obj52 = baseDataArr[3];
-                                                                                bool flag104 = !(obj52 is UnityScript.Lang.Array);
-                                                                                if (flag104)
+                                                                                if (!(obj52 is UnityScript.Lang.Array))
                                                                                 {
                                                                                     obj52 = RuntimeServices.Coerce(obj52, typeof(UnityScript.Lang.Array));
                                                                                 }
                                                                                 newDataArr = (UnityScript.Lang.Array)obj52;
                                                                                 PackNet packNet38 = this;
                                                                                 object obj53 = baseDataArr[4];
-                                                                                bool flag105 = !(obj53 is UnityScript.Lang.Array);
-                                                                                if (flag105)
+                                                                                if (!(obj53 is UnityScript.Lang.Array))
                                                                                 {
                                                                                     obj53 = RuntimeServices.Coerce(obj53, typeof(UnityScript.Lang.Array));
                                                                                 }
                                                                                 packNet38.CardArr = (UnityScript.Lang.Array)obj53;
                                                                                 this.PlayerPack.SetCardDataArr(this.CardArr);
-                                                                                bool flag106 = !RuntimeServices.EqualityOperator(baseDataArr[5], null);
-                                                                                if (flag106)
+                                                                                if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                                                 {
                                                                                     PackNet packNet39 = this;
                                                                                     object obj54 = baseDataArr[5];
-                                                                                    bool flag107 = !(obj54 is UnityScript.Lang.Array);
-                                                                                    if (flag107)
+                                                                                    if (!(obj54 is UnityScript.Lang.Array))
                                                                                     {
                                                                                         obj54 = RuntimeServices.Coerce(obj54, typeof(UnityScript.Lang.Array));
                                                                                     }
                                                                                     packNet39.SkillArr = (UnityScript.Lang.Array)obj54;
                                                                                     this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                                 }
-                                                                                bool flag108 = !RuntimeServices.EqualityOperator(baseDataArr[6], null);
-                                                                                if (flag108)
+                                                                                if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                                                                 {
                                                                                     PackNet packNet40 = this;
                                                                                     object obj55 = baseDataArr[6];
-                                                                                    bool flag109 = !(obj55 is UnityScript.Lang.Array);
-                                                                                    if (flag109)
+                                                                                    if (!(obj55 is UnityScript.Lang.Array))
                                                                                     {
                                                                                         obj55 = RuntimeServices.Coerce(obj55, typeof(UnityScript.Lang.Array));
                                                                                     }
@@ -975,43 +853,37 @@ public class PackNet : MonoBehaviour
                                                                             }
                                                                             else
                                                                             {
-                                                                                bool flag110 = method == @base.SERVER_METHOD_REBORNCARD;
-                                                                                if (flag110)
+                                                                                if (method == @base.SERVER_METHOD_REBORNCARD)
                                                                                 {
                                                                                     // Reborn reply: 1 player data, 2 cards and 3 skills,
                                                                                     // which are required; 4 items, which are optional.
                                                                                     object obj56 = baseDataArr[1];
-                                                                                    bool flag111 = !(obj56 is UnityScript.Lang.Array);
-                                                                                    if (flag111)
+                                                                                    if (!(obj56 is UnityScript.Lang.Array))
                                                                                     {
                                                                                         obj56 = RuntimeServices.Coerce(obj56, typeof(UnityScript.Lang.Array));
                                                                                     }
                                                                                     newDataArr = (UnityScript.Lang.Array)obj56;
                                                                                     PackNet packNet41 = this;
                                                                                     object obj57 = baseDataArr[2];
-                                                                                    bool flag112 = !(obj57 is UnityScript.Lang.Array);
-                                                                                    if (flag112)
+                                                                                    if (!(obj57 is UnityScript.Lang.Array))
                                                                                     {
                                                                                         obj57 = RuntimeServices.Coerce(obj57, typeof(UnityScript.Lang.Array));
                                                                                     }
                                                                                     packNet41.CardArr = (UnityScript.Lang.Array)obj57;
                                                                                     PackNet packNet42 = this;
                                                                                     object obj58 = baseDataArr[3];
-                                                                                    bool flag113 = !(obj58 is UnityScript.Lang.Array);
-                                                                                    if (flag113)
+                                                                                    if (!(obj58 is UnityScript.Lang.Array))
                                                                                     {
                                                                                         obj58 = RuntimeServices.Coerce(obj58, typeof(UnityScript.Lang.Array));
                                                                                     }
                                                                                     packNet42.SkillArr = (UnityScript.Lang.Array)obj58;
                                                                                     this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                                     this.PlayerPack.SetSkillDataArr(this.SkillArr);
-                                                                                    bool flag114 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
-                                                                                    if (flag114)
+                                                                                    if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                                                     {
                                                                                         PackNet packNet43 = this;
                                                                                         object obj59 = baseDataArr[4];
-                                                                                        bool flag115 = !(obj59 is UnityScript.Lang.Array);
-                                                                                        if (flag115)
+                                                                                        if (!(obj59 is UnityScript.Lang.Array))
                                                                                         {
                                                                                             obj59 = RuntimeServices.Coerce(obj59, typeof(UnityScript.Lang.Array));
                                                                                         }
@@ -1021,22 +893,19 @@ public class PackNet : MonoBehaviour
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    bool flag116 = method == @base.SERVER_METHOD_BATTLE;
-                                                                                    if (flag116)
+                                                                                    if (method == @base.SERVER_METHOD_BATTLE)
                                                                                     {
                                                                                         // The whole battle reply is kept. Player data is
                                                                                         // nested at element 0, index 6.
                                                                                         this.BattleResultArr = baseDataArr;
                                                                                         object obj60 = baseDataArr[0];
-                                                                                        bool flag117 = !(obj60 is UnityScript.Lang.Array);
-                                                                                        if (flag117)
+                                                                                        if (!(obj60 is UnityScript.Lang.Array))
                                                                                         {
                                                                                             obj60 = RuntimeServices.Coerce(obj60, typeof(UnityScript.Lang.Array));
                                                                                         }
                                                                                         UnityScript.Lang.Array tempArr = (UnityScript.Lang.Array)obj60;
                                                                                         object obj61 = tempArr[6];
-                                                                                        bool flag118 = !(obj61 is UnityScript.Lang.Array);
-                                                                                        if (flag118)
+                                                                                        if (!(obj61 is UnityScript.Lang.Array))
                                                                                         {
                                                                                             obj61 = RuntimeServices.Coerce(obj61, typeof(UnityScript.Lang.Array));
                                                                                         }
@@ -1044,45 +913,39 @@ public class PackNet : MonoBehaviour
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        bool flag119 = method == @base.SERVER_METHOD_GETNEWFRIENDLIST;
-                                                                                        if (flag119)
+                                                                                        if (method == @base.SERVER_METHOD_GETNEWFRIENDLIST)
                                                                                         {
                                                                                             this.PersonArr = baseDataArr;
                                                                                         }
                                                                                         else
                                                                                         {
-                                                                                            bool flag120 = method == @base.SERVER_METHOD_COMBINECARD;
-                                                                                            if (flag120)
+                                                                                            if (method == @base.SERVER_METHOD_COMBINECARD)
                                                                                             {
                                                                                                 // Combine reply: 3 player data, then cards, skills
                                                                                                 // and items at 4 to 6, all required.
                                                                                                 object obj62 = baseDataArr[3];
-                                                                                                bool flag121 = !(obj62 is UnityScript.Lang.Array);
-                                                                                                if (flag121)
+                                                                                                if (!(obj62 is UnityScript.Lang.Array))
                                                                                                 {
                                                                                                     obj62 = RuntimeServices.Coerce(obj62, typeof(UnityScript.Lang.Array));
                                                                                                 }
                                                                                                 newDataArr = (UnityScript.Lang.Array)obj62;
                                                                                                 PackNet packNet44 = this;
                                                                                                 object obj63 = baseDataArr[4];
-                                                                                                bool flag122 = !(obj63 is UnityScript.Lang.Array);
-                                                                                                if (flag122)
+                                                                                                if (!(obj63 is UnityScript.Lang.Array))
                                                                                                 {
                                                                                                     obj63 = RuntimeServices.Coerce(obj63, typeof(UnityScript.Lang.Array));
                                                                                                 }
                                                                                                 packNet44.CardArr = (UnityScript.Lang.Array)obj63;
                                                                                                 PackNet packNet45 = this;
                                                                                                 object obj64 = baseDataArr[5];
-                                                                                                bool flag123 = !(obj64 is UnityScript.Lang.Array);
-                                                                                                if (flag123)
+                                                                                                if (!(obj64 is UnityScript.Lang.Array))
                                                                                                 {
                                                                                                     obj64 = RuntimeServices.Coerce(obj64, typeof(UnityScript.Lang.Array));
                                                                                                 }
                                                                                                 packNet45.SkillArr = (UnityScript.Lang.Array)obj64;
                                                                                                 PackNet packNet46 = this;
                                                                                                 object obj65 = baseDataArr[6];
-                                                                                                bool flag124 = !(obj65 is UnityScript.Lang.Array);
-                                                                                                if (flag124)
+                                                                                                if (!(obj65 is UnityScript.Lang.Array))
                                                                                                 {
                                                                                                     obj65 = RuntimeServices.Coerce(obj65, typeof(UnityScript.Lang.Array));
                                                                                                 }
@@ -1093,25 +956,21 @@ public class PackNet : MonoBehaviour
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                bool flag125 = method == @base.SERVER_METHOD_GETBATTLEGIFT;
-                                                                                                if (flag125)
+                                                                                                if (method == @base.SERVER_METHOD_GETBATTLEGIFT)
                                                                                                 {
                                                                                                     object obj66 = baseDataArr[3];
-                                                                                                    bool flag126 = !(obj66 is UnityScript.Lang.Array);
-                                                                                                    if (flag126)
+                                                                                                    if (!(obj66 is UnityScript.Lang.Array))
                                                                                                     {
                                                                                                         obj66 = RuntimeServices.Coerce(obj66, typeof(UnityScript.Lang.Array));
                                                                                                     }
                                                                                                     newDataArr = (UnityScript.Lang.Array)obj66;
                                                                                                     // The battle list is replaced only when the reply
                                                                                                     // has a fifth entry.
-                                                                                                    bool flag127 = baseDataArr.length >= 5;
-                                                                                                    if (flag127)
+                                                                                                    if (baseDataArr.length >= 5)
                                                                                                     {
                                                                                                         PackNet packNet47 = this;
                                                                                                         object obj67 = baseDataArr[4];
-                                                                                                        bool flag128 = !(obj67 is UnityScript.Lang.Array);
-                                                                                                        if (flag128)
+                                                                                                        if (!(obj67 is UnityScript.Lang.Array))
                                                                                                         {
                                                                                                             obj67 = RuntimeServices.Coerce(obj67, typeof(UnityScript.Lang.Array));
                                                                                                         }
@@ -1120,58 +979,49 @@ public class PackNet : MonoBehaviour
                                                                                                 }
                                                                                                 else
                                                                                                 {
-                                                                                                    bool flag129 = method == @base.SERVER_METHOD_BUYUSENUM;
-                                                                                                    if (flag129)
+                                                                                                    if (method == @base.SERVER_METHOD_BUYUSENUM)
                                                                                                     {
                                                                                                         // Buy-use-num reply: 0 player data, 1 special data.
                                                                                                         // A null special array keeps the old SpecialArr.
                                                                                                         object obj68 = baseDataArr[0];
-                                                                                                        bool flag130 = !(obj68 is UnityScript.Lang.Array);
-                                                                                                        if (flag130)
+                                                                                                        if (!(obj68 is UnityScript.Lang.Array))
                                                                                                         {
                                                                                                             obj68 = RuntimeServices.Coerce(obj68, typeof(UnityScript.Lang.Array));
                                                                                                         }
                                                                                                         newDataArr = (UnityScript.Lang.Array)obj68;
                                                                                                         object obj69 = baseDataArr[1];
-                                                                                                        bool flag131 = !(obj69 is UnityScript.Lang.Array);
-                                                                                                        if (flag131)
+                                                                                                        if (!(obj69 is UnityScript.Lang.Array))
                                                                                                         {
                                                                                                             obj69 = RuntimeServices.Coerce(obj69, typeof(UnityScript.Lang.Array));
                                                                                                         }
                                                                                                         UnityScript.Lang.Array specialDataArr = (UnityScript.Lang.Array)obj69;
-                                                                                                        bool flag132 = !RuntimeServices.EqualityOperator(specialDataArr, null);
-                                                                                                        if (flag132)
+                                                                                                        if (!RuntimeServices.EqualityOperator(specialDataArr, null))
                                                                                                         {
                                                                                                             this.SpecialArr = specialDataArr;
                                                                                                         }
                                                                                                     }
                                                                                                     else
                                                                                                     {
-                                                                                                        bool flag133 = method == @base.SERVER_METHOD_CARDPROTECT;
-                                                                                                        if (flag133)
+                                                                                                        if (method == @base.SERVER_METHOD_CARDPROTECT)
                                                                                                         {
                                                                                                             // Card protect reply: 0 cards and 1 skills, each
                                                                                                             // optional.
-                                                                                                            bool flag134 = !RuntimeServices.EqualityOperator(baseDataArr[0], null);
-                                                                                                            if (flag134)
+                                                                                                            if (!RuntimeServices.EqualityOperator(baseDataArr[0], null))
                                                                                                             {
                                                                                                                 PackNet packNet48 = this;
                                                                                                                 object obj70 = baseDataArr[0];
-                                                                                                                bool flag135 = !(obj70 is UnityScript.Lang.Array);
-                                                                                                                if (flag135)
+                                                                                                                if (!(obj70 is UnityScript.Lang.Array))
                                                                                                                 {
                                                                                                                     obj70 = RuntimeServices.Coerce(obj70, typeof(UnityScript.Lang.Array));
                                                                                                                 }
                                                                                                                 packNet48.CardArr = (UnityScript.Lang.Array)obj70;
                                                                                                                 this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                                                             }
-                                                                                                            bool flag136 = !RuntimeServices.EqualityOperator(baseDataArr[1], null);
-                                                                                                            if (flag136)
+                                                                                                            if (!RuntimeServices.EqualityOperator(baseDataArr[1], null))
                                                                                                             {
                                                                                                                 PackNet packNet49 = this;
                                                                                                                 object obj71 = baseDataArr[1];
-                                                                                                                bool flag137 = !(obj71 is UnityScript.Lang.Array);
-                                                                                                                if (flag137)
+                                                                                                                if (!(obj71 is UnityScript.Lang.Array))
                                                                                                                 {
                                                                                                                     obj71 = RuntimeServices.Coerce(obj71, typeof(UnityScript.Lang.Array));
                                                                                                                 }
@@ -1181,15 +1031,12 @@ public class PackNet : MonoBehaviour
                                                                                                         }
                                                                                                         else
                                                                                                         {
-                                                                                                            bool flag138 = method == @base.SERVER_METHOD_CHANGENICK;
-                                                                                                            if (flag138)
+                                                                                                            if (method == @base.SERVER_METHOD_CHANGENICK)
                                                                                                             {
-                                                                                                                bool flag139 = !RuntimeServices.EqualityOperator(baseDataArr[2], null);
-                                                                                                                if (flag139)
+                                                                                                                if (!RuntimeServices.EqualityOperator(baseDataArr[2], null))
                                                                                                                 {
                                                                                                                     object obj72 = baseDataArr[2];
-                                                                                                                    bool flag140 = !(obj72 is UnityScript.Lang.Array);
-                                                                                                                    if (flag140)
+                                                                                                                    if (!(obj72 is UnityScript.Lang.Array))
                                                                                                                     {
                                                                                                                         obj72 = RuntimeServices.Coerce(obj72, typeof(UnityScript.Lang.Array));
                                                                                                                     }
@@ -1198,28 +1045,23 @@ public class PackNet : MonoBehaviour
                                                                                                             }
                                                                                                             else
                                                                                                             {
-                                                                                                                bool flag141 = method == @base.SERVER_METHOD_GETFIGHTRECORD;
-                                                                                                                if (flag141)
+                                                                                                                if (method == @base.SERVER_METHOD_GETFIGHTRECORD)
                                                                                                                 {
-                                                                                                                    bool flag142 = !RuntimeServices.EqualityOperator(baseDataArr[2], null);
-                                                                                                                    if (flag142)
+                                                                                                                    if (!RuntimeServices.EqualityOperator(baseDataArr[2], null))
                                                                                                                     {
                                                                                                                         object obj73 = baseDataArr[2];
-                                                                                                                        bool flag143 = !(obj73 is UnityScript.Lang.Array);
-                                                                                                                        if (flag143)
+                                                                                                                        if (!(obj73 is UnityScript.Lang.Array))
                                                                                                                         {
                                                                                                                             obj73 = RuntimeServices.Coerce(obj73, typeof(UnityScript.Lang.Array));
                                                                                                                         }
                                                                                                                         UnityScript.Lang.Array matchArr = (UnityScript.Lang.Array)obj73;
                                                                                                                         // Only element 1 of the nested match array is kept,
                                                                                                                         // as BattleRecord.
-                                                                                                                        bool flag144 = !RuntimeServices.EqualityOperator(matchArr[1], null);
-                                                                                                                        if (flag144)
+                                                                                                                        if (!RuntimeServices.EqualityOperator(matchArr[1], null))
                                                                                                                         {
                                                                                                                             PackNet packNet50 = this;
                                                                                                                             object obj74 = matchArr[1];
-                                                                                                                            bool flag145 = !(obj74 is UnityScript.Lang.Array);
-                                                                                                                            if (flag145)
+                                                                                                                            if (!(obj74 is UnityScript.Lang.Array))
                                                                                                                             {
                                                                                                                                 obj74 = RuntimeServices.Coerce(obj74, typeof(UnityScript.Lang.Array));
                                                                                                                             }
@@ -1229,22 +1071,18 @@ public class PackNet : MonoBehaviour
                                                                                                                 }
                                                                                                                 else
                                                                                                                 {
-                                                                                                                    bool flag146 = method == @base.SERVER_METHOD_GETTYPEDATA;
-                                                                                                                    if (flag146)
+                                                                                                                    if (method == @base.SERVER_METHOD_GETTYPEDATA)
                                                                                                                     {
-                                                                                                                        bool flag147 = !RuntimeServices.EqualityOperator(baseDataArr, null) && !RuntimeServices.EqualityOperator(baseDataArr[3], null);
-                                                                                                                        if (flag147)
+                                                                                                                        if (!RuntimeServices.EqualityOperator(baseDataArr, null) && !RuntimeServices.EqualityOperator(baseDataArr[3], null))
                                                                                                                         {
                                                                                                                             int typeid = RuntimeServices.UnboxInt32(baseDataArr[0]);
                                                                                                                             int subid = RuntimeServices.UnboxInt32(baseDataArr[1]);
                                                                                                                             // Player data is taken only for type 0 and sub 0.
                                                                                                                             // Other type requests change no stored data here.
-                                                                                                                            bool flag148 = typeid == 0 && subid == 0;
-                                                                                                                            if (flag148)
+                                                                                                                            if (typeid == 0 && subid == 0)
                                                                                                                             {
                                                                                                                                 object obj75 = baseDataArr[3];
-                                                                                                                                bool flag149 = !(obj75 is UnityScript.Lang.Array);
-                                                                                                                                if (flag149)
+                                                                                                                                if (!(obj75 is UnityScript.Lang.Array))
                                                                                                                                 {
                                                                                                                                     obj75 = RuntimeServices.Coerce(obj75, typeof(UnityScript.Lang.Array));
                                                                                                                                 }
@@ -1254,43 +1092,36 @@ public class PackNet : MonoBehaviour
                                                                                                                     }
                                                                                                                     else
                                                                                                                     {
-                                                                                                                        bool flag150 = method == @base.SERVER_METHOD_STORYSET;
-                                                                                                                        if (flag150)
+                                                                                                                        if (method == @base.SERVER_METHOD_STORYSET)
                                                                                                                         {
                                                                                                                             // Story-set reply: 4 player data, and 3 a set array
                                                                                                                             // whose element 1 replaces SaveArr when that element
                                                                                                                             // is non-null.
-                                                                                                                            bool flag151 = !RuntimeServices.EqualityOperator(baseDataArr[4], null);
-                                                                                                                            if (flag151)
+                                                                                                                            if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                                                                                             {
                                                                                                                                 object obj76 = baseDataArr[4];
-                                                                                                                                bool flag152 = !(obj76 is UnityScript.Lang.Array);
-                                                                                                                                if (flag152)
+                                                                                                                                if (!(obj76 is UnityScript.Lang.Array))
                                                                                                                                 {
                                                                                                                                     obj76 = RuntimeServices.Coerce(obj76, typeof(UnityScript.Lang.Array));
                                                                                                                                 }
                                                                                                                                 newDataArr = (UnityScript.Lang.Array)obj76;
                                                                                                                             }
-                                                                                                                            bool flag153 = !RuntimeServices.EqualityOperator(baseDataArr[3], null);
-                                                                                                                            if (flag153)
+                                                                                                                            if (!RuntimeServices.EqualityOperator(baseDataArr[3], null))
                                                                                                                             {
                                                                                                                                 object obj77 = baseDataArr[3];
-                                                                                                                                bool flag154 = !(obj77 is UnityScript.Lang.Array);
-                                                                                                                                if (flag154)
+                                                                                                                                if (!(obj77 is UnityScript.Lang.Array))
                                                                                                                                 {
                                                                                                                                     obj77 = RuntimeServices.Coerce(obj77, typeof(UnityScript.Lang.Array));
                                                                                                                                 }
                                                                                                                                 UnityScript.Lang.Array setArr = (UnityScript.Lang.Array)obj77;
                                                                                                                                 this.StorySetArr = setArr;
                                                                                                                                 object obj78 = setArr[1];
-                                                                                                                                bool flag155 = !(obj78 is UnityScript.Lang.Array);
-                                                                                                                                if (flag155)
+                                                                                                                                if (!(obj78 is UnityScript.Lang.Array))
                                                                                                                                 {
                                                                                                                                     obj78 = RuntimeServices.Coerce(obj78, typeof(UnityScript.Lang.Array));
                                                                                                                                 }
                                                                                                                                 UnityScript.Lang.Array saveDataArr = (UnityScript.Lang.Array)obj78;
-                                                                                                                                bool flag156 = !RuntimeServices.EqualityOperator(saveDataArr, null);
-                                                                                                                                if (flag156)
+                                                                                                                                if (!RuntimeServices.EqualityOperator(saveDataArr, null))
                                                                                                                                 {
                                                                                                                                     this.SaveArr = saveDataArr;
                                                                                                                                 }
@@ -1335,14 +1166,12 @@ public class PackNet : MonoBehaviour
             }
             // Player data is only accepted when the array has at least 20 entries. Shorter or null
             // arrays leave PersonDataArr and the leadership values as they were.
-            bool flag159 = !RuntimeServices.EqualityOperator(newDataArr, null) && newDataArr.length >= 20;
-            if (flag159)
+            if (!RuntimeServices.EqualityOperator(newDataArr, null) && newDataArr.length >= 20)
             {
                 // The value -1 stands for "no earlier player data". The first player data to
                 // arrive therefore counts as a change unless its index 4 also holds -1.
                 int oldCarryNum = -1;
-                bool flag160 = !RuntimeServices.EqualityOperator(this.PersonDataArr, null);
-                if (flag160)
+                if (!RuntimeServices.EqualityOperator(this.PersonDataArr, null))
                 {
                     oldCarryNum = RuntimeServices.UnboxInt32(this.PersonDataArr[4]);
                 }
@@ -1354,8 +1183,7 @@ public class PackNet : MonoBehaviour
                 // The area map is rebuilt only when index 4 changed and a UI manager exists that
                 // is not in stage-map mode. Example: 3 before and 4 now, with UseStageMap false,
                 // calls FreshAreaMapArr; 4 and 4 does not.
-                bool flag161 = oldCarryNum != newCarryNum && this.UI2DManager != null && !this.UI2DManager.UseStageMap;
-                if (flag161)
+                if (oldCarryNum != newCarryNum && this.UI2DManager != null && !this.UI2DManager.UseStageMap)
                 {
                     this.PlayerPack.FreshAreaMapArr();
                 }
@@ -1405,14 +1233,12 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoRequestLogon(string inputName, string password)
     {
-        bool flag = this.OnRequest;
-        if (!flag)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             // OnWaitLogon stops a second logon while one is pending, and it is cleared only after
             // the reply has been handled. A logon that never returns leaves it set.
-            bool flag2 = !this.OnWaitLogon;
-            if (flag2)
+            if (!this.OnWaitLogon)
             {
                 this.OnWaitLogon = true;
                 this.BaseClass.AllServerMode = true;
@@ -1425,8 +1251,7 @@ public class PackNet : MonoBehaviour
                 this.PrepareRequest();
                 yield return this.StartCoroutine(this.BaseClass.RequestNet(method, null, null, null, this.GetInfoTime()));
                 UnityScript.Lang.Array retDataArr = this.BaseClass.PrepareData();
-                bool flag3 = this.UpdateNetData(method, retDataArr);
-                if (flag3)
+                if (this.UpdateNetData(method, retDataArr))
                 {
                     this.CallBack(method);
                 }
@@ -1438,28 +1263,24 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoStoryFight(int cmdType, int mapID, bool wipe, bool film, bool auto, bool bonus, UnityScript.Lang.Array posArr)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             // A negative mapID sends nothing. PrepareParam has still set PackStat to
             // PACK_STAT_ERROR.
-            bool flag = mapID >= 0;
-            if (flag)
+            if (mapID >= 0)
             {
                 int ctype = 0;
                 // Building the story command: a negative cmdType becomes command -1 at node 1.
                 // Otherwise command 0 is sent, with cmdType used as the node.
                 int node = cmdType;
-                bool flag2 = cmdType < 0;
-                if (flag2)
+                if (cmdType < 0)
                 {
                     ctype = -1;
                     node = 1;
                 }
                 // Wipe forces command 2 and turns the battle film off, whatever the caller passed.
-                bool flag3 = wipe;
-                if (flag3)
+                if (wipe)
                 {
                     ctype = 2;
                     film = false;
@@ -1467,13 +1288,11 @@ public class PackNet : MonoBehaviour
                 // The auto and bonus flags are added as 1000 and 10000, and only when the command
                 // is not negative. Example: wipe with auto and bonus sends 11002. A negative
                 // cmdType with auto still sends -1.
-                bool flag4 = auto && ctype >= 0;
-                if (flag4)
+                if (auto && ctype >= 0)
                 {
                     ctype += 1000;
                 }
-                bool flag5 = bonus && ctype >= 0;
-                if (flag5)
+                if (bonus && ctype >= 0)
                 {
                     ctype += 10000;
                 }
@@ -1486,11 +1305,9 @@ public class PackNet : MonoBehaviour
     public virtual IEnumerator DoStoryAction(int cmdType, int mapID, int targetID, bool film, UnityScript.Lang.Array posArr)
     {
         // When CheckMaxNum fails, nothing is sent and PackStat is not changed.
-        bool flag = !this.UI2DManager.CheckMaxNum();
-        if (!flag)
+        if (this.UI2DManager.CheckMaxNum())
         {
-            bool onRequest = this.OnRequest;
-            if (!onRequest)
+            if (!this.OnRequest)
             {
                 this.PrepareParam();
                 UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
@@ -1506,8 +1323,7 @@ public class PackNet : MonoBehaviour
                 this.PrepareRequest();
                 yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
                 UnityScript.Lang.Array retDataArr = this.BaseClass.PrepareData();
-                bool flag2 = this.UpdateNetData(method, retDataArr);
-                if (flag2)
+                if (this.UpdateNetData(method, retDataArr))
                 {
                     this.CallBack(method);
                 }
@@ -1518,14 +1334,12 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoSkillUpdate(int selectedSkillNum, UnityScript.Lang.Array selectSkillArr, int selectedSkillID, UnityScript.Lang.Array selectSkillIDArr)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             // Requires a non-empty selection and a non-negative skill number. Otherwise nothing is
             // sent after PackStat becomes PACK_STAT_ERROR.
-            bool flag = !RuntimeServices.EqualityOperator(selectSkillArr, null) && selectSkillArr.length > 0 && selectedSkillNum > -1;
-            if (flag)
+            if (!RuntimeServices.EqualityOperator(selectSkillArr, null) && selectSkillArr.length > 0 && selectedSkillNum > -1)
             {
                 UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
                 postArr.push(selectedSkillNum);
@@ -1539,8 +1353,7 @@ public class PackNet : MonoBehaviour
                 this.PrepareRequest();
                 yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
                 UnityScript.Lang.Array retDataArr = this.BaseClass.PrepareData();
-                bool flag2 = this.UpdateNetData(method, retDataArr);
-                if (flag2)
+                if (this.UpdateNetData(method, retDataArr))
                 {
                     this.CallBack(method);
                 }
@@ -1551,23 +1364,19 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoChangeSkillEquip(int selectedSkillNum, int targetSkillNum, int selectedCardNum, int selectedPosNum, int targetPosNum, int selectedSkillID, int targetSkillID, int selectedCardID)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             UnityScript.Lang.Array postArr = null;
             string method = @base.SERVER_METHOD_CHANGEPOSSKILL;
             UnityScript.Lang.Array retDataArr = null;
-            bool flag = selectedCardNum > -1;
-            if (flag)
+            if (selectedCardNum > -1)
             {
                 // A negative target skill sends the unequip form: the selected skill with -1, 0
                 // and -1 in the card slots.
-                bool flag2 = targetSkillNum < 0;
-                if (flag2)
+                if (targetSkillNum < 0)
                 {
-                    bool flag3 = selectedSkillNum > -1;
-                    if (flag3)
+                    if (selectedSkillNum > -1)
                     {
                         postArr = new UnityScript.Lang.Array();
                         postArr.push(selectedSkillNum);
@@ -1579,8 +1388,7 @@ public class PackNet : MonoBehaviour
                         this.PrepareRequest();
                         yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
                         retDataArr = this.BaseClass.PrepareData();
-                        bool flag4 = this.UpdateNetData(method, retDataArr);
-                        if (flag4)
+                        if (this.UpdateNetData(method, retDataArr))
                         {
                             this.CallBack(method);
                         }
@@ -1591,8 +1399,7 @@ public class PackNet : MonoBehaviour
                 {
                     // Equipping is sent only when targetPosNum is below 1. Any other position, or
                     // a negative card number, sends nothing.
-                    bool flag5 = targetPosNum < 1;
-                    if (flag5)
+                    if (targetPosNum < 1)
                     {
                         postArr = new UnityScript.Lang.Array();
                         postArr.push(targetSkillNum);
@@ -1604,8 +1411,7 @@ public class PackNet : MonoBehaviour
                         this.PrepareRequest();
                         yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
                         retDataArr = this.BaseClass.PrepareData();
-                        bool flag6 = this.UpdateNetData(method, retDataArr);
-                        if (flag6)
+                        if (this.UpdateNetData(method, retDataArr))
                         {
                             this.CallBack(method);
                         }
@@ -1619,13 +1425,11 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoUseItem(int itemNum, int itemType)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             // An item is sent only when its number is non-negative and its type is 1000 or more.
-            bool flag = itemNum >= 0 && itemType >= 1000;
-            if (flag)
+            if (itemNum >= 0 && itemType >= 1000)
             {
                 string method = @base.SERVER_METHOD_USEITEM;
                 UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
@@ -1639,8 +1443,7 @@ public class PackNet : MonoBehaviour
                 this.PrepareRequest();
                 yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
                 UnityScript.Lang.Array retDataArr = this.BaseClass.PrepareData();
-                bool flag2 = this.UpdateNetData(method, retDataArr);
-                if (flag2)
+                if (this.UpdateNetData(method, retDataArr))
                 {
                     this.CallBack(method);
                 }
@@ -1651,12 +1454,10 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoCardUpdate(int cardSelectNum, UnityScript.Lang.Array selectCardArr, int cardSelectID, UnityScript.Lang.Array selectCardIDArr)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
-            bool flag = !RuntimeServices.EqualityOperator(selectCardArr, null) && selectCardArr.length > 0 && cardSelectNum > -1;
-            if (flag)
+            if (!RuntimeServices.EqualityOperator(selectCardArr, null) && selectCardArr.length > 0 && cardSelectNum > -1)
             {
                 string method = @base.SERVER_METHOD_LEVELUPCARD;
                 UnityScript.Lang.Array postArr = new UnityScript.Lang.Array();
@@ -1668,8 +1469,7 @@ public class PackNet : MonoBehaviour
                 this.PrepareRequest();
                 yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
                 UnityScript.Lang.Array retDataArr = this.BaseClass.PrepareData();
-                bool flag2 = this.UpdateNetData(method, retDataArr);
-                if (flag2)
+                if (this.UpdateNetData(method, retDataArr))
                 {
                     this.CallBack(method);
                 }
@@ -1680,8 +1480,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoCardChangePos(int cardSelectedNum, int targetCardNum, int selectPosNum, int cardSelectedID, int targetCardID)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             UnityScript.Lang.Array postArr = null;
@@ -1689,11 +1488,9 @@ public class PackNet : MonoBehaviour
             UnityScript.Lang.Array retDataArr = null;
             // A negative target sends the selected card with position -1. Otherwise the target
             // card is sent, and only if it differs from the selected one.
-            bool flag = targetCardNum < 0;
-            if (flag)
+            if (targetCardNum < 0)
             {
-                bool flag2 = cardSelectedNum > -1;
-                if (flag2)
+                if (cardSelectedNum > -1)
                 {
                     postArr = new UnityScript.Lang.Array();
                     postArr.push(cardSelectedNum);
@@ -1703,8 +1500,7 @@ public class PackNet : MonoBehaviour
                     this.PrepareRequest();
                     yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
                     retDataArr = this.BaseClass.PrepareData();
-                    bool flag3 = this.UpdateNetData(method, retDataArr);
-                    if (flag3)
+                    if (this.UpdateNetData(method, retDataArr))
                     {
                         this.CallBack(method);
                     }
@@ -1713,8 +1509,7 @@ public class PackNet : MonoBehaviour
             }
             else
             {
-                bool flag4 = cardSelectedNum != targetCardNum;
-                if (flag4)
+                if (cardSelectedNum != targetCardNum)
                 {
                     postArr = new UnityScript.Lang.Array();
                     postArr.push(targetCardNum);
@@ -1724,8 +1519,7 @@ public class PackNet : MonoBehaviour
                     this.PrepareRequest();
                     yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
                     retDataArr = this.BaseClass.PrepareData();
-                    bool flag5 = this.UpdateNetData(method, retDataArr);
-                    if (flag5)
+                    if (this.UpdateNetData(method, retDataArr))
                     {
                         this.CallBack(method);
                     }
@@ -1738,8 +1532,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoShopBuy(int buyid)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_SHOP;
@@ -1750,8 +1543,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -1761,8 +1553,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoGambleBuy(int buyid)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_GAMBLE;
@@ -1773,8 +1564,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -1784,8 +1574,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoRequestFriend(string friendName)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_FRIEND;
@@ -1800,8 +1589,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -1811,8 +1599,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoDelFriend(string friendName)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_FRIEND;
@@ -1825,8 +1612,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -1836,8 +1622,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoSendMsgToFriend(string friendName, string msg)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_FRIEND;
@@ -1850,8 +1635,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -1861,8 +1645,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoGetMessage()
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_GETMESSAGE;
@@ -1873,8 +1656,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -1884,8 +1666,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoDelMessage(int mid)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_MESSAGE;
@@ -1900,8 +1681,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -1911,8 +1691,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoAcceptMessage(int mid)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_MESSAGE;
@@ -1926,8 +1705,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -1937,8 +1715,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoGetFriendList()
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_GETFRIENDLIST;
@@ -1949,8 +1726,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -1960,8 +1736,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoGetPersonList()
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_GETNEWFRIENDLIST;
@@ -1972,8 +1747,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -1983,8 +1757,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoGetBattleData()
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_GETBATTLEDATA;
@@ -1995,8 +1768,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -2006,8 +1778,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoGetArenaEnemyList(bool top)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_GETENEMYLIST;
@@ -2023,8 +1794,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -2035,11 +1805,9 @@ public class PackNet : MonoBehaviour
     public virtual IEnumerator DoArenaBattle(int rank)
     {
         // A negative rank returns before PrepareParam, so the current status is kept.
-        bool flag = rank < 0;
-        if (!flag)
+        if (!(rank < 0))
         {
-            bool onRequest = this.OnRequest;
-            if (!onRequest)
+            if (!this.OnRequest)
             {
                 this.PrepareParam();
                 string method = @base.SERVER_METHOD_BATTLE;
@@ -2055,8 +1823,7 @@ public class PackNet : MonoBehaviour
                 this.PrepareRequest();
                 yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
                 retDataArr = this.BaseClass.PrepareData();
-                bool flag2 = this.UpdateNetData(method, retDataArr);
-                if (flag2)
+                if (this.UpdateNetData(method, retDataArr))
                 {
                     this.CallBack(method);
                 }
@@ -2067,8 +1834,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoCardSkillUp(int cardnum, int cardid, int costnum, int costid)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_SKILLUPCARD;
@@ -2082,8 +1848,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -2095,11 +1860,9 @@ public class PackNet : MonoBehaviour
     {
         // Only types 0, 1, 10 and 11 are sent. Any other type returns before PrepareParam, so
         // PackStat and OnRequest are left untouched.
-        bool flag = type != 0 && type != 1 && type != 10 && type != 11;
-        if (!flag)
+        if (!(type != 0 && type != 1 && type != 10 && type != 11))
         {
-            bool onRequest = this.OnRequest;
-            if (!onRequest)
+            if (!this.OnRequest)
             {
                 this.PrepareParam();
                 string method = @base.SERVER_METHOD_QUALITYUPCARD;
@@ -2113,8 +1876,7 @@ public class PackNet : MonoBehaviour
                 this.PrepareRequest();
                 yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
                 retDataArr = this.BaseClass.PrepareData();
-                bool flag2 = this.UpdateNetData(method, retDataArr);
-                if (flag2)
+                if (this.UpdateNetData(method, retDataArr))
                 {
                     this.CallBack(method);
                 }
@@ -2125,8 +1887,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoCardReborn(bool reborn, int useGold, int targetNum, UnityScript.Lang.Array costNumArr, int targetID, UnityScript.Lang.Array costIDArr, int subid)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_REBORNCARD;
@@ -2135,13 +1896,11 @@ public class PackNet : MonoBehaviour
             // Reborn command: 0 to reborn, 1 otherwise, plus 10 for each gold step. Example:
             // reborn false with useGold 2 sends 21. A useGold of 0 or less adds nothing.
             int type = 0;
-            bool flag = !reborn;
-            if (flag)
+            if (!reborn)
             {
                 type = 1;
             }
-            bool flag2 = useGold > 0;
-            if (flag2)
+            if (useGold > 0)
             {
                 type += 10 * useGold;
             }
@@ -2155,8 +1914,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag3 = this.UpdateNetData(method, retDataArr);
-            if (flag3)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -2166,8 +1924,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoCardCombine(int combineID, int useGoldType, UnityScript.Lang.Array costNumArr, UnityScript.Lang.Array costIDArr)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_COMBINECARD;
@@ -2183,8 +1940,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -2194,8 +1950,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoGetArenaGift(int type, int subtype)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_GETBATTLEGIFT;
@@ -2207,8 +1962,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -2218,8 +1972,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoBuyUseNum(int type, int subtype)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_BUYUSENUM;
@@ -2231,8 +1984,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -2242,8 +1994,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoCardProtect(int cnum, int type, int cid)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_CARDPROTECT;
@@ -2256,8 +2007,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -2267,8 +2017,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoGetFightRecord(int fid)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_GETFIGHTRECORD;
@@ -2279,8 +2028,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -2290,8 +2038,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoGetTypeData(int typeid, int subid)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_GETTYPEDATA;
@@ -2303,8 +2050,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
@@ -2314,8 +2060,7 @@ public class PackNet : MonoBehaviour
 
     public virtual IEnumerator DoStorySet(int mainid, int subid, int param)
     {
-        bool onRequest = this.OnRequest;
-        if (!onRequest)
+        if (!this.OnRequest)
         {
             this.PrepareParam();
             string method = @base.SERVER_METHOD_STORYSET;
@@ -2328,8 +2073,7 @@ public class PackNet : MonoBehaviour
             this.PrepareRequest();
             yield return this.StartCoroutine(this.BaseClass.RequestNet(method, postArr, null, null, this.GetInfoTime()));
             retDataArr = this.BaseClass.PrepareData();
-            bool flag = this.UpdateNetData(method, retDataArr);
-            if (flag)
+            if (this.UpdateNetData(method, retDataArr))
             {
                 this.CallBack(method);
             }
