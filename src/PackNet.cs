@@ -131,20 +131,18 @@ public class PackNet : MonoBehaviour
                             obj3 = RuntimeServices.Coerce(obj3, typeof(UnityScript.Lang.Array));
                         }
                         UnityScript.Lang.Array retSecArr = (UnityScript.Lang.Array)obj3;
-                        PackNet packNet = this;
                         object obj4 = retSecArr[0];
                         if (!(obj4 is UnityScript.Lang.Array))
                         {
                             obj4 = RuntimeServices.Coerce(obj4, typeof(UnityScript.Lang.Array));
                         }
-                        packNet.CounterArr = (UnityScript.Lang.Array)obj4;
-                        PackNet packNet2 = this;
+                        this.CounterArr = (UnityScript.Lang.Array)obj4;
                         object obj5 = retSecArr[1];
                         if (!(obj5 is UnityScript.Lang.Array))
                         {
                             obj5 = RuntimeServices.Coerce(obj5, typeof(UnityScript.Lang.Array));
                         }
-                        packNet2.CommonCounterArr = (UnityScript.Lang.Array)obj5;
+                        this.CommonCounterArr = (UnityScript.Lang.Array)obj5;
                         this.PlayerPack.SetCounterDataArr(this.CounterArr);
                         retb = true;
                     }
@@ -219,69 +217,60 @@ public class PackNet : MonoBehaviour
                     obj2 = RuntimeServices.Coerce(obj2, typeof(UnityScript.Lang.Array));
                 }
                 newDataArr = (UnityScript.Lang.Array)obj2;
-                PackNet packNet = this;
                 object obj3 = baseDataArr[1];
                 if (!(obj3 is UnityScript.Lang.Array))
                 {
                     obj3 = RuntimeServices.Coerce(obj3, typeof(UnityScript.Lang.Array));
                 }
-                packNet.CardArr = (UnityScript.Lang.Array)obj3;
-                PackNet packNet2 = this;
+                this.CardArr = (UnityScript.Lang.Array)obj3;
                 object obj4 = baseDataArr[2];
                 if (!(obj4 is UnityScript.Lang.Array))
                 {
                     obj4 = RuntimeServices.Coerce(obj4, typeof(UnityScript.Lang.Array));
                 }
-                packNet2.SaveArr = (UnityScript.Lang.Array)obj4;
-                PackNet packNet3 = this;
+                this.SaveArr = (UnityScript.Lang.Array)obj4;
                 object obj5 = baseDataArr[3];
                 if (!(obj5 is UnityScript.Lang.Array))
                 {
                     obj5 = RuntimeServices.Coerce(obj5, typeof(UnityScript.Lang.Array));
                 }
-                packNet3.SkillArr = (UnityScript.Lang.Array)obj5;
-                PackNet packNet4 = this;
+                this.SkillArr = (UnityScript.Lang.Array)obj5;
                 object obj6 = baseDataArr[4];
                 if (!(obj6 is UnityScript.Lang.Array))
                 {
                     obj6 = RuntimeServices.Coerce(obj6, typeof(UnityScript.Lang.Array));
                 }
-                packNet4.SpecialArr = (UnityScript.Lang.Array)obj6;
-                PackNet packNet5 = this;
+                this.SpecialArr = (UnityScript.Lang.Array)obj6;
                 object obj7 = baseDataArr[5];
                 if (!(obj7 is UnityScript.Lang.Array))
                 {
                     obj7 = RuntimeServices.Coerce(obj7, typeof(UnityScript.Lang.Array));
                 }
-                packNet5.BuffArr = (UnityScript.Lang.Array)obj7;
-                PackNet packNet6 = this;
+                this.BuffArr = (UnityScript.Lang.Array)obj7;
                 object obj8 = baseDataArr[6];
                 if (!(obj8 is UnityScript.Lang.Array))
                 {
                     obj8 = RuntimeServices.Coerce(obj8, typeof(UnityScript.Lang.Array));
                 }
-                packNet6.FriendArr = (UnityScript.Lang.Array)obj8;
-                PackNet packNet7 = this;
+                this.FriendArr = (UnityScript.Lang.Array)obj8;
                 object obj9 = baseDataArr[7];
                 if (!(obj9 is UnityScript.Lang.Array))
                 {
                     obj9 = RuntimeServices.Coerce(obj9, typeof(UnityScript.Lang.Array));
                 }
-                packNet7.RecordArr = (UnityScript.Lang.Array)obj9;
-                PackNet packNet8 = this;
+                this.RecordArr = (UnityScript.Lang.Array)obj9;
                 object obj10 = baseDataArr[8];
                 if (!(obj10 is UnityScript.Lang.Array))
                 {
                     obj10 = RuntimeServices.Coerce(obj10, typeof(UnityScript.Lang.Array));
                 }
-                packNet8.SpecialRecordArr = (UnityScript.Lang.Array)obj10;
-                PackNet packNet9 = this;
+                this.SpecialRecordArr = (UnityScript.Lang.Array)obj10;
                 object obj11 = baseDataArr[9];
                 if (!(obj11 is UnityScript.Lang.Array))
                 {
                     obj11 = RuntimeServices.Coerce(obj11, typeof(UnityScript.Lang.Array));
                 }
-                packNet9.ItemArr = (UnityScript.Lang.Array)obj11;
+                this.ItemArr = (UnityScript.Lang.Array)obj11;
                 // Only cards, skills, items and both records go to PlayerPack. Save, special, buff
                 // and friend data stay on this component.
                 this.PlayerPack.SetCardDataArr(this.CardArr);
@@ -304,13 +293,12 @@ public class PackNet : MonoBehaviour
                     if (method == @base.SERVER_METHOD_CHANGEPOSCARD)
                     {
                         // Card position reply: 0 cards, 1 player data.
-                        PackNet packNet10 = this;
                         object obj12 = baseDataArr[0];
                         if (!(obj12 is UnityScript.Lang.Array))
                         {
                             obj12 = RuntimeServices.Coerce(obj12, typeof(UnityScript.Lang.Array));
                         }
-                        packNet10.CardArr = (UnityScript.Lang.Array)obj12;
+                        this.CardArr = (UnityScript.Lang.Array)obj12;
                         object obj13 = baseDataArr[1];
                         if (!(obj13 is UnityScript.Lang.Array))
                         {
@@ -324,20 +312,18 @@ public class PackNet : MonoBehaviour
                         // These three methods share one layout: 0 cards, 1 skills, 2 player data.
                         if (method == @base.SERVER_METHOD_LEVELUPCARD || method == @base.SERVER_METHOD_LEVELUPSKILL || method == @base.SERVER_METHOD_CHANGEPOSSKILL)
                         {
-                            PackNet packNet11 = this;
                             object obj14 = baseDataArr[0];
                             if (!(obj14 is UnityScript.Lang.Array))
                             {
                                 obj14 = RuntimeServices.Coerce(obj14, typeof(UnityScript.Lang.Array));
                             }
-                            packNet11.CardArr = (UnityScript.Lang.Array)obj14;
-                            PackNet packNet12 = this;
+                            this.CardArr = (UnityScript.Lang.Array)obj14;
                             object obj15 = baseDataArr[1];
                             if (!(obj15 is UnityScript.Lang.Array))
                             {
                                 obj15 = RuntimeServices.Coerce(obj15, typeof(UnityScript.Lang.Array));
                             }
-                            packNet12.SkillArr = (UnityScript.Lang.Array)obj15;
+                            this.SkillArr = (UnityScript.Lang.Array)obj15;
                             object obj16 = baseDataArr[2];
                             if (!(obj16 is UnityScript.Lang.Array))
                             {
@@ -362,13 +348,12 @@ public class PackNet : MonoBehaviour
                                     // reply branch depends on it. For a story reply, PostData must
                                     // still be the array sent for this request.
                                     int inputtype = RuntimeServices.UnboxInt32(this.PostData[0]);
-                                    PackNet packNet13 = this;
                                     object obj17 = baseDataArr[0];
                                     if (!(obj17 is UnityScript.Lang.Array))
                                     {
                                         obj17 = RuntimeServices.Coerce(obj17, typeof(UnityScript.Lang.Array));
                                     }
-                                    packNet13.SaveCmdStat = (UnityScript.Lang.Array)obj17;
+                                    this.SaveCmdStat = (UnityScript.Lang.Array)obj17;
                                     // A negative SaveCmdStat[0] skips every update below,
                                     // including SaveArr and the card, skill and item arrays.
                                     int type2 = RuntimeServices.UnboxInt32(this.SaveCmdStat[0]);
@@ -387,13 +372,12 @@ public class PackNet : MonoBehaviour
                                         int num = RuntimeServices.UnboxInt32(this.SaveCmdStat[5]);
                                         if (num < 0)
                                         {
-                                            PackNet packNet14 = this;
                                             object obj18 = baseDataArr[3];
                                             if (!(obj18 is UnityScript.Lang.Array))
                                             {
                                                 obj18 = RuntimeServices.Coerce(obj18, typeof(UnityScript.Lang.Array));
                                             }
-                                            packNet14.SaveArr = (UnityScript.Lang.Array)obj18;
+                                            this.SaveArr = (UnityScript.Lang.Array)obj18;
                                         }
                                         else
                                         {
@@ -416,57 +400,52 @@ public class PackNet : MonoBehaviour
                                         }
                                         if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                         {
-                                            PackNet packNet15 = this;
                                             object obj20 = baseDataArr[5];
                                             if (!(obj20 is UnityScript.Lang.Array))
                                             {
                                                 obj20 = RuntimeServices.Coerce(obj20, typeof(UnityScript.Lang.Array));
                                             }
-                                            packNet15.CardArr = (UnityScript.Lang.Array)obj20;
+                                            this.CardArr = (UnityScript.Lang.Array)obj20;
                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                         }
                                         if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                         {
-                                            PackNet packNet16 = this;
                                             object obj21 = baseDataArr[6];
                                             if (!(obj21 is UnityScript.Lang.Array))
                                             {
                                                 obj21 = RuntimeServices.Coerce(obj21, typeof(UnityScript.Lang.Array));
                                             }
-                                            packNet16.SkillArr = (UnityScript.Lang.Array)obj21;
+                                            this.SkillArr = (UnityScript.Lang.Array)obj21;
                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                         }
                                         if (!RuntimeServices.EqualityOperator(baseDataArr[7], null))
                                         {
-                                            PackNet packNet17 = this;
                                             object obj22 = baseDataArr[7];
                                             if (!(obj22 is UnityScript.Lang.Array))
                                             {
                                                 obj22 = RuntimeServices.Coerce(obj22, typeof(UnityScript.Lang.Array));
                                             }
-                                            packNet17.RecordArr = (UnityScript.Lang.Array)obj22;
+                                            this.RecordArr = (UnityScript.Lang.Array)obj22;
                                             this.PlayerPack.SetRecordDataArr(this.RecordArr);
                                         }
                                         if (!RuntimeServices.EqualityOperator(baseDataArr[8], null))
                                         {
-                                            PackNet packNet18 = this;
                                             object obj23 = baseDataArr[8];
                                             if (!(obj23 is UnityScript.Lang.Array))
                                             {
                                                 obj23 = RuntimeServices.Coerce(obj23, typeof(UnityScript.Lang.Array));
                                             }
-                                            packNet18.SpecialRecordArr = (UnityScript.Lang.Array)obj23;
+                                            this.SpecialRecordArr = (UnityScript.Lang.Array)obj23;
                                             this.PlayerPack.SetSpecialRecordDataArr(this.SpecialRecordArr);
                                         }
                                         if (!RuntimeServices.EqualityOperator(baseDataArr[9], null))
                                         {
-                                            PackNet packNet19 = this;
                                             object obj24 = baseDataArr[9];
                                             if (!(obj24 is UnityScript.Lang.Array))
                                             {
                                                 obj24 = RuntimeServices.Coerce(obj24, typeof(UnityScript.Lang.Array));
                                             }
-                                            packNet19.ItemArr = (UnityScript.Lang.Array)obj24;
+                                            this.ItemArr = (UnityScript.Lang.Array)obj24;
                                             this.PlayerPack.SetItemDataArr(this.ItemArr);
                                         }
                                     }
@@ -479,7 +458,6 @@ public class PackNet : MonoBehaviour
                                         // check always passes.
                                         if (!RuntimeServices.EqualityOperator(baseDataArr, null))
                                         {
-                                            PackNet packNet20 = this;
                                             // Use-item reply: index 2 is stored as InfoGetRdArr.
                                             // Indexes 3 to 6, which are player data, cards, skills
                                             // and items, are each optional.
@@ -488,7 +466,7 @@ public class PackNet : MonoBehaviour
                                             {
                                                 obj25 = RuntimeServices.Coerce(obj25, typeof(UnityScript.Lang.Array));
                                             }
-                                            packNet20.InfoGetRdArr = (UnityScript.Lang.Array)obj25;
+                                            this.InfoGetRdArr = (UnityScript.Lang.Array)obj25;
                                             if (!RuntimeServices.EqualityOperator(baseDataArr[3], null))
                                             {
                                                 object obj26 = baseDataArr[3];
@@ -500,35 +478,32 @@ public class PackNet : MonoBehaviour
                                             }
                                             if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                             {
-                                                PackNet packNet21 = this;
                                                 object obj27 = baseDataArr[4];
                                                 if (!(obj27 is UnityScript.Lang.Array))
                                                 {
                                                     obj27 = RuntimeServices.Coerce(obj27, typeof(UnityScript.Lang.Array));
                                                 }
-                                                packNet21.CardArr = (UnityScript.Lang.Array)obj27;
+                                                this.CardArr = (UnityScript.Lang.Array)obj27;
                                                 this.PlayerPack.SetCardDataArr(this.CardArr);
                                             }
                                             if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                             {
-                                                PackNet packNet22 = this;
                                                 object obj28 = baseDataArr[5];
                                                 if (!(obj28 is UnityScript.Lang.Array))
                                                 {
                                                     obj28 = RuntimeServices.Coerce(obj28, typeof(UnityScript.Lang.Array));
                                                 }
-                                                packNet22.SkillArr = (UnityScript.Lang.Array)obj28;
+                                                this.SkillArr = (UnityScript.Lang.Array)obj28;
                                                 this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                             }
                                             if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                             {
-                                                PackNet packNet23 = this;
                                                 object obj29 = baseDataArr[6];
                                                 if (!(obj29 is UnityScript.Lang.Array))
                                                 {
                                                     obj29 = RuntimeServices.Coerce(obj29, typeof(UnityScript.Lang.Array));
                                                 }
-                                                packNet23.ItemArr = (UnityScript.Lang.Array)obj29;
+                                                this.ItemArr = (UnityScript.Lang.Array)obj29;
                                                 this.PlayerPack.SetItemDataArr(this.ItemArr);
                                             }
                                         }
@@ -568,35 +543,32 @@ public class PackNet : MonoBehaviour
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(secArr[5], null))
                                                         {
-                                                            PackNet packNet24 = this;
                                                             object obj32 = secArr[5];
                                                             if (!(obj32 is UnityScript.Lang.Array))
                                                             {
                                                                 obj32 = RuntimeServices.Coerce(obj32, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            packNet24.CardArr = (UnityScript.Lang.Array)obj32;
+                                                            this.CardArr = (UnityScript.Lang.Array)obj32;
                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(secArr[6], null))
                                                         {
-                                                            PackNet packNet25 = this;
                                                             object obj33 = secArr[6];
                                                             if (!(obj33 is UnityScript.Lang.Array))
                                                             {
                                                                 obj33 = RuntimeServices.Coerce(obj33, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            packNet25.SkillArr = (UnityScript.Lang.Array)obj33;
+                                                            this.SkillArr = (UnityScript.Lang.Array)obj33;
                                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(secArr[7], null))
                                                         {
-                                                            PackNet packNet26 = this;
                                                             object obj34 = secArr[7];
                                                             if (!(obj34 is UnityScript.Lang.Array))
                                                             {
                                                                 obj34 = RuntimeServices.Coerce(obj34, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            packNet26.ItemArr = (UnityScript.Lang.Array)obj34;
+                                                            this.ItemArr = (UnityScript.Lang.Array)obj34;
                                                             this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                         }
                                                     }
@@ -628,35 +600,32 @@ public class PackNet : MonoBehaviour
                                                     {
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[3], null))
                                                         {
-                                                            PackNet packNet27 = this;
                                                             object obj37 = baseDataArr[3];
                                                             if (!(obj37 is UnityScript.Lang.Array))
                                                             {
                                                                 obj37 = RuntimeServices.Coerce(obj37, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            packNet27.CardArr = (UnityScript.Lang.Array)obj37;
+                                                            this.CardArr = (UnityScript.Lang.Array)obj37;
                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                         {
-                                                            PackNet packNet28 = this;
                                                             object obj38 = baseDataArr[4];
                                                             if (!(obj38 is UnityScript.Lang.Array))
                                                             {
                                                                 obj38 = RuntimeServices.Coerce(obj38, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            packNet28.SkillArr = (UnityScript.Lang.Array)obj38;
+                                                            this.SkillArr = (UnityScript.Lang.Array)obj38;
                                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                         {
-                                                            PackNet packNet29 = this;
                                                             object obj39 = baseDataArr[5];
                                                             if (!(obj39 is UnityScript.Lang.Array))
                                                             {
                                                                 obj39 = RuntimeServices.Coerce(obj39, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            packNet29.ItemArr = (UnityScript.Lang.Array)obj39;
+                                                            this.ItemArr = (UnityScript.Lang.Array)obj39;
                                                             this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                         }
                                                     }
@@ -685,44 +654,40 @@ public class PackNet : MonoBehaviour
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                         {
-                                                            PackNet packNet30 = this;
                                                             object obj42 = baseDataArr[4];
                                                             if (!(obj42 is UnityScript.Lang.Array))
                                                             {
                                                                 obj42 = RuntimeServices.Coerce(obj42, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            packNet30.CardArr = (UnityScript.Lang.Array)obj42;
+                                                            this.CardArr = (UnityScript.Lang.Array)obj42;
                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                         {
-                                                            PackNet packNet31 = this;
                                                             object obj43 = baseDataArr[5];
                                                             if (!(obj43 is UnityScript.Lang.Array))
                                                             {
                                                                 obj43 = RuntimeServices.Coerce(obj43, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            packNet31.SkillArr = (UnityScript.Lang.Array)obj43;
+                                                            this.SkillArr = (UnityScript.Lang.Array)obj43;
                                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                                         {
-                                                            PackNet packNet32 = this;
                                                             object obj44 = baseDataArr[6];
                                                             if (!(obj44 is UnityScript.Lang.Array))
                                                             {
                                                                 obj44 = RuntimeServices.Coerce(obj44, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            packNet32.ItemArr = (UnityScript.Lang.Array)obj44;
+                                                            this.ItemArr = (UnityScript.Lang.Array)obj44;
                                                             this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                         }
-                                                        PackNet packNet33 = this;
                                                         object obj45 = baseDataArr[2];
                                                         if (!(obj45 is UnityScript.Lang.Array))
                                                         {
                                                             obj45 = RuntimeServices.Coerce(obj45, typeof(UnityScript.Lang.Array));
                                                         }
-                                                        packNet33.GambleArr = (UnityScript.Lang.Array)obj45;
+                                                        this.GambleArr = (UnityScript.Lang.Array)obj45;
                                                     }
                                                     else
                                                     {
@@ -737,13 +702,12 @@ public class PackNet : MonoBehaviour
                                                                 obj46 = RuntimeServices.Coerce(obj46, typeof(string));
                                                             }
                                                             string name = (string)obj46;
-                                                            PackNet packNet34 = this;
                                                             object obj47 = baseDataArr[2];
                                                             if (!(obj47 is UnityScript.Lang.Array))
                                                             {
                                                                 obj47 = RuntimeServices.Coerce(obj47, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            packNet34.FriendArr = (UnityScript.Lang.Array)obj47;
+                                                            this.FriendArr = (UnityScript.Lang.Array)obj47;
                                                         }
                                                         else
                                                         {
@@ -776,34 +740,31 @@ public class PackNet : MonoBehaviour
                                                                                 obj48 = RuntimeServices.Coerce(obj48, typeof(UnityScript.Lang.Array));
                                                                             }
                                                                             newDataArr = (UnityScript.Lang.Array)obj48;
-                                                                            PackNet packNet35 = this;
                                                                             object obj49 = baseDataArr[3];
                                                                             if (!(obj49 is UnityScript.Lang.Array))
                                                                             {
                                                                                 obj49 = RuntimeServices.Coerce(obj49, typeof(UnityScript.Lang.Array));
                                                                             }
-                                                                            packNet35.CardArr = (UnityScript.Lang.Array)obj49;
+                                                                            this.CardArr = (UnityScript.Lang.Array)obj49;
                                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                             if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                                             {
-                                                                                PackNet packNet36 = this;
                                                                                 object obj50 = baseDataArr[4];
                                                                                 if (!(obj50 is UnityScript.Lang.Array))
                                                                                 {
                                                                                     obj50 = RuntimeServices.Coerce(obj50, typeof(UnityScript.Lang.Array));
                                                                                 }
-                                                                                packNet36.SkillArr = (UnityScript.Lang.Array)obj50;
+                                                                                this.SkillArr = (UnityScript.Lang.Array)obj50;
                                                                                 this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                             }
                                                                             if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                                             {
-                                                                                PackNet packNet37 = this;
                                                                                 object obj51 = baseDataArr[5];
                                                                                 if (!(obj51 is UnityScript.Lang.Array))
                                                                                 {
                                                                                     obj51 = RuntimeServices.Coerce(obj51, typeof(UnityScript.Lang.Array));
                                                                                 }
-                                                                                packNet37.ItemArr = (UnityScript.Lang.Array)obj51;
+                                                                                this.ItemArr = (UnityScript.Lang.Array)obj51;
                                                                                 this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                                             }
                                                                         }
@@ -820,34 +781,31 @@ public class PackNet : MonoBehaviour
                                                                                     obj52 = RuntimeServices.Coerce(obj52, typeof(UnityScript.Lang.Array));
                                                                                 }
                                                                                 newDataArr = (UnityScript.Lang.Array)obj52;
-                                                                                PackNet packNet38 = this;
                                                                                 object obj53 = baseDataArr[4];
                                                                                 if (!(obj53 is UnityScript.Lang.Array))
                                                                                 {
                                                                                     obj53 = RuntimeServices.Coerce(obj53, typeof(UnityScript.Lang.Array));
                                                                                 }
-                                                                                packNet38.CardArr = (UnityScript.Lang.Array)obj53;
+                                                                                this.CardArr = (UnityScript.Lang.Array)obj53;
                                                                                 this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                                 if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                                                 {
-                                                                                    PackNet packNet39 = this;
                                                                                     object obj54 = baseDataArr[5];
                                                                                     if (!(obj54 is UnityScript.Lang.Array))
                                                                                     {
                                                                                         obj54 = RuntimeServices.Coerce(obj54, typeof(UnityScript.Lang.Array));
                                                                                     }
-                                                                                    packNet39.SkillArr = (UnityScript.Lang.Array)obj54;
+                                                                                    this.SkillArr = (UnityScript.Lang.Array)obj54;
                                                                                     this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                                 }
                                                                                 if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                                                                 {
-                                                                                    PackNet packNet40 = this;
                                                                                     object obj55 = baseDataArr[6];
                                                                                     if (!(obj55 is UnityScript.Lang.Array))
                                                                                     {
                                                                                         obj55 = RuntimeServices.Coerce(obj55, typeof(UnityScript.Lang.Array));
                                                                                     }
-                                                                                    packNet40.ItemArr = (UnityScript.Lang.Array)obj55;
+                                                                                    this.ItemArr = (UnityScript.Lang.Array)obj55;
                                                                                     this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                                                 }
                                                                             }
@@ -863,31 +821,28 @@ public class PackNet : MonoBehaviour
                                                                                         obj56 = RuntimeServices.Coerce(obj56, typeof(UnityScript.Lang.Array));
                                                                                     }
                                                                                     newDataArr = (UnityScript.Lang.Array)obj56;
-                                                                                    PackNet packNet41 = this;
                                                                                     object obj57 = baseDataArr[2];
                                                                                     if (!(obj57 is UnityScript.Lang.Array))
                                                                                     {
                                                                                         obj57 = RuntimeServices.Coerce(obj57, typeof(UnityScript.Lang.Array));
                                                                                     }
-                                                                                    packNet41.CardArr = (UnityScript.Lang.Array)obj57;
-                                                                                    PackNet packNet42 = this;
+                                                                                    this.CardArr = (UnityScript.Lang.Array)obj57;
                                                                                     object obj58 = baseDataArr[3];
                                                                                     if (!(obj58 is UnityScript.Lang.Array))
                                                                                     {
                                                                                         obj58 = RuntimeServices.Coerce(obj58, typeof(UnityScript.Lang.Array));
                                                                                     }
-                                                                                    packNet42.SkillArr = (UnityScript.Lang.Array)obj58;
+                                                                                    this.SkillArr = (UnityScript.Lang.Array)obj58;
                                                                                     this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                                     this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                                     if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                                                     {
-                                                                                        PackNet packNet43 = this;
                                                                                         object obj59 = baseDataArr[4];
                                                                                         if (!(obj59 is UnityScript.Lang.Array))
                                                                                         {
                                                                                             obj59 = RuntimeServices.Coerce(obj59, typeof(UnityScript.Lang.Array));
                                                                                         }
-                                                                                        packNet43.ItemArr = (UnityScript.Lang.Array)obj59;
+                                                                                        this.ItemArr = (UnityScript.Lang.Array)obj59;
                                                                                         this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                                                     }
                                                                                 }
@@ -929,27 +884,24 @@ public class PackNet : MonoBehaviour
                                                                                                     obj62 = RuntimeServices.Coerce(obj62, typeof(UnityScript.Lang.Array));
                                                                                                 }
                                                                                                 newDataArr = (UnityScript.Lang.Array)obj62;
-                                                                                                PackNet packNet44 = this;
                                                                                                 object obj63 = baseDataArr[4];
                                                                                                 if (!(obj63 is UnityScript.Lang.Array))
                                                                                                 {
                                                                                                     obj63 = RuntimeServices.Coerce(obj63, typeof(UnityScript.Lang.Array));
                                                                                                 }
-                                                                                                packNet44.CardArr = (UnityScript.Lang.Array)obj63;
-                                                                                                PackNet packNet45 = this;
+                                                                                                this.CardArr = (UnityScript.Lang.Array)obj63;
                                                                                                 object obj64 = baseDataArr[5];
                                                                                                 if (!(obj64 is UnityScript.Lang.Array))
                                                                                                 {
                                                                                                     obj64 = RuntimeServices.Coerce(obj64, typeof(UnityScript.Lang.Array));
                                                                                                 }
-                                                                                                packNet45.SkillArr = (UnityScript.Lang.Array)obj64;
-                                                                                                PackNet packNet46 = this;
+                                                                                                this.SkillArr = (UnityScript.Lang.Array)obj64;
                                                                                                 object obj65 = baseDataArr[6];
                                                                                                 if (!(obj65 is UnityScript.Lang.Array))
                                                                                                 {
                                                                                                     obj65 = RuntimeServices.Coerce(obj65, typeof(UnityScript.Lang.Array));
                                                                                                 }
-                                                                                                packNet46.ItemArr = (UnityScript.Lang.Array)obj65;
+                                                                                                this.ItemArr = (UnityScript.Lang.Array)obj65;
                                                                                                 this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                                                 this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                                                 this.PlayerPack.SetItemDataArr(this.ItemArr);
@@ -968,13 +920,12 @@ public class PackNet : MonoBehaviour
                                                                                                     // has a fifth entry.
                                                                                                     if (baseDataArr.length >= 5)
                                                                                                     {
-                                                                                                        PackNet packNet47 = this;
                                                                                                         object obj67 = baseDataArr[4];
                                                                                                         if (!(obj67 is UnityScript.Lang.Array))
                                                                                                         {
                                                                                                             obj67 = RuntimeServices.Coerce(obj67, typeof(UnityScript.Lang.Array));
                                                                                                         }
-                                                                                                        packNet47.BattleArr = (UnityScript.Lang.Array)obj67;
+                                                                                                        this.BattleArr = (UnityScript.Lang.Array)obj67;
                                                                                                     }
                                                                                                 }
                                                                                                 else
@@ -1008,24 +959,22 @@ public class PackNet : MonoBehaviour
                                                                                                             // optional.
                                                                                                             if (!RuntimeServices.EqualityOperator(baseDataArr[0], null))
                                                                                                             {
-                                                                                                                PackNet packNet48 = this;
                                                                                                                 object obj70 = baseDataArr[0];
                                                                                                                 if (!(obj70 is UnityScript.Lang.Array))
                                                                                                                 {
                                                                                                                     obj70 = RuntimeServices.Coerce(obj70, typeof(UnityScript.Lang.Array));
                                                                                                                 }
-                                                                                                                packNet48.CardArr = (UnityScript.Lang.Array)obj70;
+                                                                                                                this.CardArr = (UnityScript.Lang.Array)obj70;
                                                                                                                 this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                                                             }
                                                                                                             if (!RuntimeServices.EqualityOperator(baseDataArr[1], null))
                                                                                                             {
-                                                                                                                PackNet packNet49 = this;
                                                                                                                 object obj71 = baseDataArr[1];
                                                                                                                 if (!(obj71 is UnityScript.Lang.Array))
                                                                                                                 {
                                                                                                                     obj71 = RuntimeServices.Coerce(obj71, typeof(UnityScript.Lang.Array));
                                                                                                                 }
-                                                                                                                packNet49.SkillArr = (UnityScript.Lang.Array)obj71;
+                                                                                                                this.SkillArr = (UnityScript.Lang.Array)obj71;
                                                                                                                 this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                                                             }
                                                                                                         }
@@ -1059,13 +1008,12 @@ public class PackNet : MonoBehaviour
                                                                                                                         // as BattleRecord.
                                                                                                                         if (!RuntimeServices.EqualityOperator(matchArr[1], null))
                                                                                                                         {
-                                                                                                                            PackNet packNet50 = this;
                                                                                                                             object obj74 = matchArr[1];
                                                                                                                             if (!(obj74 is UnityScript.Lang.Array))
                                                                                                                             {
                                                                                                                                 obj74 = RuntimeServices.Coerce(obj74, typeof(UnityScript.Lang.Array));
                                                                                                                             }
-                                                                                                                            packNet50.BattleRecord = (UnityScript.Lang.Array)obj74;
+                                                                                                                            this.BattleRecord = (UnityScript.Lang.Array)obj74;
                                                                                                                         }
                                                                                                                     }
                                                                                                                 }
@@ -1190,7 +1138,7 @@ public class PackNet : MonoBehaviour
             }
             // The info result is not used. Success here depends only on baseDataArr being
             // non-null, so the caller calls CallBack even when no Counter or Gift entries exist.
-            bool infoOk = this.ProcNetInfoData(baseDataArr);
+            this.ProcNetInfoData(baseDataArr);
             result = true;
         }
         return result;
