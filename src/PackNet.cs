@@ -54,7 +54,7 @@ public class PackNet : MonoBehaviour
         // exist, because no null check follows Find.
         if (this.BaseClass == null)
         {
-            this.BaseClass = ((UnityEngine.GameObject.Find("base") as GameObject).GetComponent(typeof(@base)) as @base);
+            this.BaseClass = (UnityEngine.GameObject.Find("base").GetComponent(typeof(@base)) as @base);
         }
         if (this.PlayerPack == null)
         {
