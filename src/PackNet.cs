@@ -106,43 +106,43 @@ public class PackNet : MonoBehaviour
                 int n = retArr.length;
                 for (i = 0; i < n; i++)
                 {
-                    object obj = retArr[i];
-                    if (!(obj is UnityScript.Lang.Array))
+                    object retDataObj = retArr[i];
+                    if (!(retDataObj is UnityScript.Lang.Array))
                     {
                         // Each element is coerced to the expected type when it is not already that
                         // type. The following cast fails if the coercion cannot produce it.
-                        obj = RuntimeServices.Coerce(obj, typeof(UnityScript.Lang.Array));
+                        retDataObj = RuntimeServices.Coerce(retDataObj, typeof(UnityScript.Lang.Array));
                     }
-                    UnityScript.Lang.Array retDataArr = (UnityScript.Lang.Array)obj;
-                    object obj2 = retDataArr[0];
-                    if (!(obj2 is string))
+                    UnityScript.Lang.Array retDataArr = (UnityScript.Lang.Array)retDataObj;
+                    object typeObj = retDataArr[0];
+                    if (!(typeObj is string))
                     {
-                        obj2 = RuntimeServices.Coerce(obj2, typeof(string));
+                        typeObj = RuntimeServices.Coerce(typeObj, typeof(string));
                     }
-                    string type = (string)obj2;
+                    string type = (string)typeObj;
                     // Counter entries keep a pair at index 4: element 0 is the player counters,
                     // which are also pushed to PlayerPack, and element 1 is the common counters,
                     // which are only stored here.
                     if (type == "Counter")
                     {
-                        object obj3 = retDataArr[4];
-                        if (!(obj3 is UnityScript.Lang.Array))
+                        object retSecObj = retDataArr[4];
+                        if (!(retSecObj is UnityScript.Lang.Array))
                         {
-                            obj3 = RuntimeServices.Coerce(obj3, typeof(UnityScript.Lang.Array));
+                            retSecObj = RuntimeServices.Coerce(retSecObj, typeof(UnityScript.Lang.Array));
                         }
-                        UnityScript.Lang.Array retSecArr = (UnityScript.Lang.Array)obj3;
-                        object obj4 = retSecArr[0];
-                        if (!(obj4 is UnityScript.Lang.Array))
+                        UnityScript.Lang.Array retSecArr = (UnityScript.Lang.Array)retSecObj;
+                        object counterObj = retSecArr[0];
+                        if (!(counterObj is UnityScript.Lang.Array))
                         {
-                            obj4 = RuntimeServices.Coerce(obj4, typeof(UnityScript.Lang.Array));
+                            counterObj = RuntimeServices.Coerce(counterObj, typeof(UnityScript.Lang.Array));
                         }
-                        this.CounterArr = (UnityScript.Lang.Array)obj4;
-                        object obj5 = retSecArr[1];
-                        if (!(obj5 is UnityScript.Lang.Array))
+                        this.CounterArr = (UnityScript.Lang.Array)counterObj;
+                        object commonCounterObj = retSecArr[1];
+                        if (!(commonCounterObj is UnityScript.Lang.Array))
                         {
-                            obj5 = RuntimeServices.Coerce(obj5, typeof(UnityScript.Lang.Array));
+                            commonCounterObj = RuntimeServices.Coerce(commonCounterObj, typeof(UnityScript.Lang.Array));
                         }
-                        this.CommonCounterArr = (UnityScript.Lang.Array)obj5;
+                        this.CommonCounterArr = (UnityScript.Lang.Array)commonCounterObj;
                         this.PlayerPack.SetCounterDataArr(this.CounterArr);
                         retb = true;
                     }
@@ -178,12 +178,12 @@ public class PackNet : MonoBehaviour
             UnityScript.Lang.Array netArr = core.ServerNetData;
             if (!RuntimeServices.EqualityOperator(netArr, null))
             {
-                object obj = netArr[0];
-                if (!(obj is UnityScript.Lang.Array))
+                object temObj = netArr[0];
+                if (!(temObj is UnityScript.Lang.Array))
                 {
-                    obj = RuntimeServices.Coerce(obj, typeof(UnityScript.Lang.Array));
+                    temObj = RuntimeServices.Coerce(temObj, typeof(UnityScript.Lang.Array));
                 }
-                UnityScript.Lang.Array temArr = (UnityScript.Lang.Array)obj;
+                UnityScript.Lang.Array temArr = (UnityScript.Lang.Array)temObj;
                 int carryNum = RuntimeServices.UnboxInt32(temArr[1]);
                 // A value of -10000 or lower opens the kick interface. This path still returns
                 // false, so CallBack is not run.
@@ -211,66 +211,66 @@ public class PackNet : MonoBehaviour
                 // Logon layout: 0 player data, 1 cards, 2 save, 3 skills, 4 special, 5 buff, 6
                 // friends, 7 record, 8 special record, 9 items. Every index must be present,
                 // because none is null-checked.
-                object obj2 = baseDataArr[0];
-                if (!(obj2 is UnityScript.Lang.Array))
+                object newDataObj = baseDataArr[0];
+                if (!(newDataObj is UnityScript.Lang.Array))
                 {
-                    obj2 = RuntimeServices.Coerce(obj2, typeof(UnityScript.Lang.Array));
+                    newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                 }
-                newDataArr = (UnityScript.Lang.Array)obj2;
-                object obj3 = baseDataArr[1];
-                if (!(obj3 is UnityScript.Lang.Array))
+                newDataArr = (UnityScript.Lang.Array)newDataObj;
+                object cardObj = baseDataArr[1];
+                if (!(cardObj is UnityScript.Lang.Array))
                 {
-                    obj3 = RuntimeServices.Coerce(obj3, typeof(UnityScript.Lang.Array));
+                    cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                 }
-                this.CardArr = (UnityScript.Lang.Array)obj3;
-                object obj4 = baseDataArr[2];
-                if (!(obj4 is UnityScript.Lang.Array))
+                this.CardArr = (UnityScript.Lang.Array)cardObj;
+                object saveObj = baseDataArr[2];
+                if (!(saveObj is UnityScript.Lang.Array))
                 {
-                    obj4 = RuntimeServices.Coerce(obj4, typeof(UnityScript.Lang.Array));
+                    saveObj = RuntimeServices.Coerce(saveObj, typeof(UnityScript.Lang.Array));
                 }
-                this.SaveArr = (UnityScript.Lang.Array)obj4;
-                object obj5 = baseDataArr[3];
-                if (!(obj5 is UnityScript.Lang.Array))
+                this.SaveArr = (UnityScript.Lang.Array)saveObj;
+                object skillObj = baseDataArr[3];
+                if (!(skillObj is UnityScript.Lang.Array))
                 {
-                    obj5 = RuntimeServices.Coerce(obj5, typeof(UnityScript.Lang.Array));
+                    skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                 }
-                this.SkillArr = (UnityScript.Lang.Array)obj5;
-                object obj6 = baseDataArr[4];
-                if (!(obj6 is UnityScript.Lang.Array))
+                this.SkillArr = (UnityScript.Lang.Array)skillObj;
+                object specialObj = baseDataArr[4];
+                if (!(specialObj is UnityScript.Lang.Array))
                 {
-                    obj6 = RuntimeServices.Coerce(obj6, typeof(UnityScript.Lang.Array));
+                    specialObj = RuntimeServices.Coerce(specialObj, typeof(UnityScript.Lang.Array));
                 }
-                this.SpecialArr = (UnityScript.Lang.Array)obj6;
-                object obj7 = baseDataArr[5];
-                if (!(obj7 is UnityScript.Lang.Array))
+                this.SpecialArr = (UnityScript.Lang.Array)specialObj;
+                object buffObj = baseDataArr[5];
+                if (!(buffObj is UnityScript.Lang.Array))
                 {
-                    obj7 = RuntimeServices.Coerce(obj7, typeof(UnityScript.Lang.Array));
+                    buffObj = RuntimeServices.Coerce(buffObj, typeof(UnityScript.Lang.Array));
                 }
-                this.BuffArr = (UnityScript.Lang.Array)obj7;
-                object obj8 = baseDataArr[6];
-                if (!(obj8 is UnityScript.Lang.Array))
+                this.BuffArr = (UnityScript.Lang.Array)buffObj;
+                object friendObj = baseDataArr[6];
+                if (!(friendObj is UnityScript.Lang.Array))
                 {
-                    obj8 = RuntimeServices.Coerce(obj8, typeof(UnityScript.Lang.Array));
+                    friendObj = RuntimeServices.Coerce(friendObj, typeof(UnityScript.Lang.Array));
                 }
-                this.FriendArr = (UnityScript.Lang.Array)obj8;
-                object obj9 = baseDataArr[7];
-                if (!(obj9 is UnityScript.Lang.Array))
+                this.FriendArr = (UnityScript.Lang.Array)friendObj;
+                object recordObj = baseDataArr[7];
+                if (!(recordObj is UnityScript.Lang.Array))
                 {
-                    obj9 = RuntimeServices.Coerce(obj9, typeof(UnityScript.Lang.Array));
+                    recordObj = RuntimeServices.Coerce(recordObj, typeof(UnityScript.Lang.Array));
                 }
-                this.RecordArr = (UnityScript.Lang.Array)obj9;
-                object obj10 = baseDataArr[8];
-                if (!(obj10 is UnityScript.Lang.Array))
+                this.RecordArr = (UnityScript.Lang.Array)recordObj;
+                object specialRecordObj = baseDataArr[8];
+                if (!(specialRecordObj is UnityScript.Lang.Array))
                 {
-                    obj10 = RuntimeServices.Coerce(obj10, typeof(UnityScript.Lang.Array));
+                    specialRecordObj = RuntimeServices.Coerce(specialRecordObj, typeof(UnityScript.Lang.Array));
                 }
-                this.SpecialRecordArr = (UnityScript.Lang.Array)obj10;
-                object obj11 = baseDataArr[9];
-                if (!(obj11 is UnityScript.Lang.Array))
+                this.SpecialRecordArr = (UnityScript.Lang.Array)specialRecordObj;
+                object itemObj = baseDataArr[9];
+                if (!(itemObj is UnityScript.Lang.Array))
                 {
-                    obj11 = RuntimeServices.Coerce(obj11, typeof(UnityScript.Lang.Array));
+                    itemObj = RuntimeServices.Coerce(itemObj, typeof(UnityScript.Lang.Array));
                 }
-                this.ItemArr = (UnityScript.Lang.Array)obj11;
+                this.ItemArr = (UnityScript.Lang.Array)itemObj;
                 // Only cards, skills, items and both records go to PlayerPack. Save, special, buff
                 // and friend data stay on this component.
                 this.PlayerPack.SetCardDataArr(this.CardArr);
@@ -293,18 +293,18 @@ public class PackNet : MonoBehaviour
                     if (method == @base.SERVER_METHOD_CHANGEPOSCARD)
                     {
                         // Card position reply: 0 cards, 1 player data.
-                        object obj12 = baseDataArr[0];
-                        if (!(obj12 is UnityScript.Lang.Array))
+                        object cardObj = baseDataArr[0];
+                        if (!(cardObj is UnityScript.Lang.Array))
                         {
-                            obj12 = RuntimeServices.Coerce(obj12, typeof(UnityScript.Lang.Array));
+                            cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                         }
-                        this.CardArr = (UnityScript.Lang.Array)obj12;
-                        object obj13 = baseDataArr[1];
-                        if (!(obj13 is UnityScript.Lang.Array))
+                        this.CardArr = (UnityScript.Lang.Array)cardObj;
+                        object newDataObj = baseDataArr[1];
+                        if (!(newDataObj is UnityScript.Lang.Array))
                         {
-                            obj13 = RuntimeServices.Coerce(obj13, typeof(UnityScript.Lang.Array));
+                            newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                         }
-                        newDataArr = (UnityScript.Lang.Array)obj13;
+                        newDataArr = (UnityScript.Lang.Array)newDataObj;
                         this.PlayerPack.SetCardDataArr(this.CardArr);
                     }
                     else
@@ -312,24 +312,24 @@ public class PackNet : MonoBehaviour
                         // These three methods share one layout: 0 cards, 1 skills, 2 player data.
                         if (method == @base.SERVER_METHOD_LEVELUPCARD || method == @base.SERVER_METHOD_LEVELUPSKILL || method == @base.SERVER_METHOD_CHANGEPOSSKILL)
                         {
-                            object obj14 = baseDataArr[0];
-                            if (!(obj14 is UnityScript.Lang.Array))
+                            object cardObj = baseDataArr[0];
+                            if (!(cardObj is UnityScript.Lang.Array))
                             {
-                                obj14 = RuntimeServices.Coerce(obj14, typeof(UnityScript.Lang.Array));
+                                cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                             }
-                            this.CardArr = (UnityScript.Lang.Array)obj14;
-                            object obj15 = baseDataArr[1];
-                            if (!(obj15 is UnityScript.Lang.Array))
+                            this.CardArr = (UnityScript.Lang.Array)cardObj;
+                            object skillObj = baseDataArr[1];
+                            if (!(skillObj is UnityScript.Lang.Array))
                             {
-                                obj15 = RuntimeServices.Coerce(obj15, typeof(UnityScript.Lang.Array));
+                                skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                             }
-                            this.SkillArr = (UnityScript.Lang.Array)obj15;
-                            object obj16 = baseDataArr[2];
-                            if (!(obj16 is UnityScript.Lang.Array))
+                            this.SkillArr = (UnityScript.Lang.Array)skillObj;
+                            object newDataObj = baseDataArr[2];
+                            if (!(newDataObj is UnityScript.Lang.Array))
                             {
-                                obj16 = RuntimeServices.Coerce(obj16, typeof(UnityScript.Lang.Array));
+                                newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                             }
-                            newDataArr = (UnityScript.Lang.Array)obj16;
+                            newDataArr = (UnityScript.Lang.Array)newDataObj;
                             this.PlayerPack.SetCardDataArr(this.CardArr);
                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                         }
@@ -348,16 +348,16 @@ public class PackNet : MonoBehaviour
                                     // reply branch depends on it. For a story reply, PostData must
                                     // still be the array sent for this request.
                                     int inputtype = RuntimeServices.UnboxInt32(this.PostData[0]);
-                                    object obj17 = baseDataArr[0];
-                                    if (!(obj17 is UnityScript.Lang.Array))
+                                    object saveCmdStatObj = baseDataArr[0];
+                                    if (!(saveCmdStatObj is UnityScript.Lang.Array))
                                     {
-                                        obj17 = RuntimeServices.Coerce(obj17, typeof(UnityScript.Lang.Array));
+                                        saveCmdStatObj = RuntimeServices.Coerce(saveCmdStatObj, typeof(UnityScript.Lang.Array));
                                     }
-                                    this.SaveCmdStat = (UnityScript.Lang.Array)obj17;
+                                    this.SaveCmdStat = (UnityScript.Lang.Array)saveCmdStatObj;
                                     // A negative SaveCmdStat[0] skips every update below,
                                     // including SaveArr and the card, skill and item arrays.
-                                    int type2 = RuntimeServices.UnboxInt32(this.SaveCmdStat[0]);
-                                    if (type2 >= 0)
+                                    int cmdStat = RuntimeServices.UnboxInt32(this.SaveCmdStat[0]);
+                                    if (cmdStat >= 0)
                                     {
                                         // PrepareSetStory runs only for non-negative commands. A
                                         // -1 command updates the stored data without it.
@@ -369,83 +369,83 @@ public class PackNet : MonoBehaviour
                                         // as a whole. Zero or above selects one SpecialArr entry,
                                         // which is updated in place from index 3 and
                                         // SaveCmdStat[6] and [7].
-                                        int num = RuntimeServices.UnboxInt32(this.SaveCmdStat[5]);
-                                        if (num < 0)
+                                        int specialNum = RuntimeServices.UnboxInt32(this.SaveCmdStat[5]);
+                                        if (specialNum < 0)
                                         {
-                                            object obj18 = baseDataArr[3];
-                                            if (!(obj18 is UnityScript.Lang.Array))
+                                            object saveObj = baseDataArr[3];
+                                            if (!(saveObj is UnityScript.Lang.Array))
                                             {
-                                                obj18 = RuntimeServices.Coerce(obj18, typeof(UnityScript.Lang.Array));
+                                                saveObj = RuntimeServices.Coerce(saveObj, typeof(UnityScript.Lang.Array));
                                             }
-                                            this.SaveArr = (UnityScript.Lang.Array)obj18;
+                                            this.SaveArr = (UnityScript.Lang.Array)saveObj;
                                         }
                                         else
                                         {
-                                            (this.SpecialArr[num] as UnityScript.Lang.Array)[1] = baseDataArr[3];
-                                            (((this.SpecialArr[num] as UnityScript.Lang.Array)[3]) as UnityScript.Lang.Array)[0] = false;
-                                            (((this.SpecialArr[num] as UnityScript.Lang.Array)[3]) as UnityScript.Lang.Array)[1] = this.SaveCmdStat[6];
-                                            (((this.SpecialArr[num] as UnityScript.Lang.Array)[3]) as UnityScript.Lang.Array)[3] = this.SaveCmdStat[7];
+                                            (this.SpecialArr[specialNum] as UnityScript.Lang.Array)[1] = baseDataArr[3];
+                                            (((this.SpecialArr[specialNum] as UnityScript.Lang.Array)[3]) as UnityScript.Lang.Array)[0] = false;
+                                            (((this.SpecialArr[specialNum] as UnityScript.Lang.Array)[3]) as UnityScript.Lang.Array)[1] = this.SaveCmdStat[6];
+                                            (((this.SpecialArr[specialNum] as UnityScript.Lang.Array)[3]) as UnityScript.Lang.Array)[3] = this.SaveCmdStat[7];
                                         }
                                         // Indexes 4 to 9 of the story reply are optional. Each
                                         // non-null one replaces its array and is pushed to
                                         // PlayerPack. A null one keeps the previous data.
                                         if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                         {
-                                            object obj19 = baseDataArr[4];
-                                            if (!(obj19 is UnityScript.Lang.Array))
+                                            object newDataObj = baseDataArr[4];
+                                            if (!(newDataObj is UnityScript.Lang.Array))
                                             {
-                                                obj19 = RuntimeServices.Coerce(obj19, typeof(UnityScript.Lang.Array));
+                                                newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                             }
-                                            newDataArr = (UnityScript.Lang.Array)obj19;
+                                            newDataArr = (UnityScript.Lang.Array)newDataObj;
                                         }
                                         if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                         {
-                                            object obj20 = baseDataArr[5];
-                                            if (!(obj20 is UnityScript.Lang.Array))
+                                            object cardObj = baseDataArr[5];
+                                            if (!(cardObj is UnityScript.Lang.Array))
                                             {
-                                                obj20 = RuntimeServices.Coerce(obj20, typeof(UnityScript.Lang.Array));
+                                                cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                                             }
-                                            this.CardArr = (UnityScript.Lang.Array)obj20;
+                                            this.CardArr = (UnityScript.Lang.Array)cardObj;
                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                         }
                                         if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                         {
-                                            object obj21 = baseDataArr[6];
-                                            if (!(obj21 is UnityScript.Lang.Array))
+                                            object skillObj = baseDataArr[6];
+                                            if (!(skillObj is UnityScript.Lang.Array))
                                             {
-                                                obj21 = RuntimeServices.Coerce(obj21, typeof(UnityScript.Lang.Array));
+                                                skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                                             }
-                                            this.SkillArr = (UnityScript.Lang.Array)obj21;
+                                            this.SkillArr = (UnityScript.Lang.Array)skillObj;
                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                         }
                                         if (!RuntimeServices.EqualityOperator(baseDataArr[7], null))
                                         {
-                                            object obj22 = baseDataArr[7];
-                                            if (!(obj22 is UnityScript.Lang.Array))
+                                            object recordObj = baseDataArr[7];
+                                            if (!(recordObj is UnityScript.Lang.Array))
                                             {
-                                                obj22 = RuntimeServices.Coerce(obj22, typeof(UnityScript.Lang.Array));
+                                                recordObj = RuntimeServices.Coerce(recordObj, typeof(UnityScript.Lang.Array));
                                             }
-                                            this.RecordArr = (UnityScript.Lang.Array)obj22;
+                                            this.RecordArr = (UnityScript.Lang.Array)recordObj;
                                             this.PlayerPack.SetRecordDataArr(this.RecordArr);
                                         }
                                         if (!RuntimeServices.EqualityOperator(baseDataArr[8], null))
                                         {
-                                            object obj23 = baseDataArr[8];
-                                            if (!(obj23 is UnityScript.Lang.Array))
+                                            object specialRecordObj = baseDataArr[8];
+                                            if (!(specialRecordObj is UnityScript.Lang.Array))
                                             {
-                                                obj23 = RuntimeServices.Coerce(obj23, typeof(UnityScript.Lang.Array));
+                                                specialRecordObj = RuntimeServices.Coerce(specialRecordObj, typeof(UnityScript.Lang.Array));
                                             }
-                                            this.SpecialRecordArr = (UnityScript.Lang.Array)obj23;
+                                            this.SpecialRecordArr = (UnityScript.Lang.Array)specialRecordObj;
                                             this.PlayerPack.SetSpecialRecordDataArr(this.SpecialRecordArr);
                                         }
                                         if (!RuntimeServices.EqualityOperator(baseDataArr[9], null))
                                         {
-                                            object obj24 = baseDataArr[9];
-                                            if (!(obj24 is UnityScript.Lang.Array))
+                                            object itemObj = baseDataArr[9];
+                                            if (!(itemObj is UnityScript.Lang.Array))
                                             {
-                                                obj24 = RuntimeServices.Coerce(obj24, typeof(UnityScript.Lang.Array));
+                                                itemObj = RuntimeServices.Coerce(itemObj, typeof(UnityScript.Lang.Array));
                                             }
-                                            this.ItemArr = (UnityScript.Lang.Array)obj24;
+                                            this.ItemArr = (UnityScript.Lang.Array)itemObj;
                                             this.PlayerPack.SetItemDataArr(this.ItemArr);
                                         }
                                     }
@@ -461,49 +461,49 @@ public class PackNet : MonoBehaviour
                                             // Use-item reply: index 2 is stored as InfoGetRdArr.
                                             // Indexes 3 to 6, which are player data, cards, skills
                                             // and items, are each optional.
-                                            object obj25 = baseDataArr[2];
-                                            if (!(obj25 is UnityScript.Lang.Array))
+                                            object infoGetRdObj = baseDataArr[2];
+                                            if (!(infoGetRdObj is UnityScript.Lang.Array))
                                             {
-                                                obj25 = RuntimeServices.Coerce(obj25, typeof(UnityScript.Lang.Array));
+                                                infoGetRdObj = RuntimeServices.Coerce(infoGetRdObj, typeof(UnityScript.Lang.Array));
                                             }
-                                            this.InfoGetRdArr = (UnityScript.Lang.Array)obj25;
+                                            this.InfoGetRdArr = (UnityScript.Lang.Array)infoGetRdObj;
                                             if (!RuntimeServices.EqualityOperator(baseDataArr[3], null))
                                             {
-                                                object obj26 = baseDataArr[3];
-                                                if (!(obj26 is UnityScript.Lang.Array))
+                                                object newDataObj = baseDataArr[3];
+                                                if (!(newDataObj is UnityScript.Lang.Array))
                                                 {
-                                                    obj26 = RuntimeServices.Coerce(obj26, typeof(UnityScript.Lang.Array));
+                                                    newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                 }
-                                                newDataArr = (UnityScript.Lang.Array)obj26;
+                                                newDataArr = (UnityScript.Lang.Array)newDataObj;
                                             }
                                             if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                             {
-                                                object obj27 = baseDataArr[4];
-                                                if (!(obj27 is UnityScript.Lang.Array))
+                                                object cardObj = baseDataArr[4];
+                                                if (!(cardObj is UnityScript.Lang.Array))
                                                 {
-                                                    obj27 = RuntimeServices.Coerce(obj27, typeof(UnityScript.Lang.Array));
+                                                    cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                                                 }
-                                                this.CardArr = (UnityScript.Lang.Array)obj27;
+                                                this.CardArr = (UnityScript.Lang.Array)cardObj;
                                                 this.PlayerPack.SetCardDataArr(this.CardArr);
                                             }
                                             if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                             {
-                                                object obj28 = baseDataArr[5];
-                                                if (!(obj28 is UnityScript.Lang.Array))
+                                                object skillObj = baseDataArr[5];
+                                                if (!(skillObj is UnityScript.Lang.Array))
                                                 {
-                                                    obj28 = RuntimeServices.Coerce(obj28, typeof(UnityScript.Lang.Array));
+                                                    skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                                                 }
-                                                this.SkillArr = (UnityScript.Lang.Array)obj28;
+                                                this.SkillArr = (UnityScript.Lang.Array)skillObj;
                                                 this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                             }
                                             if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                             {
-                                                object obj29 = baseDataArr[6];
-                                                if (!(obj29 is UnityScript.Lang.Array))
+                                                object itemObj = baseDataArr[6];
+                                                if (!(itemObj is UnityScript.Lang.Array))
                                                 {
-                                                    obj29 = RuntimeServices.Coerce(obj29, typeof(UnityScript.Lang.Array));
+                                                    itemObj = RuntimeServices.Coerce(itemObj, typeof(UnityScript.Lang.Array));
                                                 }
-                                                this.ItemArr = (UnityScript.Lang.Array)obj29;
+                                                this.ItemArr = (UnityScript.Lang.Array)itemObj;
                                                 this.PlayerPack.SetItemDataArr(this.ItemArr);
                                             }
                                         }
@@ -524,51 +524,51 @@ public class PackNet : MonoBehaviour
                                                 // items.
                                                 if (baseDataArr.length >= 3)
                                                 {
-                                                    object obj30 = baseDataArr[2];
-                                                    if (!(obj30 is UnityScript.Lang.Array))
+                                                    object secObj = baseDataArr[2];
+                                                    if (!(secObj is UnityScript.Lang.Array))
                                                     {
-                                                        obj30 = RuntimeServices.Coerce(obj30, typeof(UnityScript.Lang.Array));
+                                                        secObj = RuntimeServices.Coerce(secObj, typeof(UnityScript.Lang.Array));
                                                     }
-                                                    UnityScript.Lang.Array secArr = (UnityScript.Lang.Array)obj30;
+                                                    UnityScript.Lang.Array secArr = (UnityScript.Lang.Array)secObj;
                                                     if (!RuntimeServices.EqualityOperator(secArr, null) && secArr.length >= 8)
                                                     {
                                                         if (!RuntimeServices.EqualityOperator(secArr[4], null))
                                                         {
-                                                            object obj31 = secArr[4];
-                                                            if (!(obj31 is UnityScript.Lang.Array))
+                                                            object newDataObj = secArr[4];
+                                                            if (!(newDataObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj31 = RuntimeServices.Coerce(obj31, typeof(UnityScript.Lang.Array));
+                                                                newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            newDataArr = (UnityScript.Lang.Array)obj31;
+                                                            newDataArr = (UnityScript.Lang.Array)newDataObj;
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(secArr[5], null))
                                                         {
-                                                            object obj32 = secArr[5];
-                                                            if (!(obj32 is UnityScript.Lang.Array))
+                                                            object cardObj = secArr[5];
+                                                            if (!(cardObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj32 = RuntimeServices.Coerce(obj32, typeof(UnityScript.Lang.Array));
+                                                                cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            this.CardArr = (UnityScript.Lang.Array)obj32;
+                                                            this.CardArr = (UnityScript.Lang.Array)cardObj;
                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(secArr[6], null))
                                                         {
-                                                            object obj33 = secArr[6];
-                                                            if (!(obj33 is UnityScript.Lang.Array))
+                                                            object skillObj = secArr[6];
+                                                            if (!(skillObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj33 = RuntimeServices.Coerce(obj33, typeof(UnityScript.Lang.Array));
+                                                                skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            this.SkillArr = (UnityScript.Lang.Array)obj33;
+                                                            this.SkillArr = (UnityScript.Lang.Array)skillObj;
                                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(secArr[7], null))
                                                         {
-                                                            object obj34 = secArr[7];
-                                                            if (!(obj34 is UnityScript.Lang.Array))
+                                                            object itemObj = secArr[7];
+                                                            if (!(itemObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj34 = RuntimeServices.Coerce(obj34, typeof(UnityScript.Lang.Array));
+                                                                itemObj = RuntimeServices.Coerce(itemObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            this.ItemArr = (UnityScript.Lang.Array)obj34;
+                                                            this.ItemArr = (UnityScript.Lang.Array)itemObj;
                                                             this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                         }
                                                     }
@@ -581,51 +581,51 @@ public class PackNet : MonoBehaviour
                                                     // Shop reply: index 2 is player data. Cards, skills
                                                     // and items at 3 to 5 are read only when the reply
                                                     // has at least 6 entries.
-                                                    object obj35 = baseDataArr[2];
-                                                    if (!(obj35 is UnityScript.Lang.Array))
+                                                    object goodsObj = baseDataArr[2];
+                                                    if (!(goodsObj is UnityScript.Lang.Array))
                                                     {
-                                                        obj35 = RuntimeServices.Coerce(obj35, typeof(UnityScript.Lang.Array));
+                                                        goodsObj = RuntimeServices.Coerce(goodsObj, typeof(UnityScript.Lang.Array));
                                                     }
-                                                    UnityScript.Lang.Array goodsArr = (UnityScript.Lang.Array)obj35;
+                                                    UnityScript.Lang.Array goodsArr = (UnityScript.Lang.Array)goodsObj;
                                                     if (!RuntimeServices.EqualityOperator(goodsArr, null))
                                                     {
-                                                        object obj36 = baseDataArr[2];
-                                                        if (!(obj36 is UnityScript.Lang.Array))
+                                                        object newDataObj = baseDataArr[2];
+                                                        if (!(newDataObj is UnityScript.Lang.Array))
                                                         {
-                                                            obj36 = RuntimeServices.Coerce(obj36, typeof(UnityScript.Lang.Array));
+                                                            newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                         }
-                                                        newDataArr = (UnityScript.Lang.Array)obj36;
+                                                        newDataArr = (UnityScript.Lang.Array)newDataObj;
                                                     }
                                                     if (baseDataArr.length >= 6)
                                                     {
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[3], null))
                                                         {
-                                                            object obj37 = baseDataArr[3];
-                                                            if (!(obj37 is UnityScript.Lang.Array))
+                                                            object cardObj = baseDataArr[3];
+                                                            if (!(cardObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj37 = RuntimeServices.Coerce(obj37, typeof(UnityScript.Lang.Array));
+                                                                cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            this.CardArr = (UnityScript.Lang.Array)obj37;
+                                                            this.CardArr = (UnityScript.Lang.Array)cardObj;
                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                         {
-                                                            object obj38 = baseDataArr[4];
-                                                            if (!(obj38 is UnityScript.Lang.Array))
+                                                            object skillObj = baseDataArr[4];
+                                                            if (!(skillObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj38 = RuntimeServices.Coerce(obj38, typeof(UnityScript.Lang.Array));
+                                                                skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            this.SkillArr = (UnityScript.Lang.Array)obj38;
+                                                            this.SkillArr = (UnityScript.Lang.Array)skillObj;
                                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                         {
-                                                            object obj39 = baseDataArr[5];
-                                                            if (!(obj39 is UnityScript.Lang.Array))
+                                                            object itemObj = baseDataArr[5];
+                                                            if (!(itemObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj39 = RuntimeServices.Coerce(obj39, typeof(UnityScript.Lang.Array));
+                                                                itemObj = RuntimeServices.Coerce(itemObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            this.ItemArr = (UnityScript.Lang.Array)obj39;
+                                                            this.ItemArr = (UnityScript.Lang.Array)itemObj;
                                                             this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                         }
                                                     }
@@ -637,57 +637,57 @@ public class PackNet : MonoBehaviour
                                                         // Gamble reply: 3 player data, 4 to 6 cards, skills
                                                         // and items, 2 gamble result. Index 2 is read
                                                         // without a null check.
-                                                        object obj40 = baseDataArr[3];
-                                                        if (!(obj40 is UnityScript.Lang.Array))
+                                                        object eGoodsObj = baseDataArr[3];
+                                                        if (!(eGoodsObj is UnityScript.Lang.Array))
                                                         {
-                                                            obj40 = RuntimeServices.Coerce(obj40, typeof(UnityScript.Lang.Array));
+                                                            eGoodsObj = RuntimeServices.Coerce(eGoodsObj, typeof(UnityScript.Lang.Array));
                                                         }
-                                                        UnityScript.Lang.Array eGoodsArr = (UnityScript.Lang.Array)obj40;
+                                                        UnityScript.Lang.Array eGoodsArr = (UnityScript.Lang.Array)eGoodsObj;
                                                         if (!RuntimeServices.EqualityOperator(eGoodsArr, null))
                                                         {
-                                                            object obj41 = baseDataArr[3];
-                                                            if (!(obj41 is UnityScript.Lang.Array))
+                                                            object newDataObj = baseDataArr[3];
+                                                            if (!(newDataObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj41 = RuntimeServices.Coerce(obj41, typeof(UnityScript.Lang.Array));
+                                                                newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            newDataArr = (UnityScript.Lang.Array)obj41;
+                                                            newDataArr = (UnityScript.Lang.Array)newDataObj;
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                         {
-                                                            object obj42 = baseDataArr[4];
-                                                            if (!(obj42 is UnityScript.Lang.Array))
+                                                            object cardObj = baseDataArr[4];
+                                                            if (!(cardObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj42 = RuntimeServices.Coerce(obj42, typeof(UnityScript.Lang.Array));
+                                                                cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            this.CardArr = (UnityScript.Lang.Array)obj42;
+                                                            this.CardArr = (UnityScript.Lang.Array)cardObj;
                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                         {
-                                                            object obj43 = baseDataArr[5];
-                                                            if (!(obj43 is UnityScript.Lang.Array))
+                                                            object skillObj = baseDataArr[5];
+                                                            if (!(skillObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj43 = RuntimeServices.Coerce(obj43, typeof(UnityScript.Lang.Array));
+                                                                skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            this.SkillArr = (UnityScript.Lang.Array)obj43;
+                                                            this.SkillArr = (UnityScript.Lang.Array)skillObj;
                                                             this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                         }
                                                         if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                                         {
-                                                            object obj44 = baseDataArr[6];
-                                                            if (!(obj44 is UnityScript.Lang.Array))
+                                                            object itemObj = baseDataArr[6];
+                                                            if (!(itemObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj44 = RuntimeServices.Coerce(obj44, typeof(UnityScript.Lang.Array));
+                                                                itemObj = RuntimeServices.Coerce(itemObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            this.ItemArr = (UnityScript.Lang.Array)obj44;
+                                                            this.ItemArr = (UnityScript.Lang.Array)itemObj;
                                                             this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                         }
-                                                        object obj45 = baseDataArr[2];
-                                                        if (!(obj45 is UnityScript.Lang.Array))
+                                                        object gambleObj = baseDataArr[2];
+                                                        if (!(gambleObj is UnityScript.Lang.Array))
                                                         {
-                                                            obj45 = RuntimeServices.Coerce(obj45, typeof(UnityScript.Lang.Array));
+                                                            gambleObj = RuntimeServices.Coerce(gambleObj, typeof(UnityScript.Lang.Array));
                                                         }
-                                                        this.GambleArr = (UnityScript.Lang.Array)obj45;
+                                                        this.GambleArr = (UnityScript.Lang.Array)gambleObj;
                                                     }
                                                     else
                                                     {
@@ -695,19 +695,19 @@ public class PackNet : MonoBehaviour
                                                         {
                                                             // The type and name are read but not stored. Only
                                                             // the friend list at index 2 is kept.
-                                                            int type2 = RuntimeServices.UnboxInt32(baseDataArr[0]);
-                                                            object obj46 = baseDataArr[1];
-                                                            if (!(obj46 is string))
+                                                            int type = RuntimeServices.UnboxInt32(baseDataArr[0]);
+                                                            object nameObj = baseDataArr[1];
+                                                            if (!(nameObj is string))
                                                             {
-                                                                obj46 = RuntimeServices.Coerce(obj46, typeof(string));
+                                                                nameObj = RuntimeServices.Coerce(nameObj, typeof(string));
                                                             }
-                                                            string name = (string)obj46;
-                                                            object obj47 = baseDataArr[2];
-                                                            if (!(obj47 is UnityScript.Lang.Array))
+                                                            string name = (string)nameObj;
+                                                            object friendObj = baseDataArr[2];
+                                                            if (!(friendObj is UnityScript.Lang.Array))
                                                             {
-                                                                obj47 = RuntimeServices.Coerce(obj47, typeof(UnityScript.Lang.Array));
+                                                                friendObj = RuntimeServices.Coerce(friendObj, typeof(UnityScript.Lang.Array));
                                                             }
-                                                            this.FriendArr = (UnityScript.Lang.Array)obj47;
+                                                            this.FriendArr = (UnityScript.Lang.Array)friendObj;
                                                         }
                                                         else
                                                         {
@@ -734,37 +734,37 @@ public class PackNet : MonoBehaviour
                                                                             // Skill-up reply: 2 player data and 3 cards, which
                                                                             // are required; 4 skills and 5 items, which are
                                                                             // optional.
-                                                                            object obj48 = baseDataArr[2];
-                                                                            if (!(obj48 is UnityScript.Lang.Array))
+                                                                            object newDataObj = baseDataArr[2];
+                                                                            if (!(newDataObj is UnityScript.Lang.Array))
                                                                             {
-                                                                                obj48 = RuntimeServices.Coerce(obj48, typeof(UnityScript.Lang.Array));
+                                                                                newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                                             }
-                                                                            newDataArr = (UnityScript.Lang.Array)obj48;
-                                                                            object obj49 = baseDataArr[3];
-                                                                            if (!(obj49 is UnityScript.Lang.Array))
+                                                                            newDataArr = (UnityScript.Lang.Array)newDataObj;
+                                                                            object cardObj = baseDataArr[3];
+                                                                            if (!(cardObj is UnityScript.Lang.Array))
                                                                             {
-                                                                                obj49 = RuntimeServices.Coerce(obj49, typeof(UnityScript.Lang.Array));
+                                                                                cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                                                                             }
-                                                                            this.CardArr = (UnityScript.Lang.Array)obj49;
+                                                                            this.CardArr = (UnityScript.Lang.Array)cardObj;
                                                                             this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                             if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                                             {
-                                                                                object obj50 = baseDataArr[4];
-                                                                                if (!(obj50 is UnityScript.Lang.Array))
+                                                                                object skillObj = baseDataArr[4];
+                                                                                if (!(skillObj is UnityScript.Lang.Array))
                                                                                 {
-                                                                                    obj50 = RuntimeServices.Coerce(obj50, typeof(UnityScript.Lang.Array));
+                                                                                    skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                                                                                 }
-                                                                                this.SkillArr = (UnityScript.Lang.Array)obj50;
+                                                                                this.SkillArr = (UnityScript.Lang.Array)skillObj;
                                                                                 this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                             }
                                                                             if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                                             {
-                                                                                object obj51 = baseDataArr[5];
-                                                                                if (!(obj51 is UnityScript.Lang.Array))
+                                                                                object itemObj = baseDataArr[5];
+                                                                                if (!(itemObj is UnityScript.Lang.Array))
                                                                                 {
-                                                                                    obj51 = RuntimeServices.Coerce(obj51, typeof(UnityScript.Lang.Array));
+                                                                                    itemObj = RuntimeServices.Coerce(itemObj, typeof(UnityScript.Lang.Array));
                                                                                 }
-                                                                                this.ItemArr = (UnityScript.Lang.Array)obj51;
+                                                                                this.ItemArr = (UnityScript.Lang.Array)itemObj;
                                                                                 this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                                             }
                                                                         }
@@ -775,37 +775,37 @@ public class PackNet : MonoBehaviour
                                                                                 // Quality-up reply: 3 player data and 4 cards, which
                                                                                 // are required; 5 skills and 6 items, which are
                                                                                 // optional.
-                                                                                object obj52 = baseDataArr[3];
-                                                                                if (!(obj52 is UnityScript.Lang.Array))
+                                                                                object newDataObj = baseDataArr[3];
+                                                                                if (!(newDataObj is UnityScript.Lang.Array))
                                                                                 {
-                                                                                    obj52 = RuntimeServices.Coerce(obj52, typeof(UnityScript.Lang.Array));
+                                                                                    newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                                                 }
-                                                                                newDataArr = (UnityScript.Lang.Array)obj52;
-                                                                                object obj53 = baseDataArr[4];
-                                                                                if (!(obj53 is UnityScript.Lang.Array))
+                                                                                newDataArr = (UnityScript.Lang.Array)newDataObj;
+                                                                                object cardObj = baseDataArr[4];
+                                                                                if (!(cardObj is UnityScript.Lang.Array))
                                                                                 {
-                                                                                    obj53 = RuntimeServices.Coerce(obj53, typeof(UnityScript.Lang.Array));
+                                                                                    cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                                                                                 }
-                                                                                this.CardArr = (UnityScript.Lang.Array)obj53;
+                                                                                this.CardArr = (UnityScript.Lang.Array)cardObj;
                                                                                 this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                                 if (!RuntimeServices.EqualityOperator(baseDataArr[5], null))
                                                                                 {
-                                                                                    object obj54 = baseDataArr[5];
-                                                                                    if (!(obj54 is UnityScript.Lang.Array))
+                                                                                    object skillObj = baseDataArr[5];
+                                                                                    if (!(skillObj is UnityScript.Lang.Array))
                                                                                     {
-                                                                                        obj54 = RuntimeServices.Coerce(obj54, typeof(UnityScript.Lang.Array));
+                                                                                        skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                                                                                     }
-                                                                                    this.SkillArr = (UnityScript.Lang.Array)obj54;
+                                                                                    this.SkillArr = (UnityScript.Lang.Array)skillObj;
                                                                                     this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                                 }
                                                                                 if (!RuntimeServices.EqualityOperator(baseDataArr[6], null))
                                                                                 {
-                                                                                    object obj55 = baseDataArr[6];
-                                                                                    if (!(obj55 is UnityScript.Lang.Array))
+                                                                                    object itemObj = baseDataArr[6];
+                                                                                    if (!(itemObj is UnityScript.Lang.Array))
                                                                                     {
-                                                                                        obj55 = RuntimeServices.Coerce(obj55, typeof(UnityScript.Lang.Array));
+                                                                                        itemObj = RuntimeServices.Coerce(itemObj, typeof(UnityScript.Lang.Array));
                                                                                     }
-                                                                                    this.ItemArr = (UnityScript.Lang.Array)obj55;
+                                                                                    this.ItemArr = (UnityScript.Lang.Array)itemObj;
                                                                                     this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                                                 }
                                                                             }
@@ -815,34 +815,34 @@ public class PackNet : MonoBehaviour
                                                                                 {
                                                                                     // Reborn reply: 1 player data, 2 cards and 3 skills,
                                                                                     // which are required; 4 items, which are optional.
-                                                                                    object obj56 = baseDataArr[1];
-                                                                                    if (!(obj56 is UnityScript.Lang.Array))
+                                                                                    object newDataObj = baseDataArr[1];
+                                                                                    if (!(newDataObj is UnityScript.Lang.Array))
                                                                                     {
-                                                                                        obj56 = RuntimeServices.Coerce(obj56, typeof(UnityScript.Lang.Array));
+                                                                                        newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                                                     }
-                                                                                    newDataArr = (UnityScript.Lang.Array)obj56;
-                                                                                    object obj57 = baseDataArr[2];
-                                                                                    if (!(obj57 is UnityScript.Lang.Array))
+                                                                                    newDataArr = (UnityScript.Lang.Array)newDataObj;
+                                                                                    object cardObj = baseDataArr[2];
+                                                                                    if (!(cardObj is UnityScript.Lang.Array))
                                                                                     {
-                                                                                        obj57 = RuntimeServices.Coerce(obj57, typeof(UnityScript.Lang.Array));
+                                                                                        cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                                                                                     }
-                                                                                    this.CardArr = (UnityScript.Lang.Array)obj57;
-                                                                                    object obj58 = baseDataArr[3];
-                                                                                    if (!(obj58 is UnityScript.Lang.Array))
+                                                                                    this.CardArr = (UnityScript.Lang.Array)cardObj;
+                                                                                    object skillObj = baseDataArr[3];
+                                                                                    if (!(skillObj is UnityScript.Lang.Array))
                                                                                     {
-                                                                                        obj58 = RuntimeServices.Coerce(obj58, typeof(UnityScript.Lang.Array));
+                                                                                        skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                                                                                     }
-                                                                                    this.SkillArr = (UnityScript.Lang.Array)obj58;
+                                                                                    this.SkillArr = (UnityScript.Lang.Array)skillObj;
                                                                                     this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                                     this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                                     if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                                                     {
-                                                                                        object obj59 = baseDataArr[4];
-                                                                                        if (!(obj59 is UnityScript.Lang.Array))
+                                                                                        object itemObj = baseDataArr[4];
+                                                                                        if (!(itemObj is UnityScript.Lang.Array))
                                                                                         {
-                                                                                            obj59 = RuntimeServices.Coerce(obj59, typeof(UnityScript.Lang.Array));
+                                                                                            itemObj = RuntimeServices.Coerce(itemObj, typeof(UnityScript.Lang.Array));
                                                                                         }
-                                                                                        this.ItemArr = (UnityScript.Lang.Array)obj59;
+                                                                                        this.ItemArr = (UnityScript.Lang.Array)itemObj;
                                                                                         this.PlayerPack.SetItemDataArr(this.ItemArr);
                                                                                     }
                                                                                 }
@@ -853,18 +853,18 @@ public class PackNet : MonoBehaviour
                                                                                         // The whole battle reply is kept. Player data is
                                                                                         // nested at element 0, index 6.
                                                                                         this.BattleResultArr = baseDataArr;
-                                                                                        object obj60 = baseDataArr[0];
-                                                                                        if (!(obj60 is UnityScript.Lang.Array))
+                                                                                        object tempObj = baseDataArr[0];
+                                                                                        if (!(tempObj is UnityScript.Lang.Array))
                                                                                         {
-                                                                                            obj60 = RuntimeServices.Coerce(obj60, typeof(UnityScript.Lang.Array));
+                                                                                            tempObj = RuntimeServices.Coerce(tempObj, typeof(UnityScript.Lang.Array));
                                                                                         }
-                                                                                        UnityScript.Lang.Array tempArr = (UnityScript.Lang.Array)obj60;
-                                                                                        object obj61 = tempArr[6];
-                                                                                        if (!(obj61 is UnityScript.Lang.Array))
+                                                                                        UnityScript.Lang.Array tempArr = (UnityScript.Lang.Array)tempObj;
+                                                                                        object newDataObj = tempArr[6];
+                                                                                        if (!(newDataObj is UnityScript.Lang.Array))
                                                                                         {
-                                                                                            obj61 = RuntimeServices.Coerce(obj61, typeof(UnityScript.Lang.Array));
+                                                                                            newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                                                         }
-                                                                                        newDataArr = (UnityScript.Lang.Array)obj61;
+                                                                                        newDataArr = (UnityScript.Lang.Array)newDataObj;
                                                                                     }
                                                                                     else
                                                                                     {
@@ -878,30 +878,30 @@ public class PackNet : MonoBehaviour
                                                                                             {
                                                                                                 // Combine reply: 3 player data, then cards, skills
                                                                                                 // and items at 4 to 6, all required.
-                                                                                                object obj62 = baseDataArr[3];
-                                                                                                if (!(obj62 is UnityScript.Lang.Array))
+                                                                                                object newDataObj = baseDataArr[3];
+                                                                                                if (!(newDataObj is UnityScript.Lang.Array))
                                                                                                 {
-                                                                                                    obj62 = RuntimeServices.Coerce(obj62, typeof(UnityScript.Lang.Array));
+                                                                                                    newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                                                                 }
-                                                                                                newDataArr = (UnityScript.Lang.Array)obj62;
-                                                                                                object obj63 = baseDataArr[4];
-                                                                                                if (!(obj63 is UnityScript.Lang.Array))
+                                                                                                newDataArr = (UnityScript.Lang.Array)newDataObj;
+                                                                                                object cardObj = baseDataArr[4];
+                                                                                                if (!(cardObj is UnityScript.Lang.Array))
                                                                                                 {
-                                                                                                    obj63 = RuntimeServices.Coerce(obj63, typeof(UnityScript.Lang.Array));
+                                                                                                    cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                                                                                                 }
-                                                                                                this.CardArr = (UnityScript.Lang.Array)obj63;
-                                                                                                object obj64 = baseDataArr[5];
-                                                                                                if (!(obj64 is UnityScript.Lang.Array))
+                                                                                                this.CardArr = (UnityScript.Lang.Array)cardObj;
+                                                                                                object skillObj = baseDataArr[5];
+                                                                                                if (!(skillObj is UnityScript.Lang.Array))
                                                                                                 {
-                                                                                                    obj64 = RuntimeServices.Coerce(obj64, typeof(UnityScript.Lang.Array));
+                                                                                                    skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                                                                                                 }
-                                                                                                this.SkillArr = (UnityScript.Lang.Array)obj64;
-                                                                                                object obj65 = baseDataArr[6];
-                                                                                                if (!(obj65 is UnityScript.Lang.Array))
+                                                                                                this.SkillArr = (UnityScript.Lang.Array)skillObj;
+                                                                                                object itemObj = baseDataArr[6];
+                                                                                                if (!(itemObj is UnityScript.Lang.Array))
                                                                                                 {
-                                                                                                    obj65 = RuntimeServices.Coerce(obj65, typeof(UnityScript.Lang.Array));
+                                                                                                    itemObj = RuntimeServices.Coerce(itemObj, typeof(UnityScript.Lang.Array));
                                                                                                 }
-                                                                                                this.ItemArr = (UnityScript.Lang.Array)obj65;
+                                                                                                this.ItemArr = (UnityScript.Lang.Array)itemObj;
                                                                                                 this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                                                 this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                                                 this.PlayerPack.SetItemDataArr(this.ItemArr);
@@ -910,22 +910,22 @@ public class PackNet : MonoBehaviour
                                                                                             {
                                                                                                 if (method == @base.SERVER_METHOD_GETBATTLEGIFT)
                                                                                                 {
-                                                                                                    object obj66 = baseDataArr[3];
-                                                                                                    if (!(obj66 is UnityScript.Lang.Array))
+                                                                                                    object newDataObj = baseDataArr[3];
+                                                                                                    if (!(newDataObj is UnityScript.Lang.Array))
                                                                                                     {
-                                                                                                        obj66 = RuntimeServices.Coerce(obj66, typeof(UnityScript.Lang.Array));
+                                                                                                        newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                                                                     }
-                                                                                                    newDataArr = (UnityScript.Lang.Array)obj66;
+                                                                                                    newDataArr = (UnityScript.Lang.Array)newDataObj;
                                                                                                     // The battle list is replaced only when the reply
                                                                                                     // has a fifth entry.
                                                                                                     if (baseDataArr.length >= 5)
                                                                                                     {
-                                                                                                        object obj67 = baseDataArr[4];
-                                                                                                        if (!(obj67 is UnityScript.Lang.Array))
+                                                                                                        object battleObj = baseDataArr[4];
+                                                                                                        if (!(battleObj is UnityScript.Lang.Array))
                                                                                                         {
-                                                                                                            obj67 = RuntimeServices.Coerce(obj67, typeof(UnityScript.Lang.Array));
+                                                                                                            battleObj = RuntimeServices.Coerce(battleObj, typeof(UnityScript.Lang.Array));
                                                                                                         }
-                                                                                                        this.BattleArr = (UnityScript.Lang.Array)obj67;
+                                                                                                        this.BattleArr = (UnityScript.Lang.Array)battleObj;
                                                                                                     }
                                                                                                 }
                                                                                                 else
@@ -934,18 +934,18 @@ public class PackNet : MonoBehaviour
                                                                                                     {
                                                                                                         // Buy-use-num reply: 0 player data, 1 special data.
                                                                                                         // A null special array keeps the old SpecialArr.
-                                                                                                        object obj68 = baseDataArr[0];
-                                                                                                        if (!(obj68 is UnityScript.Lang.Array))
+                                                                                                        object newDataObj = baseDataArr[0];
+                                                                                                        if (!(newDataObj is UnityScript.Lang.Array))
                                                                                                         {
-                                                                                                            obj68 = RuntimeServices.Coerce(obj68, typeof(UnityScript.Lang.Array));
+                                                                                                            newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                                                                         }
-                                                                                                        newDataArr = (UnityScript.Lang.Array)obj68;
-                                                                                                        object obj69 = baseDataArr[1];
-                                                                                                        if (!(obj69 is UnityScript.Lang.Array))
+                                                                                                        newDataArr = (UnityScript.Lang.Array)newDataObj;
+                                                                                                        object specialDataObj = baseDataArr[1];
+                                                                                                        if (!(specialDataObj is UnityScript.Lang.Array))
                                                                                                         {
-                                                                                                            obj69 = RuntimeServices.Coerce(obj69, typeof(UnityScript.Lang.Array));
+                                                                                                            specialDataObj = RuntimeServices.Coerce(specialDataObj, typeof(UnityScript.Lang.Array));
                                                                                                         }
-                                                                                                        UnityScript.Lang.Array specialDataArr = (UnityScript.Lang.Array)obj69;
+                                                                                                        UnityScript.Lang.Array specialDataArr = (UnityScript.Lang.Array)specialDataObj;
                                                                                                         if (!RuntimeServices.EqualityOperator(specialDataArr, null))
                                                                                                         {
                                                                                                             this.SpecialArr = specialDataArr;
@@ -959,22 +959,22 @@ public class PackNet : MonoBehaviour
                                                                                                             // optional.
                                                                                                             if (!RuntimeServices.EqualityOperator(baseDataArr[0], null))
                                                                                                             {
-                                                                                                                object obj70 = baseDataArr[0];
-                                                                                                                if (!(obj70 is UnityScript.Lang.Array))
+                                                                                                                object cardObj = baseDataArr[0];
+                                                                                                                if (!(cardObj is UnityScript.Lang.Array))
                                                                                                                 {
-                                                                                                                    obj70 = RuntimeServices.Coerce(obj70, typeof(UnityScript.Lang.Array));
+                                                                                                                    cardObj = RuntimeServices.Coerce(cardObj, typeof(UnityScript.Lang.Array));
                                                                                                                 }
-                                                                                                                this.CardArr = (UnityScript.Lang.Array)obj70;
+                                                                                                                this.CardArr = (UnityScript.Lang.Array)cardObj;
                                                                                                                 this.PlayerPack.SetCardDataArr(this.CardArr);
                                                                                                             }
                                                                                                             if (!RuntimeServices.EqualityOperator(baseDataArr[1], null))
                                                                                                             {
-                                                                                                                object obj71 = baseDataArr[1];
-                                                                                                                if (!(obj71 is UnityScript.Lang.Array))
+                                                                                                                object skillObj = baseDataArr[1];
+                                                                                                                if (!(skillObj is UnityScript.Lang.Array))
                                                                                                                 {
-                                                                                                                    obj71 = RuntimeServices.Coerce(obj71, typeof(UnityScript.Lang.Array));
+                                                                                                                    skillObj = RuntimeServices.Coerce(skillObj, typeof(UnityScript.Lang.Array));
                                                                                                                 }
-                                                                                                                this.SkillArr = (UnityScript.Lang.Array)obj71;
+                                                                                                                this.SkillArr = (UnityScript.Lang.Array)skillObj;
                                                                                                                 this.PlayerPack.SetSkillDataArr(this.SkillArr);
                                                                                                             }
                                                                                                         }
@@ -984,12 +984,12 @@ public class PackNet : MonoBehaviour
                                                                                                             {
                                                                                                                 if (!RuntimeServices.EqualityOperator(baseDataArr[2], null))
                                                                                                                 {
-                                                                                                                    object obj72 = baseDataArr[2];
-                                                                                                                    if (!(obj72 is UnityScript.Lang.Array))
+                                                                                                                    object newDataObj = baseDataArr[2];
+                                                                                                                    if (!(newDataObj is UnityScript.Lang.Array))
                                                                                                                     {
-                                                                                                                        obj72 = RuntimeServices.Coerce(obj72, typeof(UnityScript.Lang.Array));
+                                                                                                                        newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                                                                                     }
-                                                                                                                    newDataArr = (UnityScript.Lang.Array)obj72;
+                                                                                                                    newDataArr = (UnityScript.Lang.Array)newDataObj;
                                                                                                                 }
                                                                                                             }
                                                                                                             else
@@ -998,22 +998,22 @@ public class PackNet : MonoBehaviour
                                                                                                                 {
                                                                                                                     if (!RuntimeServices.EqualityOperator(baseDataArr[2], null))
                                                                                                                     {
-                                                                                                                        object obj73 = baseDataArr[2];
-                                                                                                                        if (!(obj73 is UnityScript.Lang.Array))
+                                                                                                                        object matchObj = baseDataArr[2];
+                                                                                                                        if (!(matchObj is UnityScript.Lang.Array))
                                                                                                                         {
-                                                                                                                            obj73 = RuntimeServices.Coerce(obj73, typeof(UnityScript.Lang.Array));
+                                                                                                                            matchObj = RuntimeServices.Coerce(matchObj, typeof(UnityScript.Lang.Array));
                                                                                                                         }
-                                                                                                                        UnityScript.Lang.Array matchArr = (UnityScript.Lang.Array)obj73;
+                                                                                                                        UnityScript.Lang.Array matchArr = (UnityScript.Lang.Array)matchObj;
                                                                                                                         // Only element 1 of the nested match array is kept,
                                                                                                                         // as BattleRecord.
                                                                                                                         if (!RuntimeServices.EqualityOperator(matchArr[1], null))
                                                                                                                         {
-                                                                                                                            object obj74 = matchArr[1];
-                                                                                                                            if (!(obj74 is UnityScript.Lang.Array))
+                                                                                                                            object battleRecordObj = matchArr[1];
+                                                                                                                            if (!(battleRecordObj is UnityScript.Lang.Array))
                                                                                                                             {
-                                                                                                                                obj74 = RuntimeServices.Coerce(obj74, typeof(UnityScript.Lang.Array));
+                                                                                                                                battleRecordObj = RuntimeServices.Coerce(battleRecordObj, typeof(UnityScript.Lang.Array));
                                                                                                                             }
-                                                                                                                            this.BattleRecord = (UnityScript.Lang.Array)obj74;
+                                                                                                                            this.BattleRecord = (UnityScript.Lang.Array)battleRecordObj;
                                                                                                                         }
                                                                                                                     }
                                                                                                                 }
@@ -1029,12 +1029,12 @@ public class PackNet : MonoBehaviour
                                                                                                                             // Other type requests change no stored data here.
                                                                                                                             if (typeid == 0 && subid == 0)
                                                                                                                             {
-                                                                                                                                object obj75 = baseDataArr[3];
-                                                                                                                                if (!(obj75 is UnityScript.Lang.Array))
+                                                                                                                                object newDataObj = baseDataArr[3];
+                                                                                                                                if (!(newDataObj is UnityScript.Lang.Array))
                                                                                                                                 {
-                                                                                                                                    obj75 = RuntimeServices.Coerce(obj75, typeof(UnityScript.Lang.Array));
+                                                                                                                                    newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                                                                                                 }
-                                                                                                                                newDataArr = (UnityScript.Lang.Array)obj75;
+                                                                                                                                newDataArr = (UnityScript.Lang.Array)newDataObj;
                                                                                                                             }
                                                                                                                         }
                                                                                                                     }
@@ -1047,28 +1047,28 @@ public class PackNet : MonoBehaviour
                                                                                                                             // is non-null.
                                                                                                                             if (!RuntimeServices.EqualityOperator(baseDataArr[4], null))
                                                                                                                             {
-                                                                                                                                object obj76 = baseDataArr[4];
-                                                                                                                                if (!(obj76 is UnityScript.Lang.Array))
+                                                                                                                                object newDataObj = baseDataArr[4];
+                                                                                                                                if (!(newDataObj is UnityScript.Lang.Array))
                                                                                                                                 {
-                                                                                                                                    obj76 = RuntimeServices.Coerce(obj76, typeof(UnityScript.Lang.Array));
+                                                                                                                                    newDataObj = RuntimeServices.Coerce(newDataObj, typeof(UnityScript.Lang.Array));
                                                                                                                                 }
-                                                                                                                                newDataArr = (UnityScript.Lang.Array)obj76;
+                                                                                                                                newDataArr = (UnityScript.Lang.Array)newDataObj;
                                                                                                                             }
                                                                                                                             if (!RuntimeServices.EqualityOperator(baseDataArr[3], null))
                                                                                                                             {
-                                                                                                                                object obj77 = baseDataArr[3];
-                                                                                                                                if (!(obj77 is UnityScript.Lang.Array))
+                                                                                                                                object setObj = baseDataArr[3];
+                                                                                                                                if (!(setObj is UnityScript.Lang.Array))
                                                                                                                                 {
-                                                                                                                                    obj77 = RuntimeServices.Coerce(obj77, typeof(UnityScript.Lang.Array));
+                                                                                                                                    setObj = RuntimeServices.Coerce(setObj, typeof(UnityScript.Lang.Array));
                                                                                                                                 }
-                                                                                                                                UnityScript.Lang.Array setArr = (UnityScript.Lang.Array)obj77;
+                                                                                                                                UnityScript.Lang.Array setArr = (UnityScript.Lang.Array)setObj;
                                                                                                                                 this.StorySetArr = setArr;
-                                                                                                                                object obj78 = setArr[1];
-                                                                                                                                if (!(obj78 is UnityScript.Lang.Array))
+                                                                                                                                object saveDataObj = setArr[1];
+                                                                                                                                if (!(saveDataObj is UnityScript.Lang.Array))
                                                                                                                                 {
-                                                                                                                                    obj78 = RuntimeServices.Coerce(obj78, typeof(UnityScript.Lang.Array));
+                                                                                                                                    saveDataObj = RuntimeServices.Coerce(saveDataObj, typeof(UnityScript.Lang.Array));
                                                                                                                                 }
-                                                                                                                                UnityScript.Lang.Array saveDataArr = (UnityScript.Lang.Array)obj78;
+                                                                                                                                UnityScript.Lang.Array saveDataArr = (UnityScript.Lang.Array)saveDataObj;
                                                                                                                                 if (!RuntimeServices.EqualityOperator(saveDataArr, null))
                                                                                                                                 {
                                                                                                                                     this.SaveArr = saveDataArr;
