@@ -335,7 +335,7 @@ public class ZALLARELCardInfo : object {
 
 	public virtual void SetShow(bool show)
 	{
-		if ((bool)CardInfoRootObject)
+		if (CardInfoRootObject)
 		{
 			CardInfoRootObject.SetActive(show);
 		}
@@ -572,7 +572,7 @@ public class ZALLARELCardInfo : object {
 		if (force || RuntimeServices.EqualityOperator(HeadBtn, null))
 		{
 			GameObject uIObject = UIManager.FindUIObject(UIObject,RuntimeServices.op_Addition(rootName,"Head Btn"));
-			if ((bool)uIObject)
+			if (uIObject)
 			{
 				HeadBtn = new ZALLARELButtonUI(UIManager,UIObject,RuntimeServices.op_Addition(rootName,"Head Btn"),force);
 			}
@@ -584,7 +584,7 @@ public class ZALLARELCardInfo : object {
 		if (force || RuntimeServices.EqualityOperator(SelectBtn, null))
 		{
 			GameObject uIObject = UIManager.FindUIObject(UIObject,RuntimeServices.op_Addition(rootName,"Stat Group/Select Btn"));
-			if ((bool)uIObject)
+			if (uIObject)
 			{
 				SelectBtn = new ZALLARELButtonUI(UIManager,UIObject,RuntimeServices.op_Addition(rootName,"Stat Group/Select Btn"),force);
 			}
@@ -671,15 +671,15 @@ public class ZALLARELCardInfo : object {
 		// All three act backgrounds are hidden first, so SKILL and ITEM packs and card packs
 		// without a CardInfoContent leave none of them visible. Only the one matching ActType 1, 2
 		// or 3 is turned back on.
-		if ((bool)InfoActObject[0])
+		if (InfoActObject[0])
 		{
 			InfoActObject[0].SetActive(false);
 		}
-		if ((bool)InfoActObject[1])
+		if (InfoActObject[1])
 		{
 			InfoActObject[1].SetActive(false);
 		}
-		if ((bool)InfoActObject[2])
+		if (InfoActObject[2])
 		{
 			InfoActObject[2].SetActive(false);
 		}
@@ -715,15 +715,15 @@ public class ZALLARELCardInfo : object {
 			{
 				return;
 			}
-			if ((bool)InfoActObject[0])
+			if (InfoActObject[0])
 			{
 				InfoActObject[0].SetActive(cardInfoContent2.ActType == 1);
 			}
-			if ((bool)InfoActObject[1])
+			if (InfoActObject[1])
 			{
 				InfoActObject[1].SetActive(cardInfoContent2.ActType == 2);
 			}
-			if ((bool)InfoActObject[2])
+			if (InfoActObject[2])
 			{
 				InfoActObject[2].SetActive(cardInfoContent2.ActType == 3);
 			}
@@ -757,7 +757,7 @@ public class ZALLARELCardInfo : object {
 			}
 			if (!RuntimeServices.EqualityOperator(array2, null))
 			{
-				if ((bool)ExpObject)
+				if (ExpObject)
 				{
 					ExpObject.SetActive(true);
 				}
@@ -865,15 +865,15 @@ public class ZALLARELCardInfo : object {
 				// form.
 				num3 = RuntimeServices.UnboxInt32(array2[3]);
 				// The protect marker is on only while the protect value at index 4 is positive.
-				if ((bool)ProtectObject && (num23 != num21 || flag))
+				if (ProtectObject && (num23 != num21 || flag))
 				{
 					ProtectObject.SetActive(num23 > 0);
 				}
-				if ((bool)EquipTexObject)
+				if (EquipTexObject)
 				{
 					EquipTexObject.SetActive(false);
 				}
-				if ((bool)OnUseTexObject)
+				if (OnUseTexObject)
 				{
 					// With ShowStat set, a positive in-use value at index 6 shows the on-use
 					// marker and removes the select button, unless ShowSelectForce keeps it. With
@@ -933,7 +933,7 @@ public class ZALLARELCardInfo : object {
 				// to InfoBase.
 				InfoBase[0 + num2] = cardInfoContent2.GetTypeLevelBaseData(num6,InfoName[num2],num10,num11,num3,array3);
 				// Level 1 with zero bonuses and no arrays gives the plain base for row 0.
-				InfoAdd[0 + num2] = cardInfoContent2.GetTypeLevelBaseData(1,InfoName[num2],0,0f,1,(Array)null);
+				InfoAdd[0 + num2] = cardInfoContent2.GetTypeLevelBaseData(1,InfoName[num2],0,0f,1,null);
 				Array array7 = null;
 				if (!RuntimeServices.EqualityOperator(array3, null) && array3.length > 0)
 				{
@@ -944,7 +944,7 @@ public class ZALLARELCardInfo : object {
 					}
 					array7 = (Array)obj9;
 				}
-				int typeLevelBaseData = cardInfoContent2.GetTypeLevelBaseData(num6,InfoName[num2],num10,num11,num3,array7,(Array)null);
+				int typeLevelBaseData = cardInfoContent2.GetTypeLevelBaseData(num6,InfoName[num2],num10,num11,num3,array7,null);
 				// Worked example: full HP 150, level-1 HP 100, HP with only array3[0] applied 120.
 				// The rows become 100, 20 and 30, and 100 + 20 + 30 = 150.
 				InfoAdd[10 + num2] = typeLevelBaseData - InfoAdd[0 + num2];
@@ -1077,13 +1077,13 @@ public class ZALLARELCardInfo : object {
 			Array array14 = (Array)obj18;
 			// Skill values fall back to defaults when an array is missing: level 1, and -1 for the
 			// equip and protect flags. A missing sub-array therefore leaves both markers off.
-			int num25 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array14, null)) ? ((object)array14[0]) : ((object)0));
-			int num26 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array10, null)) ? ((object)array10[1]) : ((object)1));
-			int num27 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array11, null)) ? ((object)array11[2]) : ((object)(-1)));
-			int num28 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array11, null)) ? ((object)array11[4]) : ((object)(-1)));
-			num5 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array12, null)) ? ((object)array12[1]) : ((object)1));
-			int num29 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array13, null)) ? ((object)array13[2]) : ((object)(-1)));
-			int num30 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array13, null)) ? ((object)array13[4]) : ((object)(-1)));
+			int num25 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array14, null)) ? array14[0] : 0);
+			int num26 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array10, null)) ? array10[1] : 1);
+			int num27 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array11, null)) ? array11[2] : -1);
+			int num28 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array11, null)) ? array11[4] : -1);
+			num5 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array12, null)) ? array12[1] : 1);
+			int num29 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array13, null)) ? array13[2] : -1);
+			int num30 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array13, null)) ? array13[4] : -1);
 			int num31 = mgr.PlayerPackData.SkillInfoManager.CountPower(array12);
 			if (num31 > 0)
 			{
@@ -1098,17 +1098,17 @@ public class ZALLARELCardInfo : object {
 			mgr.SetCompValue(0,-1,0,HeadBtn,"CardInfoButtonTexture",flag);
 			mgr.SetCompValue(skillInfoContent.ID,skillInfo.ID,"Skill",CardTex,"UITexture",flag);
 			mgr.SetCompValue(skillInfoContent.ID,skillInfo.ID,"Skill",HeadBtn,"ButtonTexture",flag);
-			if ((bool)ProtectObject && (num30 != num28 || flag))
+			if (ProtectObject && (num30 != num28 || flag))
 			{
 				ProtectObject.SetActive(num30 > 0);
 			}
-			if ((bool)OnUseTexObject)
+			if (OnUseTexObject)
 			{
 				OnUseTexObject.SetActive(false);
 			}
 			// The skill branch mirrors the card rule, but drives the equip marker from index 2 of
 			// the skill's sub-array instead of the on-use marker.
-			if ((bool)EquipTexObject)
+			if (EquipTexObject)
 			{
 				if (ShowStat)
 				{
@@ -1238,15 +1238,15 @@ public class ZALLARELCardInfo : object {
 			// "x3". The area label puts the item name before it.
 			mgr.SetCompValue(-1,RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty,"x"),num36),true,ATLabel,"UILabel",flag);
 			mgr.SetCompValue(-1,RuntimeServices.op_Addition(RuntimeServices.op_Addition(empty3,"x"),num36),true,AreaLabel,"UILabel",flag);
-			if ((bool)ProtectObject)
+			if (ProtectObject)
 			{
 				ProtectObject.SetActive(false);
 			}
-			if ((bool)OnUseTexObject)
+			if (OnUseTexObject)
 			{
 				OnUseTexObject.SetActive(false);
 			}
-			if ((bool)EquipTexObject)
+			if (EquipTexObject)
 			{
 				// Items never offer the select button. That button is only hidden when an equip
 				// marker exists.
