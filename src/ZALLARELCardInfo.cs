@@ -666,7 +666,6 @@ public class ZALLARELCardInfo : object {
 		string empty2 = string.Empty;
 		string empty3 = string.Empty;
 		int num3 = 1;
-		int num4 = 0;
 		int num5 = 0;
 		// All three act backgrounds are hidden first, so SKILL and ITEM packs and card packs
 		// without a CardInfoContent leave none of them visible. Only the one matching ActType 1, 2
@@ -732,7 +731,6 @@ public class ZALLARELCardInfo : object {
 			int num8 = 0;
 			int num9 = 0;
 			string empty4 = string.Empty;
-			string empty5 = string.Empty;
 			Array array3 = null;
 			mgr.SetCompValue(string.Empty,string.Empty,true,ContentLabel,"UILabel",flag);
 			int num10 = 0;
@@ -802,8 +800,7 @@ public class ZALLARELCardInfo : object {
 								obj8 = RuntimeServices.Coerce(obj8, typeof(Array));
 							}
 							Array array6 = (Array)obj8;
-							int num15 = RuntimeServices.UnboxInt32(array6[4]);
-							MaxLv = num15;
+							MaxLv = RuntimeServices.UnboxInt32(array6[4]);
 						}
 						// The level cap shown is the player-side cap only when it is at least 1
 						// and lower than the card's own max. Otherwise the card max is shown.
