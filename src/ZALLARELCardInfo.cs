@@ -571,8 +571,8 @@ public class ZALLARELCardInfo : object {
 		// null, and every use checks for that.
 		if (force || RuntimeServices.EqualityOperator(HeadBtn, null))
 		{
-			GameObject uIObject = UIManager.FindUIObject(UIObject,RuntimeServices.op_Addition(rootName,"Head Btn"));
-			if (uIObject)
+			GameObject headBtnObject = UIManager.FindUIObject(UIObject,RuntimeServices.op_Addition(rootName,"Head Btn"));
+			if (headBtnObject)
 			{
 				HeadBtn = new ZALLARELButtonUI(UIManager,UIObject,RuntimeServices.op_Addition(rootName,"Head Btn"),force);
 			}
@@ -583,8 +583,8 @@ public class ZALLARELCardInfo : object {
 		}
 		if (force || RuntimeServices.EqualityOperator(SelectBtn, null))
 		{
-			GameObject uIObject = UIManager.FindUIObject(UIObject,RuntimeServices.op_Addition(rootName,"Stat Group/Select Btn"));
-			if (uIObject)
+			GameObject selectBtnObject = UIManager.FindUIObject(UIObject,RuntimeServices.op_Addition(rootName,"Stat Group/Select Btn"));
+			if (selectBtnObject)
 			{
 				SelectBtn = new ZALLARELButtonUI(UIManager,UIObject,RuntimeServices.op_Addition(rootName,"Stat Group/Select Btn"),force);
 			}
@@ -656,16 +656,16 @@ public class ZALLARELCardInfo : object {
 		}
 		CardInfoRootObject.SetActive(true);
 		// flag is true for the whole call. Every SetCompValue below is therefore forced, and
-		// checks such as "num23 != num21 || flag" only depend on the object existing.
+		// checks such as "protect != shownProtect || flag" only depend on the object existing.
 		bool flag = true;
 		DataPackArrOnShow = dataPackArr;
 		DataType = type;
-		string empty = string.Empty;
-		int num = 0;
+		string shownAreaName = string.Empty;
+		int shownAreaId = 0;
 		int num2 = 0;
-		string empty2 = string.Empty;
+		string areaName = string.Empty;
 		string empty3 = string.Empty;
-		int num3 = 1;
+		int rawSkillLv = 1;
 		int num5 = 0;
 		// All three act backgrounds are hidden first, so SKILL and ITEM packs and card packs
 		// without a CardInfoContent leave none of them visible. Only the one matching ActType 1, 2
@@ -689,7 +689,7 @@ public class ZALLARELCardInfo : object {
 			{
 				obj = RuntimeServices.Coerce(obj, typeof(Array));
 			}
-			Array array = (Array)obj;
+			Array shownCardArr = (Array)obj;
 			object obj2 = DataPackArrOnShow[1];
 			if (!(obj2 is CardInfoContent))
 			{
@@ -701,7 +701,7 @@ public class ZALLARELCardInfo : object {
 			{
 				obj3 = RuntimeServices.Coerce(obj3, typeof(Array));
 			}
-			Array array2 = (Array)obj3;
+			Array cardArr = (Array)obj3;
 			object obj4 = dataPackArr[1];
 			if (!(obj4 is CardInfoContent))
 			{
@@ -726,68 +726,68 @@ public class ZALLARELCardInfo : object {
 			{
 				InfoActObject[2].SetActive(cardInfoContent2.ActType == 3);
 			}
-			int num6 = 1;
-			int num7 = 1;
-			int num8 = 0;
-			int num9 = 0;
-			string empty4 = string.Empty;
-			Array array3 = null;
+			int shownLv = 1;
+			int cardLv = 1;
+			int exp = 0;
+			int nextLvExp = 0;
+			string labelText = string.Empty;
+			Array paramArr = null;
 			mgr.SetCompValue(string.Empty,string.Empty,true,ContentLabel,"UILabel",flag);
-			int num10 = 0;
-			float num11 = 0f;
-			int num12 = 0;
-			int num13 = 0;
+			int quality = 0;
+			float equip = 0f;
+			int skillLv = 0;
+			int p1Sum = 0;
 			// A power of 0 or less clears the label instead of showing the POWERFUL prefix.
-			int num14 = mgr.PlayerPackData.CardInfoManager.CountPower(array2);
-			if (num14 > 0)
+			int power = mgr.PlayerPackData.CardInfoManager.CountPower(cardArr);
+			if (power > 0)
 			{
-				mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_POWERFUL,num14),true,PowerLabel,"UILabel",flag);
+				mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_POWERFUL,power),true,PowerLabel,"UILabel",flag);
 			}
 			else
 			{
 				mgr.SetCompValue(string.Empty,string.Empty,true,PowerLabel,"UILabel",flag);
 			}
 			// A pack without an instance array hides the exp bar. Level, exp, protect and select
-			// handling are then skipped, and the stats below use num6 = 1 and the zeroed defaults.
-			if (RuntimeServices.EqualityOperator(array2, null) && ExpObject != null)
+			// handling are then skipped, and the stats below use shownLv = 1 and the zeroed defaults.
+			if (RuntimeServices.EqualityOperator(cardArr, null) && ExpObject != null)
 			{
 				ExpObject.SetActive(false);
 			}
-			if (!RuntimeServices.EqualityOperator(array2, null))
+			if (!RuntimeServices.EqualityOperator(cardArr, null))
 			{
 				if (ExpObject)
 				{
 					ExpObject.SetActive(true);
 				}
-				object obj5 = array[9];
+				object obj5 = shownCardArr[9];
 				if (!(obj5 is Array))
 				{
 					obj5 = RuntimeServices.Coerce(obj5, typeof(Array));
 				}
-				Array array4 = (Array)obj5;
-				object obj6 = array2[9];
+				Array shownAddArr = (Array)obj5;
+				object obj6 = cardArr[9];
 				if (!(obj6 is Array))
 				{
 					obj6 = RuntimeServices.Coerce(obj6, typeof(Array));
 				}
-				Array array5 = (Array)obj6;
-				num11 = mgr.PlayerPackData.GetCardEquip(array2);
-				num13 = mgr.PlayerPackData.GetCardP1Sum(array2);
-				object obj7 = array5[10];
+				Array addArr = (Array)obj6;
+				equip = mgr.PlayerPackData.GetCardEquip(cardArr);
+				p1Sum = mgr.PlayerPackData.GetCardP1Sum(cardArr);
+				object obj7 = addArr[10];
 				if (!(obj7 is Array))
 				{
 					obj7 = RuntimeServices.Coerce(obj7, typeof(Array));
 				}
-				array3 = (Array)obj7;
-				num6 = RuntimeServices.UnboxInt32(array[1]);
-				num7 = RuntimeServices.UnboxInt32(array2[1]);
+				paramArr = (Array)obj7;
+				shownLv = RuntimeServices.UnboxInt32(shownCardArr[1]);
+				cardLv = RuntimeServices.UnboxInt32(cardArr[1]);
 				mgr.SetCompValue(string.Empty,cardInfoContent2.MaxLevel,true,TopLabel,"UILabel",flag);
 				// The full "current / max" text appears for ShowType 0 or when ShowFullLV is set.
 				// ShowSingleLV drops the "/ max" part. Other views show the LVLESS prefix followed
 				// by the level.
 				if (ShowType == 0 || ShowFullLV)
 				{
-					empty4 = RuntimeServices.op_Addition(string.Empty,num7);
+					labelText = RuntimeServices.op_Addition(string.Empty,cardLv);
 					if (!ShowSingleLV)
 					{
 						// While MaxLv is not 0, it is refreshed from PersonDataArr[4] on every
@@ -799,8 +799,8 @@ public class ZALLARELCardInfo : object {
 							{
 								obj8 = RuntimeServices.Coerce(obj8, typeof(Array));
 							}
-							Array array6 = (Array)obj8;
-							MaxLv = RuntimeServices.UnboxInt32(array6[4]);
+							Array personDataArr = (Array)obj8;
+							MaxLv = RuntimeServices.UnboxInt32(personDataArr[4]);
 						}
 						// The level cap shown is the player-side cap only when it is at least 1
 						// and lower than the card's own max. Otherwise the card max is shown.
@@ -808,63 +808,63 @@ public class ZALLARELCardInfo : object {
 						// player cap of 60 it gives "12 / 50".
 						if (MaxLv < 1 || MaxLv >= cardInfoContent2.MaxLevel)
 						{
-							empty4 = RuntimeServices.op_Addition(empty4,RuntimeServices.op_Addition(" / ",cardInfoContent2.MaxLevel));
+							labelText = RuntimeServices.op_Addition(labelText,RuntimeServices.op_Addition(" / ",cardInfoContent2.MaxLevel));
 						}
 						else
 						{
-							empty4 = RuntimeServices.op_Addition(empty4,RuntimeServices.op_Addition(" / ",MaxLv));
+							labelText = RuntimeServices.op_Addition(labelText,RuntimeServices.op_Addition(" / ",MaxLv));
 						}
 					}
 				}
 				else
 				{
-					empty4 = RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_LVLESS,num7);
+					labelText = RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_LVLESS,cardLv);
 				}
-				mgr.SetCompValue(string.Empty,empty4,true,LVLabel,"UILabel",flag);
-				num8 = RuntimeServices.UnboxInt32(array5[3]);
+				mgr.SetCompValue(string.Empty,labelText,true,LVLabel,"UILabel",flag);
+				exp = RuntimeServices.UnboxInt32(addArr[3]);
 				// The next level is clamped to the card's MaxLevel so the table lookup never goes
 				// past the last level.
-				int num16 = num7 + 1;
-				if (num16 > cardInfoContent2.MaxLevel)
+				int nextLv = cardLv + 1;
+				if (nextLv > cardInfoContent2.MaxLevel)
 				{
-					num16 = cardInfoContent2.MaxLevel;
+					nextLv = cardInfoContent2.MaxLevel;
 				}
 				// CardLevelUpExpArr is indexed by [star, level] and holds cumulative exp. Both
 				// ends are rebased to the start of the current level, so the label and slider show
 				// progress within this level only.
-				int num17 = mgr.PlayerPackData.PlayerInfoManager.CardLevelUpExpArr[cardInfoContent2.Star,num7];
-				num9 = mgr.PlayerPackData.PlayerInfoManager.CardLevelUpExpArr[cardInfoContent2.Star,num16];
-				num8 -= num17;
-				num9 -= num17;
-				empty4 = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty,num8)," / "),num9);
-				mgr.SetCompValue(string.Empty,empty4,true,ExpLabel,"UILabel",flag);
+				int lvStartExp = mgr.PlayerPackData.PlayerInfoManager.CardLevelUpExpArr[cardInfoContent2.Star,cardLv];
+				nextLvExp = mgr.PlayerPackData.PlayerInfoManager.CardLevelUpExpArr[cardInfoContent2.Star,nextLv];
+				exp -= lvStartExp;
+				nextLvExp -= lvStartExp;
+				labelText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty,exp)," / "),nextLvExp);
+				mgr.SetCompValue(string.Empty,labelText,true,ExpLabel,"UILabel",flag);
 				// Worked example: the table gives 1000 at level 5 and 1500 at level 6, and the
 				// card has 1200 exp. The label reads "200 / 300" and the slider gets 0.667.
-				float num18 = (num9 > 0) ? (float)(1 * num8) / (float)num9 : 1f;
-				mgr.SetCompValue(0,num18,true,ExpSlider,"UISlider",flag);
-				int num19 = RuntimeServices.UnboxInt32(array4[1]);
-				int num20 = RuntimeServices.UnboxInt32(array[3]);
+				float expRatio = (nextLvExp > 0) ? (float)(1 * exp) / (float)nextLvExp : 1f;
+				mgr.SetCompValue(0,expRatio,true,ExpSlider,"UISlider",flag);
+				int num19 = RuntimeServices.UnboxInt32(shownAddArr[1]);
+				int num20 = RuntimeServices.UnboxInt32(shownCardArr[3]);
 				// The value at index 3 is stored offset by one. After subtracting, 0 means no
 				// upgrade, and 1 or more is shown as the "+N" suffix and the FINALLV line.
 				num20 = num20 - 1;
-				int num21 = RuntimeServices.UnboxInt32(array4[4]);
-				int num22 = RuntimeServices.UnboxInt32(array4[6]);
-				num10 = RuntimeServices.UnboxInt32(array5[1]);
-				num12 = RuntimeServices.UnboxInt32(array2[3]);
-				num12 = num12 - 1;
-				int num23 = RuntimeServices.UnboxInt32(array5[4]);
-				int num24 = RuntimeServices.UnboxInt32(array2[6]);
-				if (num12 > 0)
+				int shownProtect = RuntimeServices.UnboxInt32(shownAddArr[4]);
+				int num22 = RuntimeServices.UnboxInt32(shownAddArr[6]);
+				quality = RuntimeServices.UnboxInt32(addArr[1]);
+				skillLv = RuntimeServices.UnboxInt32(cardArr[3]);
+				skillLv = skillLv - 1;
+				int protect = RuntimeServices.UnboxInt32(addArr[4]);
+				int pos = RuntimeServices.UnboxInt32(cardArr[6]);
+				if (skillLv > 0)
 				{
-					mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_FINALLV,num12),true,ContentLabel,"UILabel",flag);
+					mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_FINALLV,skillLv),true,ContentLabel,"UILabel",flag);
 				}
-				// num3 keeps the raw, un-offset value, because GetTypeLevelBaseData is passed that
+				// rawSkillLv keeps the raw, un-offset value, because GetTypeLevelBaseData is passed that
 				// form.
-				num3 = RuntimeServices.UnboxInt32(array2[3]);
+				rawSkillLv = RuntimeServices.UnboxInt32(cardArr[3]);
 				// The protect marker is on only while the protect value at index 4 is positive.
-				if (ProtectObject && (num23 != num21 || flag))
+				if (ProtectObject && (protect != shownProtect || flag))
 				{
-					ProtectObject.SetActive(num23 > 0);
+					ProtectObject.SetActive(protect > 0);
 				}
 				if (EquipTexObject)
 				{
@@ -877,14 +877,14 @@ public class ZALLARELCardInfo : object {
 					// ShowSelect, a protected card gets no select button when ShowProtect is on.
 					if (ShowStat)
 					{
-						OnUseTexObject.SetActive(num24 > 0);
-						if (num24 > 0 && !ShowSelectForce)
+						OnUseTexObject.SetActive(pos > 0);
+						if (pos > 0 && !ShowSelectForce)
 						{
 							ActiveSelectBtn(false);
 						}
 						else if (ShowSelect)
 						{
-							if (!ShowProtect || num23 <= 0)
+							if (!ShowProtect || protect <= 0)
 							{
 								ActiveSelectBtn(true);
 							}
@@ -893,56 +893,56 @@ public class ZALLARELCardInfo : object {
 					else
 					{
 						OnUseTexObject.SetActive(false);
-						if (ShowSelect && (!ShowProtect || num23 <= 0))
+						if (ShowSelect && (!ShowProtect || protect <= 0))
 						{
 							ActiveSelectBtn(true);
 						}
 					}
 				}
 			}
-			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(string.Empty,num13),true,P1Label,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(string.Empty,p1Sum),true,P1Label,"UILabel",flag);
 			empty3 = ((!strAdd) ? string.Empty : InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_HP);
-			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(num6,"HP",num10,num11,num3,array3)),true,HPLabel,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(shownLv,"HP",quality,equip,rawSkillLv,paramArr)),true,HPLabel,"UILabel",flag);
 			empty3 = ((!strAdd) ? string.Empty : InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_AT);
-			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(num6,"ATTACK",num10,num11,num3,array3)),true,ATLabel,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(shownLv,"ATTACK",quality,equip,rawSkillLv,paramArr)),true,ATLabel,"UILabel",flag);
 			empty3 = ((!strAdd) ? string.Empty : InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_DP);
-			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(num6,"DEFENSE",num10,num11,num3,array3)),true,DFLabel,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(shownLv,"DEFENSE",quality,equip,rawSkillLv,paramArr)),true,DFLabel,"UILabel",flag);
 			empty3 = ((!strAdd) ? string.Empty : InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_MT);
-			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(num6,"MAGIC",num10,num11,num3,array3)),true,MTLabel,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(shownLv,"MAGIC",quality,equip,rawSkillLv,paramArr)),true,MTLabel,"UILabel",flag);
 			empty3 = ((!strAdd) ? string.Empty : InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_DM);
-			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(num6,"RESIST",num10,num11,num3,array3)),true,MFLabel,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(shownLv,"RESIST",quality,equip,rawSkillLv,paramArr)),true,MFLabel,"UILabel",flag);
 			empty3 = ((!strAdd) ? string.Empty : InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_CRI);
-			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(num6,"CRITRATE",num10,num11,num3,array3)),true,CRILabel,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(shownLv,"CRITRATE",quality,equip,rawSkillLv,paramArr)),true,CRILabel,"UILabel",flag);
 			empty3 = ((!strAdd) ? string.Empty : InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_HIT);
-			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(num6,"HITRATE",num10,num11,num3,array3)),true,HITLabel,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(shownLv,"HITRATE",quality,equip,rawSkillLv,paramArr)),true,HITLabel,"UILabel",flag);
 			empty3 = ((!strAdd) ? string.Empty : InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_DOG);
-			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(num6,"DODGERATE",num10,num11,num3,array3)),true,INVLabel,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(shownLv,"DODGERATE",quality,equip,rawSkillLv,paramArr)),true,INVLabel,"UILabel",flag);
 			empty3 = ((!strAdd) ? string.Empty : InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_HEAL);
-			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(num6,"HEAL",num10,num11,num3,array3)),true,HEALLabel,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(shownLv,"HEAL",quality,equip,rawSkillLv,paramArr)),true,HEALLabel,"UILabel",flag);
 			empty3 = ((!strAdd) ? string.Empty : InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_RES);
-			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(num6,"CRITRESISTRATE",num10,num11,num3,array3)),true,RESLabel,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,cardInfoContent2.GetTypeLevelBaseData(shownLv,"CRITRESISTRATE",quality,equip,rawSkillLv,paramArr)),true,RESLabel,"UILabel",flag);
 			num2 = 0;
 			while (num2 < 10)
 			{
 				// InfoAdd holds three rows of ten stats. Row 0 (0..9) is the stat at level 1 with
-				// no extra inputs. Row 1 (10..19) is what the first entry of array3 adds on top of
+				// no extra inputs. Row 1 (10..19) is what the first entry of paramArr adds on top of
 				// row 0. Row 2 (20..29) is the rest of the full value. The three rows always sum
 				// to InfoBase.
-				InfoBase[0 + num2] = cardInfoContent2.GetTypeLevelBaseData(num6,InfoName[num2],num10,num11,num3,array3);
+				InfoBase[0 + num2] = cardInfoContent2.GetTypeLevelBaseData(shownLv,InfoName[num2],quality,equip,rawSkillLv,paramArr);
 				// Level 1 with zero bonuses and no arrays gives the plain base for row 0.
 				InfoAdd[0 + num2] = cardInfoContent2.GetTypeLevelBaseData(1,InfoName[num2],0,0f,1,null);
-				Array array7 = null;
-				if (!RuntimeServices.EqualityOperator(array3, null) && array3.length > 0)
+				Array qualityArr = null;
+				if (!RuntimeServices.EqualityOperator(paramArr, null) && paramArr.length > 0)
 				{
-					object obj9 = array3[0];
+					object obj9 = paramArr[0];
 					if (!(obj9 is Array))
 					{
 						obj9 = RuntimeServices.Coerce(obj9, typeof(Array));
 					}
-					array7 = (Array)obj9;
+					qualityArr = (Array)obj9;
 				}
-				int typeLevelBaseData = cardInfoContent2.GetTypeLevelBaseData(num6,InfoName[num2],num10,num11,num3,array7,null);
-				// Worked example: full HP 150, level-1 HP 100, HP with only array3[0] applied 120.
+				int typeLevelBaseData = cardInfoContent2.GetTypeLevelBaseData(shownLv,InfoName[num2],quality,equip,rawSkillLv,qualityArr,null);
+				// Worked example: full HP 150, level-1 HP 100, HP with only paramArr[0] applied 120.
 				// The rows become 100, 20 and 30, and 100 + 20 + 30 = 150.
 				InfoAdd[10 + num2] = typeLevelBaseData - InfoAdd[0 + num2];
 				InfoAdd[20 + num2] = InfoBase[0 + num2] - typeLevelBaseData;
@@ -972,52 +972,52 @@ public class ZALLARELCardInfo : object {
 				mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(empty3,InfoAdd[num2 * 10 + 9]),true,InfoRESLabel[num2],"UILabel",flag);
 				num2++;
 			}
-			// Param values need at least three entries in array3. Entries 0 and 1 feed
+			// Param values need at least three entries in paramArr. Entries 0 and 1 feed
 			// GetParamTypeBaseData for all 11 param labels.
-			if (!RuntimeServices.EqualityOperator(array3, null) && array3.length >= 3)
+			if (!RuntimeServices.EqualityOperator(paramArr, null) && paramArr.length >= 3)
 			{
-				Array array8 = null;
-				Array array9 = null;
-				object obj10 = array3[0];
+				Array qualityArr = null;
+				Array rebornArr = null;
+				object obj10 = paramArr[0];
 				if (!(obj10 is Array))
 				{
 					obj10 = RuntimeServices.Coerce(obj10, typeof(Array));
 				}
-				array8 = (Array)obj10;
-				object obj11 = array3[1];
+				qualityArr = (Array)obj10;
+				object obj11 = paramArr[1];
 				if (!(obj11 is Array))
 				{
 					obj11 = RuntimeServices.Coerce(obj11, typeof(Array));
 				}
-				array9 = (Array)obj11;
+				rebornArr = (Array)obj11;
 				num2 = 0;
 				while (num2 < 11)
 				{
 					// InfoParamStr gives each of the 11 params its prefix. The prefix is either ""
 					// or "+", so the two arrays must stay the same length as InfoParamLabel.
-					InfoParamValue[num2] = cardInfoContent2.GetParamTypeBaseData(num2,array8,array9,false);
+					InfoParamValue[num2] = cardInfoContent2.GetParamTypeBaseData(num2,qualityArr,rebornArr,false);
 					mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(InfoParamStr[num2],InfoParamValue[num2]),true,InfoParamLabel[num2],"UILabel",flag);
 					num2++;
 				}
 			}
 			mgr.SetCompValue(cardInfoContent.EXDescribe,cardInfoContent2.EXDescribe,true,AddInfoLabel,"UILabel",flag);
 			mgr.SetCompValue(cardInfoContent.ATDescribe,cardInfoContent2.ATDescribe,true,ATInfoLabel,"UILabel",flag);
-			// Worked example: stored index 3 value 3 gives num12 = 2, so the name reads "Name +2".
+			// Worked example: stored index 3 value 3 gives skillLv = 2, so the name reads "Name +2".
 			// A stored value of 1 leaves the name plain.
-			if (num12 < 1)
+			if (skillLv < 1)
 			{
 				mgr.SetCompValue(cardInfoContent.Name,cardInfoContent2.Name,true,CardNameLabel,"UILabel",flag);
 			}
 			else
 			{
-				mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(RuntimeServices.op_Addition(cardInfoContent2.Name," +"),num12),true,CardNameLabel,"UILabel",flag);
+				mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(RuntimeServices.op_Addition(cardInfoContent2.Name," +"),skillLv),true,CardNameLabel,"UILabel",flag);
 			}
 			mgr.SetCompValue(string.Empty,cardInfoContent2.ClassName,true,ClassLabel,"UILabel",true);
-			num = cardInfoContent.AreaID;
+			shownAreaId = cardInfoContent.AreaID;
 			num2 = cardInfoContent2.AreaID;
-			empty = mgr.PlayerPackData.GetAreaName(num);
-			empty2 = mgr.PlayerPackData.GetAreaName(num2);
-			mgr.SetCompValue(empty,empty2,true,AreaLabel,"UILabel",flag);
+			shownAreaName = mgr.PlayerPackData.GetAreaName(shownAreaId);
+			areaName = mgr.PlayerPackData.GetAreaName(num2);
+			mgr.SetCompValue(shownAreaName,areaName,true,AreaLabel,"UILabel",flag);
 			mgr.SetCompValue(cardInfoContent.Describe,cardInfoContent2.Describe,true,DescribeLabel,"UILabel",flag);
 			mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_LEADERSHIP,mgr.PlayerPackData.PlayerInfoManager.CardStarLeadershipArr[cardInfoContent2.Star]),true,LeadershipLabel,"UILabel",flag);
 			mgr.SetCompValue(mgr.PlayerPackData.GetClassIcon(cardInfoContent.ClassID),mgr.PlayerPackData.GetClassIcon(cardInfoContent2.ClassID),"Texture2D",ClassIconTex,"UITexture",flag);
@@ -1035,56 +1035,56 @@ public class ZALLARELCardInfo : object {
 			{
 				obj12 = RuntimeServices.Coerce(obj12, typeof(Array));
 			}
-			Array array10 = (Array)obj12;
+			Array shownSkillArr = (Array)obj12;
 			object obj13 = DataPackArrOnShow[1];
 			if (!(obj13 is SkillInfoContent))
 			{
 				obj13 = RuntimeServices.Coerce(obj13, typeof(SkillInfoContent));
 			}
 			SkillInfoContent skillInfoContent = (SkillInfoContent)obj13;
-			object obj14 = ((!RuntimeServices.EqualityOperator(array10, null)) ? array10[2] : null);
+			object obj14 = ((!RuntimeServices.EqualityOperator(shownSkillArr, null)) ? shownSkillArr[2] : null);
 			if (!(obj14 is Array))
 			{
 				obj14 = RuntimeServices.Coerce(obj14, typeof(Array));
 			}
-			Array array11 = (Array)obj14;
+			Array shownAddArr = (Array)obj14;
 			object obj15 = dataPackArr[0];
 			if (!(obj15 is Array))
 			{
 				obj15 = RuntimeServices.Coerce(obj15, typeof(Array));
 			}
-			Array array12 = (Array)obj15;
+			Array skillArr = (Array)obj15;
 			object obj16 = dataPackArr[1];
 			if (!(obj16 is SkillInfoContent))
 			{
 				obj16 = RuntimeServices.Coerce(obj16, typeof(SkillInfoContent));
 			}
 			SkillInfoContent skillInfo = (SkillInfoContent)obj16;
-			object obj17 = ((!RuntimeServices.EqualityOperator(array12, null)) ? array12[2] : null);
+			object obj17 = ((!RuntimeServices.EqualityOperator(skillArr, null)) ? skillArr[2] : null);
 			if (!(obj17 is Array))
 			{
 				obj17 = RuntimeServices.Coerce(obj17, typeof(Array));
 			}
-			Array array13 = (Array)obj17;
-			object obj18 = ((!RuntimeServices.EqualityOperator(array12, null)) ? array12[3] : null);
+			Array addArr = (Array)obj17;
+			object obj18 = ((!RuntimeServices.EqualityOperator(skillArr, null)) ? skillArr[3] : null);
 			if (!(obj18 is Array))
 			{
 				obj18 = RuntimeServices.Coerce(obj18, typeof(Array));
 			}
-			Array array14 = (Array)obj18;
+			Array paramArr = (Array)obj18;
 			// Skill values fall back to defaults when an array is missing: level 1, and -1 for the
 			// equip and protect flags. A missing sub-array therefore leaves both markers off.
-			int num25 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array14, null)) ? array14[0] : 0);
-			int num26 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array10, null)) ? array10[1] : 1);
-			int num27 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array11, null)) ? array11[2] : -1);
-			int num28 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array11, null)) ? array11[4] : -1);
-			num5 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array12, null)) ? array12[1] : 1);
-			int num29 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array13, null)) ? array13[2] : -1);
-			int num30 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(array13, null)) ? array13[4] : -1);
-			int num31 = mgr.PlayerPackData.SkillInfoManager.CountPower(array12);
-			if (num31 > 0)
+			int maxLvParam = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(paramArr, null)) ? paramArr[0] : 0);
+			int shownLv = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(shownSkillArr, null)) ? shownSkillArr[1] : 1);
+			int num27 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(shownAddArr, null)) ? shownAddArr[2] : -1);
+			int shownProtect = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(shownAddArr, null)) ? shownAddArr[4] : -1);
+			num5 = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(skillArr, null)) ? skillArr[1] : 1);
+			int equipPos = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(addArr, null)) ? addArr[2] : -1);
+			int protect = RuntimeServices.UnboxInt32((!RuntimeServices.EqualityOperator(addArr, null)) ? addArr[4] : -1);
+			int power = mgr.PlayerPackData.SkillInfoManager.CountPower(skillArr);
+			if (power > 0)
 			{
-				mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_SKILLPOWER,num31),true,PowerLabel,"UILabel",flag);
+				mgr.SetCompValue(string.Empty,RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_SKILLPOWER,power),true,PowerLabel,"UILabel",flag);
 			}
 			else
 			{
@@ -1095,9 +1095,9 @@ public class ZALLARELCardInfo : object {
 			mgr.SetCompValue(0,-1,0,HeadBtn,"CardInfoButtonTexture",flag);
 			mgr.SetCompValue(skillInfoContent.ID,skillInfo.ID,"Skill",CardTex,"UITexture",flag);
 			mgr.SetCompValue(skillInfoContent.ID,skillInfo.ID,"Skill",HeadBtn,"ButtonTexture",flag);
-			if (ProtectObject && (num30 != num28 || flag))
+			if (ProtectObject && (protect != shownProtect || flag))
 			{
-				ProtectObject.SetActive(num30 > 0);
+				ProtectObject.SetActive(protect > 0);
 			}
 			if (OnUseTexObject)
 			{
@@ -1109,14 +1109,14 @@ public class ZALLARELCardInfo : object {
 			{
 				if (ShowStat)
 				{
-					EquipTexObject.SetActive(num29 > 0);
-					if (num29 > 0 && !ShowSelectForce)
+					EquipTexObject.SetActive(equipPos > 0);
+					if (equipPos > 0 && !ShowSelectForce)
 					{
 						ActiveSelectBtn(false);
 					}
 					else if (ShowSelect)
 					{
-						if (!ShowProtect || num30 <= 0)
+						if (!ShowProtect || protect <= 0)
 						{
 							ActiveSelectBtn(true);
 						}
@@ -1125,7 +1125,7 @@ public class ZALLARELCardInfo : object {
 				else
 				{
 					EquipTexObject.SetActive(false);
-					if (ShowSelect && (!ShowProtect || num30 <= 0))
+					if (ShowSelect && (!ShowProtect || protect <= 0))
 					{
 						ActiveSelectBtn(true);
 					}
@@ -1134,51 +1134,51 @@ public class ZALLARELCardInfo : object {
 			mgr.SetCompValue(string.Empty,string.Empty,true,P1Label,"UILabel",flag);
 			mgr.SetCompValue(skillInfoContent.Describe,skillInfo.Describe,true,DescribeLabel,"UILabel",flag);
 			mgr.SetCompValue(skillInfoContent.Name,skillInfo.Name,true,CardNameLabel,"UILabel",flag);
-			int num32 = skillInfo.MaxLevel;
-			// A value above 1 at index 0 of array14 overrides the skill's own MaxLevel as the
+			int lvCap = skillInfo.MaxLevel;
+			// A value above 1 at index 0 of paramArr overrides the skill's own MaxLevel as the
 			// displayed cap.
-			if (num25 > 1)
+			if (maxLvParam > 1)
 			{
-				num32 = num25;
+				lvCap = maxLvParam;
 			}
-			string empty4;
+			string lvText;
 			if (ShowType == 0 || ShowFullLV)
 			{
-				empty4 = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty,num5)," / "),num32);
+				lvText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty,num5)," / "),lvCap);
 			}
 			else
 			{
-				empty4 = RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_LVLESS,num5);
+				lvText = RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_LVLESS,num5);
 			}
-			mgr.SetCompValue(string.Empty,empty4,true,LVLabel,"UILabel",flag);
-			num = skillInfoContent.AreaID;
+			mgr.SetCompValue(string.Empty,lvText,true,LVLabel,"UILabel",flag);
+			shownAreaId = skillInfoContent.AreaID;
 			num2 = skillInfo.AreaID;
-			empty = mgr.PlayerPackData.GetAreaName(num);
-			empty2 = mgr.PlayerPackData.GetAreaName(num2);
+			shownAreaName = mgr.PlayerPackData.GetAreaName(shownAreaId);
+			areaName = mgr.PlayerPackData.GetAreaName(num2);
 			// For skills the leadership label shows the area name instead of a leadership value.
-			mgr.SetCompValue(string.Empty,empty2,true,LeadershipLabel,"UILabel",flag);
-			mgr.SetCompValue(empty,empty2,true,AreaLabel,"UILabel",flag);
+			mgr.SetCompValue(string.Empty,areaName,true,LeadershipLabel,"UILabel",flag);
+			mgr.SetCompValue(shownAreaName,areaName,true,AreaLabel,"UILabel",flag);
 			empty3 = ((!strAdd) ? string.Empty : InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_SKILLAT);
 			mgr.SetCompValue(RuntimeServices.op_Addition(empty3,skillInfoContent.AT),RuntimeServices.op_Addition(empty3,skillInfo.AT),true,ATLabel,"UILabel",flag);
-			int num33 = -1;
+			int classIconId = -1;
 			// The class icon IDs 10 and 11 select the icon for the two skill kinds, the same way
 			// card class IDs do.
 			if (skillInfo.ActiveType)
 			{
-				num33 = 10;
+				classIconId = 10;
 				mgr.SetCompValue(string.Empty,InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_SKILLTYPE_01,true,ClassLabel,"UILabel",true);
 			}
 			else
 			{
-				num33 = 11;
+				classIconId = 11;
 				mgr.SetCompValue(string.Empty,InfoText.GetInfo().INFOTEXT_CARDINFO_NAME_SKILLTYPE_02,true,ClassLabel,"UILabel",true);
 			}
-			mgr.SetCompValue(-1,mgr.PlayerPackData.GetClassIcon(num33),"Texture2D",ClassIconTex,"UITexture",flag);
+			mgr.SetCompValue(-1,mgr.PlayerPackData.GetClassIcon(classIconId),"Texture2D",ClassIconTex,"UITexture",flag);
 			// LVDescribe is indexed directly by level, so it must have an entry for every level up
 			// to the current one.
-			string text = skillInfoContent.LVDescribe[num26];
-			string text2 = skillInfo.LVDescribe[num5];
-			mgr.SetCompValue(RuntimeServices.op_Addition(RuntimeServices.op_Addition(empty3,skillInfoContent.ATDescribe),text),RuntimeServices.op_Addition(RuntimeServices.op_Addition(empty3,skillInfo.ATDescribe),text2),true,ATInfoLabel,"UILabel",flag);
+			string shownLvDescribe = skillInfoContent.LVDescribe[shownLv];
+			string lvDescribe = skillInfo.LVDescribe[num5];
+			mgr.SetCompValue(RuntimeServices.op_Addition(RuntimeServices.op_Addition(empty3,skillInfoContent.ATDescribe),shownLvDescribe),RuntimeServices.op_Addition(RuntimeServices.op_Addition(empty3,skillInfo.ATDescribe),lvDescribe),true,ATInfoLabel,"UILabel",flag);
 			mgr.SetCompValue(RuntimeServices.op_Addition(empty3,skillInfoContent.EXDescribe),RuntimeServices.op_Addition(empty3,skillInfo.EXDescribe),true,AddInfoLabel,"UILabel",flag);
 			if (Star != null)
 			{
@@ -1193,7 +1193,7 @@ public class ZALLARELCardInfo : object {
 			{
 				obj19 = RuntimeServices.Coerce(obj19, typeof(Array));
 			}
-			Array array15 = (Array)obj19;
+			Array itemArr = (Array)obj19;
 			object obj20 = dataPackArr[1];
 			if (!(obj20 is ItemInfoContent))
 			{
@@ -1202,39 +1202,39 @@ public class ZALLARELCardInfo : object {
 			ItemInfoContent itemInfoContent = (ItemInfoContent)obj20;
 			int num34 = -1;
 			int num35 = -1;
-			int num36 = -1;
+			int count = -1;
 			empty3 = string.Empty;
-			string empty4 = string.Empty;
+			string itemContent = string.Empty;
 			num5 = -1;
 			Texture2D texture2D = null;
-			if (!RuntimeServices.EqualityOperator(array15, null))
+			if (!RuntimeServices.EqualityOperator(itemArr, null))
 			{
 				// Values from the instance array are read first. A non-null ItemInfoContent then
 				// overrides the ID, name, content and picture.
-				num34 = RuntimeServices.UnboxInt32(array15[0]);
-				num35 = RuntimeServices.UnboxInt32(array15[11]);
-				num36 = RuntimeServices.UnboxInt32(array15[4]);
+				num34 = RuntimeServices.UnboxInt32(itemArr[0]);
+				num35 = RuntimeServices.UnboxInt32(itemArr[11]);
+				count = RuntimeServices.UnboxInt32(itemArr[4]);
 			}
 			if (!RuntimeServices.EqualityOperator(itemInfoContent, null))
 			{
 				num34 = itemInfoContent.ID;
 				empty3 = itemInfoContent.Name;
-				empty4 = itemInfoContent.Content;
+				itemContent = itemInfoContent.Content;
 				num5 = itemInfoContent.PicID;
 				texture2D = mgr.PlayerPackData.GetItemIconTex(num5);
 			}
 			mgr.SetCompValue(-1,string.Empty,true,PowerLabel,"UILabel",flag);
-			mgr.SetCompValue(-1,empty4,true,ContentLabel,"UILabel",flag);
+			mgr.SetCompValue(-1,itemContent,true,ContentLabel,"UILabel",flag);
 			mgr.SetCompValue(0,-1,0,CardTex,"CardInfoTexture",flag);
 			mgr.SetCompValue(0,-1,0,HeadBtn,"CardInfoButtonTexture",flag);
 			mgr.SetCompValue(null,texture2D,"Texture2D",CardTex,"UITexture",flag);
 			mgr.SetCompValue(null,texture2D,"Texture2D",HeadBtn,"ButtonTexture",flag);
-			mgr.SetCompValue(-1,empty4,true,DescribeLabel,"UILabel",flag);
+			mgr.SetCompValue(-1,itemContent,true,DescribeLabel,"UILabel",flag);
 			mgr.SetCompValue(-1,empty3,true,CardNameLabel,"UILabel",flag);
 			// The item count comes from index 4 and is shown as "x" plus the count, for example
 			// "x3". The area label puts the item name before it.
-			mgr.SetCompValue(-1,RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty,"x"),num36),true,ATLabel,"UILabel",flag);
-			mgr.SetCompValue(-1,RuntimeServices.op_Addition(RuntimeServices.op_Addition(empty3,"x"),num36),true,AreaLabel,"UILabel",flag);
+			mgr.SetCompValue(-1,RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty,"x"),count),true,ATLabel,"UILabel",flag);
+			mgr.SetCompValue(-1,RuntimeServices.op_Addition(RuntimeServices.op_Addition(empty3,"x"),count),true,AreaLabel,"UILabel",flag);
 			if (ProtectObject)
 			{
 				ProtectObject.SetActive(false);
