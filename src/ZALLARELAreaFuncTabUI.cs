@@ -25,7 +25,7 @@ public class ZALLARELAreaFuncTabUI : ZALLARELBaseUI
 
 	public override void CompDepth(int dp)
 	{
-		if ((bool)PanelObject)
+		if (PanelObject)
 		{
 			UIPanel component = PanelObject.GetComponent<UIPanel>();
 			// Raises the depth only, and only while the panel is active, so a hidden panel or one
@@ -37,7 +37,7 @@ public class ZALLARELAreaFuncTabUI : ZALLARELBaseUI
 
 	public override void SetDepth(int dp)
 	{
-		if ((bool)PanelObject)
+		if (PanelObject)
 		{
 			UIPanel component = PanelObject.GetComponent<UIPanel>();
 			component.depth = dp;
@@ -46,23 +46,18 @@ public class ZALLARELAreaFuncTabUI : ZALLARELBaseUI
 
 	public override void SetAdjustPosition(Vector3 pos)
 	{
-		if ((bool)PanelObject)
+		if (PanelObject)
 		{
 			float x = pos.x;
 			Vector3 localPosition = PanelObject.transform.localPosition;
-			float num;
 			Vector3 vector;
-			float x2;
 			// Copies only x and y from pos; the panel keeps its own z.
-			localPosition.x = (x2 = (num = x));
-			Vector3 vector2;
-			PanelObject.transform.localPosition = (vector2 = localPosition);
+			localPosition.x = x;
+			PanelObject.transform.localPosition = localPosition;
 			float y = pos.y;
 			vector = PanelObject.transform.localPosition;
-			float num2;
-			vector.y = (num2 = y);
-			Vector3 vector5;
-			PanelObject.transform.localPosition = (vector5 = vector);
+			vector.y = y;
+			PanelObject.transform.localPosition = vector;
 		}
 	}
 
@@ -100,12 +95,12 @@ public class ZALLARELAreaFuncTabUI : ZALLARELBaseUI
 		// With force false, references found earlier are kept and only missing ones are looked up.
 		if (force || PanelObject == null)
 			PanelObject = UIManager.FindUIObject(UIObject, text);
-		BackButton = ZALLARELButtonUI.New(BackButton, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Back Btn"), typeof(string)), force);
-		Tab01Button = ZALLARELButtonUI.New(Tab01Button, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Tab Btn 01"), typeof(string)), force);
-		Tab02Button = ZALLARELButtonUI.New(Tab02Button, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Tab Btn 02"), typeof(string)), force);
-		Tab03Button = ZALLARELButtonUI.New(Tab03Button, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Control/Tab Btn 03"), typeof(string)), force);
+		BackButton = ZALLARELButtonUI.New(BackButton, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", text, "Control/Back Btn"), typeof(string)), force);
+		Tab01Button = ZALLARELButtonUI.New(Tab01Button, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", text, "Control/Tab Btn 01"), typeof(string)), force);
+		Tab02Button = ZALLARELButtonUI.New(Tab02Button, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", text, "Control/Tab Btn 02"), typeof(string)), force);
+		Tab03Button = ZALLARELButtonUI.New(Tab03Button, UIManager, UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", text, "Control/Tab Btn 03"), typeof(string)), force);
 		if (force || TabMainLabel == null)
-			TabMainLabel = ((UILabel)RuntimeServices.Coerce(UIManager.FindUIComponent(UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", (object)text, (object)"Content/Tab Main Label"), typeof(string)), "UILabel"), typeof(UILabel)));
+			TabMainLabel = ((UILabel)RuntimeServices.Coerce(UIManager.FindUIComponent(UIObject, (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("+", text, "Content/Tab Main Label"), typeof(string)), "UILabel"), typeof(UILabel)));
 		ShowUI(false);
 	}
 
