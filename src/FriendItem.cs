@@ -75,7 +75,7 @@ public class FriendItem
 	public virtual void SetData(ZALLARELBaseUIManager UIManager, Array item, string type, bool showGet, bool mailMode)
 	{
 		// A null item hides the row, so leftover rows on a partly filled page stay hidden.
-		if (RuntimeServices.EqualityOperator(item, (object)null))
+		if (RuntimeServices.EqualityOperator(item, null))
 		{
 			RootObject.SetActive(false);
 			return;
@@ -168,7 +168,7 @@ public class FriendItem
 						if (UIManager.PlayerPackData.TaskInfoManager.TaskTypeDict.ContainsKey(taskTypeMakeIndex))
 						{
 							int taskTypeID = UIManager.PlayerPackData.TaskInfoManager.TaskTypeDict[taskTypeMakeIndex];
-							if (taskTypeID >= 0 && taskTypeID < ((System.Array)UIManager.PlayerPackData.TaskInfoManager.HeadPicArr).Length)
+							if (taskTypeID >= 0 && taskTypeID < UIManager.PlayerPackData.TaskInfoManager.HeadPicArr.Length)
 							{
 								indexTex = UIManager.PlayerPackData.TaskInfoManager.HeadPicArr[taskTypeID];
 							}
@@ -216,7 +216,7 @@ public class FriendItem
 							{
 								iconIndex = 3;
 							}
-							if (iconIndex >= 0 && iconIndex < ((System.Array)UIManager.MailUI.ShowTexList).Length)
+							if (iconIndex >= 0 && iconIndex < UIManager.MailUI.ShowTexList.Length)
 							{
 								indexTex = UIManager.MailUI.ShowTexList[iconIndex];
 							}
@@ -227,7 +227,7 @@ public class FriendItem
 					{
 						if (itemType == 1)
 						{
-							if (itemIndex < ((System.Array)UIManager.PlayerPackData.TaskInfoManager.HeadPicArr).Length)
+							if (itemIndex < UIManager.PlayerPackData.TaskInfoManager.HeadPicArr.Length)
 							{
 								indexTex = UIManager.PlayerPackData.TaskInfoManager.HeadPicArr[itemIndex];
 							}
@@ -242,7 +242,7 @@ public class FriendItem
 						}
 						else if (itemType == 4)
 						{
-							if (itemIndex < ((System.Array)UIManager.MailUI.ShowTexList).Length)
+							if (itemIndex < UIManager.MailUI.ShowTexList.Length)
 							{
 								indexTex = UIManager.MailUI.ShowTexList[itemIndex];
 							}
