@@ -74,55 +74,48 @@ public class ZALLARELMaterialUI : ZALLARELBaseUI
         if (UIObject == null)
             UIObject = UIManager.FindTopObject(UIObjectName);
         ShowUI(true);
-        var num = 0;
-        var str = "Material UI Panel/";
-        PanelName = str;
+        var panelPath = "Material UI Panel/";
+        PanelName = panelPath;
         if (PanelObject == null)
-            PanelObject = UIManager.FindUIObject(UIObject, str);
-        var str2 = RuntimeServices.op_Addition(str, "Content/");
-        var str3 = RuntimeServices.op_Addition(str, "Control/");
-        var str4 = RuntimeServices.op_Addition(str, "Element/");
+            PanelObject = UIManager.FindUIObject(UIObject, panelPath);
+        var elementPath = RuntimeServices.op_Addition(panelPath, "Element/");
         if (ElementObject == null)
-            ElementObject = UIManager.FindUIObject(UIObject, str4);
+            ElementObject = UIManager.FindUIObject(UIObject, elementPath);
         if (ElementNameLabel == null)
             ElementNameLabel =
                 (UILabel)
-                    (object)
-                        UIManager.FindUIComponent(UIObject, RuntimeServices.op_Addition(str4, "Name Label"), "UILabel");
+                        UIManager.FindUIComponent(UIObject, RuntimeServices.op_Addition(elementPath, "Name Label"), "UILabel");
         if (ElementContentLabel == null)
             ElementContentLabel =
                 (UILabel)
-                    (object)
-                        UIManager.FindUIComponent(UIObject, RuntimeServices.op_Addition(str4, "Content Label"), "UILabel");
+                        UIManager.FindUIComponent(UIObject, RuntimeServices.op_Addition(elementPath, "Content Label"), "UILabel");
         if (ElementNumLabel == null)
             ElementNumLabel =
                 (UILabel)
-                    (object)
-                        UIManager.FindUIComponent(UIObject, RuntimeServices.op_Addition(str4, "Value Label"), "UILabel");
+                        UIManager.FindUIComponent(UIObject, RuntimeServices.op_Addition(elementPath, "Value Label"), "UILabel");
         if (ElementTex == null)
             ElementTex =
                 (UITexture)
-                    (object)
                         UIManager.FindUIComponent(
-                            UIObject, RuntimeServices.op_Addition(str4, "Item Tex"), "UITexture");
+                            UIObject, RuntimeServices.op_Addition(elementPath, "Item Tex"), "UITexture");
         if (RuntimeServices.EqualityOperator(ElementButton, null))
-            ElementButton = new ZALLARELButtonUI(UIManager, UIObject, RuntimeServices.op_Addition(str4, "Buy Btn"));
+            ElementButton = new ZALLARELButtonUI(UIManager, UIObject, RuntimeServices.op_Addition(elementPath, "Buy Btn"));
         // The template's position is captured once, and every clone is placed relative to it.
         InitPos = ElementObject.transform.localPosition;
         if (ListObject == null)
-            ListObject = UIManager.FindUIObject(UIObject, RuntimeServices.op_Addition(str, "Element List"));
-        var str5 = RuntimeServices.op_Addition(str, "Background/");
+            ListObject = UIManager.FindUIObject(UIObject, RuntimeServices.op_Addition(panelPath, "Element List"));
+        var backgroundPath = RuntimeServices.op_Addition(panelPath, "Background/");
         if (RuntimeServices.EqualityOperator(ItemButton01, null))
-            ItemButton01 = new ZALLARELButtonUI(UIManager, UIObject, RuntimeServices.op_Addition(str5, "Prop UI Tex 01"));
+            ItemButton01 = new ZALLARELButtonUI(UIManager, UIObject, RuntimeServices.op_Addition(backgroundPath, "Prop UI Tex 01"));
         if (RuntimeServices.EqualityOperator(ItemButton02, null))
             ItemButton02 = new ZALLARELButtonUI(UIManager, UIObject,
-                RuntimeServices.op_Addition(str5, "Material UI Tex 01"));
+                RuntimeServices.op_Addition(backgroundPath, "Material UI Tex 01"));
         if (RuntimeServices.EqualityOperator(ItemButton03, null))
             ItemButton03 = new ZALLARELButtonUI(UIManager, UIObject,
-                RuntimeServices.op_Addition(str5, "Fragment UI Tex 01"));
+                RuntimeServices.op_Addition(backgroundPath, "Fragment UI Tex 01"));
         if (RuntimeServices.EqualityOperator(ItemButton04, null))
             ItemButton04 = new ZALLARELButtonUI(UIManager, UIObject,
-                RuntimeServices.op_Addition(str5, "Skill Fragment UI Tex 01"));
+                RuntimeServices.op_Addition(backgroundPath, "Skill Fragment UI Tex 01"));
         ShowUI(false);
         return;
     }
@@ -140,34 +133,33 @@ public class ZALLARELMaterialUI : ZALLARELBaseUI
     /// </summary>
     public override int SetItemData(Array data, int num)
     {
-        var num2 = RuntimeServices.UnboxInt32(data[0]);
+        var itemId = RuntimeServices.UnboxInt32(data[0]);
         int result;
-        if (ItemType != UIManager.PlayerPackData.GetItemType(num2))
+        if (ItemType != UIManager.PlayerPackData.GetItemType(itemId))
             result = -1;
         else
         {
             // Index 5 of the row array holds the owned count; InitData reads it again from the
             // same index.
-            var num3 = RuntimeServices.UnboxInt32(data[5]);
-            if (num3 < 1)
+            var ownedNum = RuntimeServices.UnboxInt32(data[5]);
+            if (ownedNum < 1)
                 result = -1;
             else
             {
-                var itemContentInfo = (ItemInfoContent) UIManager.PlayerPackData.ShopInfoManager.GetItemContentInfo(num2);
+                var itemContentInfo = UIManager.PlayerPackData.ShopInfoManager.GetItemContentInfo(itemId);
                 if (RuntimeServices.EqualityOperator(itemContentInfo, null))
                     result = -1;
                 else
                 {
                     var itemContentPicTex =
-                        (Texture2D)
                             UIManager.PlayerPackData.ShopInfoManager.GetItemContentPicTex(itemContentInfo.PicID);
                     UIManager.SetCompValue(null, itemContentPicTex, "Texture2D", ElementTex, "UITexture", true, true);
                     UIManager.SetCompValue(string.Empty, itemContentInfo.Name, true, ElementNameLabel, "UILabel", true);
                     UIManager.SetCompValue(string.Empty, itemContentInfo.Content, true, ElementContentLabel, "UILabel",
                         true);
-                    UIManager.SetCompValue(string.Empty, RuntimeServices.op_Addition(string.Empty, num3), true,
+                    UIManager.SetCompValue(string.Empty, RuntimeServices.op_Addition(string.Empty, ownedNum), true,
                         ElementNumLabel, "UILabel", true);
-                    result = num2;
+                    result = itemId;
                 }
             }
         }
@@ -189,7 +181,7 @@ public class ZALLARELMaterialUI : ZALLARELBaseUI
                 current = RuntimeServices.Coerce(current, typeof (Transform));
             }
             var transform = (Transform) current;
-            Destroy(((Component) transform).gameObject);
+            Destroy(transform.gameObject);
             UnityRuntimeServices.Update(enumerator, transform);
         }
         return;
@@ -198,84 +190,82 @@ public class ZALLARELMaterialUI : ZALLARELBaseUI
     public override void InitData()
     {
         ClearData();
-        var array = UIManager.PlayerPackData.ItemPackBaseArr;
+        var itemPack = UIManager.PlayerPackData.ItemPackBaseArr;
         var num = 0;
-        var length = array.length;
-        var num2 = 0;
-        GameObject obj3 = null;
-        GameObject obj4 = null;
-        string str = null;
-        GameObject obj5 = null;
-        string str2 = null;
+        var length = itemPack.length;
+        var shownNum = 0;
+        GameObject newElement = null;
+        GameObject buyBtn = null;
+        string buyBtnPath = null;
+        GameObject goBtn = null;
+        string goBtnPath = null;
         // The template is hidden so that only the clones show; each clone is activated on its own
         // below.
         ElementObject.SetActive(false);
         num = 0;
         while (num < length)
         {
-            var item = array[num];
+            var item = itemPack[num];
             if (!(item is Array))
             {
                 item = RuntimeServices.Coerce(item, typeof (Array));
             }
-            var array2 = (Array) item;
+            var itemRow = (Array) item;
             // SetItemData fills the shared template's labels and texture before it is cloned
             // below, so each clone carries this row's values; a negative result means the row is
             // skipped.
-            var itemnum = SetItemData(array2, num);
+            var itemnum = SetItemData(itemRow, num);
             if (itemnum < 0)
             {
                 num++;
                 continue;
             }
-            var itemInfo = (ItemInfoContent) UIManager.PlayerPackData.ShopInfoManager.GetItemContentInfo(itemnum);
-            var num3 = RuntimeServices.UnboxInt32(array2[5]);
-            obj3 = Instantiate(ElementObject) as GameObject;
+            var itemInfo = UIManager.PlayerPackData.ShopInfoManager.GetItemContentInfo(itemnum);
+            var ownedNum = RuntimeServices.UnboxInt32(itemRow[5]);
+            newElement = Instantiate(ElementObject) as GameObject;
             // The index is padded to three digits, e.g. 7 gives "Element 007" and 42 gives
             // "Element 042", so every name keeps the "Element " prefix that GoUse and GoGet cut
             // off.
             if (num < 10)
-                ((Object) obj3).name = RuntimeServices.op_Addition("Element 00", num);
+                newElement.name = RuntimeServices.op_Addition("Element 00", num);
             else if (num < 100)
-                ((Object) obj3).name = RuntimeServices.op_Addition("Element 0", num);
+                newElement.name = RuntimeServices.op_Addition("Element 0", num);
             else
-                ((Object) obj3).name = RuntimeServices.op_Addition("Element ", num);
-            obj3.transform.parent = ListObject.transform;
-            obj3.transform.localPosition = InitPos;
+                newElement.name = RuntimeServices.op_Addition("Element ", num);
+            newElement.transform.parent = ListObject.transform;
+            newElement.transform.localPosition = InitPos;
             UIButton uIButton;
-            // Only rows that are shown advance num2, so skipped entries leave no gaps; with a
+            // Only rows that are shown advance shownNum, so skipped entries leave no gaps; with a
             // height of 200 the third shown row sits 400 units below InitPos.
-            var y = InitPos.y - ListObjectHeight*num2;
-            var localPosition = obj3.transform.localPosition;
-            float num5;
-            localPosition.y = num5 = y;
-            var vector2 = localPosition;
-            obj3.transform.localPosition = vector2;
-            obj3.transform.localScale = new Vector3(1f, 1f, 1f);
-            obj3.SetActive(true);
+            var y = InitPos.y - ListObjectHeight*shownNum;
+            var localPosition = newElement.transform.localPosition;
+            localPosition.y = y;
+            newElement.transform.localPosition = localPosition;
+            newElement.transform.localScale = new Vector3(1f, 1f, 1f);
+            newElement.SetActive(true);
             // The lookup path uses the clone's name, so the clone must be named and parented
             // before this search.
-            str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(((Object) ListObject).name, "/"), ((Object) obj3).name), "/Buy Btn");
-            obj4 = UIManager.FindUIObject(UIObject, str);
-            if ((bool) obj4)
+            buyBtnPath = RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                RuntimeServices.op_Addition(ListObject.name, "/"), newElement.name), "/Buy Btn");
+            buyBtn = UIManager.FindUIObject(UIObject, buyBtnPath);
+            if (buyBtn)
             {
-                UIEventListener.Get(obj4).onClick = GoUse;
-                ((Object) obj4).name = RuntimeServices.op_Addition("Buy Btn ", itemnum);
-                uIButton = obj4.GetComponent<UIButton>();
+                UIEventListener.Get(buyBtn).onClick = GoUse;
+                buyBtn.name = RuntimeServices.op_Addition("Buy Btn ", itemnum);
+                uIButton = buyBtn.GetComponent<UIButton>();
                 // The use button is disabled when the item's Num is greater than the owned count.
-                if (((bool) uIButton) && itemInfo.Num > num3)
+                if (uIButton && itemInfo.Num > ownedNum)
                     uIButton.isEnabled = false;
             }
-            str2 = RuntimeServices.op_Addition(RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(((Object) ListObject).name, "/"), ((Object) obj3).name), "/Go Btn");
-            obj5 = UIManager.FindUIObject(UIObject, str2);
-            if ((bool) obj5)
+            goBtnPath = RuntimeServices.op_Addition(RuntimeServices.op_Addition(
+                RuntimeServices.op_Addition(ListObject.name, "/"), newElement.name), "/Go Btn");
+            goBtn = UIManager.FindUIObject(UIObject, goBtnPath);
+            if (goBtn)
             {
-                UIEventListener.Get(obj5).onClick = GoGet;
-                ((Object) obj5).name = RuntimeServices.op_Addition("Go Btn ", itemnum);
+                UIEventListener.Get(goBtn).onClick = GoGet;
+                goBtn.name = RuntimeServices.op_Addition("Go Btn ", itemnum);
             }
-            num2++;
+            shownNum++;
             num++;
         }
         return;
@@ -283,16 +273,14 @@ public class ZALLARELMaterialUI : ZALLARELBaseUI
 
     public override void GoUse(GameObject button)
     {
-        var name = ((Object) ((Component) button.transform.parent).gameObject).name;
+        var name = button.transform.parent.gameObject.name;
         // The parent clone is named "Element " plus a zero-padded index, so the text after its
         // first eight characters parses back to the list index; here it is read but not used.
         var num = UnityBuiltins.parseInt(name.Substring(8));
-        var num2 = num;
-        var name2 = ((Object) button).name;
+        var buttonName = button.name;
         // The button was renamed "Buy Btn " plus the item id in InitData, so the text after the
         // first seven characters parses back to that id.
-        num = UnityBuiltins.parseInt(name2.Substring(7));
-        var num3 = num;
+        num = UnityBuiltins.parseInt(buttonName.Substring(7));
         if (!UIManager.CheckAction("QualityUpCard", 0))
             return;
         UIManager.CloseAllCardUI();
@@ -304,15 +292,15 @@ public class ZALLARELMaterialUI : ZALLARELBaseUI
 
     public override void GoGet(GameObject button)
     {
-        var name = ((Object) ((Component) button.transform.parent).gameObject).name;
+        var name = button.transform.parent.gameObject.name;
         // Parses the list index out of the parent's "Element NNN" name; it is the item's slot in
         // the bag, which ObtainUI takes as its second argument.
         var num = UnityBuiltins.parseInt(name.Substring(8));
         var bagnum = num;
-        var name2 = ((Object) button).name;
+        var buttonName = button.name;
         // Relies on the rename to "Go Btn " plus the item id; "Go Btn " is seven characters long,
         // so Substring(7) yields the id.
-        num = UnityBuiltins.parseInt(name2.Substring(7));
+        num = UnityBuiltins.parseInt(buttonName.Substring(7));
         var itemnum = num;
         UIManager.InvokeUI("ObtainUI");
         UIManager.ObtainUI.SetData(itemnum, bagnum);
@@ -389,7 +377,6 @@ public class ZALLARELMaterialUI : ZALLARELBaseUI
 
     private void BindEvent()
     {
-        var num = 0;
         ElementButton.InitButton(GoUse);
         ItemButton01.InitButton(GoItem01);
         ItemButton02.InitButton(GoItem02);
@@ -411,7 +398,6 @@ public class ZALLARELMaterialUI : ZALLARELBaseUI
 
     public override void Start()
     {
-        var obj2 = this;
         SetObject();
         BindEvent();
         return;
