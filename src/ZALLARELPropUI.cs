@@ -75,15 +75,12 @@ public class ZALLARELPropUI : ZALLARELBaseUI
 		
 		//-----------------------------------------------------
 		//Find Panel Name
-		int idx = 0;
 		// Paths are concatenated, so each folder segment must end in '/'.
 		string tmpName = "Prop UI Panel/";  //the object name ".../" this '/' is needed
 		PanelName = tmpName;
 		if(PanelObject==null)
 			PanelObject = UIManager.FindUIObject(UIObject, tmpName);
 			
-		string tmpName1 = tmpName+"Content/";
-		string tmpName2 = tmpName+"Control/";
 		string elename = tmpName+"Element/";
 	
 		if(ElementObject==null)
@@ -147,8 +144,8 @@ public class ZALLARELPropUI : ZALLARELBaseUI
 		if(ItemType!=UIManager.PlayerPackData.GetItemType(pack_index))
 			return -1;
 		
-		int num1 = (int)data[5];  //物品数量
-		if(num1 < 1)
+		int ownedNum = (int)data[5];  //物品数量
+		if(ownedNum < 1)
 			return -1;
 		
 		ItemInfoContent itemValue = UIManager.PlayerPackData.ShopInfoManager.GetItemContentInfo(pack_index);
@@ -162,7 +159,7 @@ public class ZALLARELPropUI : ZALLARELBaseUI
 		UIManager.SetCompValue(null, picTex, "Texture2D", ElementTex, "UITexture", true, true);
 		UIManager.SetCompValue(string.Empty, itemValue.Name, true, ElementNameLabel, "UILabel", true);
 		UIManager.SetCompValue(string.Empty, itemValue.Content, true, ElementContentLabel, "UILabel", true);
-		UIManager.SetCompValue(string.Empty, string.Empty+num1, true, ElementNumLabel, "UILabel", true);
+		UIManager.SetCompValue(string.Empty, string.Empty+ownedNum, true, ElementNumLabel, "UILabel", true);
 		
 		// The returned pack index becomes part of the Buy/Go button names and is later parsed back
 		// by GoUse and GoGet.
@@ -208,7 +205,7 @@ public class ZALLARELPropUI : ZALLARELBaseUI
 				continue;
 			
 			ItemInfoContent itemValue = UIManager.PlayerPackData.ShopInfoManager.GetItemContentInfo(packidx);
-			int num1 = (int)singleItem[5];  //物品数量
+			int ownedNum = (int)singleItem[5];  //物品数量
 			
 		//-----------------------------------------------------
 			newElement = (GameObject)GameObject.Instantiate(ElementObject);
@@ -250,7 +247,7 @@ public class ZALLARELPropUI : ZALLARELBaseUI
 				if(tmpButton){
 					// Use is disabled while the owned count is below the amount the item info
 					// requires, e.g. Num 3 with 2 owned.
-					if(itemValue.Num>num1)
+					if(itemValue.Num>ownedNum)
 						tmpButton.isEnabled = false;
 				}
 			}
@@ -389,7 +386,6 @@ public class ZALLARELPropUI : ZALLARELBaseUI
 	//-----------------------------------------------------
 	//Register callback funcs
 	private void BindEvent(){
-		int idx = 0;
 		
 		//-----------------------------------------------------
 		//UI資料檔有定義委派函式的要改此行
