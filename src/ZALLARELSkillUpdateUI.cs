@@ -101,16 +101,16 @@ public class ZALLARELSkillUpdateUI : ZALLARELBaseUI
             object obj = skillPackData[0];
             obj = ((obj is Array) ? ((Array)obj) : ((Array)RuntimeServices.Coerce(obj, typeof(Array))));
             Array skillInfoData = (Array)obj;
-            UnityRuntimeServices.Update(enumerator, (object)skillPackData);
+            UnityRuntimeServices.Update(enumerator, skillPackData);
             int skillID = RuntimeServices.UnboxInt32(skillInfoData[4]);
             int skillNum = RuntimeServices.UnboxInt32(skillPackData[2]);
-            UnityRuntimeServices.Update(enumerator, (object)skillPackData);
-            skillArr.push((object)skillPackData);
-            UnityRuntimeServices.Update(enumerator, (object)skillPackData);
+            UnityRuntimeServices.Update(enumerator, skillPackData);
+            skillArr.push(skillPackData);
+            UnityRuntimeServices.Update(enumerator, skillPackData);
             // CostSkillNumArr and CostSkillIDArr are filled in the same step, so index i in both
             // always refers to the same chosen skill.
-            CostSkillNumArr.push((object)skillNum);
-            CostSkillIDArr.push((object)skillID);
+            CostSkillNumArr.push(skillNum);
+            CostSkillIDArr.push(skillID);
         }
         // SumNum counts the chosen entries, so three chosen skills give 3 even when two share an
         // ID.
@@ -119,7 +119,7 @@ public class ZALLARELSkillUpdateUI : ZALLARELBaseUI
         {
             // The gain comes from the pack data using the target and every chosen entry. An empty
             // choice skips that call and leaves SumExp at 0.
-            SumExp = (int)0 + (int)UIManager.PlayerPackData.CountPackSkillSumPercent(OnSelectSkillData, skillArr);
+            SumExp = 0 + (int)UIManager.PlayerPackData.CountPackSkillSumPercent(OnSelectSkillData, skillArr);
             // UpLv is always reset to NowLv here, so no level change is predicted.
             UpLv = NowLv;
             return;
@@ -130,8 +130,8 @@ public class ZALLARELSkillUpdateUI : ZALLARELBaseUI
     
     public override void FreshAddData()
     {
-        UIManager.SetCompValue(string.Empty, RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_SKILLUPDATE_NAME_SELECTNUM, (object)SumNum), true, SumNumLabel, "UILabel", true);
-        UIManager.SetCompValue(string.Empty, RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_SKILLUPDATE_NAME_SELECTEFFECT, (object)SumExp), true, SumExpLabel, "UILabel", true);
+        UIManager.SetCompValue(string.Empty, RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_SKILLUPDATE_NAME_SELECTNUM, SumNum), true, SumNumLabel, "UILabel", true);
+        UIManager.SetCompValue(string.Empty, RuntimeServices.op_Addition(InfoText.GetInfo().INFOTEXT_SKILLUPDATE_NAME_SELECTEFFECT, SumExp), true, SumExpLabel, "UILabel", true);
     }
 
     /// <summary>
@@ -140,28 +140,28 @@ public class ZALLARELSkillUpdateUI : ZALLARELBaseUI
     /// </summary>
     private new void SetObject()
     {
-		if ((UnityEngine.Object)UIManager == (UnityEngine.Object)null) 
+		if (UIManager == null) 
 			UIManager = GameObject.Find("Data Logic Root").GetComponent<ZALLARELBaseUIManager>();
-		if ((UnityEngine.Object)UIObject == (UnityEngine.Object)null)
+		if (UIObject == null)
 			UIObject = UIManager.FindTopObject(UIObjectName);
 		ShowUI(true);
-		string text = "Card SkillUpdate Panel/";
-		PanelName = text;
-		if((UnityEngine.Object)PanelObject == (UnityEngine.Object)null) 
-			PanelObject = UIManager.FindUIObject(UIObject, text);
-		string text2 = RuntimeServices.op_Addition(text, "Content/");
-		if(SumNumLabel == null) SumNumLabel = (UILabel)UIManager.FindUIComponent(UIObject, RuntimeServices.op_Addition(text2, "Sum Num Label"), "UILabel");
-		if(SumExpLabel == null) SumExpLabel = (UILabel)UIManager.FindUIComponent(UIObject, RuntimeServices.op_Addition(text2, "Sum Exp Label"), "UILabel");
+		string panelPath = "Card SkillUpdate Panel/";
+		PanelName = panelPath;
+		if(PanelObject == null) 
+			PanelObject = UIManager.FindUIObject(UIObject, panelPath);
+		string contentPath = RuntimeServices.op_Addition(panelPath, "Content/");
+		if(SumNumLabel == null) SumNumLabel = (UILabel)UIManager.FindUIComponent(UIObject, RuntimeServices.op_Addition(contentPath, "Sum Num Label"), "UILabel");
+		if(SumExpLabel == null) SumExpLabel = (UILabel)UIManager.FindUIComponent(UIObject, RuntimeServices.op_Addition(contentPath, "Sum Exp Label"), "UILabel");
 		if(RuntimeServices.EqualityOperator(SkillShowDataInfo, null)) 
-			SkillShowDataInfo = new ZALLARELCardInfo(UIManager, UIObject, RuntimeServices.op_Addition(text2, "Skill Info"), 0);
+			SkillShowDataInfo = new ZALLARELCardInfo(UIManager, UIObject, RuntimeServices.op_Addition(contentPath, "Skill Info"), 0);
 		if(SkillShowDataInfo != null) SkillShowDataInfo.BindEvent(new mv(this.SelectTargetSkill), null);
 		if(RuntimeServices.EqualityOperator(SkillSelectButton, null)) 
-			SkillSelectButton = new ZALLARELButtonUI(UIManager, UIObject, RuntimeServices.op_Addition(text2, "Skill Select Btn"));
+			SkillSelectButton = new ZALLARELButtonUI(UIManager, UIObject, RuntimeServices.op_Addition(contentPath, "Skill Select Btn"));
 		if(RuntimeServices.EqualityOperator(DoButton, null)) 
-			DoButton = new ZALLARELButtonUI(UIManager, UIObject, RuntimeServices.op_Addition(text2, "Do Btn"));
-		if((UnityEngine.Object)ListPositionObject == (UnityEngine.Object)null)
+			DoButton = new ZALLARELButtonUI(UIManager, UIObject, RuntimeServices.op_Addition(contentPath, "Do Btn"));
+		if(ListPositionObject == null)
 		{
-			ListPositionObject = UIManager.FindUIObject(UIObject, RuntimeServices.op_Addition(text, "Position/List Position"));
+			ListPositionObject = UIManager.FindUIObject(UIObject, RuntimeServices.op_Addition(panelPath, "Position/List Position"));
 			// The list's anchor position is read once, when the anchor object is first found.
 			ListPosition = ListPositionObject.transform.localPosition;
 		}
@@ -292,14 +292,14 @@ public class ZALLARELSkillUpdateUI : ZALLARELBaseUI
 		if (listUI)
 		{
 			ZALLARELListUI zallaRelListUI = listUI;
-			bool flag = active;
+			bool showList = active;
 			// The list is shown only when there is a target, since it offers no choices without
 			// one.
 			if (active)
 			{
-				flag = !RuntimeServices.EqualityOperator(OnSelectSkillData, null);
+				showList = !RuntimeServices.EqualityOperator(OnSelectSkillData, null);
 			}
-			zallaRelListUI.ShowUI(flag);
+			zallaRelListUI.ShowUI(showList);
 		}
 		// The shared controls are hidden while this screen is open.
 		UIManager.ShowControl = !active;
