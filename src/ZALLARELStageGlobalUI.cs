@@ -65,57 +65,57 @@ public class ZALLARELStageGlobalUI : ZALLARELBaseUI
 		// The UI is shown while its objects are looked up, probably because the lookups need
 		// active objects. It is hidden again at the end.
 		ShowUI(true);
-		var str = "Stage Global Panel/";
+		var panelPath = "Stage Global Panel/";
 		
-		PanelName = str;
+		PanelName = panelPath;
 		if(PanelObject == null)
-			PanelObject = UIManager.FindUIObject(UIObject, str);
+			PanelObject = UIManager.FindUIObject(UIObject, panelPath);
 		
-		var str2 = str + "Content/";
-		var str3 = str2 + "OnAction/";
+		var contentPath = panelPath + "Content/";
+		var onActionPath = contentPath + "OnAction/";
 		
 		if(OnActionObject == null)
-			OnActionObject = UIManager.FindUIObject(UIObject, str3);
+			OnActionObject = UIManager.FindUIObject(UIObject, onActionPath);
 		
 		if(OnActionLabel == null)
-			OnActionLabel = UIManager.FindUIComponent(UIObject, str3 + "OnAction Label", "UILabel") as UILabel;
+			OnActionLabel = UIManager.FindUIComponent(UIObject, onActionPath + "OnAction Label", "UILabel") as UILabel;
 		
 		if(OnActionButton == null)
-			OnActionButton = new ZALLARELButtonUI(UIManager, UIObject, str3 + "OnAction Btn");
+			OnActionButton = new ZALLARELButtonUI(UIManager, UIObject, onActionPath + "OnAction Btn");
 		OnActionButton.InitButton((UnityEngine.GameObject obj)=> {
 			_this.GoAction(obj);
 		});
 		
 		if(OnActionCancelButton == null)
-			OnActionCancelButton = new ZALLARELButtonUI(UIManager, UIObject, str3 + "OnActionCancel Btn");
+			OnActionCancelButton = new ZALLARELButtonUI(UIManager, UIObject, onActionPath + "OnActionCancel Btn");
 		OnActionCancelButton.InitButton((UnityEngine.GameObject obj)=> {
 			_this.CancelAction(obj);
 		});
 		
-		var str4 = str + "Control/";
+		var controlPath = panelPath + "Control/";
 		
 		// StageList, StageObjectArr and the type buttons are indexed by the same tab number, so
 		// StageListNum, StageObjectArrNum and TypeButtonNumMax have to stay equal.
 		StageList = new UnityEngine.GameObject[StageListNum];
 		int i = 0;
 		for(i = 1; i <= StageListNum; i++)
-			StageList[i - 1] = UIManager.FindUIObject(UIObject, str4 + "Stage List 0" + i);
+			StageList[i - 1] = UIManager.FindUIObject(UIObject, controlPath + "Stage List 0" + i);
 		
-		StageBtnObject = UIManager.FindUIObject(UIObject, str4 + "Stage Btn");
-		StageBtn = new ZALLARELButtonUI(UIManager, UIObject, str4 + "Stage Btn");
+		StageBtnObject = UIManager.FindUIObject(UIObject, controlPath + "Stage Btn");
+		StageBtn = new ZALLARELButtonUI(UIManager, UIObject, controlPath + "Stage Btn");
 		
 		if(StageTex == null)
-			StageTex = UIManager.FindUIComponent(UIObject, str4 + "Stage Btn/Normal", "UITexture") as UITexture;
+			StageTex = UIManager.FindUIComponent(UIObject, controlPath + "Stage Btn/Normal", "UITexture") as UITexture;
 		if(StageLabel == null)
-			StageLabel = UIManager.FindUIComponent(UIObject, str4 + "Stage Btn/Normal/Info Label", "UILabel") as UILabel;
+			StageLabel = UIManager.FindUIComponent(UIObject, controlPath + "Stage Btn/Normal/Info Label", "UILabel") as UILabel;
 		
 		StageTypeObject = new UnityEngine.GameObject[StageTypeObjectNum];
 		for(i = 1; i <= StageTypeObjectNum; i++)
-			StageTypeObject[i - 1] = UIManager.FindUIObject(UIObject, str4 + "Stage Btn/Info Back 0" + i);
+			StageTypeObject[i - 1] = UIManager.FindUIObject(UIObject, controlPath + "Stage Btn/Info Back 0" + i);
 		
 		TypeButton = new ZALLARELButtonUI[TypeButtonNumMax];
 		for(i = 1; i <= TypeButtonNumMax; i++)
-			TypeButton[i - 1] = new ZALLARELButtonUI(UIManager, UIObject, str4 + "Type/Type Btn 0" + i);
+			TypeButton[i - 1] = new ZALLARELButtonUI(UIManager, UIObject, controlPath + "Type/Type Btn 0" + i);
 		
 		// Clearing this forces InitData to rebuild the button lists after the objects are looked
 		// up again.
@@ -174,10 +174,10 @@ public class ZALLARELStageGlobalUI : ZALLARELBaseUI
 		int arrLen = 0;
 		AreaContent tmpStage = null;
 		UnityEngine.GameObject tmpObj = null;
-		UnityEngine.GameObject tmpObj2 = null;
-		string ss = string.Empty;
-		UnityEngine.GameObject tmpObj3 = null;
-		string s3 = string.Empty;
+		UnityEngine.GameObject newObj = null;
+		string finishPath = string.Empty;
+		UnityEngine.GameObject finishObj = null;
+		string newPath = string.Empty;
 		UITexture tmpTex = null;
 		var objPos = StageBtnObject.transform.localPosition;
 		
@@ -225,18 +225,18 @@ public class ZALLARELStageGlobalUI : ZALLARELBaseUI
 			
 			// The child paths are built from the clone's name, so the names have to be unique
 			// within each list.
-			s3 = StageList[0].name + "/" + tmpObj.name + "/Normal/New";
-			tmpObj2 = UIManager.FindUIObject(UIObject, s3);
-			StageNewObjectArr[0].push(tmpObj2);
+			newPath = StageList[0].name + "/" + tmpObj.name + "/Normal/New";
+			newObj = UIManager.FindUIObject(UIObject, newPath);
+			StageNewObjectArr[0].push(newObj);
 			// If this lookup fails, tmpTex keeps the previous stage's texture, so entries in
 			// StageTexArr can repeat.
-			if(tmpObj2 != null && tmpObj2.transform.parent.gameObject != null)
-				tmpTex = tmpObj2.transform.parent.gameObject.GetComponent<UITexture>();
+			if(newObj != null && newObj.transform.parent.gameObject != null)
+				tmpTex = newObj.transform.parent.gameObject.GetComponent<UITexture>();
 			StageTexArr[0].push(tmpTex);
 			
-			ss = StageList[0].name + "/" + tmpObj.name + "/Finish";
-			tmpObj3 = UIManager.FindUIObject(UIObject, ss);
-			StageFinishObjectArr[0].push(tmpObj3);
+			finishPath = StageList[0].name + "/" + tmpObj.name + "/Finish";
+			finishObj = UIManager.FindUIObject(UIObject, finishPath);
+			StageFinishObjectArr[0].push(finishObj);
 		}
 		
 		tmpArr = UIManager.PlayerPackData.MapInfoManager.StageArr02;
@@ -266,16 +266,16 @@ public class ZALLARELStageGlobalUI : ZALLARELBaseUI
 			StageObjectArr[1].push(tmpObj);
 			tmpObj.SetActive(true);
 			
-			s3 = StageList[1].name + "/" + tmpObj.name + "/Normal/New";
-			tmpObj2 = UIManager.FindUIObject(UIObject, s3);
-			StageNewObjectArr[1].push(tmpObj2);
-			if(tmpObj2 != null && tmpObj2.transform.parent.gameObject != null)
-				tmpTex = tmpObj2.transform.parent.gameObject.GetComponent<UITexture>();
+			newPath = StageList[1].name + "/" + tmpObj.name + "/Normal/New";
+			newObj = UIManager.FindUIObject(UIObject, newPath);
+			StageNewObjectArr[1].push(newObj);
+			if(newObj != null && newObj.transform.parent.gameObject != null)
+				tmpTex = newObj.transform.parent.gameObject.GetComponent<UITexture>();
 			StageTexArr[1].push(tmpTex);
 			
-			ss = StageList[1].name + "/" + tmpObj.name + "/Finish";
-			tmpObj3 = UIManager.FindUIObject(UIObject, ss);
-			StageFinishObjectArr[1].push(tmpObj3);
+			finishPath = StageList[1].name + "/" + tmpObj.name + "/Finish";
+			finishObj = UIManager.FindUIObject(UIObject, finishPath);
+			StageFinishObjectArr[1].push(finishObj);
 		}
 		
 		tmpArr = UIManager.PlayerPackData.MapInfoManager.StageArr03;
@@ -306,16 +306,16 @@ public class ZALLARELStageGlobalUI : ZALLARELBaseUI
 			StageObjectArr[2].push(tmpObj);
 			tmpObj.SetActive(true);
 			
-			s3 = StageList[2].name + "/" + tmpObj.name + "/Normal/New";
-			tmpObj2 = UIManager.FindUIObject(UIObject, s3);
-			StageNewObjectArr[2].push(tmpObj2);
-			if(tmpObj2 != null && tmpObj2.transform.parent.gameObject != null)
-				tmpTex = tmpObj2.transform.parent.gameObject.GetComponent<UITexture>();
+			newPath = StageList[2].name + "/" + tmpObj.name + "/Normal/New";
+			newObj = UIManager.FindUIObject(UIObject, newPath);
+			StageNewObjectArr[2].push(newObj);
+			if(newObj != null && newObj.transform.parent.gameObject != null)
+				tmpTex = newObj.transform.parent.gameObject.GetComponent<UITexture>();
 			StageTexArr[2].push(tmpTex);
 			
-			ss = StageList[2].name + "/" + tmpObj.name + "/Finish";
-			tmpObj3 = UIManager.FindUIObject(UIObject, ss);
-			StageFinishObjectArr[2].push(tmpObj3);
+			finishPath = StageList[2].name + "/" + tmpObj.name + "/Finish";
+			finishObj = UIManager.FindUIObject(UIObject, finishPath);
+			StageFinishObjectArr[2].push(finishObj);
 		}
 	}
 	
