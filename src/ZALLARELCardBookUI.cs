@@ -298,24 +298,24 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 		else
 		{
 			num = UIManager.PlayerPackData.BookInfoManager.CardBookIDDict[cardid];
-			var num2 = num;
+			var bookCode = num;
 			// The book code packs indices as decimal digits: ten-thousands (discarded), thousands
 			// = area, hundreds = type, units = slot. Example: 12305 gives area 2, type 3, slot 5.
 			// Type and slot above 9 or 99 would not round-trip.
-			var num3 = num - num % 10000;
-			num -= num3;
-			num3 /= 10000;
-			var num4 = num - num % 1000;
-			num -= num4;
-			num4 /= 1000;
-			var num5 = num - num % 100;
-			num -= num5;
-			num5 /= 100;
-			var num6 = num;
-			var boocard = UIManager.PlayerPackData.BookInfoManager.BookInfoArr[0].InfoList[num4].InfoList[num5].InfoList[num6];
+			var tenThousands = num - num % 10000;
+			num -= tenThousands;
+			tenThousands /= 10000;
+			var areaIndex = num - num % 1000;
+			num -= areaIndex;
+			areaIndex /= 1000;
+			var typeIndex = num - num % 100;
+			num -= typeIndex;
+			typeIndex /= 100;
+			var slotIndex = num;
+			var boocard = UIManager.PlayerPackData.BookInfoManager.BookInfoArr[0].InfoList[areaIndex].InfoList[typeIndex].InfoList[slotIndex];
 			// The dictionary entry is only trusted if the book slot it points at still carries the
 			// same code; otherwise the lookup reports not found.
-			if (boocard.Code != num2)
+			if (boocard.Code != bookCode)
 			{
 				_res = false;
 			}
@@ -324,23 +324,21 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 				if (doshow)
 				{
 					UIManager.CloseAllCardUI();
-					SetData(num4, num5);
+					SetData(areaIndex, typeIndex);
 					UIManager.ShowUI("CardBookUI", true);
 				}
 				CardBookInfo = boocard;
 				InfoCodeID = CardBookInfo.Code;
-				var num7 = 0;
-				var num8 = 0;
 				var boocardidnum = boocard.BookIDInfoNumMax;
 				CardIDCheckNum = 0;
 				// Picks which star variant of the book entry matches the requested card; if none
 				// matches, CardIDCheckNum stays 0 and the first variant is shown.
-				for (var num9 = 0; num9 < boocardidnum; ++num9)
+				for (var variantIndex = 0; variantIndex < boocardidnum; ++variantIndex)
 				{
-					var num10 = boocard.DataIDList[num9];
-					if (num10 == cardid)
+					var variantCardID = boocard.DataIDList[variantIndex];
+					if (variantCardID == cardid)
 					{
-						CardIDCheckNum = num9;
+						CardIDCheckNum = variantIndex;
 						break;
 					}
 				}
@@ -483,65 +481,65 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 		CardInfoID = CardBookInfo.DataIDList[CardIDCheckNum];
 		CardInfoDataOnShow = UIManager.PlayerPackData.CardInfoManager.GetCardInfo(CardInfoID);
 		var carddata = new Array(new object[] { null, CardInfoDataOnShow, -1 });
-		var num = 0;
-		var num2 = 0;
+		var selectedNum = 0;
+		var ownedNum = 0;
 		UIManager.SetCompValue(-1, CardInfoDataOnShow.CardID, 0, CardTex, "CardInfoTexture", setShow);
 		
-		for (var num3 = 1; num3 <= SkillButtonNumMax; ++num3)
+		for (var skillPos = 1; skillPos <= SkillButtonNumMax; ++skillPos)
 		{
-			var i = Convert.ToInt32(UIManager.SetCompValue(-1, CardInfoDataOnShow.SkillIDList[num3 - 1], "Skill", SkillTex[num3 - 1], "UITexture", setShow));
+			var i = Convert.ToInt32(UIManager.SetCompValue(-1, CardInfoDataOnShow.SkillIDList[skillPos - 1], "Skill", SkillTex[skillPos - 1], "UITexture", setShow));
 			// A negative value from SetCompValue hides the skill icon.
-			SkillTex[num3 - 1].gameObject.SetActive(-1 < i);
+			SkillTex[skillPos - 1].gameObject.SetActive(-1 < i);
 		}
 		
-		for (var num4 = 0; num4 < DropListNumMax; ++num4)
+		for (var dropIndex = 0; dropIndex < DropListNumMax; ++dropIndex)
 		{
-			if (num4 >= CardInfoDataOnShow.MaxDropCheckNum)
+			if (dropIndex >= CardInfoDataOnShow.MaxDropCheckNum)
 			{
-				DropList[num4].SetData(null);
+				DropList[dropIndex].SetData(null);
 			}
 			else
 			{
-				DropList[num4].SetData(CardInfoDataOnShow.DropCheckList[num4]);
+				DropList[dropIndex].SetData(CardInfoDataOnShow.DropCheckList[dropIndex]);
 			}
 		}
 		
-		for (var num5 = 0; num5 < BookStarCardNumMax; ++num5)
+		for (var starIndex = 0; starIndex < BookStarCardNumMax; ++starIndex)
 		{
 			// Slots past the entry's variant count, or holding a negative ID, are hidden.
-			if (num5 >= CardBookInfo.BookIDInfoNumMax || CardBookInfo.DataIDList[num5] < 0)
+			if (starIndex >= CardBookInfo.BookIDInfoNumMax || CardBookInfo.DataIDList[starIndex] < 0)
 			{
-				BookStarCardList[num5].SetShow(false);
+				BookStarCardList[starIndex].SetShow(false);
 				continue;
 			}
-			BookStarCardList[num5].SetShow(true);
-			var id = CardBookInfo.DataIDList[num5];
+			BookStarCardList[starIndex].SetShow(true);
+			var id = CardBookInfo.DataIDList[starIndex];
 			var cardContent = UIManager.PlayerPackData.CardInfoManager.GetCardInfo(id);
 			var carddata2 = new Array(3);
 			carddata2[0] = null;
 			carddata2[1] = cardContent;
 			carddata2[2] = -1;
-			BookStarCardList[num5].SetData(carddata2, UIManager, "CARD", true);
-			// The collected count of the selected variant is kept in num and shown on the large
+			BookStarCardList[starIndex].SetData(carddata2, UIManager, "CARD", true);
+			// The collected count of the selected variant is kept in selectedNum and shown on the large
 			// card below; a count of 0 shows the back.
-			num2 = UIManager.PlayerPackData.CheckCardBook(id);
-			if (CardIDCheckNum == num5)
+			ownedNum = UIManager.PlayerPackData.CheckCardBook(id);
+			if (CardIDCheckNum == starIndex)
 			{
-				BookStarCardList[num5].HeadBtn.SetStatClick(true);
-				num = num2;
+				BookStarCardList[starIndex].HeadBtn.SetStatClick(true);
+				selectedNum = ownedNum;
 			}
 			else
 			{
-				BookStarCardList[num5].HeadBtn.SetStatClick(false);
+				BookStarCardList[starIndex].HeadBtn.SetStatClick(false);
 			}
-			BookStarCardList[num5].HeadBtn.SetLabel(string.Empty + num2);
-			if (num2 == 0)
+			BookStarCardList[starIndex].HeadBtn.SetLabel(string.Empty + ownedNum);
+			if (ownedNum == 0)
 			{
-				BookStarCardList[num5].HeadBtn.SetShowBack(true);
+				BookStarCardList[starIndex].HeadBtn.SetShowBack(true);
 			}
 			else
 			{
-				BookStarCardList[num5].HeadBtn.SetShowBack(false);
+				BookStarCardList[starIndex].HeadBtn.SetShowBack(false);
 			}
 		}
 		if (CardShowDataInfo != null)
@@ -549,9 +547,9 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 			CardShowDataInfo.SetData(carddata, UIManager, "CARD", false);
 			if (CardShowDataInfo.HeadBtn != null)
 			{
-				CardShowDataInfo.HeadBtn.SetLabel(string.Empty + num);
+				CardShowDataInfo.HeadBtn.SetLabel(string.Empty + selectedNum);
 				UIManager.CastTweeners(CardShowDataInfo.HeadBtn.NewObject);
-				if (num == 0)
+				if (selectedNum == 0)
 				{
 					CardShowDataInfo.HeadBtn.SetShowBack(true);
 				}
@@ -638,34 +636,34 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 		PlayerBuffType = (Array)PlayerBuff[0];
 		PlayerBuffArea = (Array)PlayerBuff[1];
 		PlayerBuffAll = (Array)PlayerBuff[2];
-		float num = 0;
-		float num2 = 0;
-		Array array = null;
-		Array array2 = null;
-		string text = string.Empty;
-		var text2 = string.Empty;
-		string[] array3 = { string.Empty, string.Empty, string.Empty, string.Empty, string.Empty };
-		var num3 = 0;
+		float areaBuff = 0;
+		float allBuff = 0;
+		Array classBuffs = null;
+		Array typeBuffs = null;
+		string areaBuffText = string.Empty;
+		var allBuffText = string.Empty;
+		string[] classBuffTexts = { string.Empty, string.Empty, string.Empty, string.Empty, string.Empty };
+		var classIndex = 0;
 		// Type 2 (the common list) has no buff data, so its labels stay empty.
 		if (TypeID < 2)
 		{
-			num2 = Convert.ToSingle(PlayerBuffAll[TypeID]);
-			array2 = (Array)PlayerBuffArea[TypeID];
-			num = Convert.ToSingle(array2[AreaID]);
-			array2 = (Array)PlayerBuffType[TypeID];
-			array = (Array)array2[AreaID];
-			text2 = string.Empty + num2 + "%";
-			text = string.Empty + num + "%";
-			for (num3 = 0; num3 < 5; num3++)
+			allBuff = Convert.ToSingle(PlayerBuffAll[TypeID]);
+			typeBuffs = (Array)PlayerBuffArea[TypeID];
+			areaBuff = Convert.ToSingle(typeBuffs[AreaID]);
+			typeBuffs = (Array)PlayerBuffType[TypeID];
+			classBuffs = (Array)typeBuffs[AreaID];
+			allBuffText = string.Empty + allBuff + "%";
+			areaBuffText = string.Empty + areaBuff + "%";
+			for (classIndex = 0; classIndex < 5; classIndex++)
 			{
-				array3[num3] = string.Empty + array[num3] + "%";
+				classBuffTexts[classIndex] = string.Empty + classBuffs[classIndex] + "%";
 			}
 		}
-		UIManager.SetCompValue(string.Empty, text2, true, AllBuffLabel, "UILabel", true);
-		UIManager.SetCompValue(string.Empty, text, true, AreaBuffLabel, "UILabel", true);
-		for (num3 = 0; num3 < 5; num3++)
+		UIManager.SetCompValue(string.Empty, allBuffText, true, AllBuffLabel, "UILabel", true);
+		UIManager.SetCompValue(string.Empty, areaBuffText, true, AreaBuffLabel, "UILabel", true);
+		for (classIndex = 0; classIndex < 5; classIndex++)
 		{
-			UIManager.SetCompValue(string.Empty, array3[num3], true, ClassBuffLabel[num3], "UILabel", true);
+			UIManager.SetCompValue(string.Empty, classBuffTexts[classIndex], true, ClassBuffLabel[classIndex], "UILabel", true);
 		}
 		SetArea(AreaID);
 		SetType(TypeID);
@@ -684,9 +682,9 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 		{
 			allbooks = new Array();
 		}
-		var num4 = allbooks.length;
+		var bookNum = allbooks.length;
 		var boocardid = 1;
-		var num5 = 0;
+		var ownedNum = 0;
 		if (TypeID < 2)
 		{
 			BookContentObject.SetActive(true);
@@ -695,7 +693,7 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 			{
 				// Slots beyond the returned card count are hidden; cards past the slot count are
 				// never shown.
-				if (boocardid > num4)
+				if (boocardid > bookNum)
 				{
 					BookCardList[boocardid - 1].SetShow(false);
 				}
@@ -708,9 +706,9 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 					carddata[1] = cardInfoContent;
 					carddata[2] = -1;
 					BookCardList[boocardid - 1].SetData(carddata, UIManager, "CARD", true);
-					num5 = UIManager.PlayerPackData.CheckCardTypeBook(AreaID, TypeID, boocardid - 1);
-					BookCardList[boocardid - 1].HeadBtn.SetLabel(string.Empty + num5);
-					if (num5 == 0)
+					ownedNum = UIManager.PlayerPackData.CheckCardTypeBook(AreaID, TypeID, boocardid - 1);
+					BookCardList[boocardid - 1].HeadBtn.SetLabel(string.Empty + ownedNum);
+					if (ownedNum == 0)
 					{
 						BookCardList[boocardid - 1].HeadBtn.SetShowBack(true);
 					}
@@ -726,7 +724,7 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 		BookCommonContentObject.SetActive(true);
 		for (boocardid = 1; boocardid <= BookCommonCardNumMax; boocardid++)
 		{
-			if (boocardid > num4)
+			if (boocardid > bookNum)
 			{
 				BookCommonCardList[boocardid - 1].SetShow(false);
 			}
@@ -739,9 +737,9 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 				carddata2[1] = cardInfoContent2;
 				carddata2[2] = -1;
 				BookCommonCardList[boocardid - 1].SetData(carddata2, UIManager, "CARD", true);
-				num5 = UIManager.PlayerPackData.CheckCardTypeBook(AreaID, TypeID, boocardid - 1);
-				BookCommonCardList[boocardid - 1].HeadBtn.SetLabel(string.Empty + num5);
-				if (num5 == 0)
+				ownedNum = UIManager.PlayerPackData.CheckCardTypeBook(AreaID, TypeID, boocardid - 1);
+				BookCommonCardList[boocardid - 1].HeadBtn.SetLabel(string.Empty + ownedNum);
+				if (ownedNum == 0)
 				{
 					BookCommonCardList[boocardid - 1].HeadBtn.SetShowBack(true);
 				}
@@ -928,8 +926,8 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 			}
 			UIObject.SetActive(true);
 			var mapContainData = MapInfo.GetMapContainData(MapID);
-			var name = MapInfo.AreaContentArr[AreaID].Name;
-			var name2 = mapContainData.Name;
+			var areaName = MapInfo.AreaContentArr[AreaID].Name;
+			var mapName = mapContainData.Name;
 			var typeID = mapContainData.TypeID;
 			var level = mapContainData.Level;
 			for (var num = 0; num < MaxModeNum; ++num)
@@ -941,19 +939,19 @@ public class ZALLARELCardBookUI : ZALLARELBaseUI
 			}
 			var personData = UIManager.PlayerNet.PersonDataArr;
 			// PersonDataArr slot 4 is compared with the map level as the player level.
-			var num2 = Convert.ToInt32(personData[4]);
+			var playerLevel = Convert.ToInt32(personData[4]);
 			var num3 = 0;
 			var personRecordArr = UIManager.PlayerPackData.GetRecordData(MapID);
 			if (personRecordArr != null)
 			{
 				num3 = Convert.ToInt32(personRecordArr[1]);
 			}
-			UIManager.SetCompValue(string.Empty, name, true, AreaLabel, "UILabel", true);
-			UIManager.SetCompValue(string.Empty, name2, true, NameLabel, "UILabel", true);
+			UIManager.SetCompValue(string.Empty, areaName, true, AreaLabel, "UILabel", true);
+			UIManager.SetCompValue(string.Empty, mapName, true, NameLabel, "UILabel", true);
 			UIManager.SetCompValue(string.Empty, "LV:" + level, true, LVLabel, "UILabel", true);
 			// Enter requires level at least the map level and a record with field 1 above 0. Maps
 			// with no record never show the button.
-			var wordWin = num2 >= level && num3 > 0;
+			var wordWin = playerLevel >= level && num3 > 0;
 			EnterButton.SetActive(wordWin);
 		}
 	}
