@@ -22,32 +22,32 @@ public partial class ZALLARELWorldMapUI : ZALLARELBaseUI
 		Array saveArr = UIManager.PlayerNet.SaveArr;
 		// Takes a snapshot of the values at saveArr[5][1] before the request, so they can be
 		// compared with the refreshed values later.
-		Array array3 = ((!(saveArr[5] is Array)) ? ((Array)RuntimeServices.Coerce(saveArr[5], typeof(Array))) : ((Array)saveArr[5]));
-		Array array4 = ((!(array3[1] is Array)) ? ((Array)RuntimeServices.Coerce(array3[1], typeof(Array))) : ((Array)array3[1]));
-		OldBossOpen = RuntimeServices.UnboxInt32(array4[0]);
+		Array hisArr = ((!(saveArr[5] is Array)) ? ((Array)RuntimeServices.Coerce(saveArr[5], typeof(Array))) : ((Array)saveArr[5]));
+		Array oldNodeCondArr = ((!(hisArr[1] is Array)) ? ((Array)RuntimeServices.Coerce(hisArr[1], typeof(Array))) : ((Array)hisArr[1]));
+		OldBossOpen = RuntimeServices.UnboxInt32(oldNodeCondArr[0]);
 		yield return StartCoroutine(UIManager.PlayerNet.DoStorySet(mid, sid, param));
 		// On a failed request nothing is refreshed, and ShowFinalStep keeps the value set above.
 		if (UIManager.PlayerNet.GetPackStat(true) != PackStatEnum.PACK_STAT_SUCCESS)
 		{
 			yield break;
 		}
-		int num = RuntimeServices.UnboxInt32(UIManager.PlayerNet.StorySetArr[0]);
+		int setResult = RuntimeServices.UnboxInt32(UIManager.PlayerNet.StorySetArr[0]);
 		// A first result of -1 leaves the screen as it is.
-		if (num != -1)
+		if (setResult != -1)
 		{
 			InfoBack(null);
 			CloseTitle(null);
 			CloseSigilInfo(null);
-			Array saveArr2 = UIManager.PlayerNet.SaveArr;
-			Array array7 = ((!(saveArr2[5] is Array)) ? ((Array)RuntimeServices.Coerce(saveArr2[5], typeof(Array))) : ((Array)saveArr2[5]));
-			Array array8 = ((!(array7[1] is Array)) ? ((Array)RuntimeServices.Coerce(array7[1], typeof(Array))) : ((Array)array7[1]));
+			Array newSaveArr = UIManager.PlayerNet.SaveArr;
+			Array newHisArr = ((!(newSaveArr[5] is Array)) ? ((Array)RuntimeServices.Coerce(newSaveArr[5], typeof(Array))) : ((Array)newSaveArr[5]));
+			Array newNodeCondArr = ((!(newHisArr[1] is Array)) ? ((Array)RuntimeServices.Coerce(newHisArr[1], typeof(Array))) : ((Array)newHisArr[1]));
 			// Only the first 10 entries are compared, and each one that changed plays the map
 			// effect with its index.
 			for (int i = 0; i < 10; i++)
 			{
-				int num2 = RuntimeServices.UnboxInt32(array4[i]);
-				int num3 = RuntimeServices.UnboxInt32(array8[i]);
-				if (num2 != num3)
+				int oldCond = RuntimeServices.UnboxInt32(oldNodeCondArr[i]);
+				int newCond = RuntimeServices.UnboxInt32(newNodeCondArr[i]);
+				if (oldCond != newCond)
 				{
 					StartCoroutine_Auto(ShowMapEffect(i));
 				}
@@ -105,8 +105,8 @@ public partial class ZALLARELWorldMapUI : ZALLARELBaseUI
 		if (UIManager.PlayerNet.GetPackStat(true) == PackStatEnum.PACK_STAT_SUCCESS)
 		{
 			// The sweep reward shows only for a non-negative command status.
-			int num = RuntimeServices.UnboxInt32(UIManager.PlayerNet.SaveCmdStat[0]);
-			if (num >= 0)
+			int cmdStat = RuntimeServices.UnboxInt32(UIManager.PlayerNet.SaveCmdStat[0]);
+			if (cmdStat >= 0)
 			{
 				UIManager.RewardUI.ShowWipeReward(MapID);
 			}
