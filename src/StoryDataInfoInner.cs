@@ -100,24 +100,24 @@ public class StoryDataInfoInner
 	/// </summary>
 	public virtual void CreateFormulaArr(StoryMapSet cinfo)
 	{
-		int num = 0;
+		int slot = 0;
 		cinfo.FormulaType01Arr = new global::UnityScript.Lang.Array();
 		cinfo.FormulaType02Arr = new global::UnityScript.Lang.Array();
 		// Slots 0-99 are never listed. With the defaults this yields 24 type-1 entries (100-123)
 		// and 9 type-2 entries (150-158).
-		num = 100;
-		while (num < MaxFormulaNum)
+		slot = 100;
+		while (slot < MaxFormulaNum)
 		{
-			// The num >= 100 check is always true here, because the loop starts at 100.
-			if (num >= 100 && num < 150 && FormulaArr[num].ID >= 0)
+			// The slot >= 100 check is always true here, because the loop starts at 100.
+			if (slot >= 100 && slot < 150 && FormulaArr[slot].ID >= 0)
 			{
-				cinfo.FormulaType01Arr.push(num);
+				cinfo.FormulaType01Arr.push(slot);
 			}
-			if (num >= 150 && FormulaArr[num].ID >= 0)
+			if (slot >= 150 && FormulaArr[slot].ID >= 0)
 			{
-				cinfo.FormulaType02Arr.push(num);
+				cinfo.FormulaType02Arr.push(slot);
 			}
-			num++;
+			slot++;
 		}
 		cinfo.FormulaType01Arr.sort(new global::UnityScript.Lang.Array.Comparison((lhs, rhs) => cinfo.CompFormulaByLevel((int)lhs, (int)rhs)));
 		cinfo.FormulaType02Arr.sort(new global::UnityScript.Lang.Array.Comparison((lhs, rhs) => cinfo.CompFormulaByLevel((int)lhs, (int)rhs)));
@@ -130,7 +130,7 @@ public class StoryDataInfoInner
 	public virtual Dictionary<int, MapContent> CreateDataDict(StoryMapSet cinfo, Dictionary<int, MapContent> MapDataDict)
 	{
 		int num = 0;
-		int num2 = SaveMapContentArr.Length;
+		int count = SaveMapContentArr.Length;
 		// The dictionary is emptied first, so duplicate map IDs in SaveMapContentArr make Add
 		// throw rather than overwrite an entry.
 		MapDataDict.Clear();
@@ -156,16 +156,16 @@ public class StoryDataInfoInner
 			num++;
 		}
 		num = 0;
-		while (num < num2)
+		while (num < count)
 		{
-			int iD = SaveMapContentArr[num].ID;
+			int mapID = SaveMapContentArr[num].ID;
 			int areaID = SaveMapContentArr[num].AreaID;
 			int stageID = SaveMapContentArr[num].StageID;
 			// Dictionary.Add throws on a repeated ID, so every saved map must have a unique ID.
-			MapDataDict.Add(iD, SaveMapContentArr[num]);
+			MapDataDict.Add(mapID, SaveMapContentArr[num]);
 			if (areaID >= 0)
 			{
-				((global::UnityScript.Lang.Array)cinfo.AreaMapNumArr[areaID]).push(iD);
+				((global::UnityScript.Lang.Array)cinfo.AreaMapNumArr[areaID]).push(mapID);
 			}
 			// TypeID -1, -2 and -3 pick which of the three per-stage lists the map joins; any
 			// other TypeID leaves the map out of every stage list.
@@ -173,15 +173,15 @@ public class StoryDataInfoInner
 			{
 				if (SaveMapContentArr[num].TypeID == -1)
 				{
-					((global::UnityScript.Lang.Array)cinfo.StageMapNumArr01[stageID]).push(iD);
+					((global::UnityScript.Lang.Array)cinfo.StageMapNumArr01[stageID]).push(mapID);
 				}
 				if (SaveMapContentArr[num].TypeID == -2)
 				{
-					((global::UnityScript.Lang.Array)cinfo.StageMapNumArr02[stageID]).push(iD);
+					((global::UnityScript.Lang.Array)cinfo.StageMapNumArr02[stageID]).push(mapID);
 				}
 				if (SaveMapContentArr[num].TypeID == -3)
 				{
-					((global::UnityScript.Lang.Array)cinfo.StageMapNumArr03[stageID]).push(iD);
+					((global::UnityScript.Lang.Array)cinfo.StageMapNumArr03[stageID]).push(mapID);
 				}
 			}
 			num++;
@@ -189,10 +189,10 @@ public class StoryDataInfoInner
 		cinfo.StageArr01 = new global::UnityScript.Lang.Array();
 		cinfo.StageArr02 = new global::UnityScript.Lang.Array();
 		cinfo.StageArr03 = new global::UnityScript.Lang.Array();
-		// num2 is reused: it now counts stages, not saved maps.
-		num2 = StageContentArr.Length;
+		// count is reused: it now counts stages, not saved maps.
+		count = StageContentArr.Length;
 		num = 0;
-		while (num < num2)
+		while (num < count)
 		{
 			AreaContent areaContent = StageContentArr[num];
 			// Only stages typed -1, -2 or -3 are listed. The default empty slots never get a
@@ -228,7 +228,7 @@ public class StoryDataInfoInner
 	public virtual Dictionary<int, MapContent> InitMap(Dictionary<int, MapContent> MapDataDict, StoryMapSet cinfo)
 	{
 		int num = 0;
-		int num2 = 0;
+		int node = 0;
 		MapDataDict.Clear();
 		// The formula and sigil arrays are replaced outright, so any earlier contents are
 		// discarded.
@@ -287,19 +287,19 @@ public class StoryDataInfoInner
 			// unused slot.
 			MapContentArr[num].MaxID = 0;
 			MapContentArr[num].NodeContentArr = new NodeContent[MaxNodeNum];
-			num2 = 0;
-			while (num2 < MaxNodeNum)
+			node = 0;
+			while (node < MaxNodeNum)
 			{
-				MapContentArr[num].NodeContentArr[num2] = new NodeContent();
-				MapContentArr[num].NodeContentArr[num2].ID = num2;
-				MapContentArr[num].NodeContentArr[num2].Name = string.Empty;
-				MapContentArr[num].NodeContentArr[num2].Describe = string.Empty;
-				MapContentArr[num].NodeContentArr[num2].Pos = new Vector2(0f, 0f);
-				MapContentArr[num].NodeContentArr[num2].PicID = -1;
-				MapContentArr[num].NodeContentArr[num2].BossID = -1;
-				MapContentArr[num].NodeContentArr[num2].ScreenRect = new Rect(0f, 0f, 100f, 100f);
-				MapContentArr[num].NodeContentArr[num2].UseScreen = false;
-				num2++;
+				MapContentArr[num].NodeContentArr[node] = new NodeContent();
+				MapContentArr[num].NodeContentArr[node].ID = node;
+				MapContentArr[num].NodeContentArr[node].Name = string.Empty;
+				MapContentArr[num].NodeContentArr[node].Describe = string.Empty;
+				MapContentArr[num].NodeContentArr[node].Pos = new Vector2(0f, 0f);
+				MapContentArr[num].NodeContentArr[node].PicID = -1;
+				MapContentArr[num].NodeContentArr[node].BossID = -1;
+				MapContentArr[num].NodeContentArr[node].ScreenRect = new Rect(0f, 0f, 100f, 100f);
+				MapContentArr[num].NodeContentArr[node].UseScreen = false;
+				node++;
 			}
 			num++;
 		}
@@ -353,25 +353,25 @@ public class StoryDataInfoInner
 		num = 0;
 		while (num < MaxAreaNum)
 		{
-			global::UnityScript.Lang.Array array = (global::UnityScript.Lang.Array)cinfo.AreaMapNumArr[num];
+			global::UnityScript.Lang.Array areaMaps = (global::UnityScript.Lang.Array)cinfo.AreaMapNumArr[num];
 			// Each area's map-index list is sorted by cinfo.CompMapLevel, which the view relies on
 			// to list maps by level.
-			array.sort(new global::UnityScript.Lang.Array.Comparison(cinfo.CompMapLevel));
-			cinfo.AreaMapNumArr[num] = array;
+			areaMaps.sort(new global::UnityScript.Lang.Array.Comparison(cinfo.CompMapLevel));
+			cinfo.AreaMapNumArr[num] = areaMaps;
 			num++;
 		}
 		MapContentArr = null;
 		// The surviving maps are copied out in dictionary order, so later calls on the
 		// CreateDataDict path rebuild from exactly this set.
 		SaveMapContentArr = new MapContent[MapDataDict.Count];
-		int num3 = 0;
+		int saveIndex = 0;
 		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(MapDataDict);
 		while (enumerator.MoveNext())
 		{
 			KeyValuePair<int, MapContent> item = (KeyValuePair<int, MapContent>)enumerator.Current;
-			SaveMapContentArr[num3] = item.Value;
+			SaveMapContentArr[saveIndex] = item.Value;
 			UnityRuntimeServices.Update(enumerator, item);
-			num3++;
+			saveIndex++;
 		}
 		// Attaches icons by sigil ID and type ID. Each lookup is bounds-checked against cinfo's
 		// picture arrays, so a missing picture leaves the field unset instead of throwing.
