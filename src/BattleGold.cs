@@ -81,14 +81,14 @@ public class BattleGold : MonoBehaviour
 
     public void CheckAction()
     {
-        var num = Time.time;
-        var num2 = num - StartTime;
-        // Progress runs from 0.8 at StartTime down to 0.2. With LastTime 0.3: at 0s num3 =
+        var now = Time.time;
+        var elapsed = now - StartTime;
+        // Progress runs from 0.8 at StartTime down to 0.2. With LastTime 0.3: at 0s progress =
         // 0.36/0.45 = 0.8, and it reaches 0.2 at 0.27s, where y snaps to DestPosition.y.
-        var num3 = (LastTime * 1.2f - num2) / (LastTime * 1.5f);
-        if (!(num3 >= 0.2f) && this && gameObject)
+        var progress = (LastTime * 1.2f - elapsed) / (LastTime * 1.5f);
+        if (!(progress >= 0.2f) && this && gameObject)
         {
-            num3 = 0;
+            progress = 0;
             OnAction = false;
             Vector3 vector = transform.localPosition;
             vector.y = DestPosition.y;
@@ -96,10 +96,10 @@ public class BattleGold : MonoBehaviour
         }
         else
         {
-            Vector3 vector3 = transform.localPosition;
+            Vector3 vector = transform.localPosition;
             // Only y is interpolated; x and z stay where AddValue left them.
-            vector3.y = SrcPosition.y + (1 - num3) * Direction.y;
-            transform.localPosition = vector3;
+            vector.y = SrcPosition.y + (1 - progress) * Direction.y;
+            transform.localPosition = vector;
         }
     }
 

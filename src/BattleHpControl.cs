@@ -106,57 +106,57 @@ public class BattleHpControl : MonoBehaviour
                 MaxHP = 1;
             }
 
-            float num = 1f * HP / MaxHP;
-            float num2;
+            float fraction = 1f * HP / MaxHP;
+            float scaleX;
             if (SingleObjectType)
             {
-                num2 = 1;
+                scaleX = 1;
                 // Texture scale is the inverse of the fraction, capped at 1000. Half health gives
                 // scale 2, showing half the texture across the bar.
-                if (num > 0.001f)
+                if (fraction > 0.001f)
                 {
-                    num2 = 1 / num;
+                    scaleX = 1 / fraction;
                 }
                 else
                 {
-                    num2 = 1000;
+                    scaleX = 1000;
                 }
 
                 // Material slot 1 is used, so the renderer needs at least two materials.
                 gameObject
                     .GetComponent<Renderer>().materials[1]
-                    .SetTextureScale("_MainTex", new Vector2(num2, 1));
+                    .SetTextureScale("_MainTex", new Vector2(scaleX, 1));
             }
             else
             {
-                num2 = BaseWidth * HP / MaxHP;
-                float num3;
+                scaleX = BaseWidth * HP / MaxHP;
+                float posX;
                 Vector3 localScale = gameObject.transform.localScale;
-                localScale.x = num2;
+                localScale.x = scaleX;
                 gameObject.transform.localScale = localScale;
                 if (ReverseShow)
                 {
                     // Shifts the centre so that one edge stays fixed as the bar shrinks. BaseWidth
                     // 10 at 40% gives width 4 and an offset of PositionFactor*3, moving toward the
                     // opposite side when ReverseShow is set.
-                    num3 = StartX
+                    posX = StartX
                            - PositionFactor * (BaseWidth / 2 - gameObject.transform.localScale.x / 2);
                     Vector3 localPosition = gameObject.transform.localPosition;
-                    localPosition.x = num3;
+                    localPosition.x = posX;
                     gameObject.transform.localPosition = localPosition;
                 }
                 else
                 {
-                    num3 = StartX
+                    posX = StartX
                            + PositionFactor * (BaseWidth / 2 - gameObject.transform.localScale.x / 2);
-                    Vector3 localPosition3 = gameObject.transform.localPosition;
-                    localPosition3.x = num3;
-                    gameObject.transform.localPosition = localPosition3;
+                    Vector3 localPosition = gameObject.transform.localPosition;
+                    localPosition.x = posX;
+                    gameObject.transform.localPosition = localPosition;
                 }
 
                 gameObject
                     .GetComponent<Renderer>().material.SetTextureScale("_MainTex",
-                        new Vector2(num, 1));
+                        new Vector2(fraction, 1));
             }
 
             ToChange = false;
