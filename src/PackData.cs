@@ -525,7 +525,7 @@ public class PackData : UnityEngine.MonoBehaviour {
         int i = 0;
         UnityScript.Lang.Array cardData = null;
         int attack = 0;
-        int num = 0;
+        int cardAttack = 0;
         int[] attArr = new int[4];
         int[] typeArr = new int[]{0, 1, 2, 3};
         UnityScript.Lang.Array retArr = new UnityScript.Lang.Array();
@@ -533,12 +533,12 @@ public class PackData : UnityEngine.MonoBehaviour {
             cardData = GetCardPackDataFromPos(i);
             if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(cardData, null))
                 continue;
-            num = GetCardFinalAttack(cardData);
-            attack = attack + num;
+            cardAttack = GetCardFinalAttack(cardData);
+            attack = attack + cardAttack;
             object infoObj = cardData[1];
             if (!(infoObj is CardInfoContent)) infoObj = Boo.Lang.Runtime.RuntimeServices.Coerce(infoObj, typeof(CardInfoContent));
             CardInfoContent conCard = (CardInfoContent)infoObj;
-            attArr[conCard.ActType] = attArr[conCard.ActType] + num;
+            attArr[conCard.ActType] = attArr[conCard.ActType] + cardAttack;
         }//for
         int tmpNum = 0;
         int j = 0;
@@ -729,15 +729,15 @@ public class PackData : UnityEngine.MonoBehaviour {
         if (p1Binary < 0)
             p1Binary = 0;
         int i = 0;
-        int num = 0;
+        int setBits = 0;
         for (i = 0; i < 6; i++) {
             // Reads the even bits 0,2,4,6,8,10 of the value and counts how many are set. Example:
             // 0b000101 (5) has bits 0 and 2 set, giving 2.
             int bit = p1Binary >> 2 * (0 + i) & 1;
             if (bit > 0)
-                num = num + 1;
+                setBits = setBits + 1;
         }//for
-        return num;
+        return setBits;
     }
 
     public virtual float CountPackSkillSumPercent(UnityScript.Lang.Array targetSkillData, UnityScript.Lang.Array packSkillData) {
@@ -790,18 +790,18 @@ public class PackData : UnityEngine.MonoBehaviour {
         if (type == (-1)) {
             object stageObj1 = this.MapInfoManager.StageArr01[stage];
             if (!(stageObj1 is AreaContent)) stageObj1 = Boo.Lang.Runtime.RuntimeServices.Coerce(stageObj1, typeof(AreaContent));
-            AreaContent emp1 = (AreaContent)stageObj1;
-            return emp1;
+            AreaContent stageData = (AreaContent)stageObj1;
+            return stageData;
         } else if (type == (-2)) {
             object stageObj2 = this.MapInfoManager.StageArr02[stage];
             if (!(stageObj2 is AreaContent)) stageObj2 = Boo.Lang.Runtime.RuntimeServices.Coerce(stageObj2, typeof(AreaContent));
-            AreaContent emp2 = (AreaContent)stageObj2;
-            return emp2;
+            AreaContent stageData = (AreaContent)stageObj2;
+            return stageData;
         } else if (type == (-3)) {
             object stageObj3 = this.MapInfoManager.StageArr03[stage];
             if (!(stageObj3 is AreaContent)) stageObj3 = Boo.Lang.Runtime.RuntimeServices.Coerce(stageObj3, typeof(AreaContent));
-            AreaContent emp3 = (AreaContent)stageObj3;
-            return emp3;
+            AreaContent stageData = (AreaContent)stageObj3;
+            return stageData;
         }//if
         return null;
     }
@@ -829,18 +829,18 @@ public class PackData : UnityEngine.MonoBehaviour {
         int typeIndex = type < 0 ? -type - 1 : type;
         object typeObj = StageMapPackArr[typeIndex];
         if (!(typeObj is UnityScript.Lang.Array)) typeObj = Boo.Lang.Runtime.RuntimeServices.Coerce(typeObj, typeof(UnityScript.Lang.Array));
-        UnityScript.Lang.Array num1 = (UnityScript.Lang.Array)typeObj;
+        UnityScript.Lang.Array typeStages = (UnityScript.Lang.Array)typeObj;
         // Starts at -1 and counts the maps seen, so after the loop it is still -1 only when the
         // stage has no maps.
         int firshStat = (-1);
-        object stageObj = num1[stage];
+        object stageObj = typeStages[stage];
         if (!(stageObj is UnityScript.Lang.Array)) stageObj = Boo.Lang.Runtime.RuntimeServices.Coerce(stageObj, typeof(UnityScript.Lang.Array));
-        UnityScript.Lang.Array num2 = (UnityScript.Lang.Array)stageObj;
+        UnityScript.Lang.Array stageMaps = (UnityScript.Lang.Array)stageObj;
         int i = 0;
-        int mapCount = num2.length;
+        int mapCount = stageMaps.length;
         for (i = 0; i < mapCount; i++) {
             firshStat = firshStat + 1;
-            object mapObj = num2[i];
+            object mapObj = stageMaps[i];
             if (!(mapObj is MapContent)) mapObj = Boo.Lang.Runtime.RuntimeServices.Coerce(mapObj, typeof(MapContent));
             MapContent curMap = (MapContent)mapObj;
             //ret == 1 can fight, ret == 0 win, ret == -1 no open
@@ -901,22 +901,22 @@ public class PackData : UnityEngine.MonoBehaviour {
                 return retArr;
             object numObj1 = MapInfoManager.StageMapNumArr01[stageid];
             if (!(numObj1 is UnityScript.Lang.Array)) numObj1 = Boo.Lang.Runtime.RuntimeServices.Coerce(numObj1, typeof(UnityScript.Lang.Array));
-            UnityScript.Lang.Array emp1 = (UnityScript.Lang.Array)numObj1;
-            return emp1;
+            UnityScript.Lang.Array stageMapNums = (UnityScript.Lang.Array)numObj1;
+            return stageMapNums;
         } else if (typeid == (-2)) {
             if (stageid < 0 || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(MapInfoManager.StageMapNumArr02, null) || stageid >= MapInfoManager.StageMapNumArr02.length)
                 return retArr;
             object numObj2 = MapInfoManager.StageMapNumArr02[stageid];
             if (!(numObj2 is UnityScript.Lang.Array)) numObj2 = Boo.Lang.Runtime.RuntimeServices.Coerce(numObj2, typeof(UnityScript.Lang.Array));
-            UnityScript.Lang.Array emp2 = (UnityScript.Lang.Array)numObj2;
-            return emp2;
+            UnityScript.Lang.Array stageMapNums = (UnityScript.Lang.Array)numObj2;
+            return stageMapNums;
         } else if (typeid == (-3)) {
             if (stageid < 0 || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(MapInfoManager.StageMapNumArr03, null) || stageid >= MapInfoManager.StageMapNumArr03.length)
                 return retArr;
             object numObj3 = MapInfoManager.StageMapNumArr03[stageid];
             if (!(numObj3 is UnityScript.Lang.Array)) numObj3 = Boo.Lang.Runtime.RuntimeServices.Coerce(numObj3, typeof(UnityScript.Lang.Array));
-            UnityScript.Lang.Array emp3 = (UnityScript.Lang.Array)numObj3;
-            return emp3;
+            UnityScript.Lang.Array stageMapNums = (UnityScript.Lang.Array)numObj3;
+            return stageMapNums;
         }//if
         return retArr;
     }
@@ -951,12 +951,12 @@ public class PackData : UnityEngine.MonoBehaviour {
         for (i = startType; i < endType; i++) {
             object typeObj = pA[i];
             if (!(typeObj is UnityScript.Lang.Array)) typeObj = Boo.Lang.Runtime.RuntimeServices.Coerce(typeObj, typeof(UnityScript.Lang.Array));
-            UnityScript.Lang.Array num1 = (UnityScript.Lang.Array)typeObj;
+            UnityScript.Lang.Array typeMaps = (UnityScript.Lang.Array)typeObj;
             int j = 0;
-            int mapCount = num1.length;
+            int mapCount = typeMaps.length;
             for (j = 0; j < mapCount; j++) {
                 firshStat = firshStat + 1;
-                object mapObj = num1[j];
+                object mapObj = typeMaps[j];
                 if (!(mapObj is MapContent)) mapObj = Boo.Lang.Runtime.RuntimeServices.Coerce(mapObj, typeof(MapContent));
                 MapContent curMap = (MapContent)mapObj;
                 //ret == 1 can fight, ret == 0 win, ret == -1 no open
