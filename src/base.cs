@@ -171,14 +171,14 @@ public class @base : MonoBehaviour
 			cardmgr = GameObject.Find(CardManagerObjectName).GetComponent<CardManager>();
 			cardmgr.RefreshCardObjectSet();
 		}
-		GameObject obj = GameObject.Find("OT Res");
-		if (!obj)
+		GameObject otResObj = GameObject.Find("OT Res");
+		if (!otResObj)
 		{
 			return false;
 		}
-		if (OTRes == null && obj)
+		if (OTRes == null && otResObj)
 		{
-			OTRes = obj.GetComponent<OT>();
+			OTRes = otResObj.GetComponent<OT>();
 		}
 		if (battle == null)
 		{
@@ -188,14 +188,14 @@ public class @base : MonoBehaviour
 		{
 			story = GameObject.Find(StoryBaseObjectName).GetComponent<StoryCore>();
 		}
-		GameObject obj2 = GameObject.Find("Info");
-		if (!obj2)
+		GameObject infoObj = GameObject.Find("Info");
+		if (!infoObj)
 		{
 			return false;
 		}
 		if (GameGuide == null)
 		{
-			if (obj2)
+			if (infoObj)
 			{
 				GameGuide = GameObject.Find("Info").GetComponent<Guide>();
 			}
@@ -208,7 +208,7 @@ public class @base : MonoBehaviour
 				return false;
 			}
 		}
-		if (obj2)
+		if (infoObj)
 		{
 			PlayerDataInfo playerInfo = (PlayerDataInfo)GameObject.Find("Info").GetComponent(typeof(PlayerDataInfo));
 			if (playerInfo)
@@ -250,14 +250,14 @@ public class @base : MonoBehaviour
 		}
 		if (BaseMode == GameMode.PLAYER2D || BaseMode == GameMode.PLAYER2DALL)
 		{
-			float localZ3 = 0.5f;
-			Vector3 vec3 = battle.gameObject.transform.localPosition;
-			vec3.z = localZ3;
-			battle.gameObject.transform.localPosition = vec3;
-			int localZ2 = -100;
-			Vector3 vec2 = story.gameObject.transform.localPosition;
-			vec2.z = localZ2;
-			story.gameObject.transform.localPosition = vec2;
+			float battleZ = 0.5f;
+			Vector3 battlePos = battle.gameObject.transform.localPosition;
+			battlePos.z = battleZ;
+			battle.gameObject.transform.localPosition = battlePos;
+			int storyZ = -100;
+			Vector3 storyPos = story.gameObject.transform.localPosition;
+			storyPos.z = storyZ;
+			story.gameObject.transform.localPosition = storyPos;
 		}
 		if (BaseMode == GameMode.PLAYER3DALL)
 		{
@@ -299,17 +299,17 @@ public class @base : MonoBehaviour
 				{
 					if (battle)
 					{
-						int localZ6 = -100;
-						Vector3 vec6 = battle.gameObject.transform.localPosition;
-						vec6.z = localZ6;
-						battle.gameObject.transform.localPosition = vec6;
+						int battleZ = -100;
+						Vector3 battlePos = battle.gameObject.transform.localPosition;
+						battlePos.z = battleZ;
+						battle.gameObject.transform.localPosition = battlePos;
 					}
 					if (story)
 					{
-						float localZ5 = -0.5f;
-						Vector3 vec5 = story.gameObject.transform.localPosition;
-						vec5.z = localZ5;
-						story.gameObject.transform.localPosition = vec5;
+						float storyZ = -0.5f;
+						Vector3 storyPos = story.gameObject.transform.localPosition;
+						storyPos.z = storyZ;
+						story.gameObject.transform.localPosition = storyPos;
 					}
 				}
 				story.NextAction();
@@ -342,17 +342,17 @@ public class @base : MonoBehaviour
 		{
 			if (battle)
 			{
-				float localZ8 = 0.5f;
-				Vector3 vec8 = battle.gameObject.transform.localPosition;
-				vec8.z = localZ8;
-				battle.gameObject.transform.localPosition = vec8;
+				float battleZ = 0.5f;
+				Vector3 battlePos = battle.gameObject.transform.localPosition;
+				battlePos.z = battleZ;
+				battle.gameObject.transform.localPosition = battlePos;
 			}
 			if (story)
 			{
-				int localZ7 = -100;
-				Vector3 vec7 = story.gameObject.transform.localPosition;
-				vec7.z = localZ7;
-				story.gameObject.transform.localPosition = vec7;
+				int storyZ = -100;
+				Vector3 storyPos = story.gameObject.transform.localPosition;
+				storyPos.z = storyZ;
+				story.gameObject.transform.localPosition = storyPos;
 			}
 		}
 	}
@@ -736,9 +736,9 @@ public class @base : MonoBehaviour
 			}
 			if (method == NODB_METHOD_STORY && addArr != null)
 			{
-				string storysave = JsonMapper.ToJson(addArr[1]) as string;
+				string storysave = JsonMapper.ToJson(addArr[1]);
 				form.AddField("story",storysave);
-				string methodString = JsonMapper.ToJson(addArr[0]) as string;
+				string methodString = JsonMapper.ToJson(addArr[0]);
 				form.AddField("method",methodString);
 			}
 			_NetDataBattleArr = null;
