@@ -101,13 +101,13 @@ public class Guide : MonoBehaviour {
 
 	UnityScript.Lang.Array CreateGuideData ()
 	{
-		UnityScript.Lang.Array array = new UnityScript.Lang.Array();
+		UnityScript.Lang.Array flags = new UnityScript.Lang.Array();
 		int i = 0;
 		while(i < this.MaxFlagNum){
-			array.push(0);
+			flags.push(0);
 			i++;
 		}
-		return array;
+		return flags;
 	}
 
 	UnityScript.Lang.Array LoadGuideData ()
@@ -128,8 +128,8 @@ public class Guide : MonoBehaviour {
 
 	public virtual void ReinitAllFlag ()
 	{
-		UnityScript.Lang.Array array = this.CreateGuideData();
-		this.FlagArr = array;
+		UnityScript.Lang.Array flags = this.CreateGuideData();
+		this.FlagArr = flags;
 		this.SaveGuideData();
 		this.InitGuide();
 		this.GuideUI.FreshFlagShow(true);
@@ -143,10 +143,10 @@ public class Guide : MonoBehaviour {
 
 	public virtual bool InitGuide ()
 	{
-		int num;
+		int result;
 		// With no logged-in user nothing is loaded and the UI is not bound; returns false.
 		if (string.Empty == core.Username) {
-			num = 0;
+			result = 0;
 		}
 		else {
 			this.LoadGuideData();
@@ -173,9 +173,9 @@ public class Guide : MonoBehaviour {
 			// Passing uiid 0 highlights the first active flag whose setting yields a UI position
 			// for stat -1, otherwise clears focus.
 			this.ProcFlag(0, -1, true);
-			num = 1;
+			result = 1;
 		}
-		return 0 != num;
+		return 0 != result;
 	}
 
 	public virtual bool CheckUserServerFlag (int num)
@@ -185,16 +185,16 @@ public class Guide : MonoBehaviour {
 			result = false;
 		}
 		else {
-			int num2 = 0;
+			int flagValue = 0;
 			try {
 				// An entry that does not unbox as an int reads as 0 and is overwritten with 0 in
 				// place.
-				num2 = RuntimeServices.UnboxInt32(this.FlagArr[num]);
+				flagValue = RuntimeServices.UnboxInt32(this.FlagArr[num]);
 			}
 			catch (Exception) {
 				this.FlagArr[num] = 0;
 			}
-			result = (num2 > 0);
+			result = (flagValue > 0);
 		}
 		return result;
 	}
@@ -213,14 +213,14 @@ public class Guide : MonoBehaviour {
 			result = -1;
 		}
 		else {
-			int num2 = 0;
+			int flagValue = 0;
 			try {
-				num2 = RuntimeServices.UnboxInt32(this.FlagArr[num]);
+				flagValue = RuntimeServices.UnboxInt32(this.FlagArr[num]);
 			}
 			catch (Exception) {
 				this.FlagArr[num] = 0;
 			}
-			result = num2;
+			result = flagValue;
 		}
 		return result;
 	}
@@ -236,8 +236,8 @@ public class Guide : MonoBehaviour {
 	bool CheckLv (int slv, int elv)
 	{
 		// Level comes from slot 4 of the person data; the range is inclusive at both ends.
-		int num = RuntimeServices.UnboxInt32(this.PlayerPackNet.PersonDataArr[4]);
-		return elv >= num && num >= slv;
+		int level = RuntimeServices.UnboxInt32(this.PlayerPackNet.PersonDataArr[4]);
+		return elv >= level && level >= slv;
 	}
 
 	public virtual bool DoActiveFlag (FlagData fdata, int uiid, int stat)
@@ -278,8 +278,8 @@ public class Guide : MonoBehaviour {
 		else {
 			// A flag with a StartID waits until that prerequisite slot holds a positive value.
 			if (fdata.Setting.StartID >= 0) {
-				int num = RuntimeServices.UnboxInt32(this.FlagArr[fdata.Setting.StartID]);
-				if (num <= 0) {
+				int startFlag = RuntimeServices.UnboxInt32(this.FlagArr[fdata.Setting.StartID]);
+				if (startFlag <= 0) {
 					result = 0;
 					return 0 != result;
 				}
@@ -310,19 +310,19 @@ public class Guide : MonoBehaviour {
 		// A screen flag can be keyed by its screen id plus stat*100; when cid itself is not active,
 		// a negative cid with positive stat is retried as cid minus stat*100, e.g. cid -5 with stat
 		// 3 gives -305.
-		int num = cid - stat * 100;
+		int offsetKey = cid - stat * 100;
 		int result;
 		if (!this.ActiveFlagClickMap.ContainsKey(cid)) {
-			if (stat <= 0 || cid >= 0 || !this.ActiveFlagClickMap.ContainsKey(num)) {
+			if (stat <= 0 || cid >= 0 || !this.ActiveFlagClickMap.ContainsKey(offsetKey)) {
 				result = 0;
 				return 0 != result;
 			}
-			cid = num;
+			cid = offsetKey;
 		}
-		int num2 = this.ActiveFlagClickMap[cid];
+		int clickFlag = this.ActiveFlagClickMap[cid];
 		// A flag marked 1 in the click map completes only when onClick matches; a 0 entry accepts
 		// any onClick value.
-		if (num2 != onClick && num2 > 0) {
+		if (clickFlag != onClick && clickFlag > 0) {
 			result = 0;
 		}
 		else if (!this.ActiveFlagCMDMap.ContainsKey(cid)) {
@@ -358,30 +358,30 @@ public class Guide : MonoBehaviour {
 		int i = 0;
 		for (; i < this.MaxGuideFlagNum; i++) {
 			FlagData flagData = this.FlagDataArr[i];
-			int num = -1;
+			int key = -1;
 			if (this.CheckFlagActive(flagData)) {
 				if (flagData.Setting.CMD == 0 && flagData.Setting.TargetUI >= 0) {
 					// Flags with no command but a target UI are keyed by the negated UI id so they
 					// cannot collide with positive command ids; TargetUI 0 shares key 0 with CMD
 					// 0.
-					num = -flagData.Setting.TargetUI;
+					key = -flagData.Setting.TargetUI;
 				}
 				else {
-					num = flagData.Setting.CMD;
+					key = flagData.Setting.CMD;
 				}
 				// Only the first active flag per key is kept, so among flags sharing a command the
 				// lowest index is highlighted first.
-				if (this.ActiveFlagCMDMap.ContainsKey(num)) {
+				if (this.ActiveFlagCMDMap.ContainsKey(key)) {
 					continue;
 				}
-				this.ActiveFlagCMDMap.Add(num, i);
+				this.ActiveFlagCMDMap.Add(key, i);
 				// Only non-negative keys can require a click; UI-target keys are always stored as
 				// 0.
-				if (flagData.Setting.OnClick && num >= 0) {
-					this.ActiveFlagClickMap.Add(num, 1);
+				if (flagData.Setting.OnClick && key >= 0) {
+					this.ActiveFlagClickMap.Add(key, 1);
 				}
 				else {
-					this.ActiveFlagClickMap.Add(num, 0);
+					this.ActiveFlagClickMap.Add(key, 0);
 				}
 			}
 		}
