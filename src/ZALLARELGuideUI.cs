@@ -519,7 +519,6 @@ public class ZALLARELGuideUI : ZALLARELBaseUI
 			
 			TitleData ReadData;
 			ReadData = (TitleData)GameGuide.TitleDataArr[NowShowTitleNum];
-			OnShowNext = true;
 			
 			// Only type 1 pages show option buttons; the other type advances by clicking the
 			// background.
