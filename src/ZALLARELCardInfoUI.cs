@@ -666,11 +666,11 @@ public class ZALLARELCardInfoUI : ZALLARELBaseUI
 					// slot 2 reads cdata[3].
 					int skillslot = RuntimeServices.UnboxInt32(cdata[2 + pos - 1]);
 					
-                    UnityScript.Lang.Array skillcloc = new UnityScript.Lang.Array( new object[] {skillid, -1, OnCheckSkillPos, skillslot, 0, -1});
+                    UnityScript.Lang.Array skillcloc = new UnityScript.Lang.Array( new object[] {skillid, -1, pos, skillslot, 0, -1});
 					
 					UnityScript.Lang.Array skillstar = null;
 
-					if (OnCheckSkillPos == 2)
+					if (pos == 2)
 					{
 						// Star index steps by two per star, e.g. a 3-star card gives (3 - 1) * 2 =
 						// 4; only slot 2 gets this array, others pass null.

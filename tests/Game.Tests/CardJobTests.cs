@@ -134,6 +134,8 @@ public class CardJobTests
         Assert.Equal("猛击", s.Game.Text(Info + "Content/Card Info 01/SkillInfo 03/Card Name Label"));
         // The card's own skills keep their own level.
         Assert.Equal("1 / 10", s.Game.Text(Info + "Content/Card Info 01/SkillInfo 01/LV Label"));
+        // Slot 2's cap comes from the card's star (3 stars: (3 - 1) * 2), though slot 3 was the one last checked.
+        Assert.Equal("1 / 4", s.Game.Text(Info + "Content/Card Info 01/SkillInfo 02/LV Label"));
         Assert.Equal("当前效果：效果110%", s.Game.Text(Info + "Content/Card Info 01/SkillInfo 02/AT Info Label"));
         Assert.True(Game.Find(Info + "SkillInfo/Control/Uninstall Btn").activeInHierarchy);
 
