@@ -7,8 +7,8 @@ public partial class ZALLARELWorldMapUI : ZALLARELBaseUI
 {
 	public virtual void OnSpellNode(int id, int type, int level)
 	{
+		int step = id - 1 - OnFocusMapSpell;
 		OnFocusMapSpell = id - 1;
-		int step = OnFocusMapSpell - id + 1;
 		if (step > 2) step -= 5;
 		if (step < -2) step += 5;
 		TmpUIStat = 10 + id;
