@@ -439,8 +439,8 @@ public class ZALLARELFilmUI : ZALLARELBaseUI
 
     /// <summary>
     /// Stops any playing voice (id -1), hides the UI, and runs the end callback once. The callback
-    /// is cleared after it runs, so a repeated skip does not fire it again. Film state is reset
-    /// last, so the callback still sees the map and node that were showing.
+    /// is cleared before it runs, so a repeated skip does not fire it again. Film state is reset
+    /// first too, so a film that the callback starts keeps its own data and callback.
     /// </summary>
     public override void OnSkip(GameObject button)
     {
@@ -448,19 +448,18 @@ public class ZALLARELFilmUI : ZALLARELBaseUI
 
         this.ShowUI(false);
 
-        if (this.ProcFunc != null)
-        {
-            this.ProcFunc();
-        }
-
-        // Cleared after the call even if the callback set a new one, so a film started from inside
-        // the callback loses its own callback here.
+        Action procfunc = this.ProcFunc;
         this.ProcFunc = null;
         this.NowFilmData = null;
         this.OnShowMap = -1;
         this.OnShowNode = -1;
         this.OnShowID = -1;
         this.StoryFilmMode = false;
+
+        if (procfunc != null)
+        {
+            procfunc();
+        }
     }
 
     /// <summary>
@@ -555,7 +554,7 @@ public class ZALLARELFilmUI : ZALLARELBaseUI
 
             if (posTween)
             {
-                Vector3 newpos = child.localPosition;
+                Vector3 newpos = posTween.enabled ? posTween.to : child.localPosition;
                 newpos.y = newpos.y - this.ListInfoObjectHeight;
 
                 TweenPosition.Begin(childObj, this.ListInfoShowDownLastTime, newpos);
