@@ -146,8 +146,8 @@ public class ZALLARELListUI : ZALLARELBaseUI
 		CompilerGenerated.mo FuncHC = (CompilerGenerated.mo)getInfo[8];
 		CompilerGenerated.mo FuncSC = (CompilerGenerated.mo)getInfo[9];
 		SetAdjustPosition(Pos, PagePos);
-		SetDepth(Dp);
 		ElementNumMax = NumberMax;
+		SetDepth(Dp);
 		// The selection type always comes back as -1 and the add-type and sub-ID arrays as null,
 		// because PushParam does not store them.
 		SetListUI(DataT, UIT, UIManager.GetCardStackNum(), selectid, P1, P2, -1);
